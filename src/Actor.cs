@@ -1,0 +1,2143 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class Actor : GridBase
+{
+	public int        id         ;
+	public string     actorName  ;
+	public string     actorDetail;
+	public string     actorClass ;
+	
+    protected EquipAttribute ew = new  EquipAttribute  ();
+    protected BaseAttribute  ex = new  BaseAttribute   ();
+    protected BaseAttribute  ey = new  BaseAttribute   ();
+    protected BaseAttribute  ez = new  BaseAttribute   ();
+
+											//等级
+	public int     	           level;
+	public ActorState		   state             = ActorState.eAlive;          //状态：死亡、存活
+    public List<SkillReleaseState> 
+							   skillReleaseStateList	                         = new List<SkillReleaseState>();
+	public ArrayList           equipList         = new ArrayList   ();         //固有装备与额外装备的集合
+	public ArrayList           skillList         = new ArrayList   ();         //固有技能与额外技能的集合
+
+    public    ActorAttribute   baseAttr                                        =     null;   //固有基础属性
+
+    protected ActorAttribute   et               = null;   //附加加成后的属性
+    protected ActorAttribute   eu               = null;   //附加的加成属性
+	
+	public    AttackRange      rangeMode;	//攻击的范围 单体 群体
+
+	public	  AttackMode	   attackMode;	//当前的攻击方式
+
+	public	  MagicType		   magicType;        //魔法的属性：虚空、惧光以及幽暗火焰
+
+	public	  ActionSquence    actionSeq;   	//角色的方阵 前排 后排 全体
+
+	public	  AttackMode	   attackModeR;	//当前的攻击方式
+
+	public	  MagicType		   magicTypeR;        //魔法的属性：虚空、惧光以及幽暗火焰
+
+	public    bool             isEnchanting     =     false;       //是否正在附魔
+	public    bool             isBeHited        =     false;       //是否被攻击到
+    public    bool             isCrushBlockGrid =     false;       //是否破坏障碍格
+
+    public    MagicType        enchantingType;				        //出现的附魔属性(只在战斗流程中有效)
+
+	public    BeAttackStatusType beAttackState;			//被攻击后的状态
+
+	public    ActorBuffState     blockType;
+
+    public    Actor              attackActor     =     null;
+    public    int                attackActorCount =     0;
+    public    Actor              beAttackActor   =     null;
+	
+	protected bool               canUpdateByOwn;						//能否更新自身的循环
+    //能否移除
+    public    bool               isExistForever       =     false;
+
+    public    bool               isInit                 =     false;
+
+    public    bool               isAppeared             =     false;
+
+    public    bool               isFirstAppeard         =     false;
+
+    protected BaseAttribute      prevAttr;
+
+    //当前一大轮的攻击次数
+    protected int                curActorAtkCounts      =     0;					//当前的攻击次数
+
+    protected int                reservedArmor;
+    protected int                lastArmor;
+    protected int                curArmor;
+    protected int                maxArmor;
+    protected int                dmg;
+    protected int                atkDmg;
+    protected int                dealtDmg;
+    protected int                takenDmg;
+    protected bool               reservedFlag;
+	
+	public     bool               isRoundEnd             =     true;						    //能否更新自身的循环(修改这个代表该对象一轮攻击的结束)
+    public     bool               isAtkRoundEnd          =     true;                           //进攻者是否已结束所有攻击
+    public     bool               isBeAtkRoundEnd        =     true;                           //被攻击者是否结束本轮所有被攻击动作
+
+    protected  List<ActorBehaviorState> actorBehaviorState                       =     new List<ActorBehaviorState>();
+
+    protected  ArrayList          blockList               =     new ArrayList                ();//当前的控制状态
+
+    protected  ArrayList          debuffList              =     new ArrayList                ();//当前的Debuff状态
+
+    public     ArrayList          autoworkList            =     new ArrayList                ();//暂存自动工作效果
+
+    public     List  <AffixSkillBase>     attrAffixList     =     new List<AffixSkillBase>     ();//装备的自动工作效果集合
+
+    public     List  <AffixSkillBase>     roundAffixList           =     new List<AffixSkillBase>     ();//回合前自动工作效果集合
+
+    public     List  <AffixSkillBase>     gridTurnOverAffixList    =     new List<AffixSkillBase>     ();//翻到格子过后自动工作效果集合
+
+    public     List  <AffixSkillBase>     gridRoundAffixList       =     new List<AffixSkillBase>     ();//回合后自动工作效果集合
+
+    public     List  <AffixSkillBase>     combatBeforeAtkAffixList =     new List<AffixSkillBase>     ();//战斗前自动工作效果集合
+
+    public     List  <AffixSkillBase>     combatAtkAffixList       =     new List<AffixSkillBase>     ();//攻击自动工作效果集合
+
+    public     List  <AffixSkillBase>     combatBeforeBeAtkAffixList   =     new List<AffixSkillBase> ();//战斗前自动工作效果集合
+
+    public     List  <AffixSkillBase>     combatBeAtkAffixList     =     new List<AffixSkillBase>     ();//攻击自动工作效果集合
+
+    public     List  <AffixSkillBase>     diedAffixList            =     new List<AffixSkillBase>     ();//死亡后自动工作效果集合
+
+    public     List  <AffixSkillBase>     equipReplaceAffixList    =     new List<AffixSkillBase>     ();
+
+    protected  Queue<InfoShowObject>      infoQueue               = new Queue<InfoShowObject>      ();
+
+    public     bool               isPetrochemicalCanReset = true;
+
+    private List<MonsterDebufferObject>        monsterDebuffList         = new List<MonsterDebufferObject>();	
+
+    public int auh
+    {
+        get
+        {
+            return et.hp;
+        }
+        set
+        {
+            et.hp = value;
+        }
+    }
+
+    public float aui
+    {
+        get 
+        {
+            return et.hp * 1.0f / eu.GetFullHp();
+        }
+    }
+
+    public int auj
+    {
+        get { return eu.GetFullHp(); }
+    }
+    public int auk
+    {
+        get { return auj -  auh; }
+    }
+
+    public int aul
+    {
+        get
+        {
+            return et.strength;
+        }
+    }
+
+    public float aum
+    {
+        get { return et.magic * 1.0f / eu.GetFullMp(); }
+    }
+
+    public int aun
+    {
+        get { return et.magic; }
+    }
+    public int auo
+    {
+        get { return eu.GetFullMp(); }
+    }
+    public int aup
+    {
+        get { return et.dex; }
+    }
+
+    public int auq
+    {
+        get
+        {
+            return et.intelligence;
+        }
+    }
+
+    public float aur
+    {
+        get
+        {
+            return et.extAttr.hitRate;
+        }
+    }
+
+    public float aus
+    {
+        get { return et.extAttr.helpHandHitRate; }
+    }
+
+    public float aut
+    {
+        get
+        {
+            return et.extAttr.dodgeRate;
+        }
+    }
+
+    public int auu
+    {
+        get
+        {
+            return dealtDmg;
+        }
+        set
+        {
+            dealtDmg = value;
+        }
+    }
+
+    public int auv
+    {
+        get
+        {
+            return takenDmg;
+        }
+        set
+        {
+            takenDmg = value;
+        }
+    }
+    public ActorAttribute auw
+    {
+        get { return et; }
+    }
+
+    public ActorAttribute aux
+    {
+        get { return eu; }
+    }
+
+    public EquipAttribute auy
+    {
+        get { return ew; }
+    }
+
+    public BaseAttribute auz
+    {
+        get { return ey; }
+    }
+    public int ava
+    {
+        get
+        {
+            return lastArmor;
+        }
+        set
+        {
+            lastArmor = value;
+        }
+    }
+    public int avb
+    {
+        get
+        {
+            return curArmor;
+        }
+        set
+        {
+            curArmor = value;
+        }
+    }
+    public int avc
+    {
+        get
+        {
+            return maxArmor;
+        }
+    }
+    /// <summary>
+    /// Lowers the armour maximum and cuts the current armour down to the new maximum.
+    /// </summary>
+    public void gk(int a)
+    {
+        maxArmor -= a;
+        if (maxArmor < curArmor)
+        {
+            curArmor = maxArmor;
+        }
+    }
+
+    /// <summary>
+    /// Saves the current mode and type so that gl() can restore them after a temporary switch.
+    /// </summary>
+    public void gl(AttackMode a, MagicType b)
+    {
+        attackModeR = attackMode;
+        magicTypeR = magicType;
+
+        attackMode = a;
+        magicType = b;
+    }
+
+    public void gl()
+    {
+        attackMode = attackModeR;
+        magicType = magicTypeR;
+    }
+
+    public virtual int __n4bf5122f344554c53bde2ebb()
+    {
+        return curActorAtkCounts++;
+    }
+
+    /// <summary>
+    /// The count never drops below 0.
+    /// </summary>
+    public virtual int __ndbc1b4c900ffe48d575b5da5()
+    {
+        if (curActorAtkCounts > 0)
+        {
+            curActorAtkCounts--;
+        }
+
+        return curActorAtkCounts;
+    }
+
+	public int gk ()
+	{
+        return dmg;
+	}
+
+	public int gm ()
+	{
+        return atkDmg;
+	}
+	
+	public bool avo ()
+	{
+		return et.hp == eu.GetFullHp();
+	}
+	public bool gn ()
+	{
+		return et.magic == eu.GetFullMp();
+	}
+
+	public bool gp ()
+	{
+        return et.isCritical;
+	}
+	
+	public virtual void __n084fed08b978af4d7d196a74 (ActorState a, bool b)
+	{
+		state      = a;
+        canUpdateByOwn = b;
+	}
+	
+	public bool gq ()
+	{
+        return et.hp > 0;
+	}
+
+    public void gl (ActorBehaviorState a)
+    {
+        if (!avt (a)) 
+        {
+            actorBehaviorState.Add (a);
+        }
+    }
+
+    public void gn (ActorBehaviorState a)
+    {
+        actorBehaviorState.Remove (a);
+    }
+
+    public bool avt (ActorBehaviorState a)
+    {
+        return !(actorBehaviorState.IndexOf (a) == -1);	
+    }
+
+    public void gl (ActorBuffState a)
+    {
+        if (!avu (a)) 
+        {
+            blockList.Add (a);
+        }
+    }
+
+    public void gn (ActorBuffState a)
+    {
+        blockList.Remove (a);
+    }
+
+    public bool avu (ActorBuffState a)
+    {
+        return !(blockList.IndexOf (a) == -1);	
+    }
+    /// <summary>
+    /// A debuff is added only once. When b is true its icon is shown. Petrification notifies the
+    /// round affixes. It assumes this actor is a Monster, since the cast result is used without a
+    /// null check.
+    /// </summary>
+    public void gl(ActorDebuffState a, bool b = true)
+    {
+        if (!avv(a))
+        {
+            debuffList.Add(a);
+            if (b)
+            {
+                gn(true, a);
+            }
+            if (a == ActorDebuffState.ePetrochemical)
+            {
+                Monster m = this as Monster;
+                for (int i = 0; i < m.roundAffixList.Count; ++i)
+                {
+                    m.roundAffixList[i].OnPetrochemicalDebuffSet();
+                }
+            }
+        }
+    }
+
+    public void gl(ActorDebuffState a)
+    {
+        debuffList.Remove(a);
+        gn(false, a);
+    }
+
+    public virtual void __ne52d9c508c502347344d8c07()
+    {
+        for (int i = 0; i < monsterDebuffList.Count; i++)
+        {
+            NGUITools.Destroy(monsterDebuffList[i].gameObject);
+        }
+    }
+
+    public virtual string __ne77b9a9ae9e30b0dbdb6f510(ActorDebuffState type, ref Vector3 offset)
+    {
+        return string.Empty;
+    }
+
+    public virtual void __n67586e98fad27da0b9968bc0 (bool a, ActorDebuffState b)
+    {
+    }
+
+    /// <summary>
+    /// Only the newest debuff icon stays visible. Adding a debuff moves it to the end and makes it
+    /// active. Removing it destroys it and shows the one that is now last.
+    /// </summary>
+    public void gn(bool a, ActorDebuffState b)
+    {
+        MonsterDebufferObject obj = null;
+        for (int i = 0; i < monsterDebuffList.Count; ++i)
+        {
+            if (monsterDebuffList[i].type == b)
+            {
+                obj = monsterDebuffList[i];
+                break;
+            }
+        }
+        if (obj != null)
+        {
+            if (a)
+            {
+                monsterDebuffList.Remove(obj);
+                for (int i = 0; i < monsterDebuffList.Count; ++i)
+                {
+                    monsterDebuffList[i].gameObject.SetActive(false);
+                }
+
+                obj.gameObject.SetActive(true);
+                monsterDebuffList.Add(obj);
+            }
+            else 
+            {
+                monsterDebuffList.Remove(obj);
+                NGUITools.Destroy(obj.gameObject);
+                if (monsterDebuffList.Count > 0)
+                {
+                    MonsterDebufferObject checkObj = monsterDebuffList[monsterDebuffList.Count - 1];
+                    checkObj.gameObject.SetActive(true);
+                }
+                __n67586e98fad27da0b9968bc0(a, b);
+            }
+        }
+        else 
+        {
+            if (a)
+            {
+                Vector3 offset = Vector3.zero;
+                string path = __ne77b9a9ae9e30b0dbdb6f510(b, ref offset);
+                // A path that does not load creates no icon, and the hook is then also skipped.
+                GameObject gameObj = Resources.Load(path) as GameObject;
+                if (gameObj != null)
+                {
+                    GameObject obj1 = (GameObject)GameObject.Instantiate(gameObj);
+                    obj1.transform.parent = transform;
+                    obj1.transform.localPosition = Vector3.zero + offset;
+                    obj1.transform.localScale = Vector3.one;
+                    __n67586e98fad27da0b9968bc0(a, b);
+
+                    MonsterDebufferObject debufferObj = new MonsterDebufferObject();
+                    debufferObj.type = b;
+                    debufferObj.gameObject = obj1;
+                    for (int i = 0; i < monsterDebuffList.Count; ++i)
+                    {
+                        monsterDebuffList[i].gameObject.SetActive(false);
+                    }
+                    monsterDebuffList.Add(debufferObj);
+                }
+            }
+            else
+            {
+                __n67586e98fad27da0b9968bc0(a, b);
+            }
+        }
+    }
+
+    public bool avv(ActorDebuffState a)
+    {
+        return !(debuffList.IndexOf(a) == -1);
+
+    }
+
+    public virtual void __nca358758f6d27e6cf4527293 ()
+    {
+        if (state != ActorState.eDied && !gq())
+        {
+            state = ActorState.eDied;
+        }
+    }
+
+    protected override void Awake()
+    {
+        gv();
+
+        __ne7cf46a078fed4fafd0b5e3a(true, true, true);
+    }
+	
+	protected override void Start()
+	{
+        base.Start ();
+        __n01ba4719c80b6fe911b091a7();
+    }
+
+    protected override void Update()
+    {
+        base.Update();
+        __n2b4c342f5433ebe591a1da77();
+        if (lastState == ActorState.eAlive && state == ActorState.eDied)
+        {
+            __n452ba1ddef80246c48be7690();
+        }
+        if (!isAppeared)
+        {
+            __n988af319139bfea146ca2abd();
+        }
+        lastState = state;
+    }
+
+    public virtual void __nbeead77994cf573341ec17b5()
+    {
+        gn(ActorBehaviorState.eHpCanNotBeRestored);
+        gn(ActorBehaviorState.eMpCanNotBeRestored);
+    }
+    ActorState lastState = ActorState.eAlive;
+    /// <summary>
+    /// Dies each frame while dead. A new display coroutine starts every frame, and the actor is
+    /// removed from GameData unless isExistForever.
+    /// </summary>
+    public virtual void __n2b4c342f5433ebe591a1da77()
+	{            
+        __nca358758f6d27e6cf4527293 ();
+
+        if (state == ActorState.eDied)
+        {
+            avq();
+            isRoundEnd = true;
+        }
+
+        if (state == ActorState.eDied)
+        {
+            if (!isExistForever)
+            {
+                GameData.sm(this);
+            }
+            StartCoroutine(__nad406961a6518e07ac4e4003(true));
+        }
+    }
+
+    /// <summary>
+    /// Runs only the first died affix marked kq, then stops. If none is marked, the whole list
+    /// runs.
+    /// </summary>
+    public void avq()
+    {
+        for (int i = 0; i < diedAffixList.Count; ++i)
+        {
+            DiedAffixBase affix = (DiedAffixBase)diedAffixList[i];
+            if (affix != null && affix.kq)
+            {
+                affix.AutoWork();
+                return;
+            }
+        }
+        this.gl(diedAffixList);
+    }
+
+	public virtual void __n01ba4719c80b6fe911b091a7 ()
+	{
+        int val = ew.maxDEF + eu.extAttr.armor;
+        float valr = eu.extAttr.armorRate;
+        maxArmor = Mathf.CeilToInt(val * (1.0f + valr));
+        lastArmor = curArmor = maxArmor;
+	}	
+	
+	//未增加装备属性刷新
+    public virtual void __ne7cf46a078fed4fafd0b5e3a(bool init, bool needAddEnhance, bool autoClear = false)
+    {
+        eu = (ActorAttribute)baseAttr.DeepClone();
+        if (needAddEnhance)
+        {
+            __nef6cbd2161eaea7943ce8693();
+        }
+        else
+        {
+            eu.AddVal(ey, true);
+        }
+
+        if (init)
+        {
+            et = (ActorAttribute)eu.DeepClone();
+            et.GenerateFinal();
+            prevAttr = (ActorAttribute)eu.DeepClone();
+        }
+        else
+        {
+            int preHp = et.hp;
+            int preMp = et.magic;
+
+            // addAttr is the change in each stat since the last refresh. The HP change is the rate
+            // change times the old HP (plus any rise in flat HP) plus the flat change. Example:
+            // prev hp 100, flat +20, rate +0.1 gives 0.1*120+20 = 32 more HP.
+            BaseAttribute addAttr = (BaseAttribute)eu.DeepClone();
+            addAttr.SubVal(prevAttr, false);
+            et = (ActorAttribute)eu.DeepClone();
+            et.GenerateFinal();
+
+            int addHpVal = prevAttr.hp + addAttr.hp;
+            // When flat HP falls, the rate part uses only the old base, so the loss is not made
+            // larger.
+            if (addAttr.hp < 0)
+            {
+                addHpVal = prevAttr.hp;
+            }
+            float addHp = addAttr.extAttr.hpRate * addHpVal + addAttr.hp;
+            // The sign is split off so that CeilToInt rounds the size away from zero both ways. A
+            // loss of 2.3 becomes 3.
+            int flagHp = 1;
+            if (addHp < 0)
+            {
+                flagHp = -1;
+            }
+            addHp = Mathf.Abs(addHp);
+            et.hp = preHp + flagHp * Mathf.CeilToInt(addHp);
+            CommonUtils.zy(ref et.hp, eu.GetFullHp());
+            // A stat refresh never kills the actor, because HP is kept at 1 or more. MP may drop
+            // to 0.
+            CommonUtils.zx(ref et.hp, 1);
+            int addMpVal = prevAttr.magic + addAttr.magic;
+            if (addAttr.magic < 0)
+            {
+                addMpVal = prevAttr.magic;
+            }
+            float addMp = addAttr.extAttr.mpRate * addMpVal + addAttr.magic;
+            int flagMp = 1;
+            if (addMp < 0)
+            {
+                flagMp = -1;
+            }
+            addMp = Mathf.Abs(addMp);
+            et.magic = preMp + flagMp * Mathf.CeilToInt(addMp);
+            CommonUtils.zy(ref et.magic, eu.GetFullMp());
+            CommonUtils.zx(ref et.magic, 0);
+            // prevAttr must be updated last so the next refresh measures only later changes.
+            prevAttr = (BaseAttribute)eu.DeepClone();
+        }
+    }
+
+    protected virtual void __nef6cbd2161eaea7943ce8693()
+    {
+        eu.AddVal(ey, true);
+    }
+
+    public static Actor gl(GameObject a)
+    {
+        return ObjectBase.GetScriptComponent(a, "Actor") as Actor;
+    }
+
+    /// <summary>
+    /// 本角色攻击其他角色，不三思而后行
+    /// </summary>
+    public virtual bool __n9d1e0e2d9459d06523ad13e2(Actor a, bool b = true)
+    {
+        if (a == null)
+        {
+            return false;
+        }
+
+        dmg      = 0;
+        atkDmg   = 0;
+        dealtDmg = 0;
+
+        Debug.Log(actorName + " attack " + a.actorName);
+
+        //①如果本角色是活着攻击
+        if (state == ActorState.eAlive)
+        {
+            //战斗前
+            this.gl(combatBeforeAtkAffixList, a);
+            __nbd4fc42a21f1f860a1030e6e();
+            //保证所有攻击同一目标只触发一次攻击次数
+            if (b)
+			{
+				isAtkRoundEnd = false;
+                StartCoroutine(__n70e34c863b2cd26829ca7eaf(true));
+			}
+			else
+			{
+				isRoundEnd     = true;
+				isAtkRoundEnd  = true;
+                __n77adfc95029e73b173f60e55();
+			}
+
+            beAttackActor      =  a;
+
+            
+            a.isBeAtkRoundEnd = false;
+			
+            //防止重复攻击一个目标(这点出现了这方面的bug)
+            if (!avt(ActorBehaviorState.eCanNotHurt))
+			{
+                a.__n4d7b3ef7300acf70c892d832(this);   
+			}
+			else
+			{
+				a.isBeAtkRoundEnd = true;
+			}
+
+            this.gl(combatAtkAffixList, a);
+            
+            return true;
+		}
+        return true;
+    }
+
+    /// <summary>
+    /// 角色受到攻击操作
+    /// </summary>
+    public virtual bool __n4d7b3ef7300acf70c892d832(Actor a)
+    {
+        if (a == null)
+        {
+            return false;
+        }
+        attackActor = a;
+        auv = 0;
+        isBeHited = false;           //修改这个代表该对象一轮受攻击的结束
+
+        //战斗前
+        this.gl(combatBeforeBeAtkAffixList, a);
+        __n1f18d650d205d71d934c3646();
+        bool isRet = false;
+        EquipAttribute w = null;
+        EquipAttribute helpA = null;
+        // Weapons are read only when the attacker has all 12 equipment slots. Anything else falls
+        // through to a bare-handed attack.
+        if (a.equipList != null && a.equipList.Count == 12)
+        {
+            w = (EquipAttribute)a.equipList[(int)EquipSlot.eMainHand];
+            helpA = (EquipAttribute)a.equipList[(int)EquipSlot.eHelpHand];
+        }
+        // A two-handed weapon attacks once, unless eTh2OhCall makes it act as a one-handed weapon.
+        if (w != null && w.weaponByHand == WeaponByHand.eTwoHanded && !avu(ActorBuffState.eTh2OhCall))
+        {
+            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand);             
+            Debug.Log("Twohand attack");
+        }
+        else if (w != null && (w.weaponByHand == WeaponByHand.eOneHanded || avu(ActorBuffState.eTh2OhCall)))
+        {
+            //这个判断很严谨，判断副手不为空且为进攻类型
+            if (helpA != null && helpA.type == EquipType.eOffensive)
+            {
+                __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand, false);
+                __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eHelpHand);
+                Debug.Log("OneHand mainhand and helphand attack");
+            }
+            else
+            {
+                __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand);
+                Debug.Log("Onehand mainhand attack");
+            }
+        }
+        else if (w == null && helpA != null && helpA.weaponByHand == WeaponByHand.eOneHanded && helpA.type == EquipType.eOffensive)
+        {
+            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand, false);
+            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eHelpHand);
+            Debug.Log("OneHand helphand attack");
+        }
+        else             //非武器攻击
+        {
+            // Only the bare-handed path returns true.
+            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eUnknow);
+            Debug.Log("None Weapon attack");
+            isRet = true;
+        }
+
+        this.gl(combatBeAtkAffixList, a);
+        return isRet;
+
+    }
+
+    protected void gl(Actor a)												
+	{
+		isBeAtkRoundEnd  = true;
+		
+		beAttackState    = BeAttackStatusType.eBlock;				 
+		__n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.eBlock, this, a, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
+	}
+
+    protected void gn(Actor a)
+    {
+        isBeAtkRoundEnd = true;
+        beAttackState = BeAttackStatusType.eImmune;
+        __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eImmune, this, a, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
+    }
+	
+    /// <summary>
+    /// Enchanting is used up by one swing, and the attacker's previous attack mode and magic type
+    /// are then restored through gl().
+    /// </summary>
+    protected bool gl (Actor a, EquipSlot b, bool c, bool d)
+	{		
+		bool ret = false;
+		//角色附魔处理
+		if (a.isEnchanting)
+		{
+			ret = __n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eUnknow, b, c, d);		
+			a.isEnchanting = false;
+			a.gl();
+		}
+		else if (a.attackMode == AttackMode.eMagicAttack)
+		{
+			ret = __n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eUnknow, b, c, d);
+		}
+		else
+		{
+			ret = __n83891d7fe85c33e52c8b4e58(a, 0, b, c, d);
+		}
+		return ret;
+	}
+	
+    /// <summary>
+    /// Resolves one weapon swing in this order: immunity, then block buffs, then inactive (always
+    /// hit), then hit or dodge roll, then block roll, then damage. A dead attacker is ignored.
+    /// </summary>
+    public virtual bool __ndc0e9c3658a1a3ed1ec94274(Actor a, EquipSlot b, bool c = true)
+    {
+        //如果攻击者已经死亡则返回
+        if (a.state == ActorState.eDied)
+        {
+            return true;
+        }
+
+        a.__n7c2f2290b282a9630f38a244(b);
+
+        bool ret = false;
+
+        // Enchanting counts as magic, so physical immunity does not stop an enchanted swing.
+        if ((avu(ActorBuffState.ePhysicalImmune) && a.attackMode != AttackMode.eMagicAttack && !a.isEnchanting) //防止法术附魔攻击
+            || (avu(ActorBuffState.eMagicalImmune)
+                && (a.attackMode == AttackMode.eMagicAttack || a.isEnchanting)))
+        {
+            gn(a);
+            ret = true;
+        }
+        else
+        {
+            //状态值归位
+            blockType = ActorBuffState.eUnknow;
+            if (avu(ActorBuffState.eBlockAll))
+            {
+                blockType = ActorBuffState.eBlockAll;
+                gl(a);
+                ret = true;
+            }
+            else if (avu(ActorBuffState.eBlockOnce))
+            {
+                // eBlockOnce is used up by the first swing it stops, but eBlockAll stays.
+                gn(ActorBuffState.eBlockOnce);
+                blockType = ActorBuffState.eBlockOnce;
+                gl(a);
+                ret = true;
+            }
+            else if (avt(ActorBehaviorState.eInActive))
+            {
+                isBeHited = true;
+                ret = gl(a, b, false, true);
+            }
+            else
+            {
+                float h = a.aur;
+                if (b == EquipSlot.eHelpHand)
+                {
+                    h = a.aus;
+                }
+                // eDodgeCall forces a dodge even if the attacker has eHitCall. eHitCall skips the
+                // roll and is used up on a hit.
+                if (!avu(ActorBuffState.eDodgeCall) && (a.avu(ActorBuffState.eHitCall) || gl(h, a.level, b)))
+                {
+                    a.gn(ActorBuffState.eHitCall);
+                    BuffManagerBase.GetInstance().setBuff(ActorBuffState.eHitCall, 0);
+                    if (avw())
+                    {
+                        gl(a);
+                        ret = true;
+                    }
+                    else
+                    {
+                        isBeHited = true;
+
+                        //如果攻击者（我）有不死属性，则转换为法术伤害
+                        if (a.avu(ActorBuffState.eUndead))
+                        {
+                            ret = this.__n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eFire, b, c, true);
+
+                        }
+                        else
+                        {
+                            ret = gl(a, b, c, true);
+                        }
+                    }
+                }
+                else
+                {
+                    // When there is no eDodgeCall this removal does nothing, so it is safe on a
+                    // rolled dodge.
+                    gn(ActorBuffState.eDodgeCall);
+                    beAttackState = BeAttackStatusType.eDodge;
+                    __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eDodge, this, a, 0, 0, true, MagicType.eUnknow);
+                    StartCoroutine(__nf9535535516e208e35e9c0e7());
+                }
+            }
+        }
+
+ 
+        return ret;
+    }
+
+    public virtual int __nc555eab45d08845ae9f10d45(AttackMode mode, int bVal)
+    {
+        return bVal;
+    }
+
+    public virtual bool __n4a64a107f0cb32536e5bce6c (Actor a, int b, MagicType c, EquipSlot d, bool e, bool isFirstAtk)
+	{
+        if (a == null)
+        {
+            return false;
+        }
+
+        //可认定角色已经受到攻击
+        isBeHited = true;
+        if (avu(ActorBuffState.eMagicalImmune))
+        {
+            return true;
+        }
+        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        {
+            StartCoroutine(__n7a53cc5deb60512f3dacacc7 (e));
+            __n58f7b0780592032e4d8602a3 (e, a);
+            return true;
+        }
+        // The net resist is this actor's resist minus the attacker's ez resist, and it is applied
+        // once when reading the attacker's damage.
+        float resBonueRate = et.extAttr.resistRate - a.ez.extAttr.resistRate;
+
+        //不手动设置伤害值则读取攻击者的伤害值
+        if (b <= 0)
+        {
+            // An undead attacker deals damage equal to its own missing HP (auk) instead of its
+            // weapon damage.
+            if (a.avu(ActorBuffState.eUndead))
+            {
+                b = Mathf.CeilToInt(a.auk * (1.0f - resBonueRate));
+            }
+            else
+            {
+                b = Mathf.CeilToInt(a.gl(d) * (1.0f - resBonueRate));
+            }
+        }
+
+        // The resist factor is applied again here after the subclass hook. When the damage was
+        // read from the attacker above, it has been applied twice: base 100 with a net resist of
+        // 0.2 gives 80, then 64.
+        b = Mathf.CeilToInt(__nc555eab45d08845ae9f10d45(AttackMode.eMagicAttack, b) * (1.0f - resBonueRate));
+        auv += b;
+        a.auu = auv;
+
+        // A magic type of 0 means none was given, so the attacker's current magic type is used.
+        if (0 == c)
+        {
+            c = a.magicType;
+        }
+        if (!avu(ActorBuffState.eDmg2Hp))
+        {
+            gx(b);
+            beAttackState = BeAttackStatusType.eMagicalHit;
+            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, a, b, 0, isFirstAtk, c);		//角色攻击后的状态
+        }
+        else
+        {
+            gm(b);
+            auv = 0;
+            a.auu = 0;
+        }
+
+        StartCoroutine(__n7a53cc5deb60512f3dacacc7 (e));
+        return true;
+	}
+
+    public virtual bool __n4a64a107f0cb32536e5bce6c(int b, MagicType c, bool e, bool isFirstAtk)
+    {
+        //可认定角色已经受到攻击
+        isBeHited = true;
+        if (avu(ActorBuffState.eMagicalImmune))
+        {
+			return true;
+        }
+        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        {
+            StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
+            __n58f7b0780592032e4d8602a3(e, null);
+            return true;
+        }
+
+        float resBonueRate = et.extAttr.resistRate;
+
+        b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
+
+        if (!avu(ActorBuffState.eDmg2Hp))
+        {
+            gx(b);
+            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, null, b, 0, isFirstAtk, c);		//角色攻击后的状态
+        }
+        else
+        {
+            gm(b);
+        }
+
+        StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
+        return true;
+    }
+
+    public virtual bool __nf299791cddd3d6664f667084(int b, MagicType c, bool e, bool isFirstAtk)
+    {
+        //可认定角色已经受到攻击
+        isBeHited = true;
+        if (avu(ActorBuffState.eMagicalImmune))
+        {
+            return true;
+        }
+
+        float resBonueRate = et.extAttr.resistRate;
+
+        b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
+
+        if (!avu(ActorBuffState.eDmg2Hp))
+        {
+            gx(b);
+            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, null, b, 0, isFirstAtk, c);		//角色攻击后的状态
+        }
+        else
+        {
+            gm(b);
+        }
+
+        StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
+        return true;
+    }
+
+    /// <summary>
+    /// Armour absorbs physical damage before HP. Example: curArmor 10, atkDmg 4 leaves armour 6 and
+    /// returns 0; atkDmg 15 zeroes armour and returns 5. The absorbed amount is queued as an eArmor
+    /// event. A null attacker or zero armour skips absorption.
+    /// </summary>
+    public virtual int __nab897fbdedfa502b2d839b6a(Actor a, int atkDmg)
+	{
+        // lastArmor records the value before this hit so the shown change can be worked out
+        // afterwards.
+        lastArmor = curArmor;
+        if (a != null && a.avu(ActorBuffState.eArmorIgnorByWeapon)   //如果有无视护甲，直接无衰减伤
+            || curArmor <= 0)		//如果护甲是0或者小于0，直接输出
+		{
+			return atkDmg;
+        }
+
+        //b1吸收了防御值之后剩余伤害
+        int c1;
+        //实际吸收的防御值
+        int d1 = 0;
+        c1 = atkDmg - curArmor;
+        // A hit no larger than the armour is fully absorbed. c1 turns into the armour left over,
+        // and d1 into the amount soaked.
+        if (c1 <= 0)					//如果伤害值小于防御值，进行护甲值减少操作
+        {
+            c1 = Mathf.Abs(c1);
+			d1 = curArmor - c1;
+            curArmor = c1;	
+            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eArmor, this, a, d1, 0, false, MagicType.eUnknow);
+            return 0;
+		}
+		else
+		{
+			// This is always true here because c1 > 0 and curArmor > 0, so the whole armour pool
+			// is used up.
+			if (atkDmg > c1)					//如果伤害值大于防御值
+			{
+				d1 = atkDmg - c1;
+                curArmor = 0;
+				__n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eArmor, this, a, d1, 0, false, MagicType.eUnknow);
+			}
+		}
+
+		return c1;
+	}
+	
+
+	//角色物理攻击目标
+    public virtual bool __n83891d7fe85c33e52c8b4e58(Actor a, int atkVal, EquipSlot equipSlot, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        if (a == null)
+        {
+            return false;
+        }
+
+        //可认定角色已经受到攻击
+        isBeHited = true;
+
+        if (avu(ActorBuffState.ePhysicalImmune))           //物理免疫判断
+        {
+            return true;
+        }
+        //自动被反击伤害
+        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        {
+            StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
+            __n58f7b0780592032e4d8602a3(isHelpHandAtk, a);
+            return true;
+        }
+
+        //不手动设置伤害值则读取攻击者的伤害值
+        if (atkVal <= 0)
+        {
+            atkVal = a.gl(equipSlot);
+        }
+
+        atkVal = __nc555eab45d08845ae9f10d45(AttackMode.ePhysicalAttack, atkVal);
+        // Taken damage counts only what gets past the current armour, worked out before absorption
+        // changes curArmor. An equal hit adds 0.
+        if (atkVal >= curArmor)
+        {
+            auv += atkVal - curArmor;
+            a.auu = auv;
+        }
+
+        // This must run after the taken-damage count above, because it changes curArmor.
+        atkVal = __nab897fbdedfa502b2d839b6a(a,atkVal);            //减去目标的水甲
+
+        //处理其他水甲
+        if(atkVal > 0)
+        {
+            // With eDmg2Hp the hit heals instead of hurting, and both damage counters are reset so
+            // the heal is not counted as damage.
+            if (!avu(ActorBuffState.eDmg2Hp))
+            {
+                gx(atkVal);
+                beAttackState = BeAttackStatusType.ePhysicalHit;
+                __n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.ePhysicalHit, this, a, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
+            }
+            else
+            {
+                gm(atkVal);
+                auv = 0;
+                a.auu = 0;
+            }
+        }
+
+        StartCoroutine(__n7a53cc5deb60512f3dacacc7 (isHelpHandAtk));
+		return true;
+	}
+
+
+    //角色物理攻击目标
+    public virtual bool __n83891d7fe85c33e52c8b4e58(int atkVal, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        //可认定角色已经受到攻击
+        isBeHited = true;
+
+        if (avu(ActorBuffState.ePhysicalImmune))           //物理免疫判断
+        {
+            return true;
+        }
+        //自动被反击伤害
+        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        {
+            StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
+            __n58f7b0780592032e4d8602a3(isHelpHandAtk, null);
+            return true;
+        }
+
+        atkVal = __nab897fbdedfa502b2d839b6a(null, atkVal);            //减去目标的水甲
+
+        //处理其他水甲
+        if (atkVal > 0)
+        {
+            if (!avu(ActorBuffState.eDmg2Hp))
+            {
+                gx(atkVal);
+                __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
+            }
+            else
+            {
+                gm(atkVal);
+            }
+        }
+
+        StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
+        return true;
+    }
+
+    public virtual bool __n2f0fd1e89b8de1d57292742e(int atkVal, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        //可认定角色已经受到攻击
+        isBeHited = true;
+
+        //处理其他水甲
+        if (atkVal > 0)
+        {
+            if (!avu(ActorBuffState.eDmg2Hp))
+            {
+                gx(atkVal);
+                __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
+            }
+            else
+            {
+                gm(atkVal);
+            }
+        }
+
+        StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
+        return true;
+    }
+	//角色战斗后的状态
+	public virtual void __n7cb7c4547cf2653590d7a9ac (BeAttackStatusType state, Actor me, Actor atkActor, int atkVal, float delay, 
+        bool isFirstAtk, MagicType atkMagicType)
+	{
+        Vector3 pos = __nb7586d310e5efb1b7d10a917(); 
+        bool isCritical = false;
+        if (atkActor != null)
+        {
+            isCritical = atkActor.auw.isCritical;
+        }
+        switch ((int)state)
+		{
+			case (int)BeAttackStatusType.ePhysicalHit :	
+	                Debug.Log(actorName + " Be Physic Attacked");
+					infoQueue.Enqueue (new InfoShowObject (pos, atkVal.ToString(), Color.red, false, isCritical));
+			        break;
+            case (int)BeAttackStatusType.eMagicalHit:
+	                Debug.Log(actorName + " Be Magic Attacked");
+					infoQueue.Enqueue (new InfoShowObject (pos, atkVal.ToString(), Color.red, false, isCritical));
+			        break;
+	        case (int)BeAttackStatusType.eDodge      :	
+	                Debug.Log(actorName + " Dodged");
+			        break;
+            case (int)BeAttackStatusType.eBlock      :
+                Debug.Log(actorName + " Blocked");
+				break;
+            case (int)BeAttackStatusType.eImmune     :
+                Debug.Log(actorName + " Immuned");
+				break;
+            case (int)BeAttackStatusType.eArmor      :
+	                Debug.Log (actorName + "Armor Against");
+			        break;
+		}
+	}
+
+    public void gl(List<AffixSkillBase> a)
+    {
+        if (a == null)
+        {
+            return;
+        }
+
+        // Runs in reverse so that an affix can remove itself from the list while it is being run.
+        for (int i = a.Count - 1; i >= 0; --i)
+        {
+            AffixSkillBase tsb = a[i];
+            if (tsb != null)
+            {
+                tsb.AutoWork();
+            }
+        }
+    }
+
+    public void gl(ArrayList a)
+    {
+        if (a == null)
+        {
+            return;
+        }
+
+        for (int i = a.Count - 1; i >= 0; --i)
+        {
+            AutoWorkBase tsb = (AutoWorkBase)a[i];
+            if (tsb != null)
+            {
+                tsb.AutoWork();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs in forward order with a target, and re-checks death after each affix so that later ones
+    /// see an updated state.
+    /// </summary>
+    protected void gl(List<AffixSkillBase> a, Actor b)
+    {
+        for (int i = 0; i < a.Count; ++i)
+        {
+            AffixSkillBase tsb = a[i];
+            if (tsb == null)
+            {
+                continue;
+            }
+            tsb.SetTarget(b);
+            tsb.AutoWork();
+            __nca358758f6d27e6cf4527293();
+        }
+    }
+
+    public void avr()
+    {
+        gl(autoworkList);
+    }
+
+    public void avs()
+    {
+        gl(roundAffixList);
+    }
+
+    public void gr()
+    {
+        gl(gridTurnOverAffixList);
+    }
+
+    public void gs()
+    {
+        gl(gridRoundAffixList);
+    }
+
+
+
+    /// <summary>
+    /// A petrified actor skips its round and auto-work effects. A dead one returns false.
+    /// </summary>
+    public virtual bool __n8f11b05da785e43e713d0377()
+    {
+        if (state == ActorState.eDied)
+        {
+            return false;
+        }
+
+        if (!avv(ActorDebuffState.ePetrochemical))
+        {
+            avs();
+            avr();
+        }
+
+        return true;
+    }
+
+	public void gt ()
+	{
+        attackActor = null;
+	}
+	public void gu ()
+	{
+		if (beAttackActor != null)
+		{
+			beAttackActor.isBeHited  = false;
+			beAttackActor            = null; 	
+		}
+	}
+	
+	public virtual void __n452ba1ddef80246c48be7690 ()
+	{
+	}
+	public virtual void __n68aa2e2ee5dff96e3355e6c7 ()
+	{
+	}
+	
+	public override void OnLeftClick ()
+	{
+		
+	}
+	public override void OnRightClick ()
+	{
+		
+	}
+
+    protected virtual void __n58f7b0780592032e4d8602a3(bool isHelpHandAtk, Actor a)
+	{   
+	}
+
+    public virtual void __n77adfc95029e73b173f60e55()
+    {
+    }
+
+    protected virtual void __nbd4fc42a21f1f860a1030e6e()
+    {
+    }
+
+    protected virtual void __n1f18d650d205d71d934c3646()
+    {
+    }
+
+    protected virtual void __n9652595f37edd08c51dfa265()
+    {
+    }
+
+    /// <summary>
+    /// Works out et.damage for one weapon slot. The weapon ATK plus bonus plus base damage is
+    /// scaled by (1 + atkRate + 0.2 for a rod - the ez atkRate when buffAdd). The result is at
+    /// least 1. Example: 10+5 with a rate of 0.2 gives 18.
+    /// </summary>
+    protected virtual void __nffe679bb831c95b67dc17819(EquipSlot index, bool buffAdd = true)
+    {
+        et.damage = 0;
+		int num = 0;
+		float critRate = 1.0f;
+		float r = 0.0f;
+		// eUnknow or an empty equipment list means bare hands, using only eu.damage.
+		if (index != EquipSlot.eUnknow && equipList.Count > 0)
+		{
+			EquipAttribute w = equipList[(int)index] as EquipAttribute;
+			if ( w != null)
+			{
+				if (w.classType == EquipClassType.eJabClass)
+				{
+					critRate = 2.0F;        //提升至200%
+				}
+				if (w.subType == EquipSubType.eRod)
+				{
+					//法杖增加攻击力
+					r += 0.2f;
+				}
+
+				num += w.GetATK() + w.GetAttrBonus();
+			}
+		}
+
+        float tRate = eu.extAttr.atkRate + r;
+        if (buffAdd)
+        {
+            tRate -= ez.extAttr.atkRate;
+        }
+		et.damage += Mathf.CeilToInt((num + eu.damage) * (1f + tRate));  //攻击率属性也可以这样套用
+		
+		//角色暴击问题，如果有暴击buff则为暴击，并且减去这个buff
+		CommonUtils.zx (ref et.damage, 1);
+        // A crit comes from the one-shot eCriticalCall buff or a roll on criticalAtkRate, and only
+        // when buffAdd. It multiplies by 1.5 (virtual) and by 2 for jab-class weapons: 18 becomes
+        // 27, or 54.
+        if ((avu(ActorBuffState.eCriticalCall) || CommonUtils.zx(et.extAttr.criticalAtkRate)) && buffAdd)
+        {
+            gn(ActorBuffState.eCriticalCall);
+            BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 0);
+            et.damage = Mathf.CeilToInt(__n36a9e7f1c95b82ffb99743e0() * et.damage * critRate);
+           //攻击暴击只触发一次
+            Debug.Log(actorName + " critical attack, criticalRate = " + et.extAttr.criticalAtkRate);
+            et.isCritical = true;
+		}
+        else
+        {
+			et.isCritical = false;
+        }
+
+	}
+
+    public virtual float __n36a9e7f1c95b82ffb99743e0()
+    {
+        return 1.5f;
+    }
+
+    protected virtual void __na12871fee210fb8619291eae(BaseAttribute a)
+    {
+        int val = ew.maxDEF + eu.extAttr.armor;
+        float valr = eu.extAttr.armorRate;
+        if (avv(ActorDebuffState.eArmorSunderCall))
+        {
+            gl(ActorDebuffState.eArmorSunderCall);
+            val = 0;
+            valr = 0;
+        }
+
+        // Armour sunder is used up here and wipes out both the flat armour and the rate for this
+        // calculation.
+        et.extAttr.armor = Mathf.CeilToInt((val - a.extAttr.armor) * (1 + valr - a.extAttr.armorRate));
+                           
+    }
+
+    protected float gl(int a, BaseAttribute targetAttr)
+    {
+        __na12871fee210fb8619291eae(targetAttr);
+
+		// Reduction = armour/(armour + 20*level) + mgRate, capped at 75%. Example: armour 60 at
+		// level 3 gives 0.5.
+		float der = et.extAttr.armor/(et.extAttr.armor + 20.0f * a) + et.extAttr.mgRate;
+		if (der > 0.75f)
+		{
+			der  = 0.75f;
+		}  
+		return der;
+    }
+	
+    protected virtual bool __n50cff72c8e550546d661ec23(float reduceDmg)
+    {
+        return CommonUtils.zx(reduceDmg);
+    }
+
+
+    /// <summary>
+    /// Hit chance is the attacker's hit rate minus this actor's dodge rate. A result of 0 or below
+    /// presumably never hits.
+    /// </summary>
+    protected bool gl(float a, int lv, EquipSlot equipSlot)
+	{
+        __nbd4fc42a21f1f860a1030e6e();
+        float stress = a - et.extAttr.dodgeRate;
+        return __n50cff72c8e550546d661ec23(stress);
+	}
+
+    protected bool avw()
+    {
+        __n9652595f37edd08c51dfa265();
+        float bd;
+        // Block chance is capped at 75%.
+        bd = bd = et.extAttr.blkRate;
+        if (bd > 0.75f)
+        {
+            bd = 0.75f;
+        }
+        return CommonUtils.zx(bd);
+    }
+
+	public int gl (EquipSlot index)
+	{
+        __nffe679bb831c95b67dc17819(index, true);
+        return et.damage;
+	}
+	
+    protected void gv()
+	{
+        if (equipList == null)
+        {
+            return;
+        }
+
+		for (int i = 0;i < equipList.Count;++i)
+		{
+			EquipAttribute w = equipList[i] as EquipAttribute;
+			if (w != null)
+			{
+				w.PutOn(false);
+			}
+		}	
+	}
+
+    public virtual EquipAttribute __nd4ea3fc5537ce615543ea44f(AttrOperateAction aoa = AttrOperateAction.eGetAll)
+    {
+        if (baseAttr == null || ey == null)
+        {
+            return null;
+        }
+        EquipAttribute ret = new EquipAttribute();
+        switch (aoa)
+        {
+            case AttrOperateAction.eGetAll:
+                ret.AddVal(baseAttr, true);
+                ret.AddVal(ey, true);
+                break;
+            case AttrOperateAction.eGetBase:
+                ret.AddVal(baseAttr, true);
+                break;
+            case AttrOperateAction.eGetEnhance:
+                ret.AddVal(ey, true);
+                break;
+        }
+
+        return (EquipAttribute)ret.GenerateFinal();
+    }
+
+    public void gs (float per)
+    {
+		__ne7cf46a078fed4fafd0b5e3a(true, true, true);
+		state       = ActorState.eAlive;
+        et.hp      = Mathf.CeilToInt(eu.GetFullHp() * per);
+    }
+
+
+    public void gm(int a)
+	{
+        gl(a, true);
+	}
+
+    /// <summary>
+    /// allowOverHp = true caps HP at full. false lets healing go above the maximum. A blocked
+    /// restore only plays an effect.
+    /// </summary>
+    public void gl(int hp, bool allowOverHp = true)
+    {
+        if (!avt(ActorBehaviorState.eHpCanNotBeRestored))
+        {
+            infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), hp.ToString(), Color.green, true, false));
+            et.hp += hp;       //条件允许的情况下由于恢复引起的生命增加，白天地图加满血，若有上升hp上限值，则增加的hp丢失
+            if (et.hp > eu.GetFullHp() && allowOverHp)
+            {
+                et.hp = eu.GetFullHp();
+            }
+        }
+        else
+        {
+            Monster target = GameData.baj();
+            if (target)
+            {
+                SkillFxManager.of(new Vector3(GameMacro.ut, GameMacro.uu, 0), target.transform.localPosition);
+            }
+        }
+    }
+
+    //角色增长生命属性（自身生命百分比）
+    public void gt (float a)
+	{
+        gm(Mathf.CeilToInt(eu.GetFullHp() * a));
+	}
+
+    //增加生命值，先基于已有的hp总量，再增加额外的值b
+    public void gl(float percent, int addHp)
+    {
+        gm(Mathf.CeilToInt(eu.GetFullHp() * percent + addHp));
+    }
+
+    //角色重新获得生命属性（最大生命值）
+    public void gw ()
+	{
+        gm(eu.GetFullHp());
+	}
+
+	//角色减少生命属性
+    public void gx (int a)
+	{
+		// Every damaging call takes at least 1 HP, even when the input is 0 or negative.
+		if (a < 1)
+		{
+			a = 1;
+		}
+		
+        gy(a, 0);
+	}
+
+    public int gl(float percent)
+	{
+        return gs(percent, 0);
+	}
+
+	//角色受到伤害
+    public int gx ()
+	{
+		return gl (1.0f);
+	}
+
+	/// <summary>
+	/// Subtracts HP, then keeps it at or above limitHp. A limitHp of 0 lets the actor die, and 1
+	/// keeps it alive.
+	/// </summary>
+	public void gy (int a, int limitHp)
+	{
+        et.hp -= a;
+
+		//处理不死BUFF
+		if (avu(ActorBuffState.eUndead) 
+            || avu(ActorBuffState.eUndeadEx))
+		{
+			limitHp    =     1;
+		}
+		//触发不死至一
+		if (limitHp != 1 && avu(ActorBuffState.eUndeadOnce))
+		{
+			limitHp               =     1;
+			if (et.hp < limitHp)
+			{
+				gn(ActorBuffState.eUndeadOnce);
+				et.hp        =        limitHp;
+			}
+		}
+		//角色被攻击后处理
+		if (et.hp < limitHp)				//如果体力小于阀值，则输出目前真正有效的伤害值
+		{
+               et.hp         =        limitHp;				//这个值
+		}
+
+        // The first argument is true for anything that is not a Hero.
+        SkillFxManager.og((base.GetType() != typeof(Hero)),base.transform.localPosition);
+
+		// This re-checks death so that state turns to eDied as soon as HP reaches 0.
+		__nca358758f6d27e6cf4527293 ();
+	}
+
+    public int gs(float per, int limitHp)
+    {
+        int damageHp = Mathf.CeilToInt(et.hp * per);
+        gy(damageHp, limitHp);
+        return damageHp;
+    }
+
+    public int gn(float per)
+    {
+        int damageHp = Mathf.CeilToInt(eu.GetFullHp() * per);
+        gx(damageHp);
+        return damageHp;
+    }
+
+	//角色下降生命上限值
+    public void gu(float a)
+	{
+		baseAttr.extAttr.hpRate -= a;
+        
+	}
+	
+	/// <summary>
+	/// 角色下降生命上限百分比
+	/// </summary>
+	public void gv(float a)
+	{
+		// Lowers the HP rate by a share of the current multiplier. Example: a rate of 0.5 and a =
+		// 0.2 takes 0.3 off.
+		float apercent = 1 + baseAttr.extAttr.hpRate;
+		baseAttr.extAttr.hpRate -= apercent * a;
+	}
+
+
+	public void gz (int a)
+	{
+		if (!avt(ActorBehaviorState.eMpCanNotBeRestored))
+		{
+            et.magic += a;
+            if (et.magic > eu.GetFullMp())
+			{
+                et.magic = eu.GetFullMp();
+			}
+		}
+		else
+		{
+            Monster target = GameData.sl((MonsterBase)null);
+            if (target)
+            {
+                SkillFxManager.oe(SkillFxManager.oe(this), target.transform.localPosition, false);
+            }
+		}
+	}
+	/// <summary>
+	/// 角色重新获得魔法属性百分比
+	/// </summary>
+	public void gw (float a)
+	{
+        gz (Mathf.CeilToInt(eu.GetFullMp() * a));
+	}
+
+    public float avy()
+    {
+        return et.magic * 1.0f / eu.GetFullMp();
+    }
+
+	/// <summary>
+	/// 使角色魔法值上升100
+	/// </summary>
+	public void ha ()
+	{
+        gz(eu.GetFullMp());
+	}
+
+	/// <summary>
+	/// 使角色魔法值下降100
+	/// </summary>
+	public void hb ()
+	{
+		hc (Mathf.CeilToInt(eu.GetFullMp()));
+	}
+
+	//角色减少魔法属性
+	public void hc (int damage)
+	{
+            // The mana-runout sound plays only when MP lands on exactly 0 for a Hero. Going below
+            // 0 clamps without the sound.
+            et.magic -= damage;
+            if (et.magic < 0)
+			{
+                et.magic = 0;
+            }
+            else if (et.magic == 0)
+            {
+                if (base.GetType() == typeof(Hero))
+                {
+                    Singleton2Mono<AudioManager>.GetInstance().PlayManaRunout();
+                }
+            }
+	}
+
+	public void hd (int def)
+	{
+        lastArmor = curArmor;
+        curArmor += def;
+        CommonUtils.zy(ref curArmor, maxArmor);
+    }
+
+    public void avp()
+    {
+        lastArmor = curArmor;
+        curArmor = maxArmor;
+    }
+
+	//角色下降防御属性	 					
+	public void he (int a)
+	{
+        lastArmor = curArmor;
+        curArmor -= a;
+        CommonUtils.zx(ref curArmor, 0);
+    }
+
+    public void gy(float percent)
+	{
+        he(Mathf.CeilToInt(percent * maxArmor));
+	}
+
+    public void gl(BaseAttribute a, bool isAdd)
+    {
+        if (a != null)
+        {
+            ey.AddVal(a, false);
+            if (isAdd)
+            {
+                __ne7cf46a078fed4fafd0b5e3a(false, false);
+            }
+        }
+    }
+	
+    public void gn(BaseAttribute a)
+    {
+        if (a != null)
+        {
+            ez.AddVal(a, false);
+        }
+    }
+
+	//角色的闪避概率
+	public void gp(Actor a)
+	{
+		if (null == a)
+		{
+			return ;
+		}
+		 
+        // The dex share decides who strikes first. Example: 30 against 10 dex gives a 0.75 chance
+        // that this actor attacks. Only one side attacks per call.
+        float dc = 1.0f * et.dex / (et.dex + a.et.dex);
+
+        if (CommonUtils.zx(dc))
+        {
+            __n9d1e0e2d9459d06523ad13e2(a);
+        }
+		else
+		{
+			a.__n9d1e0e2d9459d06523ad13e2(this);
+ 		}
+	}
+	
+	public virtual Vector3 __nb7586d310e5efb1b7d10a917 ()
+	{
+		Vector3 d;
+        if (transform.renderer != null)
+        {
+            d = transform.renderer.bounds.max - transform.renderer.bounds.min;
+        }
+        else
+        {
+            d = new Vector3(0, 0, 0);
+        }
+		Vector3 p  =  transform.localPosition;
+		return new Vector3 (p.x, p.y, p.z);
+	}
+
+    public virtual void __n7c2f2290b282a9630f38a244 (EquipSlot equipSlot)
+	{
+	}
+	
+	/// <summary>
+	/// 以下代码用于给子类重载调用使用
+	/// </summary>
+	public virtual void __nf94d7226f46fe9ddfec9f135 ()
+	{		
+		Awake();
+	}
+
+	public virtual IEnumerator __n70e34c863b2cd26829ca7eaf (bool  isAtkOver = true)
+	{
+        if (isAtkOver)
+        {
+            isAtkRoundEnd = true;
+        }
+		yield return 0;
+	}
+
+    public virtual IEnumerator __n7a53cc5deb60512f3dacacc7(bool isAtkOver)
+	{
+        if (attackActorCount > 0)
+        {
+            attackActorCount--;
+        }
+		isBeAtkRoundEnd = true;	
+		yield return 0;
+	}
+
+    public virtual IEnumerator __nf9535535516e208e35e9c0e7()
+    {
+        if (attackActorCount > 0)
+        {
+            attackActorCount--;
+        }
+        isBeAtkRoundEnd = true;
+        yield return 0;
+    }
+	
+	/// <summary>
+	/// 该协同用于控制显示属性数值的变化（这里以信息队列来进行依次显示）
+	/// </summary>
+    public virtual IEnumerator __nad406961a6518e07ac4e4003(bool isShowAll)
+	{
+        // This runs forever. isShowAll shows everything queued in a single frame, and otherwise
+        // one number is shown every 0.2 s.
+        while (true)
+        {
+            if (infoQueue.Count > 0)
+            {
+                if (isShowAll)
+                {
+                    // Count shrinks as items are dequeued while i grows, so only about half the
+                    // queue is shown per pass. The rest is shown on later frames.
+                    for (int i = 0; i < infoQueue.Count; )
+                    {
+                        InfoShowObject o = infoQueue.Dequeue();
+                        InfoShowFactory.Generate(o);
+                        ++i;
+                    }
+                    yield return 0;
+                }
+                else
+                {
+                    InfoShowObject o = infoQueue.Dequeue();
+                    InfoShowFactory.Generate(o);
+                    yield return new WaitForSeconds(0.2f);
+                }
+            }
+            yield return 0;
+        }
+	}
+
+    public void gl(string content, Color c)
+    {
+        infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), content, c, false, false));
+    }
+
+    public virtual void __ne8546cc76760ca144478fd5a()
+    {
+        isAppeared = false;
+        infoQueue.Clear();
+    }
+
+    public virtual void __n988af319139bfea146ca2abd()
+    {
+        if (state != ActorState.eDied)
+        {
+            StartCoroutine(__nad406961a6518e07ac4e4003(false));
+            GameData.sl(this);
+        }
+        isAppeared = true;
+    }
+
+    /// <summary>
+    /// This assumes equipList is as long as the slot indexes. A shorter list throws.
+    /// </summary>
+    public EquipAttribute avz(EquipSlot slot)
+    {
+        return (EquipAttribute)equipList[(int)slot];
+    }
+
+    public bool awa(EquipSlot slot)
+    {
+        return equipList[(int)slot] != null;
+    }
+
+    public bool avx()
+    {
+        if (awa(EquipSlot.eHelpHand) && avz(EquipSlot.eHelpHand).type == EquipType.eOffensive)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    public void gn(ArrayList a)
+    {
+        for (int i = a.Count - 1; i >= 0; --i)
+        {
+            SkillBase s = a[i] as SkillBase;
+            if (s != null)
+            {
+                SkillBase sb = s as SkillBase;
+                if (sb != null)
+                {
+                    sb.zm();
+                }
+            }
+        }
+    }
+
+    public void gp(ArrayList a)
+    {
+        for (int i = a.Count - 1; i >= 0; --i)
+        {
+            SkillBase s = a[i] as SkillBase;
+            if (s != null)
+            {
+                SkillBase sb = s as SkillBase;
+                if (sb != null && sb.zc)
+                {
+                    sb.zm();
+                }
+            }
+        }
+    }
+
+    public void gn(List<AffixSkillBase> a)
+    {
+        for (int i = a.Count - 1; i >= 0; --i)
+        {
+            AffixSkillBase sb = a[i];
+            if (sb != null)
+            {
+                sb.RemoveTarget();
+            }
+        }
+    }
+
+    public void gp(List<AffixSkillBase> a)
+    {
+        for (int i = a.Count - 1; i >= 0; --i)
+        {
+            AffixSkillBase sb = a[i];
+            if (sb != null && sb.isClearByLevel)
+            {
+                sb.RemoveTarget();
+            }
+        }
+    }
+
+    public void gq(List<AffixSkillBase> a)
+    {
+        foreach (AffixSkillBase sb in a)
+        {
+            if (sb != null && sb.isResetByLevel)
+            {
+                sb.ResetTarget();
+            }
+        }
+    }
+
+    public void gl(List<AffixSkillBase> a, bool b)
+    {
+        foreach (AffixSkillBase sb in a)
+        {
+            if (sb != null)
+            {
+                if (b)
+                {
+                    sb.Suspend();
+                }
+                else
+                {
+                    sb.Resume();
+                }
+            }
+        }
+    }
+
+    public virtual void __nd2b626dae0c97499d0cc2bdc()
+    {
+        gn(attrAffixList);
+        gn(roundAffixList);
+        gn(gridTurnOverAffixList);
+        gn(gridRoundAffixList);
+        gn(combatBeforeAtkAffixList);
+        gn(combatAtkAffixList);
+        gn(combatBeAtkAffixList);
+        gn(equipReplaceAffixList);
+        gn(diedAffixList);
+    }
+
+    public virtual void __n76041893ded822cad95e7825(bool isClearByLevel)
+    {
+        gl(roundAffixList, isClearByLevel);
+        gl(gridTurnOverAffixList, isClearByLevel);
+        gl(gridRoundAffixList, isClearByLevel);
+        gl(combatBeforeAtkAffixList, isClearByLevel);
+        gl(combatAtkAffixList, isClearByLevel);
+        gl(combatBeAtkAffixList, isClearByLevel);
+        gl(equipReplaceAffixList, isClearByLevel);
+        gl(diedAffixList, isClearByLevel);
+        GameData.sl(this, isClearByLevel);
+    }
+
+    public virtual void __nd26b715881de3752c4e857a1()
+    {
+
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+//行 血瓶、商店刷新、陷阱全免疫。行军模式下怪物可复活，经验值增加100%
+
+public class AllImmuneAffix : AttributeAffixBase
+{
+    public AllImmuneAffix(bool autoRefresh = false)
+    {
+        m_autoRefresh = autoRefresh;
+    }
+    protected override bool Init()
+    {
+        owner.AddBuffState(ActorBuffState.eAllImmune);
+        return true;
+    }
+
+    protected override void UnInit()
+    {
+        owner.RemoveBuffState(ActorBuffState.eAllImmune);
+    }
+}

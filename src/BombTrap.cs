@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class BombTrap : TrapBase
+{
+    //爆炸延期时间
+    public float delay = 0;
+
+    protected override void Start()
+    {
+        base.Start();
+
+        // The bomb effect is started with a 0.1 second delay, while the trap object is destroyed
+        // after "delay" seconds, 0 by default.
+        StartCoroutine(HelpBehavior.GetInstance().ShowBombFx(0.1f, matrixPos, transform.localPosition));
+
+        Destroy(gameObject, delay);
+
+        vo();
+
+        // Fixed damage of 2, also shown in red over the hero.
+        int damage = 2;
+        Hero.awb().gx(damage);
+        Hero.awb().gl(damage.ToString(), Color.red);
+    }
+
+    public override void OnRightClick()
+    {
+    }
+}

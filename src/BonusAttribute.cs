@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BonusAttribute
+{
+    public int val;
+    public BonusType type;
+}

@@ -1,0 +1,23 @@
+/// <summary>
+/// Grants both the hit call and critical call buffs, with a single icon shown for the critical
+/// call.
+/// </summary>
+public class CriticalCallSkill : PropSkillBase
+{
+    public CriticalCallSkill() : base()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+
+        owner.SetBuffer(ActorBuffState.eHitCall);
+        owner.SetBuffer(ActorBuffState.eCriticalCall);
+
+        BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 1);
+
+        return true;
+    }
+}

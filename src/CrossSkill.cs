@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Applies the undead effect to the target for effectVal rounds through one shared static instance.
+/// </summary>
+public class CrossSkill : PropSkillBase
+{
+    public CrossSkill() : base()
+    {
+        isTargetSelf = true;
+    }
+    /// <summary>
+    /// Shared by every use, so using it again reinitialises and retargets the same effect.
+    /// </summary>
+    protected static UndeadExSkill root = new UndeadExSkill();
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (target != null && target.state != ActorState.eDied)
+        {
+            SkillBaseAttribute attr = new SkillBaseAttribute();
+            attr.mpCost = 0;
+            attr.round = (int)this.attr.effectVal;
+            root.sValue = true;
+            root.triggerOnceOnly = false;
+            root.Init(attr);
+            root.Init(Hero.Instance());
+            root.SetTarget(target);
+
+            SkillFxManager.PlayCrossSkill();
+            return true;
+        }
+        return false;
+    }
+}

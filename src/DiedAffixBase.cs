@@ -1,0 +1,24 @@
+/// <summary>
+/// Targets its own owner and registers in the owner's died-affix list.
+/// </summary>
+public class DiedAffixBase : AffixSkillBase
+{
+	public bool isTriggered;
+
+	public DiedAffixBase()
+	{
+		isTargetSelf = true;
+		usageType = AffixUsageType.eDied;
+	}
+
+	public override void SetOwner(Actor actor)
+	{
+		base.SetOwner(actor);
+		owner.diedAffixList.Add(this);
+	}
+
+	protected override void UnInit()
+	{
+		owner.diedAffixList.Remove(this);
+	}
+}

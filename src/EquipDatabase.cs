@@ -1,0 +1,253 @@
+using System.Collections;
+using System.Collections.Generic;
+using Mono.Data.Sqlite;
+using UnityEngine;
+
+public class EquipDatabase
+{
+	public static int AddItem( int heroId, EquipAttribute itemAttribute ) 
+	{
+		if( heroId <= 0 || itemAttribute == null || GameData.curScene == SceneType.eTutorial ) 
+		{
+			return 0;
+		}
+
+		if(itemAttribute.attackMode == AttackMode.eMagicAttack && itemAttribute.magicType == MagicType.eUnknow)
+		{
+			itemAttribute.magicType = (MagicType)Random.Range((int)MagicType.eFire,(int)MagicType.eDark + 1);
+		}
+
+		int newItemId = UserHeroEquipAttribute.AddEquip( heroId, itemAttribute );
+
+		EquipBindPrefixAttribute.AddEquipPrefix( newItemId, itemAttribute.prefixList );
+
+		EquipBindSuffixAttribute.AddEquipSuffix( newItemId, itemAttribute.suffixList );
+
+		return newItemId;
+	}
+
+	public static void SetEquipState( int equipId, bool isEquiped, bool isBackup, EquipSlot slot )
+	{
+		if (GameData.curScene == SceneType.eTutorial)
+		{
+			return;
+		}
+
+		if(!isEquiped)
+		{
+			isBackup = false;
+		}
+
+		EquipSlot equipSlot = (isEquiped == true)? slot: EquipSlot.eUnknow;
+
+		DbObjectBase<UserHeroEquipAttribute>.updateInstance(null,new List<CoupleItem>() { new CoupleItem("is_equiped", System.Convert.ToInt32(isEquiped).ToString()), new CoupleItem("is_backup", System.Convert.ToInt32(isBackup).ToString()), new CoupleItem("equip_slot", equipSlot.ToString())},new List<CoupleItem>(){new CoupleItem("id", equipId.ToString())});
+	}
+
+	public static EquipAttribute ParserEquipFromReader( SqliteDataReader reader )
+	{
+		//现在直接使用sql查询 //注意的是 unique_equip_tem
+		return null;
+	}
+
+	public static bool LoadEquipAttribute()
+	{		
+		GameData.equips.Clear();
+		GameData.equipDictionary.Clear();
+		foreach(EquipAttribute equip in EquipBaseAttribute.GetAllEquipAttribuite())
+		{
+			GameData.equips.Add(equip);
+			GameData.equipDictionary.Add(equip.id,equip);
+		}
+		return true;
+	}
+
+	public static EquipAttribute GetEquipFromUniqueTem( int equipId )
+	{
+		SqliteDataReader reader = DbManager.ins().select_with_condition("unique_equip_templete",new string[]{"*"},new string[]{"base_equip_id"},new string[]{"="},new string[]{equipId.ToString()});
+
+		if( !reader.HasRows )
+		{
+			return null;
+		}
+
+		if( reader.Read() == false )
+		{
+			return null;
+		}
+
+		EquipAttribute itemAttribute = ParserEquipFromReader(reader);
+		LoadPrefixFromUniqueTemFor( ref itemAttribute, true );
+		LoadSuffixFromUniqueTemFor( ref itemAttribute, true );
+
+		reader.Close();
+		return itemAttribute;
+	}
+
+	public static ArrayList GetAllEquipFromUniqueTemAttribute()
+	{
+		ArrayList itemAttributeList = null;
+		SqliteDataReader reader = DbManager.ins().select("unique_equip_templete");
+		if( !reader.HasRows )
+		{
+			return null;
+		}
+
+		itemAttributeList = new ArrayList();
+		while( reader.Read() )
+		{
+			EquipAttribute itemAttribute = ParserEquipFromReader(reader);
+			LoadPrefixFromUniqueTemFor( ref itemAttribute, true );
+			LoadSuffixFromUniqueTemFor( ref itemAttribute, true );
+			itemAttributeList.Add(itemAttribute);
+		}
+		reader.Close();
+
+		return itemAttributeList;
+	}
+
+	protected static AffixBaseAttribute ParserAffixFromReader( SqliteDataReader reader, bool isPrefix, bool isUniqueTem )
+	{
+		return null;
+	}	
+
+	public static List< EquipPrefixAttribute > GetAllPrefixAttribute()
+	{
+		return DbObjectBase<EquipPrefixAttribute>.getClassArray();
+	}
+
+	public static List< EquipPrefixAttribute > GetPrefixListFromTempleteFor( int level,  EquipAttribute itemAttribute  )
+	{
+		return  EquipPrefixTempleteAttribute.GetAffixList(level,itemAttribute);
+	}
+
+	public static List< EquipSuffixAttribute > GetAllSuffixAttribute()
+	{
+		return DbObjectBase<EquipSuffixAttribute>.getClassArray();
+	}
+
+	public static List< EquipSuffixAttribute > GetSuffixListFromTempleteFor( int level, EquipAttribute itemAttribute  )
+	{
+		return EquipSuffixTempleteAttribute.GetAffixList( level, itemAttribute );
+	}
+
+	public static bool LoadPrefixFor( ref EquipAttribute itemAttribute )
+	{
+		foreach (EquipPrefixAttribute prefix in EquipBindPrefixAttribute.GetEquipBindPrefixList(itemAttribute.userEquipId)) 
+		{
+			itemAttribute.prefixList.Add(prefix);
+		}
+
+		return true;
+	}
+
+	public static bool LoadSuffixFor( ref EquipAttribute itemAttribute )
+	{
+		foreach ( EquipSuffixAttribute suffix in EquipBindSuffixAttribute.GetEquipBindSuffixList(itemAttribute.userEquipId))
+		{
+			itemAttribute.suffixList.Add( suffix );
+		}
+
+		return true;
+	}
+
+	public static bool LoadPrefixFromUniqueTemFor( ref EquipAttribute itemAttribute, bool isUniqueTem )
+	{
+		string sql = string.Format("SELECT * FROM equip_prefix INNER JOIN prefix_templete ON equip_prefix.prefix_id = prefix_templete.id WHERE user_equip_id = {0} ", itemAttribute.userEquipId);
+		if( isUniqueTem )
+		{
+			sql = string.Format("SELECT * FROM unique_equip_prefix_templete INNER JOIN prefix_templete ON unique_equip_prefix_templete.prefix_id = prefix_templete.id WHERE equip_id = {0} ", itemAttribute.id );
+		}
+
+		SqliteDataReader reader = DbManager.ins().execute_query(sql);
+		if( !reader.HasRows )
+		{
+			return false;
+		}
+
+		while( reader.Read() )
+		{
+			EquipPrefixAttribute prefix = (EquipPrefixAttribute)EquipPrefixAttribute.GenerateFrom(ParserAffixFromReader(reader, true, isUniqueTem));
+			if( prefix == null ) 
+			{
+				continue;
+			}
+
+			itemAttribute.prefixList.Add( prefix );
+		}
+		reader.Close();
+
+		return true;
+	}
+
+	public static bool LoadSuffixFromUniqueTemFor( ref EquipAttribute itemAttribute, bool isUniqueTem )
+	{
+		string sql = string.Format("SELECT * FROM equip_suffix INNER JOIN suffix_templete ON equip_suffix.suffix_id = suffix_templete.id WHERE user_equip_id = {0} ", itemAttribute.userEquipId );
+		if( isUniqueTem )
+		{
+			sql = string.Format("SELECT * FROM unique_equip_suffix_templete INNER JOIN suffix_templete ON unique_equip_suffix_templete.suffix_id = suffix_templete.id WHERE equip_id = {0} ", itemAttribute.id);
+		}
+		SqliteDataReader reader = DbManager.ins().execute_query(sql);
+		
+		if( !reader.HasRows )
+		{
+			return false;
+		}
+		
+		while( reader.Read() )
+		{
+			EquipSuffixAttribute suffix = (EquipSuffixAttribute)EquipSuffixAttribute.GenerateFrom(ParserAffixFromReader(reader, false, isUniqueTem));
+			if( suffix == null ) 
+			{
+				continue;
+			}
+			
+			itemAttribute.suffixList.Add( suffix );
+		}
+		reader.Close();
+		
+		return true;
+	}
+
+	//装备物品：物品装备计算。
+	public static void EquipItems(Hero hero,EquipAttribute itemAttribute)
+	{
+		DbObjectBase<UserHeroEquipAttribute>.deleteInstanceWithIndex(itemAttribute.userEquipId);
+	}
+
+	protected static void AddTreasureClassToList( int tcId, List<EquipAttribute> itemAttributeList )
+	{
+		TreasureClassAttribute tcAttr = DataFactory.GetTreasureClassAttribute( tcId );
+		if ( tcAttr == null ) 
+		{
+			return;
+		}
+
+		foreach ( TCItem obj in tcAttr.itemList ) 
+		{
+			switch ( obj.itemType ) 
+			{
+			case TcItemType.eEquip:
+				itemAttributeList.Add( (EquipAttribute)((EquipAttribute)GameData.equipDictionary[obj.itemId]).DeepClone() );
+				break;
+			case TcItemType.eSubTc:
+				AddTreasureClassToList( obj.itemId, itemAttributeList );
+				break;
+			default:
+				break;
+			}
+		}
+	}	
+
+	public static List< EquipAttribute > GetItemListFromTreasureClass( int tcId )
+	{
+		List< EquipAttribute > itemAttributeList = new List< EquipAttribute >();
+		AddTreasureClassToList( tcId, itemAttributeList );
+
+		while( itemAttributeList.Count > 8 )
+		{
+			int removeIndex = UnityEngine.Random.Range( 0,itemAttributeList.Count );
+			itemAttributeList.RemoveAt( removeIndex );
+		}
+		return itemAttributeList;
+	}
+}

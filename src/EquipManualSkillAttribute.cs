@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class EquipManualSkillAttribute : SkillBaseAttribute
+{
+    public EquipManualSkillType type;
+	public float intelligencePlus;
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+//战意恢复
+public class EquipTreatPlusSkill:SkillBase
+{
+    public EquipTreatPlusSkill ()
+    {
+        this.isWorkOnce = true;
+        this.isTargetSelf = true;
+        
+    }
+
+    /// <summary>
+    /// The first call restores the magic column with the configured value and returns before the
+    /// base check; later calls fall through to the base check and a 5% rate restore.
+    /// </summary>
+    public override bool DoWork()
+    {
+        var hero = (Hero)this.target;
+        if (this.isWorked == false && hero != null)
+        {
+            this.target.RestoreMagicColumn(this.affect.val, 5);
+
+            this.isWorked = true;
+            return true;
+        }
+        // Only the base check gates the later ticks, so they keep restoring each time it passes.
+        if (base.DoWork()==false)
+        {
+            return false;
+        }
+        if (hero != null)
+        {
+            hero.RestoreMagicColumnByRate(0.05f);
+            this.isWorked = true;
+        }
+        return true;
+    }
+}

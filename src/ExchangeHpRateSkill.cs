@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Swaps hp percentages between owner and target by moving their difference.
+/// </summary>
+public class ExchangeHpRateSkill : PropSkillBase
+{
+    public ExchangeHpRateSkill() : base()
+    {
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        if (target != null && target.state != ActorState.eDied)
+        {
+            float targetHpP = target.attrHpPercent;
+            float owerHpP = owner.attrHpPercent;
+            // For example, owner 0.3 and target 0.8 give -0.5, so the owner gains 0.5 and the
+            // target loses 0.5.
+            float subHpP = owerHpP - targetHpP;
+
+            if(subHpP < 0)
+            {
+                owner.DecHp(-subHpP);
+                target.IncreaseHp(-subHpP, 1);
+            }
+            else if(subHpP > 0)
+            {
+                owner.IncreaseHp( subHpP, 1);
+                target.DecHp(subHpP);
+            }
+            return true;
+        }
+        return false;
+    }
+
+    public override bool CheckSkillCanEffectMonster(Monster monster)
+    {
+        return (monster != null &&
+            monster.state != ActorState.eDied);
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Makes the coder's attacks fire magic while the skill lasts. The enchant is set again every
+/// round.
+/// </summary>
+public class FireEnchantingSkill : SkillBase{
+    public FireEnchantingSkill(){
+        isPassiveSkill = true;
+        isNeedActualInst = true;
+    }
+    public override bool DoWork(){
+        if (!base.DoWork ()){
+            return false;
+        }
+        if (!isUsed) {
+            isUsed = true;
+        }
+        coder.isEnchanting = true;
+        coder.SetMagicDmgAndType(AttackMode.eMagicAttack, MagicType.eFire);
+        return true;
+    }
+    /// <summary>
+    /// Only undoes the enchant if it was ever applied.
+    /// </summary>
+    public override void EndWork(){
+        if (isUsed){
+            coder.isEnchanting = false;
+            coder.ResetMagicDmgAndType();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class FireballFx : FxWorkBase 
+{
+    private bool isEnd = false;
+
+    protected override bool CheckEnd()
+    {
+        return isEnd;
+    }
+
+    protected override void EndWork()
+    {
+        base.EndWork();
+        NGUITools.Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// Sent by the movement tween on arrival. Damage is weapon attack plus intelligence, and the
+    /// forced-hurt debuff is set first so the hit always applies.
+    /// </summary>
+    public void OnMoveToEnd()
+    {
+        int dmg = Hero.OnlyInstance.GetWeaponAtk(EquipSlot.eMainHand) + Hero.OnlyInstance.BaseAttri.intelligence;
+        // Target must be set before arrival, or this call throws.
+        target.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
+        target.UnderAttack(dmg, MagicType.eFire, false, true);
+        isEnd = true;
+    }
+}

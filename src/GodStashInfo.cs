@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Serializable so it can be kept in saved game data.
+/// </summary>
+[Serializable]
+public class GodStashInfo
+{
+    public int curLvl;
+    public bool isBetrayal;
+}

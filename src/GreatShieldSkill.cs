@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Puts a block-all shield on the target for effectVal rounds through one shared static instance.
+/// </summary>
+public class GreatShieldSkill : PropSkillBase
+{
+    public GreatShieldSkill() : base()
+    {
+        isTargetSelf = true;
+    }
+    protected static BlockAllSkill root = new BlockAllSkill();
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        SkillBaseAttribute attr = new SkillBaseAttribute();
+        attr.mpCost = 0;
+        attr.round = (int)this.attr.effectVal;
+        root.sValue = true;
+        root.triggerOnceOnly = false;
+        root.Init(attr);
+        root.Init(owner);
+        root.SetTarget(target);
+
+        SkillFxManager.PlayGreatShieldSkill();
+
+        return true;
+    }
+}

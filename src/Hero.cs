@@ -1,0 +1,2313 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataMarshal;
+using UnityEngine;
+
+
+public class Hero : Actor
+{
+    public int userHeroId;
+
+    public HeroType heroType;
+    public List<int> baseEquipList = new List<int>();
+
+    public int exp;  // current experience
+
+    public int lvlMax = 10;    //最大等级
+    private int minExp;  // next min experience 
+
+    private int maxExp;
+    public int attrPoints;
+    public int geniusPoints;
+
+    public int storageSlotNums;
+
+    public string avatarName;
+
+    public int stamina2Hp;
+
+    public int[] skillbarUnLockLevel = new int[] { 0, 3, 7 };
+
+    public int unlockLvl = 0;
+    public bool isHelpSlotEnabled = true;
+
+    public ArrayList itemList = new ArrayList();
+
+    public ArrayList backupEquipList = new ArrayList();
+
+    public bool isGodMode = false;
+
+    public bool isKillerMode = false;
+
+    public bool isCanUpgrade = true;
+
+    public int dmgAllBuff = 0;
+
+    public int dmgPhyBuff = 0;
+
+    public int dmgMagBuff = 0;
+
+    public int takeDmgAllDebuff = 0;
+    public int takeDmgPhyDeuff = 0;
+    public int takeDmgMagDebuff = 0;
+
+    public static int skillCostBuff;
+
+    public ArrayList geniusList = new ArrayList();
+    public ArrayList geniusAffixSkillList = new ArrayList();
+
+    public bool isUsingBackupEquip = false;
+    public static bool hf = true;
+
+    public UILabel hpLabel;
+
+    public UILabel mpLabel;
+
+    public UISlider mpBar;
+
+    public UILabel attackLabel;
+
+    public UILabel armorLabel;
+
+    public UISlider hpBar;
+
+    public Transform layer3;
+
+    public UISprite expBar;
+
+    public UISprite hg;
+    public UILabel tipsLabel;
+    public UISprite avatarSprite;
+
+    public BattlePageSwitchWeaponDisplay switchDisplay;
+
+    public UIButton switchWeaponBtn;
+
+    public UIButton bagBtn;
+
+    protected int reliveTokenCoin = 2;
+
+    public GameObject buffGrid;
+
+    public GameObject debuffGrid;
+
+    public GameObject buffIconBase;
+
+    public HeroPassiveSkillAttribute passiveSkill;
+
+    public int heroFrameCount = 0;
+
+    public static Hero hh;
+
+    public GameObject battleLayer3;
+
+    public int avd { get { return this.reliveTokenCoin; } }
+
+    public bool hj()
+    {
+        return reliveTokenCoin > 1;
+    }
+
+    public int ave
+    {
+        get
+        {
+            return this.minExp;
+        }
+    }
+
+    public int avf
+    {
+        get
+        {
+            return this.maxExp;
+        }
+    }
+
+    public int avg
+    {
+        get
+        {
+            return this.et.extAttr.mf;
+        }
+    }
+    public List<AffixSkillBase> godBuffSkillList = new List<AffixSkillBase>();
+
+    public List<AffixSkillBase> godLearnedSkillList = new List<AffixSkillBase>();
+
+    public List<AffixSkillBase> godDebuffSkillList = new List<AffixSkillBase>();
+
+    protected HeroStashInfo stashInfo;
+
+    public static void hj(Hero hero)
+    {
+        Hero.hh = hero;
+    }
+
+    public static Hero awb()
+    {
+        if (Hero.hh == null)
+        {
+            return null;
+        }
+        return Hero.hh;
+    }
+
+    public static void awc()
+    {
+        Hero.hh = null;
+    }
+
+    /// <summary>
+    /// Swaps the weapon pair (slots 6 and 8) between the active and backup sets. Calling it with
+    /// the set already in use does nothing, so a repeated click never swaps twice.
+    /// </summary>
+    public void hj(bool useBackup)
+    {
+        if (useBackup == isUsingBackupEquip)
+        {
+            return;
+        }
+        // Both current items come off before the backup items go on, so their bonuses are removed
+        // before the new ones apply and are never counted twice.
+        EquipAttribute equipAttribute = this.equipList[6] as EquipAttribute;
+        EquipAttribute equipAttribute2 = this.equipList[8] as EquipAttribute;
+        if (equipAttribute != null)
+        {
+            equipAttribute.GetOff(true);
+        }
+        if (equipAttribute2 != null)
+        {
+            equipAttribute2.GetOff(true);
+        }
+        EquipAttribute equipAttribute3 = this.backupEquipList[6] as EquipAttribute;
+        EquipAttribute equipAttribute4 = this.backupEquipList[8] as EquipAttribute;
+        if (equipAttribute3 != null)
+        {
+            equipAttribute3.PutOn(true);
+        }
+        if (equipAttribute4 != null)
+        {
+            equipAttribute4.PutOn(true);
+        }
+        // The lists exchange contents only after the put-on and take-off calls, so each call still
+        // sees the item's original list position.
+        this.equipList[6] = equipAttribute3;
+        this.equipList[8] = equipAttribute4;
+        this.backupEquipList[6] = equipAttribute;
+        this.backupEquipList[8] = equipAttribute2;
+        if (this.isUsingBackupEquip)
+        {
+            this.isUsingBackupEquip = false;
+        }
+        else
+        {
+            this.isUsingBackupEquip = true;
+        }
+        // Persist the new arrangement, then refresh the weapon display and the dual-wield flag
+        // from the new slot 8.
+        HeroDatabase.nl(this);
+        this.switchDisplay.Show(this.equipList[6] as EquipAttribute);
+        this.__n68aa2e2ee5dff96e3355e6c7();
+    }
+
+    /// <summary>
+    /// Registers this hero as the shared instance before anything else runs, so later code can
+    /// reach it through awb().
+    /// </summary>
+    protected override void Awake()
+    {
+        Hero.hj(this);
+        this.isExistForever = true;
+        // Both lists get 12 empty slots, so fixed indices such as 6 (main hand) and 8 (off hand)
+        // are always valid, even with nothing equipped.
+        for (int i = 0; i < 12; i++)
+        {
+            this.equipList.Add(null);
+            this.backupEquipList.Add(null);
+        }
+        HeroDatabase.nm(GameData.pa);
+        base.Awake();
+        // The tutorial adds 10 damage to both the base and the current attribute sets, so the
+        // bonus shows at once and also survives recalculation from the base.
+        if (GameData.qy == SceneType.eTutorial)
+        {
+            this.baseAttr.damage += 10;
+            this.eu.damage += 10;
+        }
+        // Clamp derived rates into their allowed ranges after the base setup has filled them in.
+        this.et = (ActorAttribute)this.hj(this.et);
+        SkillUI.ym();
+        PassiveSkillUI.CheckPassiveSkill();
+    }
+
+    /// <summary>
+    /// Returns how many skill bar slots are unlocked, from the highest unlock level the hero has
+    /// reached. With levels {0,3,7}: level 2 gives 1, level 5 gives 2, level 7 and above gives 3.
+    /// At least 1 is always returned.
+    /// </summary>
+    public int hn()
+    {
+        for (int i = this.skillbarUnLockLevel.Length - 1; i >= 0; i--)
+        {
+            if (this.level >= this.skillbarUnLockLevel[i])
+            {
+                return i + 1;
+            }
+        }
+        return 1;
+    }
+
+    public override void __nca358758f6d27e6cf4527293()
+    {
+        base.__nca358758f6d27e6cf4527293();
+        // God mode forces the alive state before the death check, so a hero in god mode never
+        // triggers the altar revive.
+        if (this.isGodMode)
+        {
+            this.state = ActorState.eAlive;
+        }
+        if (this.state == ActorState.eDied)
+        {
+            AltarAuxiliary.Relive();
+        }
+    }
+
+    protected override void Start()
+    {
+        HelpBehavior helpBehavior = base.gameObject.GetComponent<HelpBehavior>();
+        if (helpBehavior == null)
+        {
+            helpBehavior = base.gameObject.AddComponent<HelpBehavior>();
+        }
+        HelpBehavior.SetInstance(helpBehavior);
+        base.Start();
+        // The tutorial never reads or restores a saved run. Otherwise the stash is parsed only
+        // when one has been saved.
+        if (GameData.qy != SceneType.eTutorial)
+        {
+            string temp = PlayerPrefs.GetString("HeroStash");
+            if (temp.Length > 0)
+            {
+                stashInfo = XmlWork.Convert2Obj<HeroStashInfo>(temp);
+            }
+            // GameData.oy selects a fresh start: the saved stash is wiped instead of restored. In
+            // both cases hq() runs next and returns early on a fresh start.
+            if (!GameData.oy)
+            {
+                this.ho();
+                this.awf();
+            }
+            else
+            {
+                Hero.ii();
+            }
+            this.hq();
+        }
+        // hr() runs in every scene: it restores saved skills, or on a fresh start takes the
+        // SkillUI.yo() path.
+        this.hr();
+        tipsLabel.text = string.Empty;
+        avatarSprite.spriteName = this.avatarName;
+        // All hero-type quest flags are cleared first, so only the flags for the current type stay
+        // set. Adventurer and vampire both also set the shared "adventurer or vampire" flag.
+        GameData.sl(QuestEventCondType.eHeroAdventurer, false);
+        GameData.sl(QuestEventCondType.eHeroWitch, false);
+        GameData.sl(QuestEventCondType.eHeroVampire, false);
+        GameData.sl(QuestEventCondType.eHeroAdventurerOrVampire, false);
+        switch (this.heroType)
+        {
+            case HeroType.eAdventurer:
+                GameData.sl(QuestEventCondType.eHeroAdventurer, true);
+                GameData.sl(QuestEventCondType.eHeroAdventurerOrVampire, true);
+                break;
+
+            case HeroType.eWitch:
+                GameData.sl(QuestEventCondType.eHeroWitch, true);
+                break;
+
+            case HeroType.eVampire:
+                GameData.sl(QuestEventCondType.eHeroVampire, true);
+                GameData.sl(QuestEventCondType.eHeroAdventurerOrVampire, true);
+                break;
+        }
+        RuneStoneManager.xf();
+        this.__n988af319139bfea146ca2abd();
+        this.isInit = true;
+        // The blood item's base value scales with current stamina times the stamina-to-HP factor.
+        // For example, 12 stamina at a factor of 5 gives 60.
+        BloodItem.SetBaseVal((int)(this.et.stamina * this.awk()));
+    }
+
+    public override void __n988af319139bfea146ca2abd()
+    {
+        base.__n988af319139bfea146ca2abd();
+        if (!this.isFirstAppeard)
+        {
+            this.isFirstAppeard = true;
+        }
+    }
+
+    /// <summary>
+    /// Restores the saved run state. HP and MP are stored as fractions of the maximum and reapplied
+    /// to the current maximum, rounded up: 80 HP at a rate of 0.55 gives 44. A rate of exactly 0
+    /// counts as "not stored" and leaves the value unchanged.
+    /// </summary>
+    protected void ho()
+    {
+        if (this.stashInfo != null)
+        {
+            if (this.stashInfo.hpRate != 0f)
+            {
+                this.et.hp = Mathf.CeilToInt((float)this.et.hp * this.stashInfo.hpRate);
+            }
+            if (this.stashInfo.mpRate != 0f)
+            {
+                this.et.magic = Mathf.CeilToInt((float)this.et.magic * this.stashInfo.mpRate);
+            }
+            MagicBltUI.IncreaseVal(this.stashInfo.soulVal);
+            this.fh = this.stashInfo.curArmor;
+            this.exp = this.stashInfo.exp;
+            this.dmgAllBuff = this.stashInfo.dmgAllBuff;
+            this.dmgPhyBuff = this.stashInfo.dmgPhyBuff;
+            this.dmgMagBuff = this.stashInfo.dmgMagBuff;
+            this.takeDmgAllDebuff = this.stashInfo.takeDmgAllDebuff;
+            this.takeDmgPhyDeuff = this.stashInfo.takeDmgPhyDeuff;
+            this.takeDmgMagDebuff = this.stashInfo.takeDmgMagDebuff;
+
+            // Curse, etch and weaken state is kept in static fields shared across the game, so
+            // restoring it here affects every reader. Only the curse is re-initialised after
+            // loading.
+            CurseAffix.curseVal = this.stashInfo.curseVal;
+            CurseAffix.overlapCount = this.stashInfo.curseOverlapCount;
+            CurseAffix.ForceInit();
+
+            EtchAffix.etchVal = this.stashInfo.etchVal;
+            EtchAffix.overlapCount = this.stashInfo.etchOverlapCount;
+
+            WeakenAffix.weakenVal = this.stashInfo.weakenVal;
+            WeakenAffix.overlapCount = this.stashInfo.weakenOverlapCount;
+
+            GodAttribute.betrayalCounts = this.stashInfo.betrayalCounts;
+            if (stashInfo.statisticsObj != null)
+            {
+                DataStatistics.total = stashInfo.statisticsObj;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Restores the prop stacks from two parallel comma-separated lists: the type at position i
+    /// matches the remaining count at position i, so both strings must be written in the same
+    /// order.
+    /// </summary>
+    protected void hq()
+    {
+        if (GameData.oy)
+        {
+            return;
+        }
+        string temp = this.stashInfo.propTypeStr;
+        string temp2 = this.stashInfo.propLeftCountStr;
+        if (temp.Length > 0)
+        {
+            string[] typeArr = temp.Split(new char[]
+            {
+                ','
+            });
+            string[] countArr = temp2.Split(new char[]
+            {
+                ','
+            });
+            for (int i = 0; i < typeArr.Length; i++)
+            {
+                string typeTemp = typeArr[i];
+                // Empty entries, such as those left by a trailing comma, are skipped.
+                if (typeTemp != null && typeTemp.Length > 0)
+                {
+                    PropType type = (PropType)((int)Enum.Parse(typeof(PropType), typeTemp));
+                    PropUIManager.xd(PropItem.GetPropAttrByType(type), int.Parse(countArr[i]));
+                }
+            }
+        }
+    }
+
+    protected void hr()
+    {
+        if (!GameData.oy)
+        {
+            string temp = this.stashInfo.learnedSkillTypeStr;
+            if (temp.Length > 0)
+            {
+                string[] typeArr = temp.Split(new char[]
+                {
+                    ','
+                });
+                foreach (string typeTemp in typeArr)
+                {
+                    if (typeTemp != null && typeTemp.Length > 0)
+                    {
+                        var type = (SkillType)((int)Enum.Parse(typeof(SkillType), typeTemp));
+                        SkillUI.yl(HeroSkillTemplete.GetSkillByType(type), true);
+                    }
+                }
+            }
+        }
+        else
+        {
+            SkillUI.yo();
+        }
+    }
+
+    /// <summary>
+    /// Replays each god's saved unlock progress. The god recorded as current when the run was saved
+    /// is rebuilt from level 0 with its debuff side; every other god is rebuilt from level 1
+    /// without it.
+    /// </summary>
+    public void awf()
+    {
+        GodType godType = GameData.bal();
+        if (godType == GodType.eUnkonw)
+        {
+            return;
+        }
+        foreach (GodType it in GameData.rk.Keys)
+        {
+            string temp = PlayerPrefs.GetString(it.ToString());
+            if (temp == null || temp.Length == 0)
+            {
+                continue;
+            }
+            var stashObj = XmlWork.Convert2Obj<GodStashInfo>(temp);
+            if (stashObj != null)
+            {
+                int targetLv = 1;
+                bool deBuff = false;
+                if (godType == it)
+                {
+                    targetLv = 0;
+                    deBuff = true;
+                }
+                GodAttribute attr = GameData.rk[it];
+                // The betrayal flag is restored even for gods whose saved level is too low to
+                // replay.
+                attr.isBetrayal = stashObj.isBetrayal;
+                // Saved levels below 2 are not replayed.
+                if (stashObj.curLvl < 2)
+                {
+                    continue;
+                }
+                attr.SetUnLockLevel(targetLv);
+                // Progress is rebuilt by calling Sati once per saved level, refreshing the tattoo
+                // panel after each step.
+                for (int i = 0; i < stashObj.curLvl; i++)
+                {
+                    attr.Sati(deBuff);
+                    BackpackInit.GetInstance().tatooPanel.RefreshView();
+                }
+            }
+        }
+    }
+
+    protected override void Update()
+    {
+        // The frame counter cycles through 1..25.
+        if (this.heroFrameCount > 24)
+        {
+            this.heroFrameCount = 0;
+        }
+        this.heroFrameCount++;
+        // God mode refills HP and MP to full every frame and keeps the hero alive.
+        if (this.isGodMode)
+        {
+            this.et.hp = this.eu.GetFullHp();
+            this.et.magic = this.eu.GetFullMp();
+            this.state = ActorState.eAlive;
+        }
+        this.__nca358758f6d27e6cf4527293();
+        // Dying in the sub-arena while ArenaScene.xu() holds is not a real death: the hero is
+        // revived with 1 HP and the scene switches back to the main scene.
+        if (this.state == ActorState.eDied && GameData.qy == SceneType.eSubArena && ArenaScene.xu())
+        {
+            state = ActorState.eAlive;
+            this.gm(1);
+            GameData.ra.SetActive(false);
+            GameData.bbe(SceneType.eMain);
+            GameData.ra.SetActive(true);
+        }
+        base.Update();
+        var attackDisplay = "";
+        var weapon = this.equipList[8] as EquipAttribute;
+        if (weapon != null && weapon.type == EquipType.eOffensive)
+        {
+            attackDisplay = String.Format("{0}/{1}", this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll), this.hj(EquipSlot.eHelpHand, true, AttrOperateAction.eGetAll));
+        }
+        else
+        {
+            attackDisplay = this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll).ToString();
+        }
+        this.attackLabel.text = attackDisplay;
+        string strHp = this.et.hp.ToString();
+        // HP and armour labels are rewritten only when their text changes; MP and the other
+        // displays are rewritten every frame.
+        if (this.hpLabel.text != strHp)
+        {
+            this.hpLabel.text = strHp;
+            this.hpBar.value = 1f * this.et.hp / this.eu.GetFullHp();
+        }
+        string strArmor = this.fh.ToString();
+        if (this.armorLabel.text != strArmor)
+        {
+            this.armorLabel.text = strArmor;
+        }
+        this.mpLabel.text = this.et.magic.ToString();
+        this.mpBar.value = 1f * this.et.magic / this.eu.GetFullMp();
+        this.hg.spriteName = "lv_bg_back_" + this.level;
+        this.expBar.fillAmount = this.awd();
+        this.switchWeaponBtn.normalSprite = (this.isUsingBackupEquip ? "shift_btn_2_addtive" : "shift_btn_1_addtive");
+        var bg = Singleton2Mono<AudioManager>.GetInstance().GetHeartBg();
+        if (this.state == ActorState.eDied)
+        {
+            if (bg != null)
+            {
+                bg.originVolume = 0;
+            }
+        }
+        else if (this.aui <= 0.3f)
+        {
+            CommonTooltip.Instance.ShowDangerous(true);
+            if (bg != null)
+            {
+                bg.originVolume = 1;
+            }
+        }
+        else
+        {
+            CommonTooltip.Instance.ShowDangerous(false);
+            if (bg != null)
+            {
+                bg.originVolume = 0;
+            }
+        }
+    }
+
+    public override void __n452ba1ddef80246c48be7690()
+    {
+        Singleton2Mono<EventDispatcher>.GetInstance().nx();
+        base.__n452ba1ddef80246c48be7690();
+        // HP is forced to 0 after the base death handling, so displays and saves never show a
+        // leftover positive value.
+        this.et.hp = 0;
+        if (!GameData.re)
+        {
+            MaskControl.instance.OpenAllMask();
+        }
+        for (int i = 0; i < GameData.py.Count; i++)
+        {
+            MaskGrid maskGrid = GameData.py[i];
+            if (maskGrid.gameObject.activeSelf)
+            {
+                maskGrid.OnlyOpenGrid();
+            }
+        }
+        // Death wipes the saved run, so it cannot be resumed.
+        Hero.ii();
+        CommonTooltip.Instance.ShowGameOver(true, false);
+        BackpackEquipShopPanel.SetRefresh(true);
+        BackpackPropShopPanel.SetRefresh(true);
+    }
+
+    protected void hs()
+    {
+        DataStatistics.data.endTime = DateTime.Now.ToString();
+        DataStatistics.data.avatarName = base.actorName;
+        DataStatistics.data.finalLvl = this.level;
+        DataStatistics.data.finalFloor = GameData.bah();
+    }
+
+    /// <summary>
+    /// Returns the hero to a fresh level-1 state: affixes are cleared, base HP and stats are copied
+    /// back from the matching clone entry, and attribute and talent points are reset.
+    /// DataFactory.ayh(5) is skipped in the tutorial.
+    /// </summary>
+    private void ResetHeroProgress()
+    {
+        DataFactory.aye();
+        PropPool.wz = 0;
+        this.ir();
+        this.level = 1;
+        this.exp = 0;
+        for (int i = 0; i < GameData.po.Count; i++)
+        {
+            HeroAttrClone clone = GameData.po[i];
+            if (clone.id == this.id)
+            {
+                this.baseAttr.hp = clone.baseAttr.hp;
+                this.baseAttr.strength = clone.baseAttr.strength;
+                this.baseAttr.dex = clone.baseAttr.dex;
+                this.baseAttr.intelligence = clone.baseAttr.intelligence;
+                this.baseAttr.stamina = clone.baseAttr.stamina;
+                break;
+            }
+        }
+        this.attrPoints = 0;
+        this.geniusPoints = 0;
+        if (GameData.qy != SceneType.eTutorial)
+        {
+            DataFactory.ayh(5);
+        }
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.pa, 0);
+        DataStatistics.Reset();
+        DataFactory.ayk();
+    }
+
+    /// <summary>
+    /// Death exit path. The gift for the next run is built from the equipment before
+    /// ResetHeroProgress clears anything, and the statistics are saved before the reset as well.
+    /// </summary>
+    public void hu()
+    {
+        PlayerPrefs.SetInt("diedLevel", GameData.bah());
+        this.ij();
+        LevelInfo level = new LevelInfo();
+        level.levelIndex = GameData.bah();
+        level.heroLevel = this.level;
+        DataStatistics.data.levelInfo.Add(level);
+        string strData = DataStatistics.Save();
+        this.ResetHeroProgress();
+        Hero.ii();
+        this.__nd2b626dae0c97499d0cc2bdc();
+        Analytics.Die();
+        Loading.QuitAll();
+        Loading.GotoMainScene();
+    }
+
+    protected IEnumerator hj(string filePath)
+    {
+        var fileData = System.IO.File.ReadAllBytes(filePath);
+        var jsonsend = new System.Net.Json.JsonObjectCollection();
+        jsonsend.Add(new System.Net.Json.JsonStringValue("dir_path", "/testing"));
+        jsonsend.Add(new System.Net.Json.JsonStringValue("file_name", "DataStatistics_" + DataStatistics.total.outerIp + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml"));
+        jsonsend.Add(new System.Net.Json.JsonStringValue("file_data", System.Text.Encoding.Default.GetString(fileData)));
+        byte[] send = System.Text.Encoding.UTF8.GetBytes(jsonsend.ToString());
+        WWW w = new WWW("203.0.113.10:8008/file/file_add/2/runekeeper", send);
+        yield return w;
+        if (w.error == null)
+        {
+            Debug.Log(w.text);
+        }
+        else
+        {
+            Debug.Log(w.error);
+        }
+        yield return 0;
+    }
+
+    /// <summary>
+    /// Revive costs the current relive price in token coins, and the price doubles after each
+    /// successful revive: 2, then 4, then 8. On failure the game-over screen is shown and false is
+    /// returned.
+    /// </summary>
+    public bool awg()
+    {
+        if (this.awq(-this.reliveTokenCoin))
+        {
+            GameData.ry.ne(null, null);
+            this.state = ActorState.eAlive;
+            // Every skill release state goes back to idle, so no skill stays half-cast across the
+            // revive.
+            for (int i = 0; i < base.skillReleaseStateList.Count; i++)
+            {
+                base.skillReleaseStateList[i] = SkillReleaseState.eIdle;
+            }
+            base.gameObject.SetActive(true);
+            base.StartCoroutine(__nad406961a6518e07ac4e4003(false));
+            // gs(1f) is called with a rate of 1 during the revive.
+            this.gs(1f);
+            this.ha();
+            GameData.sz();
+            this.reliveTokenCoin *= 2;
+            hv();
+            SkillUI.yr();
+            SkillUI.yq();
+            SkillFxManager.oq();
+            return true;
+        }
+        Debug.Log("No enough token coin");
+        Singleton2Mono<AudioManager>.GetInstance().PlayHeroDie();
+        CommonTooltip.Instance.ShowGameOver(true, false);
+        return false;
+    }
+
+    /// <summary>
+    /// Alert button 0 tries to revive; button 1 accepts death, recording the final statistics
+    /// first.
+    /// </summary>
+    public void OnAlertViewBtnClick(AlertViewButton btn)
+    {
+        if (btn.index == 0)
+        {
+            this.awg();
+            return;
+        }
+        if (btn.index == 1)
+        {
+            this.hs();
+            Singleton2Mono<AudioManager>.GetInstance().PlayHeroDie();
+            CommonTooltip.Instance.ShowGameOver(true, false);
+        }
+    }
+
+    public void hv()
+    {
+    }
+
+    /// <summary>
+    /// The main-hand weapon (slot 6) decides the hero's range mode before the base class uses it.
+    /// With an empty main hand the previous mode stays.
+    /// </summary>
+    protected override void __nef6cbd2161eaea7943ce8693()
+    {
+        EquipAttribute equipAttribute = (EquipAttribute)this.equipList[6];
+        if (equipAttribute != null)
+        {
+            this.rangeMode = equipAttribute.attackRange;
+        }
+        base.__nef6cbd2161eaea7943ce8693();
+    }
+
+    protected void hw()
+    {
+        GameObject gameObject = GameObject.Find("hero_info");
+        if (gameObject != null)
+        {
+            foreach (Transform transform in gameObject.transform)
+            {
+                GameObject gameObject2 = transform.gameObject;
+                string text = null;
+                UILabel component = gameObject2.GetComponent<UILabel>();
+                if (gameObject2.name == "hero_lvl")
+                {
+                    text = this.level.ToString();
+                }
+                if (gameObject2.name == "hero_hp")
+                {
+                    text = this.et.hp.ToString();
+                    this.hpBar.value = 1f * this.et.hp / this.eu.GetFullHp();
+                }
+                if (gameObject2.name == "hero_mp")
+                {
+                    text = this.et.magic.ToString();
+                }
+                if (component && text != null)
+                {
+                    component.text = text;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Base damage grows by 1 every 5 levels: levels 1–5 give 1, 6–10 give 2.
+    /// </summary>
+    public override void __ne7cf46a078fed4fafd0b5e3a(bool first, bool second, bool reapplyDerived = false)
+    {
+        this.baseAttr.damage = 1 + (level - 1) / 5;
+        // When reapplyDerived is set, the dexterity and intelligence bonuses are added back to the
+        // base rates before the base recalculation; the base call itself always receives false.
+        if (reapplyDerived)
+        {
+            this.ia();
+            this.ic();
+        }
+        base.__ne7cf46a078fed4fafd0b5e3a(first, second, false);
+        // minExp and maxExp bound the current level and feed the exp bar fraction in awd().
+        this.minExp = HeroDatabase.nn(level);
+        this.maxExp = HeroDatabase.no(level);
+        this.et = (ActorAttribute)this.hj(this.et);
+        this.hw();
+        UnityEngine.Debug.Log("base atk => " + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase));
+        UnityEngine.Debug.Log("enhance atk =>" + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetEnhance));
+    }
+
+
+    /// <summary>
+    /// Sets the dual-wield flag fo: true only when slot 8 holds an offensive item.
+    /// </summary>
+    public override void __n68aa2e2ee5dff96e3355e6c7()
+    {
+        EquipAttribute equipAttribute = this.equipList[6] as EquipAttribute;
+        EquipAttribute equipAttribute2 = this.equipList[8] as EquipAttribute;
+        if (equipAttribute2 != null && equipAttribute2.type == EquipType.eOffensive)
+        {
+            this.fo = true;
+        }
+        else
+        {
+            this.fo = false;
+        }
+    }
+
+    /// <summary>
+    /// Clamps derived rates to their allowed ranges. Dual wielding first costs 0.25 main-hand and
+    /// 0.2 off-hand hit rate. Upper caps: hit 1, off-hand hit 0.85, resist 0.95, block 0.95, dodge
+    /// 1. Every listed rate is floored at 0.
+    /// </summary>
+    public BaseAttribute hj(BaseAttribute attr)
+    {
+        float ATK_AFFIX_MAX = 1f;
+        float HELPHAND_REDUCE_RATE = 0.85f;
+        if (this.fo)
+        {
+            attr.extAttr.hitRate -= 0.25f;
+            attr.extAttr.helpHandHitRate -= 0.2f;
+        }
+
+        CommonUtils.zy(ref attr.extAttr.hitRate, ATK_AFFIX_MAX);
+        CommonUtils.zy(ref attr.extAttr.helpHandHitRate, HELPHAND_REDUCE_RATE);
+        CommonUtils.zy(ref attr.extAttr.resistRate, 0.95f);
+        CommonUtils.zy(ref attr.extAttr.blkRate, 0.95f);
+        CommonUtils.zy(ref attr.extAttr.dodgeRate, 1f);
+
+        CommonUtils.zx(ref attr.extAttr.hpRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.strengthRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.mpRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.dexRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.staminaRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.intelligenceRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.dodgeRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.blkRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.criticalAtkRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.atkRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.armorRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.mgRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.resistRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.coinRate, 0f);
+        CommonUtils.zx(ref attr.extAttr.helpHandHitRate, 0f);
+        return attr;
+    }
+
+    public override bool __n9d1e0e2d9459d06523ad13e2(Actor target, bool flag = true)
+    {
+        bool result = base.__n9d1e0e2d9459d06523ad13e2(target, true);
+        // A hit on a living target may stun it for 3 rounds at no MP cost, with a chance equal to
+        // the hero's stun rate.
+        if (target.state != ActorState.eDied && CommonUtils.zx(this.et.extAttr.stunRate))
+        {
+            SkillBaseAttribute skill = new SkillBaseAttribute();
+            skill.mpCost = 0;
+            skill.round = 3;
+            HeroStunSkill heroStunSkill = new HeroStunSkill();
+            heroStunSkill.yx = true;
+            heroStunSkill.zd = false;
+            heroStunSkill.zm(skill);
+            heroStunSkill.zm(this);
+            heroStunSkill.SetTarget(target);
+        }
+        // With the ejection buff (given by wands), an attack has a 30% chance to bounce.
+        if (this.avu(ActorBuffState.eEjection) && CommonUtils.zx(0.3f))
+        {
+            this.hj(target);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Bounce: the struck monster plus up to two other random monsters are passed on with falling
+    /// damage. Each bounce deals the main-hand attack divided by 2 and then by 4, with a minimum of
+    /// 1: an attack of 10 gives 5 and 2, an attack of 3 gives 1 and 1. With no other monsters
+    /// nothing happens.
+    /// </summary>
+    public void hj(Actor target)
+    {
+        List<Monster> list = GameData.ban();
+        // GameData.ban() is treated as a list the method can change; the target is removed so it
+        // is not picked twice.
+        list.Remove((Monster)target);
+        if (list.Count > 0)
+        {
+            List<Monster> list2 = new List<Monster>();
+            List<int> list3 = new List<int>();
+            list2.Add((Monster)target);
+            int num = this.gl(EquipSlot.eMainHand);
+            for (int i = 1; i <= 2; i++)
+            {
+                float num2 = (float)(i * 2);
+                int num3 = Mathf.FloorToInt((float)num / num2);
+                CommonUtils.zx(ref num3, 1);
+                list3.Add(num3);
+            }
+            while (list.Count > 0)
+            {
+                int index = UnityEngine.Random.Range(0, list.Count);
+                Monster item = list[index];
+                list2.Add(item);
+                list.Remove(item);
+                if (list.Count <= 0 || list2.Count >= 3)
+                {
+                    break;
+                }
+            }
+            SkillFxManager.oe(list2, list3);
+        }
+    }
+
+    /// <summary>
+    /// When GameData.pt has an entry, its first actor deals the attack in the hero's place. A null
+    /// first entry falls back to the hero's own attack, and an already-dead target counts as
+    /// success without an attack.
+    /// </summary>
+    public override bool __ndc0e9c3658a1a3ed1ec94274(Actor target, EquipSlot slot, bool flag = true)
+    {
+        bool result = false;
+        if (GameData.pt.Count > 0)
+        {
+            Hero.hf = true;
+            Actor actor = (Actor)GameData.pt[0];
+            if (actor == null)
+            {
+                return base.__ndc0e9c3658a1a3ed1ec94274(target, slot, true);
+            }
+            if (target.state == ActorState.eDied)
+            {
+                return true;
+            }
+            target.__n7c2f2290b282a9630f38a244(slot);
+            if (this.attackActorCount > 0)
+            {
+                this.attackActorCount--;
+            }
+            if (target.attackMode == AttackMode.eMagicAttack)
+            {
+                result = actor.__n4a64a107f0cb32536e5bce6c(target, 0, MagicType.eUnknow, slot, false, true);
+            }
+            else
+            {
+                result = actor.__n83891d7fe85c33e52c8b4e58(target, 0, slot, false, true);
+            }
+        }
+        else
+        {
+            result = base.__ndc0e9c3658a1a3ed1ec94274(target, slot, true);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Flat debuffs raise incoming damage: the all-types debuff always applies, plus the physical
+    /// or magical one matching the mode. For example, 10 damage with +2 all and +3 physical gives
+    /// 15.
+    /// </summary>
+    public override int __nc555eab45d08845ae9f10d45(AttackMode mode, int damage)
+    {
+        damage += this.takeDmgAllDebuff;
+        if (mode == AttackMode.ePhysicalAttack)
+        {
+            damage += this.takeDmgPhyDeuff;
+        }
+        if (mode == AttackMode.eMagicAttack)
+        {
+            damage += this.takeDmgMagDebuff;
+        }
+        return damage;
+    }
+
+    /// <summary>
+    /// Magic and physical hits follow the same redirect rule. When the hero attacks itself, the
+    /// target monster's avatar is recorded first.
+    /// </summary>
+    public override bool __n4a64a107f0cb32536e5bce6c(Actor target, int damage, MagicType magic, EquipSlot slot, bool firstFlag, bool secondFlag)
+    {
+        bool result = false;
+        if (GameData.pt.Count > 0)
+        {
+            Actor actor = (Actor)GameData.pt[0];
+            if (actor == null)
+            {
+                return base.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
+            }
+            result = actor.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
+        }
+        else
+        {
+            Monster monster = target as Monster;
+            if (monster != null)
+            {
+                GameData.sl(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
+            }
+            result = base.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
+        }
+        return result;
+    }
+
+    public override bool __n83891d7fe85c33e52c8b4e58(Actor target, int damage, EquipSlot slot, bool firstFlag, bool secondFlag)
+    {
+        bool result = false;
+        if (GameData.pt.Count > 0)
+        {
+            Actor actor = (Actor)GameData.pt[0];
+            if (actor == null)
+            {
+                return base.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
+            }
+            result = actor.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
+        }
+        else
+        {
+            Monster monster = target as Monster;
+            if (monster != null)
+            {
+                GameData.sl(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
+            }
+            result = base.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
+        }
+        return result;
+    }
+
+    public override void __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType status, Actor self, Actor attacker, int damage, float mgValue, bool flag, MagicType magic)
+    {
+        base.__n7cb7c4547cf2653590d7a9ac(status, this, attacker, damage, mgValue, flag, magic);
+        switch (status)
+        {
+            case BeAttackStatusType.ePhysicalHit:
+                DebugInfo.SetLoseInfo("Hero Lose:" + damage + ", MG :" + mgValue, true);
+                if (attacker == null)
+                {
+                    SkillFxManager.oe(MagicType.eUnknow);
+                }
+                else
+                {
+                    SkillFxManager.oe(attacker.magicType);
+                }
+                break;
+            case BeAttackStatusType.eMagicalHit:
+                DebugInfo.SetLoseInfo("Hero Lose:" + damage + ", Magic Attack", true);
+                if (attacker == null)
+                {
+                    SkillFxManager.oe(MagicType.eUnknow);
+                }
+                else
+                {
+                    SkillFxManager.oe(attacker.magicType);
+                }
+                break;
+            case BeAttackStatusType.eDodge:
+                DebugInfo.SetLoseInfo("Hero Dodge", true);
+                Singleton2Mono<AudioManager>.GetInstance().PlayAttackHeroMiss();
+                SkillFxManager.of(true, Vector3.zero);
+                break;
+            case BeAttackStatusType.eBlock:
+                DebugInfo.SetLoseInfo("Hero Block", true);
+                Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
+                SkillFxManager.oe(true, Vector3.zero);
+                this.__n77adfc95029e73b173f60e55();
+                break;
+            case BeAttackStatusType.eImmune:
+                DebugInfo.SetLoseInfo("Hero Immuned", true);
+                Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
+                SkillFxManager.oe(true, Vector3.zero);
+                this.__n77adfc95029e73b173f60e55();
+                break;
+            // Armour absorption shows the absorbed amount as floating text at the armour label's
+            // position, converted into battle layer 3 space.
+            case BeAttackStatusType.eArmor:
+                {
+                    Vector3 localPosition = this.armorLabel.transform.localPosition;
+                    Vector3 pos = Hero.awb().battleLayer3.transform.InverseTransformPoint(this.armorLabel.transform.parent.TransformPoint(this.armorLabel.transform.localPosition));
+                    bool isCritical = false;
+                    if (attacker != null)
+                    {
+                        isCritical = attacker.auw.isCritical;
+                    }
+                    this.fp.Enqueue(new InfoShowObject(pos, damage.ToString(), Color.white, false, isCritical));
+                    Singleton2Mono<AudioManager>.GetInstance().PlayAttackShield();
+                    break;
+                }
+        }
+    }
+
+    protected void hx()
+    {
+        if (LevelManager.we())
+        {
+            Debug.Log("Hero Upgrade,Level is " + level.ToString());
+        }
+        HeroDatabase.nl(this);
+    }
+
+    /// <summary>
+    /// Adds experience scaled by the experience rate, rounded up: 10 exp at +25% gives 13. Zero or
+    /// negative gains, the maximum level, or isCanUpgrade being false leave exp unchanged.
+    /// </summary>
+    public void hn(int gainedExp)
+    {
+        if (!this.isCanUpgrade)
+        {
+            return;
+        }
+        if (this.level >= this.lvlMax)
+        {
+            return;
+        }
+        if (gainedExp > 0)
+        {
+            this.exp += Mathf.CeilToInt((float)gainedExp * (1f + this.et.extAttr.expRate));
+        }
+        else
+        {
+            return;
+        }
+        Debug.Log("Exp = " + this.exp.ToString());
+        this.hx();
+    }
+
+    /// <summary>
+    /// Forces a level-up by setting exp one above the current level's upper bound.
+    /// </summary>
+    public void hy()
+    {
+        if (!this.isCanUpgrade)
+        {
+            return;
+        }
+        this.exp = HeroDatabase.no(this.level) + 1;
+        this.hx();
+    }
+
+    /// <summary>
+    /// Each dexterity point gives 1% main-hand hit rate (hj), 0.5% off-hand hit rate (ho) and 1%
+    /// dodge (hq); each intelligence point gives 1% resist (hr). A value of 0 means "use the hero's
+    /// own stat", from the base or the current value as useBase selects.
+    /// </summary>
+    public float hj(int value = 0, bool useBase = false)
+    {
+        if (value == 0)
+        {
+            if (useBase)
+            {
+                value = this.baseAttr.dex;
+            }
+            else
+            {
+                value = this.aup;
+            }
+        }
+        return Hero.hj(value);
+    }
+
+    public static float hj(int value)
+    {
+        return 0.01f * value;
+    }
+
+    public float ho(int value = 0, bool useBase = false)
+    {
+        if (value == 0)
+        {
+            if (useBase)
+            {
+                value = this.baseAttr.dex;
+            }
+            else
+            {
+                value = this.aup;
+            }
+        }
+        return Hero.ho(value);
+    }
+
+    public static float ho(int value)
+    {
+        return 0.005f * value;
+    }
+
+    public float hq(int value = 0, bool useBase = false)
+    {
+        if (value == 0)
+        {
+            if (useBase)
+            {
+                value = this.baseAttr.dex;
+            }
+            else
+            {
+                value = this.aup;
+            }
+        }
+        return Hero.hq(value);
+    }
+
+    public static float hq(int value)
+    {
+        return 0.01f * (float)value;
+    }
+
+    public float hr(int value = 0, bool useBase = false)
+    {
+        if (value == 0)
+        {
+            if (useBase)
+            {
+                value = this.baseAttr.intelligence;
+            }
+            else
+            {
+                value = this.auq;
+            }
+        }
+        return Hero.hr(value);
+    }
+
+    public static float hr(int value)
+    {
+        return 0.01f * value;
+    }
+
+    /// <summary>
+    /// hz/ia and ib/ic are exact inverse pairs that remove or add the stat-derived rates on the
+    /// base attributes. Each removal must be matched by an add using the same base stat, or the
+    /// rates drift.
+    /// </summary>
+    public void hz()
+    {
+        this.baseAttr.extAttr.hitRate -= this.hj(0, true);
+        this.baseAttr.extAttr.helpHandHitRate -= this.ho(0, true);
+        this.baseAttr.extAttr.dodgeRate -= this.hq(0, true);
+    }
+
+    public void ia()
+    {
+        this.baseAttr.extAttr.hitRate += this.hj(0, true);
+        this.baseAttr.extAttr.helpHandHitRate += this.ho(0, true);
+        this.baseAttr.extAttr.dodgeRate += this.hq(0, true);
+    }
+
+    public void ib()
+    {
+        float num = this.hr(0, true);
+        this.baseAttr.extAttr.resistRate -= num;
+    }
+
+    public void ic()
+    {
+        float num = this.hr(0, true);
+        this.baseAttr.extAttr.resistRate += num;
+    }
+
+    /// <summary>
+    /// After the base damage calculation, the flat damage buffs for the current attack mode are
+    /// added. Damage never ends below 1.
+    /// </summary>
+    protected override void __nffe679bb831c95b67dc17819(EquipSlot slot, bool applyBuff = true)
+    {
+        base.__nffe679bb831c95b67dc17819(slot, applyBuff);
+        if (!applyBuff)
+        {
+            return;
+        }
+        if (this.attackMode == AttackMode.eMagicAttack)
+        {
+            this.et.damage += this.dmgMagBuff;
+        }
+        else
+        {
+            this.et.damage += this.dmgPhyBuff;
+        }
+        this.et.damage += this.dmgAllBuff;
+        if (this.et.damage <= 0)
+        {
+            this.et.damage = 1;
+        }
+    }
+
+    public int awj()
+    {
+        int result = 0;
+        switch (this.heroType)
+        {
+            case HeroType.eBarbarian:
+            case HeroType.eRobbers:
+            case HeroType.eVampire:
+            case HeroType.eAdventurer:
+                result = 2;
+                break;
+            case HeroType.eWitch:
+                result = 1;
+                break;
+        }
+        return result;
+    }
+
+    public int awk()
+    {
+        return this.stamina2Hp;
+    }
+
+    public static int ho(int baseValue, int factor, int count)
+    {
+        return baseValue + factor * count;
+    }
+
+    public override float __n36a9e7f1c95b82ffb99743e0()
+    {
+        float result = 0f;
+        switch (this.heroType)
+        {
+            case HeroType.eAdventurer:
+                result = 1.5f;
+                break;
+            case HeroType.eBarbarian:
+                result = 2f;
+                break;
+            case HeroType.eWitch:
+                result = 2f;
+                break;
+            case HeroType.eVampire:
+                result = 1.5f;
+                break;
+            case HeroType.eRobbers:
+                result = 2f;
+                break;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Places an item in the first empty backpack slot and returns that slot's index, or -1 when
+    /// the backpack is full.
+    /// </summary>
+    public int hj(EquipAttribute equip)
+    {
+        for (int i = 0; i < this.itemList.Count; i++)
+        {
+            if (this.itemList[i] == null)
+            {
+                this.itemList[i] = equip;
+                return i;
+            }
+        }
+        return -1;
+    }
+
+    public int awl()
+    {
+        int num = 0;
+        for (int i = 0; i < this.itemList.Count; i++)
+        {
+            if (this.itemList[i] == null)
+            {
+                num++;
+            }
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// Equips an item directly when its slot is empty and the hero meets its requirements. An
+    /// off-hand item is refused while a two-handed weapon is in the main hand.
+    /// </summary>
+    public bool awu(EquipAttribute equip)
+    {
+        EquipSlot equipSlot = BackpackItemSlot.ChangeSlotType(equip.slot);
+        if (BackpackSlot.IsEquipExist(equip) && this.equipList[(int)equipSlot] == null && equip.IsfitRequire(this))
+        {
+            EquipAttribute equipAttribute = this.equipList[6] as EquipAttribute;
+            if (equipSlot == EquipSlot.eHelpHand && BackpackSlot.IsEquipExist(equipAttribute) && equipAttribute.weaponByHand == WeaponByHand.eTwoHanded)
+            {
+                return false;
+            }
+
+            int num = EquipDatabase.nh(userHeroId, equip);
+            equip.userEquipId = num;
+            equip.owner = this;
+            this.equipList[(int)equipSlot] = equip;
+            equip.PutOn(true);
+            EquipDatabase.nh(equip.userEquipId, true, this.isUsingBackupEquip, equipSlot);
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Positive amounts are scaled by the coin rate and rounded up: 10 coins at +50% gives 15.
+    /// Negative amounts are charged unscaled and refused if the balance would fall below zero. Zero
+    /// counts as a gain.
+    /// </summary>
+    public bool awp(int coins)
+    {
+        if (coins >= 0)
+        {
+            int num = Mathf.CeilToInt((float)coins * (1f + this.et.extAttr.coinRate));
+            GameData.ry.goldCoins += num;
+            DataStatistics.data.gainedCoins += num;
+            GameData.ry.ne(null, null);
+            return true;
+        }
+        if (GameData.ry.goldCoins + coins < 0)
+        {
+            return false;
+        }
+        GameData.ry.goldCoins += coins;
+        DataStatistics.data.usedCoins -= coins;
+        GameData.ry.ne(null, null);
+        return true;
+    }
+
+    /// <summary>
+    /// Token changes are never scaled. A change that would leave the balance negative is refused
+    /// without changing anything.
+    /// </summary>
+    public bool awq(int tokens)
+    {
+        if (GameData.ry.tokenCoins + tokens >= 0)
+        {
+            GameData.ry.tokenCoins += tokens;
+            if (tokens >= 0)
+            {
+                DataStatistics.data.getTokenCoins += tokens;
+            }
+            else
+            {
+                DataStatistics.data.usedTokenCoins -= tokens;
+            }
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Collects a treasure box. Coins and tokens are moved out and zeroed, so a second call does
+    /// not pay twice. Equipment is walked from the end so RemoveAt keeps earlier indices valid.
+    /// Each item is equipped if possible, otherwise put in the backpack; when the backpack is full
+    /// the method stops and returns false, leaving the remaining items in the box.
+    /// </summary>
+    public bool hj(TreasureBoxAttr box)
+    {
+        if (box.coinNum > 0)
+        {
+            this.awp(box.coinNum);
+            UnityEngine.Debug.Log("Coin num in treasure box : " + box.coinNum);
+            box.coinNum = 0;
+        }
+        if (box.tokenCoins > 0)
+        {
+            this.awq(box.tokenCoins);
+            UnityEngine.Debug.Log("Token Coins num in treasure box : " + box.tokenCoins);
+            box.tokenCoins = 0;
+        }
+        GameData.ry.ne(null, null);
+        for (int i = box.equipList.Count - 1; i >= 0; i--)
+        {
+            EquipAttribute eq = box.equipList[i];
+            if (this.awu(eq))
+            {
+                box.equipList.RemoveAt(i);
+            }
+            else if (this.itemList.Contains(null))
+            {
+                UnityEngine.Debug.Log("Equip in treasure box : " + eq.name);
+                int userEquipId = EquipDatabase.nh(this.userHeroId, eq);
+                eq.userEquipId = userEquipId;
+                eq.owner = this;
+                this.hj(eq);
+                box.equipList.RemoveAt(i);
+            }
+            else
+            {
+                Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
+                CommonTooltip.Instance.ShowToast(Localization.Localize("at_backpack_full"), 3f);
+                return false;
+            }
+        }
+        return true;
+    }
+
+    public void hj(SceneStarType starType, SceneStarSubType subType, int count = 1)
+    {
+        RuneStoneManager.xf(starType, subType, count);
+    }
+
+    public void hj(float hpRate, int mpAmount)
+    {
+        this.gt(hpRate);
+        this.gz(mpAmount);
+        CommonTooltip.Instance.ShowToast(string.Format(Localization.Localize("at_use_magic_bottle"), hpRate, mpAmount), 3f);
+    }
+
+    public bool awh()
+    {
+        EquipAttribute equipAttribute = this.equipList[6] as EquipAttribute;
+        EquipAttribute equipAttribute2 = this.equipList[8] as EquipAttribute;
+        return equipAttribute != null && equipAttribute2 != null && equipAttribute2.type == EquipType.eOffensive;
+    }
+
+    public bool awi()
+    {
+        if (this.equipList == null || this.equipList.Count <= 0)
+        {
+            return false;
+        }
+        for (int i = 0; i < this.equipList.Count; i++)
+        {
+            EquipAttribute equipAttribute = this.equipList[i] as EquipAttribute;
+            if (equipAttribute == null)
+            {
+                continue;
+            }
+            if (equipAttribute.attackRange == AttackRange.eRemote)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Fraction of the way through the current level: with min 100, max 200 and exp 150 it returns
+    /// 0.5.
+    /// </summary>
+    public float awd()
+    {
+        int num = this.exp - this.minExp;
+        int num2 = this.maxExp - this.minExp;
+        float result = 1f * num / num2;
+        return result;
+    }
+
+    public bool awr(int floor)
+    {
+        if (GameData.bah() >= floor)
+        {
+            this.ha();
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Trades HP for MP: hpRate of the maximum HP is spent, rounded down. The trade is refused when
+    /// the HP fraction is already at or below hpRate, or MP is full.
+    /// </summary>
+    public bool hn(float hpRate, int mpAmount)
+    {
+        float num = 1f * this.et.hp / this.eu.GetFullHp();
+        if (num <= hpRate || this.et.magic == this.eu.GetFullMp())
+        {
+            return false;
+        }
+        this.gx(Mathf.FloorToInt(hpRate * this.eu.GetFullHp()));
+        this.gz(mpAmount);
+        return true;
+    }
+
+    /// <summary>
+    /// Trades MP for HP: refused when MP is below the cost or HP is already full.
+    /// </summary>
+    public bool hs(float hpRate, int mpAmount)
+    {
+        if (this.et.magic < mpAmount || this.et.hp == this.eu.GetFullHp())
+        {
+            return false;
+        }
+        this.hc(mpAmount);
+        this.gt(hpRate);
+        return true;
+    }
+
+    /// <summary>
+    /// Raises the extra HP rate and recalculates the attributes at once, so the new maximum applies
+    /// immediately.
+    /// </summary>
+    public void hj(float hpRate)
+    {
+        this.ey.extAttr.hpRate += hpRate;
+        this.__ne7cf46a078fed4fafd0b5e3a(false, false, false);
+    }
+
+    public override Vector3 __nb7586d310e5efb1b7d10a917()
+    {
+        Vector3 result;
+        Vector3 v = base.transform.localPosition;
+        result = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, v.z);
+        return result;
+    }
+
+    /// <summary>
+    /// Enchanting keeps the current attack mode. Hand slots take mode and magic type from the
+    /// weapon: general remote weapons ignore armour, and wands give ejection. An empty hand removes
+    /// both buffs. Any other slot resets to physical with no magic type.
+    /// </summary>
+    public override void __n7c2f2290b282a9630f38a244(EquipSlot slot)
+    {
+        if (this.isEnchanting)
+        {
+            return;
+        }
+        switch (slot)
+        {
+            case EquipSlot.eMainHand:
+            case EquipSlot.eHelpHand:
+                {
+                    EquipAttribute equipAttribute = (EquipAttribute)this.equipList[(int)slot];
+                    if (equipAttribute != null)
+                    {
+                        this.attackMode = equipAttribute.attackMode;
+                        this.magicType = equipAttribute.magicType;
+                        if (equipAttribute.classType == EquipClassType.eGeneralRemoteClass)
+                        {
+                            this.gl(ActorBuffState.eArmorIgnorByWeapon);
+                        }
+                        else
+                        {
+                            this.gn(ActorBuffState.eArmorIgnorByWeapon);
+                        }
+                        if (equipAttribute.subType == EquipSubType.eWand)
+                        {
+                            this.gl(ActorBuffState.eEjection);
+                        }
+                        else
+                        {
+                            this.gn(ActorBuffState.eEjection);
+                        }
+                    }
+                    else
+                    {
+                        this.gn(ActorBuffState.eArmorIgnorByWeapon);
+                        this.gn(ActorBuffState.eEjection);
+                    }
+                    break;
+                }
+            default:
+                this.attackMode = AttackMode.ePhysicalAttack;
+                this.magicType = MagicType.eUnknow;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// A summon gets half the hero's current HP (rounded up) and half its resist rate.
+    /// </summary>
+    public void hj(ref Actor summon)
+    {
+        if (summon == null)
+        {
+            return;
+        }
+        summon.baseAttr.hp = Mathf.CeilToInt((float)this.et.hp * 0.5f);
+        summon.baseAttr.extAttr.resistRate = this.et.extAttr.resistRate * 0.5f;
+    }
+
+    public static int[,] hj(HeroType type)
+    {
+        return GameMacro.vi;
+    }
+
+    /// <summary>
+    /// Scales an attack by the attack rate, rounding up for the maximum and down for the minimum,
+    /// then adds the flat buffs: 10 at +20% gives 12, plus the all-types buff and the mode buff.
+    /// </summary>
+    protected int hj(int attack, bool useMax, AttackMode mode)
+    {
+        float num = (float)attack * (1f + this.eu.extAttr.atkRate);
+        if (useMax)
+        {
+            attack = Mathf.CeilToInt(num);
+        }
+        else
+        {
+            attack = Mathf.FloorToInt(num);
+        }
+        attack += this.dmgAllBuff;
+        if (mode == AttackMode.eMagicAttack)
+        {
+            attack += this.dmgMagBuff;
+        }
+        else
+        {
+            attack += this.dmgPhyBuff;
+        }
+        return attack;
+    }
+
+    /// <summary>
+    /// eGetBase returns the scaled base damage only, eGetEnhance the scaled weapon part only, and
+    /// eGetAll both summed before scaling. Base damage below 1 counts as 1, and an empty or eNull
+    /// slot adds no weapon damage.
+    /// </summary>
+    public int hj(EquipSlot slot, bool useMax, AttrOperateAction action = AttrOperateAction.eGetAll)
+    {
+        AttackMode attackMode = AttackMode.ePhysicalAttack;
+        int baseAttack = (this.baseAttr.damage <= 0) ? 1 : this.baseAttr.damage;
+
+        int num = this.hj(baseAttack, useMax, attackMode);
+        if (action == AttrOperateAction.eGetBase)
+        {
+            return num;
+        }
+        int num2 = 0;
+        EquipAttribute equipAttribute = null;
+        if (slot != EquipSlot.eNull)
+        {
+            equipAttribute = (this.equipList[(int)slot] as EquipAttribute);
+            if (equipAttribute != null)
+            {
+                num2 = ((!useMax) ? equipAttribute.GetMinATK() : equipAttribute.GetMaxATK()) + equipAttribute.GetAttrBonus();
+                attackMode = equipAttribute.attackMode;
+            }
+        }
+        int result = this.hj(num2, useMax, attackMode);
+        if (action == AttrOperateAction.eGetEnhance)
+        {
+            return result;
+        }
+        int result2 = this.hj(baseAttack + num2, useMax, attackMode);
+        return result2;
+    }
+
+    /// <summary>
+    /// Each finished attack lowers the pending count; when none remain, the turn flag hf is
+    /// released.
+    /// </summary>
+    public override void __n77adfc95029e73b173f60e55()
+    {
+        if (this.attackActorCount > 0)
+        {
+            this.attackActorCount--;
+        }
+        if (this.attackActorCount <= 0)
+        {
+            Hero.hf = true;
+        }
+    }
+
+    public override IEnumerator __n70e34c863b2cd26829ca7eaf(bool flag = true)
+    {
+        yield return base.StartCoroutine(base.__n70e34c863b2cd26829ca7eaf(flag));
+        yield break;
+    }
+
+    public override IEnumerator __n7a53cc5deb60512f3dacacc7(bool flag)
+    {
+        this.isRoundEnd = true;
+        yield return base.StartCoroutine(base.__n7a53cc5deb60512f3dacacc7(flag));
+        if (this.attackActorCount == 0)
+        {
+            Hero.hf = true;
+        }
+        yield return 0;
+        yield break;
+    }
+
+    public override IEnumerator __nf9535535516e208e35e9c0e7()
+    {
+        this.isRoundEnd = true;
+        yield return base.StartCoroutine(base.__nf9535535516e208e35e9c0e7());
+        if (this.attackActorCount == 0)
+        {
+            Hero.hf = true;
+        }
+        yield return 0;
+        yield break;
+    }
+
+    /// <summary>
+    /// Monsters attack one at a time, each waiting for the previous. The loop stops as soon as the
+    /// hero dies.
+    /// </summary>
+    public IEnumerator awe()
+    {
+        Debug.Log("-----monster attack-----");
+        for (int i = 0; i < GameData.ban().Count; i++)
+        {
+            if (base.state == ActorState.eDied)
+            {
+                yield break;
+            }
+            Monster monster = GameData.ban()[i];
+            yield return base.StartCoroutine(monster.__n7a53cc5deb60512f3dacacc7(false));
+        }
+        yield break;
+    }
+
+    /// <summary>
+    /// If there is no living hero, the turn flag is released at once so play does not stall.
+    /// </summary>
+    public static void ie()
+    {
+        Hero hero = Hero.awb();
+        if (hero != null && hero.state != ActorState.eDied)
+        {
+            hero.StartCoroutine(hero.awe());
+        }
+        else
+        {
+            Hero.hf = true;
+        }
+    }
+
+    public int aws(int points)
+    {
+        return points * this.awk();
+    }
+
+    /// <summary>
+    /// Marginal gains: the rate difference between the current stat and the stat minus the given
+    /// points.
+    /// </summary>
+    public float awm(int points)
+    {
+        return this.hj(this.aup, false) - this.hj(this.aup - points, false);
+    }
+
+    public float hs(int points)
+    {
+        return this.hq(this.aup, false) - this.hq(this.aup - points, false);
+    }
+
+    public float ht(int points)
+    {
+        return this.hr(this.auq, false) - this.hr(this.auq - points, false);
+    }
+
+    public int awt(int points)
+    {
+        return EquipAttribute.STR_2_PHY_CLOSE * points;
+    }
+
+    public int awn(int points)
+    {
+        return EquipAttribute.DEX_2_PHY_REMOTE * points;
+    }
+
+    public int awv(int points)
+    {
+        return EquipAttribute.INTL_2_MAG_REMOTE * points;
+    }
+
+    public static void ig()
+    {
+        Hero.awb().__n01ba4719c80b6fe911b091a7();
+    }
+
+    /// <summary>
+    /// Saves the run: the current god, each god's unlock level and betrayal flag, the hero stash
+    /// (HP and MP as fractions of maximum, props, skills, buffs and affix state) and the game mode.
+    /// The fields written here must match those read back in ho(), hq(), hr() and awf().
+    /// </summary>
+    public void ih()
+    {
+        PlayerPrefs.SetInt("GamePause", 1);
+        if (GodAttribute.curGod == null)
+        {
+            GameData.sl(GodType.eUnkonw);
+        }
+        else
+        {
+            GameData.sl(GodAttribute.curGod.type);
+        }
+        foreach (GodType it in GameData.rk.Keys)
+        {
+            GodAttribute attr = GameData.rk[it];
+            var godStash = new GodStashInfo();
+            godStash.curLvl = attr.GetUnLockLevel();
+            godStash.isBetrayal = attr.isBetrayal;
+            PlayerPrefs.SetString(it.ToString(), XmlWork.Convert2String<GodStashInfo>(godStash));
+        }
+        HeroStashInfo stashObj = new HeroStashInfo();
+        stashObj.exp = this.exp;
+        stashObj.hpRate = this.aui;
+        stashObj.mpRate = this.aum;
+        stashObj.propTypeStr = PropUIManager.bbw();
+        stashObj.propLeftCountStr = PropUIManager.xe();
+        stashObj.learnedSkillTypeStr = SkillUI.bck();
+        stashObj.soulVal = MagicBltUI.MagicVal();
+        stashObj.curArmor = this.fh;
+        stashObj.dmgAllBuff = this.dmgAllBuff;
+        stashObj.dmgPhyBuff = this.dmgPhyBuff;
+        stashObj.dmgMagBuff = this.dmgMagBuff;
+        stashObj.takeDmgAllDebuff = this.takeDmgAllDebuff;
+        stashObj.takeDmgPhyDeuff = this.takeDmgPhyDeuff;
+        stashObj.takeDmgMagDebuff = this.takeDmgMagDebuff;
+        stashObj.curseVal = CurseAffix.curseVal;
+        stashObj.curseOverlapCount = CurseAffix.overlapCount;
+        stashObj.etchVal = EtchAffix.etchVal;
+        stashObj.etchOverlapCount = EtchAffix.overlapCount;
+        stashObj.weakenVal = WeakenAffix.weakenVal;
+        stashObj.weakenOverlapCount = WeakenAffix.overlapCount;
+        stashObj.betrayalCounts = GodAttribute.betrayalCounts;
+        stashObj.statisticsObj = DataStatistics.total;
+        PlayerPrefs.SetString("HeroStash", XmlWork.Convert2String<HeroStashInfo>(stashObj));
+        GameStashInfo gameStash = new GameStashInfo();
+        gameStash.gameMode = GameData.ox;
+        PlayerPrefs.SetString("GameStash", XmlWork.Convert2String<GameStashInfo>(gameStash));
+    }
+
+    public static void ii()
+    {
+        PlayerPrefs.SetString("HeroStash", string.Empty);
+        PlayerPrefs.SetString("GameStash", string.Empty);
+        GameData.sl(GodType.eUnkonw);
+    }
+
+    /// <summary>
+    /// Builds the gift for the next run from two random equipment slots. A two-handed weapon also
+    /// removes slots 6 and 8 from later picks, so it is never chosen twice. Empty slots still add a
+    /// null entry, so equip1 or equip2 may be null. The gift also carries half of the maximum HP
+    /// and MP.
+    /// </summary>
+    public void ij()
+    {
+        int resetNumber = 2;
+        List<int> list = new List<int>
+        {
+            6,
+            1,
+            7,
+            8,
+            10,
+            2,
+            3
+        };
+        List<EquipAttribute> list2 = new List<EquipAttribute>();
+        for (int i = 0; i < resetNumber; i++)
+        {
+            int index = UnityEngine.Random.Range(0, list.Count);
+            int num = list[index];
+            EquipAttribute item = (EquipAttribute)this.equipList[num];
+            list2.Add(item);
+            if (item != null)
+            {
+                UserHeroEquipAttribute userHeroEquipAttribute = DbObjectBase<UserHeroEquipAttribute>.ne(item.userEquipId, false);
+                list2[i].name = userHeroEquipAttribute.name;
+                list2[i].nameEn = userHeroEquipAttribute.nameEn;
+                item.GetOff(false);
+                item.isPutOn = false;
+                item.isBackup = false;
+                if (item.weaponByHand == WeaponByHand.eTwoHanded)
+                {
+                    list.Remove(6);
+                    list.Remove(8);
+                }
+            }
+            list.Remove(num);
+        }
+        HeroGiftInfo heroGift = new HeroGiftInfo();
+        heroGift.type = this.heroType;
+        heroGift.hp = this.eu.GetFullHp() / 2;
+        heroGift.mp = this.eu.GetFullMp() / 2;
+        heroGift.equip1 = list2[0];
+        heroGift.equip2 = list2[1];
+        PlayerPrefs.SetString("HeroGift", XmlWork.Convert2String<HeroGiftInfo>(heroGift));
+    }
+
+    public void ik()
+    {
+        for (int i = 0; i < godBuffSkillList.Count; i++)
+        {
+            godBuffSkillList[i].RemoveTarget();
+        }
+        godBuffSkillList.Clear();
+    }
+
+    public void il()
+    {
+        for (int i = 0; i < godLearnedSkillList.Count; i++)
+        {
+            godLearnedSkillList[i].RemoveTarget();
+        }
+        godLearnedSkillList.Clear();
+    }
+
+    public void im()
+    {
+        for (int i = 0; i < godDebuffSkillList.Count; i++)
+        {
+            godDebuffSkillList[i].RemoveTarget();
+        }
+        godDebuffSkillList.Clear();
+    }
+
+    /// <summary>
+    /// Pledging to a new god clears the current god's buff skills and betrays it. Pledging to the
+    /// current god just raises it. Betrayed gods and null are ignored. With no god yet, the extra
+    /// debuff applies only when skipExtraDebuff is false.
+    /// </summary>
+    public void hj(GodAttribute god, bool skipExtraDebuff = true)
+    {
+        if (god == null || god.isBetrayal)
+        {
+            return;
+        }
+        GodAttribute godAtrribute = GodAttribute.curGod;
+        if (godAtrribute != null)
+        {
+            if (godAtrribute.type != god.type)
+            {
+                this.ik();
+                godAtrribute.Betrayal();
+                god.Sati(true);
+            }
+            else
+            {
+                god.Sati(true);
+            }
+        }
+        else
+        {
+            if (!skipExtraDebuff)
+            {
+                god.ExtraDebuff();
+            }
+            god.Sati(true);
+        }
+    }
+
+    /// <summary>
+    /// Quality roll: under 0.15 gives rare (15%), 0.15–0.45 gives magic (30%), the rest normal
+    /// (55%).
+    /// </summary>
+    public void aww(int count = 1)
+    {
+        float rate = UnityEngine.Random.Range(0f, 1f);
+        if (rate < 0.15f)
+        {
+            this.hj(EquipQuality.eRare, 1);
+        }
+        else if (rate >= 0.15f && rate < 0.45f)
+        {
+            this.hj(EquipQuality.eMagic, 1);
+        }
+        else
+        {
+            this.hj(EquipQuality.eNormal, 1);
+        }
+    }
+
+    /// <summary>
+    /// Each drawn item is equipped if possible, otherwise put in the backpack.
+    /// </summary>
+    public void hj(EquipQuality quality, int count = 1)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            List<EquipAttribute> cimelist = TreasureManager.zu(quality, 1);
+            if (CommonUtils.zx<EquipAttribute>(cimelist))
+            {
+                EquipAttribute equipAttribute = cimelist[0];
+                if (BackpackSlot.IsEquipExist(equipAttribute) && !this.awu(equipAttribute))
+                {
+                    int userEquipId = EquipDatabase.nh(userHeroId, equipAttribute);
+                    equipAttribute.userEquipId = userEquipId;
+                    equipAttribute.owner = this;
+                    this.hj(equipAttribute);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Removes up to count random backpack items of the given quality; eNull matches any quality.
+    /// Both the backpack slot and its UI are cleared.
+    /// </summary>
+    public void ho(EquipQuality quality, int count = 1)
+    {
+        List<int> list = new List<int>();
+        for (int i = 0; i < this.itemList.Count; i++)
+        {
+            EquipAttribute equipAttribute = (EquipAttribute)this.itemList[i];
+            if (equipAttribute != null)
+            {
+                if (quality == EquipQuality.eNull)
+                {
+                    list.Add(i);
+                }
+                else if (equipAttribute.quality == quality)
+                {
+                    list.Add(i);
+                }
+            }
+        }
+        if (list.Count > 0)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                int index = UnityEngine.Random.Range(0, list.Count);
+                int num = list[index];
+                EquipAttribute value = (EquipAttribute)this.itemList[num];
+                this.itemList[num] = null;
+                BackpackInit.Instance.itemSlotList[num].attr = null;
+                BackpackInit.Instance.itemSlotList[num].RefreshSlotByEquipAttr(true, null);
+                EquipDatabase.nh(this, value);
+                list.Remove(num);
+                if (list.Count <= 0)
+                {
+                    break;
+                }
+            }
+        }
+    }
+
+    public void io()
+    {
+        for (int i = 0; i < this.itemList.Count; i++)
+        {
+            EquipAttribute equipAttribute = (EquipAttribute)this.itemList[i];
+            if (equipAttribute != null)
+            {
+                this.itemList[i] = null;
+                BackpackInit.Instance.itemSlotList[i].attr = null;
+                BackpackInit.Instance.itemSlotList[i].RefreshSlotByEquipAttr(true, null);
+                EquipDatabase.nh(this, equipAttribute);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Teaches up to count random skills the hero does not know yet. With nothing left to learn it
+    /// does nothing.
+    /// </summary>
+    public void awo(int count = 1, bool flag = true)
+    {
+        List<HeroSkillAttribute> list = HeroSkillTemplete.GetLearnableSkillList();
+        if (CommonUtils.zx<HeroSkillAttribute>(list))
+        {
+            for (int i = list.Count - 1; i >= 0; i--)
+            {
+                HeroSkillAttribute heroSkillAttribute = list[i];
+                if (SkillUI.yl(heroSkillAttribute.skillType))
+                {
+                    list.Remove(heroSkillAttribute);
+                }
+            }
+            if (list.Count <= 0)
+            {
+                return;
+            }
+            for (int i = 0; i < count; i++)
+            {
+                int index = UnityEngine.Random.Range(0, list.Count);
+                SkillUI.yl(list[index], flag);
+                list.RemoveAt(index);
+                if (list.Count <= 0)
+                {
+                    break;
+                }
+            }
+        }
+    }
+
+    public void awx(int count = 1)
+    {
+        SkillUI.bcl(count);
+    }
+
+    public void ip()
+    {
+        SkillUI.yp();
+    }
+
+    public void hu(int count = 1)
+    {
+        PropUIManager.bbz(count);
+    }
+
+    public void hv(int count = 1)
+    {
+        PropUIManager.xe(count);
+    }
+
+    public void iq()
+    {
+        PropUIManager.bby();
+    }
+
+    /// <summary>
+    /// Clears every affix list and god buff skill and removes invisibility, used when a run is
+    /// reset.
+    /// </summary>
+    public void ir()
+    {
+        this.gp(this.attrAffixList);
+        this.gp(this.roundAffixList);
+        this.gp(this.gridTurnOverAffixList);
+        this.gp(this.gridRoundAffixList);
+        this.gp(this.combatBeforeAtkAffixList);
+        this.gp(this.combatAtkAffixList);
+        this.gp(this.combatBeforeBeAtkAffixList);
+        this.gp(this.combatBeAtkAffixList);
+        this.gp(this.diedAffixList);
+        this.gp(this.autoworkList);
+        this.gq(this.godBuffSkillList);
+        this.gq(this.gridTurnOverAffixList);
+        this.gq(this.gridRoundAffixList);
+        this.gn(ActorBuffState.eInvisible);
+    }
+
+    public override void __nd2b626dae0c97499d0cc2bdc()
+    {
+        base.__nd2b626dae0c97499d0cc2bdc();
+        this.il();
+        this.ik();
+        this.im();
+    }
+
+    public void it()
+    {
+        for (int i = 0; i < this.equipList.Count; i++)
+        {
+            EquipAttribute equipAttribute = (EquipAttribute)this.equipList[i];
+            if (equipAttribute != null)
+            {
+                equipAttribute.GetOff(true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Restarts the current scene with a fresh hero: progress, god skills and the saved run are all
+    /// cleared.
+    /// </summary>
+    public static void iu()
+    {
+        Hero hero = Hero.awb();
+        hero.ResetHeroProgress();
+        hero.__nd2b626dae0c97499d0cc2bdc();
+        Hero.ii();
+        int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.pa);
+        HeroAttrClone heroById = HeroAttrClone.GetHeroById(userActiveHeroId);
+        HeroDatabase.nl(heroById);
+        Loading.ResetScene();
+    }
+
+    public static void ho(bool gotoMain = true)
+    {
+        Hero hero = Hero.awb();
+        hero.ResetHeroProgress();
+        hero.__nd2b626dae0c97499d0cc2bdc();
+        Hero.ii();
+        BackpackInit.Instance.Close(false);
+        Loading.QuitAll();
+        if (gotoMain)
+        {
+            Loading.GotoMainScene();
+        }
+    }
+
+    /// <summary>
+    /// Weapon swapping is blocked while the backpack is open.
+    /// </summary>
+    public void OnSwitchBtnClick()
+    {
+        if (!BackpackInit.Instance.isOpen)
+        {
+            this.hj(!isUsingBackupEquip);
+            Singleton2Mono<AudioManager>.GetInstance().PlayWearing();
+        }
+    }
+
+    public override bool __n8f11b05da785e43e713d0377()
+    {
+        return base.__n8f11b05da785e43e713d0377();
+    }
+}

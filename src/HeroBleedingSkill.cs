@@ -1,0 +1,42 @@
+using UnityEngine;
+
+//流血
+public class HeroBleedingSkill : MultiTargetsSkillBase
+{
+    public HeroBleedingSkill()
+    {
+        this.isWorkOnce = true;
+        this.isWorkInSightOnly = true;
+    }
+
+    public override bool DoWork()
+    {
+        if (base.DoWork() == false)
+        {
+            return false;
+        }
+        if (this.isWorked == false)
+        {
+            // The first hit deals 90%; later ticks deal 17%.
+            this.SetEffect(0.9f);
+            this.isWorked = true;
+            return true;
+        }
+        this.SetEffect(0.17f);          
+
+        return true;        
+    }
+
+    public override void EndWork()
+    {
+        
+    }
+
+    protected void SetEffect(float rate)
+    {
+        // Damage is the ceiling of main-hand elemental durability times rate, e.g. 10 x 0.17 gives
+        // 2.
+        int finalHarm = Mathf.CeilToInt(this.owner.GetElementalDurability(EquipSlot.eMainHand) * rate);
+        this.target.Harm(this.owner, finalHarm, EquipSlot.eMainHand);
+    } 
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class HeroExperienceBar : MonoBehaviour {
+
+	public HeroExperienceBar()
+	{
+
+	}
+
+	/// <summary>
+	/// NGUI calls this when the bar is hovered.
+	/// </summary>
+	void OnTooltip(bool show)
+	{
+	}
+
+}

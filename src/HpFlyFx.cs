@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class HpFlyFx : PositionFxBase
+{
+    [HideInInspector]
+    public bool restore = true;//是否回血
+
+    protected override void EndWork()
+    {
+        base.EndWork();
+        if (restore)
+        {
+            Hero hero = Hero.OnlyInstance;
+            if (hero)
+            {
+                // Below full health the hero heals by a percentage. At full health the hero gets
+                // flat hp through an attribute bonus instead.
+                if (hero.HPPersent < 1f)
+                {
+                    hero.AddHPPersent(BloodItem.GetVal(true));//百分比回血
+                }
+                else
+                {
+                    BaseAttribute attri = new BaseAttribute();
+                    attri.hp = BloodItem.GetVal(false);//直接增加血量
+                    hero.SetDebuffState(attri, true);
+                }
+            }
+        }
+    }
+}

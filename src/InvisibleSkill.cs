@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Makes the hero invisible and refreshes every living monster's range display.
+/// </summary>
+public class InvisibleSkill : PropSkillBase
+{
+    public InvisibleSkill() : base()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+
+        target.SetBuffer(ActorBuffState.eInvisible);
+        SkillFxManager.PlayInvisibleSkill();
+
+        foreach (Monster monster in GameData.monsterList)
+        {
+            if (monster != null && monster.state != ActorState.eDied)
+            {
+                GridWork.UpdateMonsterRange((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, true);
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Removes invisibility; only close-range monsters get their range redrawn.
+    /// </summary>
+    public static void UnInit(Actor target)
+    {
+        target.UnSetBuffer(ActorBuffState.eInvisible);
+        foreach (Monster monster in GameData.monsterList)
+        {
+            if (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eClose)
+            {
+                GridWork.UpdateMonsterRange((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, true, false);
+            }
+        }
+    }
+}

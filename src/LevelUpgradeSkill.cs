@@ -1,0 +1,17 @@
+/// <summary>
+/// Raises the hero's level once.
+/// </summary>
+public class LevelUpgradeSkill : PropSkillBase
+{
+    public LevelUpgradeSkill() : base()
+    {
+        isTargetSelf = true;
+    }
+
+    public override bool DoWork()
+    {
+        base.DoWork();
+        Hero.Instance().ChangeLevel();
+        return true;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ManaFlyFx : PositionFxBase
+{
+    public bool isAddMp = true;
+    protected override void EndWork()
+    {
+        base.EndWork();
+        if (isAddMp)
+        {
+            Hero hero = Hero.OnlyInstance;
+            // Restores full mana. Unlike the heal effect, this assumes a hero exists.
+            hero.AddMPPersent(1);                       
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using System.Threading;
+
+public class MoneyFlyFx : PositionFxBase
+{
+    public int coinNum;
+    private Hero hero;
+    protected override void EndWork()
+    {
+        base.EndWork();
+        hero = Hero.OnlyInstance;
+        // The coin is added on a worker thread, outside Unity's main thread.
+        Thread handlerThread = new Thread(new ThreadStart(Call));
+        handlerThread.Start();
+    }
+
+    void Call()
+    {
+        hero.AddCoin(coinNum);
+    }
+}

@@ -1,0 +1,139 @@
+using UnityEngine;
+
+public class MonsterPoisonSkill : MonsterSkillBySkillBase
+{
+	public MonsterPoisonSkill()
+	{
+		isNeedAtk = true;
+	}
+
+	public override void GenerateSkill()
+	{
+		skill = MonsterSkillImpBase.AddInst(attr.skillType, typeof(MPosionSkill));
+		(skill as MPosionSkill).SetSprite((owner as Monster).avatarComponent);
+	}
+}
+
+/// <summary>
+/// Poison debuff built through AddInst, so it lives in skillMap under the skill type. Damage grows
+/// with triggerTimes, the stack count.
+/// </summary>
+public class MPosionSkill : MonsterSkillImpBase
+{
+    public bool isTrap = false;
+
+    public MPosionSkill()
+    {
+        targetMustBeHuman = true;
+		isStackable = true;
+    }
+
+    /// <summary>
+    /// Static flat reduction taken off every poison tick for all instances.
+    /// </summary>
+    public static int debuffVal = 0;
+	protected int dmgBase;
+	
+	protected UISprite displaySprite;
+
+	public void SetSprite(UISprite sprite)
+	{
+		displaySprite = sprite;
+	}
+
+    public override bool DoWork()
+    {
+        if(!base.DoWork())
+        {
+            return false;
+        }
+
+        // Immune targets take no poison and skip the icon flash; false is returned before anything
+        // is set.
+        if (target.IsBuffExist(ActorBuffState.ePoisonImmune) ||
+            target.IsBuffExist(ActorBuffState.eAllImmune) ||
+            target.IsBuffExist(ActorBuffState.eDebuffAntiByProp))
+        {
+            return false;
+        }
+        
+        if (isTrap)
+        {
+            // Traps play the sprite's animation while monsters only flash it; displaySprite must
+            // be set first or this throws.
+            GameData.PlayWithName(displaySprite.atlas, displaySprite.spriteName);
+        }
+        else
+        {
+            GameData.ShineLocalWithName(displaySprite.atlas, displaySprite.spriteName);
+        }
+        
+        if (!hasSkillInited && !inHighLight)
+        {
+            // With no owner, as for a trap, the effect value itself is the damage base rather than
+            // the owner's dealt damage.
+            if(owner == null)
+            {
+                dmgBase = (int)triggerAttr.effectVal.val;
+            }
+            else
+            {
+                dmgBase = owner.GetHappenedDmg(EquipSlot.eUnknow);
+            }
+            hasSkillInited = true;
+            // The debuff icon shows the current stack count.
+            BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, triggerTimes);
+            return true;
+        }
+        if (inHighLight && !hasSkillInited)
+        {
+            if (owner == null)
+            {
+                dmgBase = (int)triggerAttr.effectVal.val;
+            }
+            else
+            {
+                dmgBase = owner.GetHappenedDmg(EquipSlot.eUnknow);
+            }
+            BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, triggerTimes);
+            hasSkillInited = true;
+        }
+        else
+        {
+            SetEffect(triggerAttr.effectVal.val);
+        }
+
+        return true;
+    }
+
+    protected void SetEffect(float rate)
+    {
+        // The rate is rounded up before stacking: base 10, rate 0.25, 3 stacks and debuffVal 1
+        // give ceil(2.5)*3-1 = 8.
+        int hpVal = Mathf.CeilToInt(dmgBase * rate) * triggerTimes - debuffVal;
+        target.DecHpByMagic(hpVal, MagicType.ePoison, false, true);
+    }
+
+    public override void EndWork()
+    {
+        BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, 0);
+        // When typeValue is negative the registered poison instance is left running.
+        if (typeValue >= 0)
+        {
+            ForceUninit();
+        }
+    }
+
+    /// <summary>
+    /// Ends the poison skill registered in skillMap; does nothing if none is registered. Used by
+    /// cure items.
+    /// </summary>
+    public static void ForceUninit()
+    {
+        if (skillMap.ContainsKey(MonsterActiveSkillType.ePoison))
+        {
+            MonsterSkillImpBase skillInst = skillMap[MonsterActiveSkillType.ePoison];
+            skillInst.ForceUninit();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+//行 彩球技能每触发升级一级，恢复X点彩球值
+public class MpRestoreByMbAffix : CombatAttackAffixBase
+{
+    /// <summary>
+    /// Remembers the last level that was rewarded.
+    /// </summary>
+    protected int curLvl = 0;
+
+    public override bool AutoWork()
+    {
+        if (!base.AutoWork())
+        {
+            return false;
+        }
+        int iVal = MagicBltUI.GetMbLevel();
+        // Only a jump of exactly one level pays out; a jump of two or more neither pays nor
+        // updates curLvl.
+        if (iVal  - curLvl == 1)
+        {
+            owner.AddMp((int)affectVal);
+            curLvl = iVal;
+        }
+        return true;
+    }
+}

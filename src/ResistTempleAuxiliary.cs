@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// 抵御之殿
+/// </summary>
+public class ResistTempleAuxiliary : TempleAuxiliaryBase
+{
+	protected override void Start ()
+	{
+		base.Start ();
+	}
+
+	public override void OnLeftClick ()
+	{
+		base.OnLeftClick ();
+	}
+
+	protected override void GoldEffect ()
+	{
+		base.GoldEffect ();
+		SetEffect (0.15f);
+	}
+
+	protected override void SilverEffect ()
+	{
+		base.SilverEffect ();
+		SetEffect (0.1f);
+	}
+
+	protected override void CopperEffect ()
+	{
+		base.CopperEffect ();
+		SetEffect (0.05f);
+	}
+	/// <summary>
+	/// Creates an all-resist hero buff from the rune tier: gold 0.15, silver 0.1, copper 0.05.
+	/// </summary>
+	protected void SetEffect (float val)
+	{
+		AffixBaseAttribute attr = new AffixBaseAttribute ();
+		attr.minVal = attr.maxVal = val;
+		ResistAllAffix skill = new ResistAllAffix (true);
+		skill.IsMaxValScale = true;
+		skill.SetAffixAttr (attr);
+		skill.SetOwner (Hero.Instance);
+		skill.SetTarget (Hero.Instance);
+	}
+
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class RuneStoneInGeniusPanel : MonoBehaviour {
+
+    public SceneStarType type;
+
+    public SceneStarSubType subType;
+
+    public UISprite bgSprite;
+
+    public UISprite runeSprite;
+
+    public UILabel numberLabel;
+
+    public void Init()
+    {
+        bgSprite.spriteName = RuneStoneMono.GetRuneStoneBgName(type);
+        runeSprite.spriteName = RuneStoneMono.GetRuneName(type, subType);
+    }
+
+    /// <summary>
+    /// Calls Init first so the sprites match type and subType; "3" shows as "X 3".
+    /// </summary>
+    public void RefreshNumber(string num)
+    {
+        Init();
+        numberLabel.text = "X " + num;
+    }
+
+    public void RefreshNumberByAttr()
+    {
+
+    }
+}

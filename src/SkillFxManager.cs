@@ -1,0 +1,1391 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SkillFxManager : MonoBehaviour
+{
+	private static Dictionary<string, GameObject> prefabCache = new Dictionary<string, GameObject>();
+
+
+	private static GameObject LoadPrefab(string resourceName)
+	{
+		if (SkillFxManager.prefabCache.ContainsKey(resourceName))
+		{
+			return SkillFxManager.prefabCache[resourceName];
+		}
+		GameObject gameObject = UnityEngine.Resources.Load(resourceName) as GameObject;
+		if (gameObject != null)
+		{
+			SkillFxManager.prefabCache.Add(resourceName, gameObject);
+		}
+		return gameObject;
+	}
+
+
+	public static void PlayFireball(Actor owner, Actor target)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("fire_ball"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			Vector3 localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			FireballFx component = gameObject2.GetComponent<FireballFx>();
+			component.Target = target;
+			component.Owner = owner;
+			CurveAnimation component2 = gameObject2.GetComponent<CurveAnimation>();
+			component2.StartPos = localPosition;
+			component2.EndPos = target.transform.localPosition;
+			component2.StartAnimation();
+		}
+	}
+
+
+	public static void PlaySoloSmoke(MaskGrid maskGrid)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("solo_smoke_ani"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = maskGrid.transform.localPosition;
+		}
+	}
+
+
+	public static void PlayNormalHit(MonsterBase monster)
+	{
+		GameObject original;
+		Vector3 localPosition = Vector3.zero;
+		if (HeroSuckSkill.isInSuckSkill)
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("Bats"));
+			localPosition = new Vector3(-10f, -10f, 0f);
+		}
+		else
+		{
+			Hero hero = Hero.awb();
+			if (hero.awh())
+			{
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_double"));
+			}
+			else
+			{
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_single"));
+			}
+		}
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = monster.transform.localPosition + localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			MonsterBeAttackFxBase component = gameObject2.GetComponent<MonsterBeAttackFxBase>();
+			if (component != null)
+			{
+				component.Owner = monster;
+			}
+		}
+	}
+
+
+	public static void PlayCriticalHit(MonsterBase monster)
+	{
+		GameObject original;
+		Vector3 localPosition = Vector3.zero;
+		if (HeroSuckSkill.isInSuckSkill)
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("Bats"));
+			localPosition = new Vector3(-10f, -10f, 0f);
+		}
+		else
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("hit_critical"));
+		}
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = monster.transform.localPosition + localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			MonsterBeAttackFxBase component = gameObject2.GetComponent<MonsterBeAttackFxBase>();
+			if (component != null)
+			{
+				component.Owner = monster;
+			}
+		}
+	}
+
+
+	public static void PlayMagicHit(MonsterBase monster, MagicType magicType)
+	{
+		GameObject original = null;
+		Vector3 localPosition = Vector3.zero;
+		if (HeroSuckSkill.isInSuckSkill)
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("Bats"));
+			localPosition = new Vector3(-10f, -10f, 0f);
+		}
+		else
+		{
+			switch (magicType)
+			{
+			case MagicType.eFire:
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_fm_fire_guai"));
+				break;
+			case MagicType.eFrost:
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_fm_ice_guai"));
+				break;
+			case MagicType.eThunder:
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_fm_lighting_guai"));
+				break;
+			case MagicType.ePoison:
+			{
+				Hero hero = Hero.awb();
+				if (hero.awh())
+				{
+					original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_double"));
+				}
+				else
+				{
+					original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_single"));
+				}
+				break;
+			}
+			}
+		}
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = monster.transform.localPosition + localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			MonsterBeAttackFxBase component = gameObject2.GetComponent<MonsterBeAttackFxBase>();
+			if (component != null)
+			{
+				component.Owner = monster;
+			}
+		}
+	}
+
+
+	public static void PlaySoulFly(Vector3 startPos, Vector3 endPos, int soul, bool restore)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("add_soul"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = startPos;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			SoulFlyFx component = gameObject2.GetComponent<SoulFlyFx>();
+			if (component)
+			{
+				component.soul = soul;
+				component.restore = restore;
+				component.StartPos = startPos;
+				component.EndPos = endPos;
+				component.StartAnimation();
+			}
+		}
+	}
+
+
+	public static Vector3 GetFlyTargetPosition(Actor target)
+	{
+		return new Vector3((float)GameMacro.uo, (float)GameMacro.uq, 0f);
+	}
+
+
+	public static void PlayManaFly(Vector3 startPos, Vector3 endPos, bool isAdd)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("add_mp"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = startPos;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			ManaFlyFx component = gameObject2.GetComponent<ManaFlyFx>();
+			if (component != null)
+			{
+				component.isAddMp = isAdd;
+				component.StartPos = startPos;
+				component.EndPos = endPos;
+				component.StartAnimation();
+			}
+		}
+	}
+
+
+	public static void PlayHpFly(Vector3 startPos, Vector3 endPos, bool isAdd)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("add_hp"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = startPos;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			HpFlyFx component = gameObject2.GetComponent<HpFlyFx>();
+			if (component != null)
+			{
+				component.restore = isAdd;
+				component.StartPos = startPos;
+				component.EndPos = endPos;
+				component.StartAnimation();
+			}
+		}
+	}
+
+
+	public static void PlaySlice(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("x_slicy"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayHeroHit(MagicType magicType)
+	{
+		GameObject original = null;
+		if (magicType == MagicType.eThunder)
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("hit_lighting_hero"));
+		}
+		else
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("hit_hero"));
+		}
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)(GameMacro.ut + 2), (float)(GameMacro.uu - 5), 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayGomelHit(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_gomel"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayRemoteMonsterAttack(Monster attacker, Actor defender, bool isRealAttack)
+	{
+		GameObject original = null;
+		if (attacker.attackMode == AttackMode.eMagicAttack)
+		{
+			switch (attacker.magicType)
+			{
+			case MagicType.eFire:
+				original = SkillFxManager.LoadPrefab(GameData.st("fireball_ani"));
+				break;
+			case MagicType.eFrost:
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_ice_guai"));
+				break;
+			case MagicType.ePoison:
+			{
+				original = SkillFxManager.LoadPrefab(GameData.st("fireball_ani"));
+				UISprite component = original.GetComponent<UISprite>();
+				if (component)
+				{
+					component.color = new Color(0.3764706f, 0.84705883f, 0.34509805f, 0.63529414f);
+				}
+				break;
+			}
+			case MagicType.eThunder:
+				original = SkillFxManager.LoadPrefab(GameData.su("hit_lighting_guai"));
+				break;
+			}
+		}
+		else
+		{
+			switch (attacker.remoteAttackDisplayType)
+			{
+			case MonsterRemotePhysicAttackDisplayType.eAxe:
+				original = SkillFxManager.LoadPrefab(GameData.st("axe_ani"));
+				break;
+			case MonsterRemotePhysicAttackDisplayType.eMace:
+				original = SkillFxManager.LoadPrefab(GameData.st("bangchui_ani"));
+				break;
+			case MonsterRemotePhysicAttackDisplayType.eArrow:
+				original = SkillFxManager.LoadPrefab(GameData.st("arrow_ani"));
+				break;
+			}
+		}
+		GameObject gameObject = Hero.awb().battleLayer3;
+		Vector3 position = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = attacker.transform.localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			float num = Mathf.Abs(position.x - gameObject2.transform.localPosition.x) / Mathf.Abs(position.y - gameObject2.transform.localPosition.y);
+			float num2 = 0f;
+			if (gameObject2.transform.localPosition.y < position.y)
+			{
+				num2 = 0f;
+			}
+			else
+			{
+				num2 = 180f;
+			}
+			gameObject2.transform.Rotate(new Vector3(num2, 0f, -Mathf.Atan(num) * 57.295776f));
+			gameObject2.SetActive(true);
+			RemoteMonsterAttackAni component2 = gameObject2.GetComponent<RemoteMonsterAttackAni>();
+			if (component2 != null)
+			{
+				component2.monster = attacker;
+				component2.hero = defender;
+				component2.isRealAttack = isRealAttack;
+			}
+			RemoteMonsterAttackFx component3 = gameObject2.GetComponent<RemoteMonsterAttackFx>();
+			if (component3 != null)
+			{
+				component3.monster = attacker;
+				component3.hero = defender;
+				component3.isRealAttack = isRealAttack;
+			}
+			CurveAnimation component4 = gameObject2.GetComponent<CurveAnimation>();
+			if (component4)
+			{
+				component4.StartPos = gameObject2.transform.localPosition;
+				component4.EndPos = position;
+				component4.StartAnimation();
+			}
+		}
+	}
+
+
+	public static void PlayFlyKnife(Monster knife)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.st("fly_knife_ani"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		Vector3 localPosition = knife.transform.localPosition;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			float num = Mathf.Abs(localPosition.x - gameObject2.transform.localPosition.x) / Mathf.Abs(localPosition.y - gameObject2.transform.localPosition.y);
+			bool flag = false;
+			if (localPosition.y < gameObject2.transform.localPosition.y)
+			{
+				flag = true;
+			}
+			float f;
+			if (flag)
+			{
+				f = 3.1415927f - Mathf.Atan(num);
+			}
+			else
+			{
+				f = Mathf.Atan(num);
+			}
+			float z = f;
+			gameObject2.transform.Rotate(new Vector3(0f, 0f, z * 57.295776f));
+			gameObject2.SetActive(true);
+			FlyKnifeAni component = gameObject2.GetComponent<FlyKnifeAni>();
+			if (component != null)
+			{
+				component.monster = knife;
+			}
+			CurveAnimation component2 = gameObject2.GetComponent<CurveAnimation>();
+			if (component2)
+			{
+				component2.StartPos = gameObject2.transform.localPosition;
+				component2.EndPos = localPosition;
+				component2.StartAnimation();
+			}
+		}
+	}
+
+
+	public static void PlayMonsterDead(Actor monster)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("monster_dead"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = monster.transform.localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayTransfer(Vector3 pos)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("transfer_fx"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = pos;
+		}
+	}
+
+
+	public static void PlayImmuneFont(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_font_IMMUNE"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayBlockFont(bool isHero, Vector3 position)
+	{
+		Vector3 b;
+		if (isHero)
+		{
+			b = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+		}
+		else
+		{
+			b = position;
+		}
+		Vector3 a = b;
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_font_block"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = a;
+		}
+	}
+
+
+	public static void PlayMissFont(bool isHero, Vector3 position)
+	{
+		Vector3 b;
+		if (isHero)
+		{
+			b = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+		}
+		else
+		{
+			b = position;
+		}
+		Vector3 a = b;
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_font_miss"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = a;
+		}
+	}
+
+
+	public static void PlayBoom(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("boom"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+		}
+	}
+
+
+	public static GameObject CreateSkeleton(Vector3 pos)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("skeleton"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = pos;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static GameObject CreateTrapWarning(Vector3 pos)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("trap_warming"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = pos;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayPumpkinDead(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("nangua_dead"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+		}
+	}
+
+
+	public static void PlayBolt()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("bolt"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3(3f, -3f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayHeal()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("heal"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)(GameMacro.uu - 15), 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static GameObject CreateFire(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("fire_ani_" + UnityEngine.Random.Range(1, 3)));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlaySheepSmoke(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("sheep_smoke"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayLevelUp()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("font_level_up"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlaySmokePuff()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("smoke_puff"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayBushPass(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("chuancong"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayDownstairLight(Vector3 localPos)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("downstair_light"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = localPos;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static GameObject CreateDoorLight(Vector3 position, int angle, bool isShop, Vector3 shopOffset)
+	{
+		GameObject original = null;
+		if (isShop)
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("door_light_shop"));
+		}
+		else
+		{
+			original = SkillFxManager.LoadPrefab(GameData.su("door_light"));
+		}
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			Transform transform = gameObject2.transform;
+			Vector3 a = position;
+			Vector3 b;
+			if (isShop)
+			{
+				b = shopOffset;
+			}
+			else
+			{
+				b = Vector3.zero;
+			}
+			transform.localPosition = a + b;
+			gameObject2.transform.localScale = Vector3.one;
+			ParticleSystem[] componentsInChildren = gameObject2.GetComponentsInChildren<ParticleSystem>();
+			for (int i = 0; i < componentsInChildren.Length; i++)
+			{
+				componentsInChildren[i].startRotation = (float)angle * 0.017453292f;
+			}
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static GameObject CreateExit(Vector3 pos)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("exit"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = pos + new Vector3(-1f, 2f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlaySilence()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("silence"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayMoneyFly(Vector3 position, int coin)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("money_animat"));
+		GameObject fxPanel = BackpackInit.Instance.fxPanel;
+		Vector3 position2 = new Vector3((float)GameMacro.va, (float)GameMacro.vb, 0f);
+		if (fxPanel != null)
+		{
+			GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject.SetActive(false);
+			gameObject.transform.parent = fxPanel.transform;
+			gameObject.transform.localPosition = position;
+			gameObject.transform.localScale = Vector3.one;
+			gameObject.SetActive(true);
+			MoneyFlyFx component = gameObject.GetComponent<MoneyFlyFx>();
+			if (component != null)
+			{
+				component.coinNum = coin;
+				component.StartPos = position;
+				component.EndPos = position2;
+				component.StartAnimation();
+			}
+		}
+	}
+
+
+	public static GameObject CreateOpenBox(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("open_box_fx"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayLossBlood(bool isHero, Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("loss_blood"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			Vector3 localPosition;
+			if (isHero)
+			{
+				localPosition = position + new Vector3(15f, -12f, 0f);
+			}
+			else
+			{
+				localPosition = new Vector3((float)GameMacro.um, (float)GameMacro.un, 0f);
+			}
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayPortalDisappear(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("portal_disappear"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+		}
+	}
+
+
+	public static void PlayPortalAppear(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("portal_appear"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+		}
+	}
+
+
+	public static void PlayShield()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shield"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, -137f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayBoltHelmet(Monster target)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("bolt_helmet"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = target.transform.localPosition + new Vector3(0f, 70f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			HelmetFx component = gameObject2.GetComponent<HelmetFx>();
+			component.Target = target;
+		}
+	}
+
+
+	public static GameObject CreateTempleLight(Temple temple)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("light_temple_elements"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = temple.transform.localPosition + new Vector3(0f, -15f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			ParticleSystem[] componentsInChildren = gameObject2.GetComponentsInChildren<ParticleSystem>();
+			switch (temple.templeAttr.type)
+			{
+			case TempleType.eResist:
+				componentsInChildren[0].startColor = new Color(0.7058824f, 0.8784314f, 1f, 0.3372549f);
+				componentsInChildren[1].startColor = new Color(0.72156864f, 0.9411765f, 1f, 0.5254902f);
+				break;
+			case TempleType.eMoney:
+				componentsInChildren[0].startColor = new Color(0.7647059f, 1.2947977f, 0f, 0.3372549f);
+				componentsInChildren[1].startColor = new Color(0.9843137f, 1f, 0f, 0.5254902f);
+				break;
+			case TempleType.eLife:
+				componentsInChildren[0].startColor = new Color(0.7882353f, 0.39607844f, 0.1882353f, 0.4862745f);
+				componentsInChildren[1].startColor = new Color(1f, 0f, 0f, 0.5254902f);
+				break;
+			case TempleType.eMana:
+				componentsInChildren[0].startColor = new Color(0.3254902f, 0f, 0.8901961f, 0.43529412f);
+				componentsInChildren[1].startColor = new Color(0.06666667f, 0f, 0.8980392f, 0.5254902f);
+				break;
+			case TempleType.eRune:
+				componentsInChildren[0].startColor = new Color(0.5372549f, 0.4117647f, 0f, 0.43529412f);
+				componentsInChildren[1].startColor = new Color(1f, 0.18431373f, 0f, 0.5254902f);
+				break;
+			}
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayShieldBroken()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shield_broken"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)(GameMacro.uu - 10), 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			Singleton2Mono<AudioManager>.GetInstance().PlayShieldBroken(0.2f);
+		}
+	}
+
+
+	public static void PlayBloodSmoke(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("bloodsmoke"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayIceScreen()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("ice_screen"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = Vector3.zero;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayIceNpc(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("ice_npc"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayCross()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("cross"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = Vector3.zero;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static GameObject CreateDestroy(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("destroy"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayDestroyCircle()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("destroy_circle"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = Vector3.zero;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayDestroyLightning(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("destroy_lighting"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayHolySword(Monster target)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shengjian"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = target.transform.localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			PropSwordFx component = gameObject2.GetComponent<PropSwordFx>();
+			if (component)
+			{
+				component.monster = target;
+			}
+		}
+	}
+
+
+	public static void PlayBossAppear(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("boss_apear"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+		}
+	}
+
+
+	public static void PlayBossDisappear(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("boss_diapear"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+		}
+	}
+
+
+	public static void PlayMissileSkill(Actor owner, Actor target, int damage, MagicType magicType, bool isInverse)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("skill_mn_1"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			HeroMissileSkillFx component = gameObject2.GetComponent<HeroMissileSkillFx>();
+			if (component)
+			{
+				component.Owner = owner;
+				component.Target = target;
+				component.damage = damage;
+				component.magicType = magicType;
+				component.StartPos = gameObject2.transform.localPosition;
+				component.EndPos = target.transform.localPosition;
+				component.curve.StartPos = component.StartPos;
+				component.curve.EndPos = component.EndPos;
+				component.curve.isInverse = isInverse;
+				component.curve.StartAnimation();
+			}
+		}
+	}
+
+
+	public static void PlayRelive()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("relive"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)(GameMacro.ut + 2), (float)(GameMacro.uu - 5), 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayHolyWater()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("holy_water"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)(GameMacro.uu - 34), 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static GameObject[] LoadHexagramSkillPrefabs()
+	{
+		GameObject item = SkillFxManager.LoadPrefab(GameData.st("hexagram"));
+		GameObject item2 = SkillFxManager.LoadPrefab(GameData.su("skill_mn_2_hero"));
+		GameObject item3 = SkillFxManager.LoadPrefab(GameData.su("skill_mn_2_Fireball"));
+		GameObject item4 = SkillFxManager.LoadPrefab(GameData.su("skill_mn_2_bigboon"));
+		return new GameObject[]
+		{
+			item,
+			item2,
+			item3,
+			item4
+		};
+	}
+
+
+	public static GameObject CreateVampireHeroFx()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("skill_xxg_2_hero"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, -106f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayBatsCloud()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("skill_xxg_2_BatsCloud"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3(0f, -112f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayPositionFx(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su(""));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayMonsterShield(Monster target)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shield_guai"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = target.transform.localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayCoinRotate()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.st("coin_rotate"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = Vector3.zero;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayCoinLife()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("coin_life"));
+		GameObject gameObject = GameData.bas("battleLayer4");
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = Vector3.zero;
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static void PlayForge(Transform trans, bool isTop = true)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("forge"));
+		if (trans != null)
+		{
+			GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject.transform.parent = trans;
+			if (isTop)
+			{
+				gameObject.transform.localPosition = new Vector3(0f, 62f, 0f);
+			}
+			else
+			{
+				gameObject.transform.localPosition = new Vector3(0f, -62f, 0f);
+			}
+			gameObject.transform.localScale = Vector3.one;
+		}
+	}
+
+
+	public static GameObject CreateStunLight(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("yun_light"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayRunestoneShine(SceneStarType starType, Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("runestone_shiny_end"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			ParticleSystem component = gameObject2.GetComponent<ParticleSystem>();
+			if (component != null)
+			{
+				component.startColor = RuneStoneMono.GetStarColor(starType);
+			}
+		}
+	}
+
+
+	public static void PlayForceStaff(List<Monster> monsters, List<int> damageList)
+	{
+		if (monsters == null || monsters.Count == 0)
+		{
+			return;
+		}
+		GameObject original = SkillFxManager.LoadPrefab(GameData.su("hit_magic"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.SetActive(false);
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = monsters[0].transform.localPosition;
+			gameObject2.transform.localScale = Vector3.one;
+			gameObject2.SetActive(true);
+			ForceStaffFx component = gameObject2.GetComponent<ForceStaffFx>();
+			component.StartAnimation(monsters, damageList);
+		}
+	}
+
+
+	public static GameObject CreateSoulBurn(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("soul_burn"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static GameObject CreateAnimalTrap(Vector3 position)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.st("animal_trap"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = position;
+			gameObject2.transform.localScale = Vector3.one;
+			return gameObject2;
+		}
+		return null;
+	}
+
+
+	public static void PlayBossEntry()
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.st("boss_entry"));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (gameObject != null)
+		{
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+			gameObject2.transform.parent = gameObject.transform;
+			gameObject2.transform.localPosition = new Vector3(-44f, 0f, 0f);
+			gameObject2.transform.localScale = Vector3.one;
+		}
+	}
+}

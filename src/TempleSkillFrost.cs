@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class TempleSkillFrost : TempleSkillBase
+{
+	public TempleSkillFrost(TempleAttribute attr): base(attr) {
+		
+	}
+	public override void SetEffect ()
+	{
+		Hero hero = (Hero)owner;
+		BaseAttribute attr = new BaseAttribute();
+		// Shares resistRate with the other resist buffs and is balanced by the -1 below.
+		attr.extAttr.resistRate = 1f;
+		hero.RefreshAttr(attr, true);
+	}
+	public override void DisableEffect ()
+	{
+		Hero hero = (Hero)owner;
+		BaseAttribute attr = new BaseAttribute();
+		attr.extAttr.resistRate = -1f;
+		hero.RefreshAttr(attr, true);
+		Debug.Log("frost defense restore to normal");
+	}
+	public override bool DoWork ()
+	{
+		if(!base.DoWork ()) {
+			return false;
+		}
+		return true;
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+public class TempleSkillLife : TempleSkillBase
+{
+	public TempleSkillLife(TempleAttribute attr): base(attr) {
+		
+	}
+	public override void SetEffect ()
+	{
+		Hero hero = (Hero)owner;
+		// This is a one-time restore, so there is nothing to revert in DisableEffect.
+		hero.ResumeBloodPropValue();
+		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_life"), 3f);
+	}
+	public override void DisableEffect ()
+	{
+		
+	}
+}

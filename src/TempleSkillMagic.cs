@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class TempleSkillMagic : TempleSkillBase
+{
+	public TempleSkillMagic(TempleAttribute attr): base(attr) {
+		
+	}
+	public override void SetEffect ()
+	{
+		Hero hero = (Hero)owner;
+		// This is a one-time restore, so there is nothing to revert in DisableEffect.
+		hero.ResumeManaPropValue();
+		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_magic"), 3f);
+	}
+	public override void DisableEffect ()
+	{
+		
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class TempleSkillMoney : TempleSkillBase
+{
+	public TempleSkillMoney(TempleAttribute attr): base(attr) {
+		
+	}
+	public override void SetEffect ()
+	{
+		Hero hero = (Hero)owner;
+		BaseAttribute attr = new BaseAttribute();
+		// Kept balanced by the -1 in DisableEffect.
+		attr.extAttr.coinRate = 1f;
+		hero.RefreshAttr(attr, true);
+		CommonTooltip.Instance.ShowToast(Localization.Localize("at_money_get_up"), 3f);
+	}
+	public override void DisableEffect ()
+	{
+		Hero hero = (Hero)owner;
+		BaseAttribute attr = new BaseAttribute();
+		attr.extAttr.coinRate = -1f;
+		hero.RefreshAttr(attr, true);
+		Debug.Log("GF restore to normal");
+	}
+}

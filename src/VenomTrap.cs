@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class VenomTrap : TrapBase 
+{
+    //陷阱的技能
+    protected static MPosionSkill rootSkill = null;
+    //持续效果（与中毒效果属性保持一致）
+    protected static SkillBaseAttribute skillAttr;
+
+    protected override void Start()
+    {
+        base.Start();
+
+        Hero hero = Hero.awb();
+
+        // Any of these immunities skips both the direct hit and the poison.
+        if ( hero.avu(ActorBuffState.eAllImmune)
+             || hero.avu(ActorBuffState.ePoisonImmune)
+             || hero.avu(ActorBuffState.eDebuffAntiByProp))
+            return;
+
+        ////一次性伤害
+        hero.__nf299791cddd3d6664f667084(2, MagicType.ePoison, false, true);
+
+        // One attribute and one poison skill are shared by every venom trap; they are made on
+        // first use and then reused. Each trigger sets the skill up again for the hero.
+        if (skillAttr == null)
+        {
+            skillAttr = new SkillBaseAttribute();
+            skillAttr.mpCost = 0;
+            // The poison lasts 3 rounds at strength 2 and costs no mana.
+            skillAttr.round = 3;
+            skillAttr.val = 2;
+        }
+
+        //中毒效果
+        if (rootSkill == null)
+        {
+            rootSkill = MonsterSkillImpBase.AddInst(MonsterActiveSkillType.ePoison, typeof(MPosionSkill)) as MPosionSkill;
+        }
+
+        rootSkill.isTrap = true;
+
+        rootSkill.SetSprite(trapSprite);
+
+        rootSkill.zm(skillAttr);
+
+        // No caster actor is set.
+        rootSkill.zm((Actor)null);
+
+        rootSkill.SetTarget(Hero.awb());
+
+    }
+}

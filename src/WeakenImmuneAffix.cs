@@ -1,0 +1,25 @@
+using UnityEngine;
+
+//技 技能无视削弱防护
+public class WeakenImmuneAffix : AffixSkillBase
+{
+    public WeakenImmuneAffix()
+    {
+        isTargetSelf = true;
+    }
+
+    protected override bool Init()
+    {
+        // Init calls the base UnInit before adding the state.
+        base.UnInit();
+        // Removed again with RemoveBuffState in UnInit.
+        target.AddBuffState(ActorBuffState.eWeakenImmune);
+        return true;
+    }
+
+    protected override void UnInit()
+    {
+        base.UnInit();
+        target.RemoveBuffState(ActorBuffState.eWeakenImmune);
+    }
+}
