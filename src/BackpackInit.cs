@@ -3,17 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public enum BackpackType 
-{
-    eBackpack,
-    eEquipShop,
-    ePropShop,
-    eFurnaceRuneStone,
-    eFurnaceEquip,
-    eTatoo,
-    eSkillShop
-}
-
 /// <summary>
 /// Persistent singleton for the inventory UI. It swaps panels by BackpackType and moves one shared
 /// bag scroll view between them.
