@@ -1,0 +1,64 @@
+// Stand-in for the Unity engine: Input. The host queues keys and clicks; a queued key or button
+// is down (and released, for a click) during the next frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        static readonly List<KeyCode> queuedKeys = new List<KeyCode>();
+        static readonly List<KeyCode> keysDown = new List<KeyCode>();
+        static readonly List<int> queuedButtonsUp = new List<int>();
+        static readonly List<int> buttonsUp = new List<int>();
+
+        public static Vector3 mousePosition { get; set; }
+
+        public static void QueueKey(KeyCode key)
+        {
+            queuedKeys.Add(key);
+        }
+
+        // A click of the mouse button (0 left, 1 right): it goes up during the next frame.
+        public static void QueueMouseButtonUp(int button)
+        {
+            queuedButtonsUp.Add(button);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return keysDown.Contains(key);
+        }
+
+        public static bool GetKey(KeyCode key)
+        {
+            return keysDown.Contains(key);
+        }
+
+        public static bool GetMouseButtonUp(int button)
+        {
+            return buttonsUp.Contains(button);
+        }
+
+        internal static void BeginFrame()
+        {
+            keysDown.AddRange(queuedKeys);
+            queuedKeys.Clear();
+            buttonsUp.AddRange(queuedButtonsUp);
+            queuedButtonsUp.Clear();
+        }
+
+        internal static void EndFrame()
+        {
+            keysDown.Clear();
+            buttonsUp.Clear();
+        }
+
+        internal static void Reset()
+        {
+            queuedKeys.Clear();
+            queuedButtonsUp.Clear();
+            EndFrame();
+            mousePosition = Vector3.zero;
+        }
+    }
+}

@@ -1,0 +1,90 @@
+// Stand-in for the Unity engine: the serialized references of a scene. No scene file exists, so
+// when a scene root is built or a placeholder gets a component, the component's null public and
+// [SerializeField] fields of engine-object types get blank placeholders, its null arrays and
+// lists empty ones, its null strings "" and its null serializable classes a new instance, as the
+// engine's serialization would have given them.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    internal static class SceneReferences
+    {
+        const int MaxDepth = 4;
+        static int depth;
+
+        // The fields that Unity serializes: public or [SerializeField], not static, const or
+        // readonly, not [NonSerialized]; those of the engine's own classes are left out.
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type)
+        {
+            for (Type t = type; t != null && t.Namespace != "UnityEngine"; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsNotSerialized) continue;
+                    if (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) yield return f;
+                }
+            }
+        }
+
+        internal static void Fill(Component component)
+        {
+            if (depth >= MaxDepth) return;
+            depth++;
+            try
+            {
+                foreach (FieldInfo f in SerializedFields(component.GetType()))
+                {
+                    if (ReferenceEquals(f.GetValue(component), null))
+                    {
+                        object blank = Blank(f.FieldType, f.Name, component.gameObject.isAsset);
+                        if (blank != null) f.SetValue(component, blank);
+                    }
+                }
+            }
+            finally
+            {
+                depth--;
+            }
+        }
+
+        internal static object Blank(Type type, string name, bool asset)
+        {
+            if (type == typeof(string)) return "";
+            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (type.IsAbstract || type.IsInterface || type.ContainsGenericParameters) return null;
+            if (type == typeof(GameObject)) return Placeholder(name, asset);
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject go = Placeholder(name, asset);
+                return type == typeof(Transform) ? go.transform : go.GetComponent(type);
+            }
+            if (typeof(Object).IsAssignableFrom(type) || IsSerializableClass(type))
+            {
+                if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+                object o = Activator.CreateInstance(type, true);
+                if (o is Object) ((Object)o).name = name;
+                return o;
+            }
+            return null;
+        }
+
+        // A [Serializable] class of the game or of a plug-in; the system's own classes are not
+        // serialized by Unity.
+        static bool IsSerializableClass(Type type)
+        {
+            return type.IsClass && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type)
+                && (type.Namespace == null || !type.Namespace.StartsWith("System"));
+        }
+
+        internal static GameObject Placeholder(string name, bool asset)
+        {
+            GameObject go = new GameObject(name, asset);
+            go.isPlaceholder = true;
+            return go;
+        }
+    }
+}
