@@ -22,7 +22,7 @@ public class ActionPositionVector3Progression : ActionVector3Progression
 	{
 		get
 		{
-			if (  m_progression==ValueProgression.Fixed)
+			if (  m_progression==ValueProgression.Constant)
 			{
 				return 4;
 			}

@@ -578,7 +578,7 @@ public class Actor : GridBase
         {
             if (!isExistForever)
             {
-                GameData.sm(this);
+                GameData.RemoveFromAutoList(this);
             }
             StartCoroutine(__nad406961a6518e07ac4e4003(true));
         }
@@ -659,10 +659,10 @@ public class Actor : GridBase
             }
             addHp = Mathf.Abs(addHp);
             et.hp = preHp + flagHp * Mathf.CeilToInt(addHp);
-            CommonUtils.zy(ref et.hp, eu.GetFullHp());
+            CommonUtils.ClampMax(ref et.hp, eu.GetFullHp());
             // A stat refresh never kills the actor, because HP is kept at 1 or more. MP may drop
             // to 0.
-            CommonUtils.zx(ref et.hp, 1);
+            CommonUtils.ClampMin(ref et.hp, 1);
             int addMpVal = prevAttr.magic + addAttr.magic;
             if (addAttr.magic < 0)
             {
@@ -676,8 +676,8 @@ public class Actor : GridBase
             }
             addMp = Mathf.Abs(addMp);
             et.magic = preMp + flagMp * Mathf.CeilToInt(addMp);
-            CommonUtils.zy(ref et.magic, eu.GetFullMp());
-            CommonUtils.zx(ref et.magic, 0);
+            CommonUtils.ClampMax(ref et.magic, eu.GetFullMp());
+            CommonUtils.ClampMin(ref et.magic, 0);
             // prevAttr must be updated last so the next refresh measures only later changes.
             prevAttr = (BaseAttribute)eu.DeepClone();
         }
@@ -1475,11 +1475,11 @@ public class Actor : GridBase
 		et.damage += Mathf.CeilToInt((num + eu.damage) * (1f + tRate));  //攻击率属性也可以这样套用
 		
 		//角色暴击问题，如果有暴击buff则为暴击，并且减去这个buff
-		CommonUtils.zx (ref et.damage, 1);
+		CommonUtils.ClampMin (ref et.damage, 1);
         // A crit comes from the one-shot eCriticalCall buff or a roll on criticalAtkRate, and only
         // when buffAdd. It multiplies by 1.5 (virtual) and by 2 for jab-class weapons: 18 becomes
         // 27, or 54.
-        if ((avu(ActorBuffState.eCriticalCall) || CommonUtils.zx(et.extAttr.criticalAtkRate)) && buffAdd)
+        if ((avu(ActorBuffState.eCriticalCall) || CommonUtils.IsHit(et.extAttr.criticalAtkRate)) && buffAdd)
         {
             gn(ActorBuffState.eCriticalCall);
             BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 0);
@@ -1533,7 +1533,7 @@ public class Actor : GridBase
 	
     protected virtual bool __n50cff72c8e550546d661ec23(float reduceDmg)
     {
-        return CommonUtils.zx(reduceDmg);
+        return CommonUtils.IsHit(reduceDmg);
     }
 
 
@@ -1558,7 +1558,7 @@ public class Actor : GridBase
         {
             bd = 0.75f;
         }
-        return CommonUtils.zx(bd);
+        return CommonUtils.IsHit(bd);
     }
 
 	public int gl (EquipSlot index)
@@ -1638,10 +1638,10 @@ public class Actor : GridBase
         }
         else
         {
-            Monster target = GameData.baj();
+            Monster target = GameData.GetMonsterWithHpRestoreLockAffix();
             if (target)
             {
-                SkillFxManager.of(new Vector3(GameMacro.ut, GameMacro.uu, 0), target.transform.localPosition);
+                SkillFxManager.of(new Vector3(GameMacro.heroPanelX, GameMacro.heroPanelY, 0), target.transform.localPosition);
             }
         }
     }
@@ -1769,7 +1769,7 @@ public class Actor : GridBase
 		}
 		else
 		{
-            Monster target = GameData.sl((MonsterBase)null);
+            Monster target = GameData.GetMonsterWithMpRestoreLockAffix((MonsterBase)null);
             if (target)
             {
                 SkillFxManager.oe(SkillFxManager.oe(this), target.transform.localPosition, false);
@@ -1828,7 +1828,7 @@ public class Actor : GridBase
 	{
         lastArmor = curArmor;
         curArmor += def;
-        CommonUtils.zy(ref curArmor, maxArmor);
+        CommonUtils.ClampMax(ref curArmor, maxArmor);
     }
 
     public void avp()
@@ -1842,7 +1842,7 @@ public class Actor : GridBase
 	{
         lastArmor = curArmor;
         curArmor -= a;
-        CommonUtils.zx(ref curArmor, 0);
+        CommonUtils.ClampMin(ref curArmor, 0);
     }
 
     public void gy(float percent)
@@ -1882,7 +1882,7 @@ public class Actor : GridBase
         // that this actor attacks. Only one side attacks per call.
         float dc = 1.0f * et.dex / (et.dex + a.et.dex);
 
-        if (CommonUtils.zx(dc))
+        if (CommonUtils.IsHit(dc))
         {
             __n9d1e0e2d9459d06523ad13e2(a);
         }
@@ -1998,7 +1998,7 @@ public class Actor : GridBase
         if (state != ActorState.eDied)
         {
             StartCoroutine(__nad406961a6518e07ac4e4003(false));
-            GameData.sl(this);
+            GameData.AddToAutoList(this);
         }
         isAppeared = true;
     }
@@ -2035,7 +2035,7 @@ public class Actor : GridBase
                 SkillBase sb = s as SkillBase;
                 if (sb != null)
                 {
-                    sb.zm();
+                    sb.UnInit();
                 }
             }
         }
@@ -2049,9 +2049,9 @@ public class Actor : GridBase
             if (s != null)
             {
                 SkillBase sb = s as SkillBase;
-                if (sb != null && sb.zc)
+                if (sb != null && sb.isClearByLevel)
                 {
-                    sb.zm();
+                    sb.UnInit();
                 }
             }
         }
@@ -2133,7 +2133,7 @@ public class Actor : GridBase
         gl(combatBeAtkAffixList, isClearByLevel);
         gl(equipReplaceAffixList, isClearByLevel);
         gl(diedAffixList, isClearByLevel);
-        GameData.sl(this, isClearByLevel);
+        GameData.SuspendEventAffixByOwner(this, isClearByLevel);
     }
 
     public virtual void __nd26b715881de3752c4e857a1()

@@ -50,7 +50,7 @@ public class AffixAttributeBase<T> : DbObjectBase<T>
 
     public void ValidateContent()
     {
-        if (!GameData.isChinese)
+        if (!GameData.forceChinese)
         {
             affixName = affixNameEn;
             affixDetail = affixDetailEn;

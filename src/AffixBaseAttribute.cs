@@ -25,7 +25,7 @@ public class AffixBaseAttribute : Clonable
 
     public void ValidateContent()
     {
-        if (!GameData.isChinese)
+        if (!GameData.forceChinese)
         {
             affixName = affixNameEn;
             affixDetail = affixDetailEn;

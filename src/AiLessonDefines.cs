@@ -1363,6 +1363,7 @@ public enum MaskGridBindType
     /// </summary>
     eHint = 17 //提示
         ,
+    eDistrict = 18, // 街区
     eMax
 }
 
@@ -1404,6 +1405,15 @@ public enum MonsterActiveSkillType
 
     eCurse = 17,//诅咒
 	eMax
+}
+
+/// <summary>
+/// Which affix table a list of monster affixes comes from.
+/// </summary>
+public enum MonsterAffixAttributeType
+{
+    eNormal = 0, // monster_affix_templete
+    eElite = 1,  // monster_elite_affix_templete
 }
 
 public enum MonsterAffixType 

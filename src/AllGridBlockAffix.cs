@@ -26,13 +26,13 @@ public class AllGridBlockAffix : EventAffixBase
     {
         isEnable = true;
         // Keeps the list so UnblockGrids resets exactly these cells.
-        blockList = GridWork.GetIdleRoleGridList();
+        blockList = GridWork.GetAllUnblockMaskGrids();
         for(int i=0;i< blockList.Count;i++)
         {
             MaskGrid grid = blockList[i];
             if (grid != null)
             {
-                grid.ChangeState(GridState.eBlock);
+                grid.SwitchState(GridState.eBlock);
             }
         }
     }
@@ -46,7 +46,7 @@ public class AllGridBlockAffix : EventAffixBase
             if (grid != null)
             {
                 // ResetState is called instead of setting a fixed state.
-                grid.ResetState();
+                grid.RestoreState();
             }
         }
     }

@@ -6,7 +6,7 @@ public class AllImmuneAffix : AttributeAffixBase
 {
     public AllImmuneAffix(bool autoRefresh = false)
     {
-        m_autoRefresh = autoRefresh;
+        isAutoRefresh = autoRefresh;
     }
     protected override bool Init()
     {

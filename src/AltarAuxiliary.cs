@@ -21,19 +21,19 @@ public class AltarAuxiliary : TempleAuxiliaryBase
 	protected override void GoldEffect ()
 	{
 		reliveRate = 1;
-		reliveLevel = GameData.GateID;
+		reliveLevel = GameData.GetCurrentTask();
 	}
 
 	protected override void SilverEffect ()
 	{
 		reliveRate = 0.6f;
-		reliveLevel = GameData.GateID;
+		reliveLevel = GameData.GetCurrentTask();
 	}
 
 	protected override void CopperEffect ()
 	{
 		reliveRate = 0.3f;
-		reliveLevel = GameData.GateID;
+		reliveLevel = GameData.GetCurrentTask();
 	}
 
 	/// <summary>
@@ -44,8 +44,8 @@ public class AltarAuxiliary : TempleAuxiliaryBase
 		// Only acts when an altar was activated; restores the hero by reliveRate, returns to the
 		// recorded gate, then clears the pending revive so it fires once.
 		if (reliveLevel > 0) {
-			Hero.Instance.RestoreState (reliveRate);
-			DiabloScene.SetGateID (reliveLevel);
+			Hero.GetInstance().RestoreState (reliveRate);
+			DiabloScene.StartRandomDungeon(reliveLevel);
 			CommonTooltip.Instance.ShowToast ("at_relive_from_aux", 3f);
 			reliveLevel = 0;
 			reliveRate = 0;

@@ -31,13 +31,33 @@ public class ArenaAttribute : SceneBaseAttribute<ArenaAttribute>
     {
     }
 
+    /// <summary>
+    /// The highest floor_index of the arena levels, 0 when there is none.
+    /// </summary>
+    public static int GetMaxLevel()
+    {
+        int maxLevel = 0;
+        List<ArenaAttribute> results = getClassArray(false);
+        if (results != null)
+        {
+            foreach (ArenaAttribute attr in results)
+            {
+                if (attr.floor > maxLevel)
+                {
+                    maxLevel = attr.floor;
+                }
+            }
+        }
+        return maxLevel;
+    }
+
     public static ArenaAttribute GetArenaAttrByLvl(int curLvl)
     {
         List<ArenaAttribute> results;
         List<TripleItem> filterContent = new List<TripleItem>();
         filterContent.Add(new TripleItem("floor_index", "=", curLvl.ToString()));
-        results = Query(filterContent, null, false);
-        if (!CommonUtils.IsValidList<ArenaAttribute>(results))
+        results = get_ClassWithSelectCondition(filterContent, null, false);
+        if (!CommonUtils.IsNotEmpty<ArenaAttribute>(results))
         {
             return null;
         }

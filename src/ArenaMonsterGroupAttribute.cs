@@ -25,7 +25,7 @@ public class ArenaMonsterGroupAttribute : DbObjectBase<ArenaMonsterGroupAttribut
         MonsterAttrClone tempM;
         List<TripleItem> filterContent = new List<TripleItem>();
         filterContent.Add(new TripleItem("arena_id", "=", arenaId.ToString()));
-        results = Query(filterContent, null, false);
+        results = get_ClassWithSelectCondition(filterContent, null, false);
         if (results != null)
         {
             rtnResults = new List<MonsterAttrClone>();

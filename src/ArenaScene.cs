@@ -24,23 +24,23 @@ public class ArenaScene : SceneBase<ArenaScene>
         // marked around the exit.
         SetCurrentRoute(new Vector2(-1, -1), entryMatrixPos);
 
-        GameObject maskObject = Resources.Load(GameData.GetABPathByName("mask_new"), typeof(GameObject)) as GameObject;
-        GameObject mapNode = GameData.GetGameSceneNode("battleLayer0");
-        GameObject maskNode = GameData.GetGameSceneNode("battleLayer1");
-        GameObject portalGridNode = GameData.GetGameSceneNode("battleLayer2");
+        GameObject maskObject = Resources.Load(GameData.GetBattlePath("mask_new"), typeof(GameObject)) as GameObject;
+        GameObject mapNode = GameData.GetSceneElement("battleLayer0");
+        GameObject maskNode = GameData.GetSceneElement("battleLayer1");
+        GameObject portalGridNode = GameData.GetSceneElement("battleLayer2");
         
-        for (int row = 0; row < GameMacro.tileCountX; row++)
+        for (int row = 0; row < GameMacro.rows; row++)
         {
-            for (int col = GameData.GetGridTopRow(row), max = GameData.GetGridBaseRow(row); col < max; col++)
+            for (int col = GameData.GetMapGridRowOffset(row), max = GameData.GetMapGridCols(row); col < max; col++)
             {
                 CreateGrid(mapNode, new Vector2(row, col));
                 
                 if ((int)entryMatrixPos.x == row && (int)entryMatrixPos.y == col)
                 {
                     //EntryGrid
-                    ElementsFactory.Create(
+                    ElementsFactory.GenerateSubSceneGate(
                         MaskGridBindType.eMainScene, 
-                        MaskGrid.ConvertMatrix2Local(row, col),
+                        MaskGrid.MatrixFit(row, col, 0),
                         SceneType.eSubArena);
                 }
                 else
@@ -68,21 +68,21 @@ public class ArenaScene : SceneBase<ArenaScene>
     {
         base.Start();
 
-        curLvl = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.userId).curArenaLvl;
+        curLvl = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curArenaLvl;
 
-        GridWork.InitMatrixArray();
+        GridWork.Initialize();
         // The tile count must be set before InitGrids and the route code read
         // GameMacro.tileCountX.
-        GameMacro.SetTileCount(5, 5);
-        GridBase.InitGirdWork();
-        GameData.Init();
+        GameMacro.SetGridSize(5, 5);
+        GridBase.ResetOccupancyMaskGrids();
+        GameData.InitIsSkullInfo();
         MaskControl.instance.ResetEx(true);
         InitMapIconCollection();
 
         InitGrids();
 
         // The wave total set here is what IsWave and IsAllEnd compare kills against.
-        SubSceneManager.totalMonsterCount = MonsterFactory.SpawnMonstersOfArena(true);
+        SubSceneManager._cntSubScene = MonsterFactory.InitRandomGeneralMonsters(true);
         MaskControl.instance.OpenAllMask();
     }
 
@@ -103,7 +103,7 @@ public class ArenaScene : SceneBase<ArenaScene>
         {
             isUpdated = true;
             UpdateLvl();
-            int maxLvl = ArenaAttribute.GetMaxRank();
+            int maxLvl = ArenaAttribute.GetMaxLevel();
             // The level is capped at the maximum rank. The reward for the current level is given
             // before the level goes up.
             if (curLvl >= maxLvl)
@@ -114,7 +114,7 @@ public class ArenaScene : SceneBase<ArenaScene>
             {
                 curLvl++;
             }
-            UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.userId, curLvl);
+            UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.uuid, curLvl);
         }
     }
 
@@ -127,7 +127,7 @@ public class ArenaScene : SceneBase<ArenaScene>
 
     protected void PickRandomTreasure(EquipQuality equipQuality, int count = 1)
     {
-        List<EquipAttribute> lst = TreasureManager.GetRandomEquipData(equipQuality, count);
+        List<EquipAttribute> lst = TreasureManager.GetRandomList(equipQuality, count);
         if (lst != null)
         {
             foreach (EquipAttribute ec in lst)
@@ -170,13 +170,13 @@ public class ArenaScene : SceneBase<ArenaScene>
 
     public static bool IsWave()
     {
-        return (SubSceneManager.totalMonsterCount - SubSceneManager.killMonsterCount == 0);
+        return (SubSceneManager._cntSubScene - SubSceneManager._cntSpecialSubScene == 0);
     }
 
     public static bool IsAllEnd()
     {
         // True once the kills plus the arena bastion count equal the monster total.
-        return (SubSceneManager.totalMonsterCount - SubSceneManager.killMonsterCount - GameData.GetTotalArenaBastionCount()==0);
+        return (SubSceneManager._cntSubScene - SubSceneManager._cntSpecialSubScene - GameData.arenaMonsterList.Count==0);
     }
     
     public static void PayDeposit(int deposit)

@@ -23,7 +23,7 @@ public class ArmorCleaner : AuxiliaryBase
             isUsed = true;
             int count = 0;
             
-            List<Monster> list = GameData.GetIdleMonsterList();
+            List<Monster> list = GameData.GetMonsterListWithoutPetrochemical();
             
             for (int i = 0; i < list.Count; i++)
             {

@@ -15,7 +15,7 @@ public class AtkAuraOfBossAffix : EventAffixBase
         base.SetOwner(actor);
         // The boss is looked up only once, when the owner is set. A boss that appears later is not
         // picked up.
-        boss = GameData.GetBoss();
+        boss = GameData.GetExistedBossMonster();
         Resume();
     }
 

@@ -40,7 +40,7 @@ public class AtkRobot : TempleAuxiliaryBase
 		attr.minVal = attr.maxVal = rate;
 		rootSkill = new GridRoundThunderAtkAffix ();
 		rootSkill.SetAffixAttr (attr);
-		rootSkill.SetOwner (Hero.Instance);
+		rootSkill.SetOwner (Hero.GetInstance());
 		rootSkill.SetTarget (null);
 		fxObj.SetActive (true);
 	}

@@ -7,6 +7,12 @@ public class AttributeAffixBase : AffixSkillBase
 
 	public bool isTemporary;
 
+	// Handed to AddAttribute, so that the stats refresh at once or later.
+	public bool isAutoRefresh;
+
+	// Set by the temples (CoinBonusAffix then shows its buff icon).
+	public bool IsMaxValScale;
+
 	public AttributeAffixBase()
 	{
 		isTargetSelf = true;

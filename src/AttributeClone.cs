@@ -79,7 +79,7 @@ public class EliteMonsterAttrClone : DbObjectBase<EliteMonsterAttrClone>
 	/// <returns></returns>
 	public static List<MonsterAttrClone> GetEliteMonsterList(bool isBase)
 	{
-		List<EliteMonsterAttrClone> eliteMonsterList = EliteMonsterAttrClone.QueryAll(false);
+		List<EliteMonsterAttrClone> eliteMonsterList = EliteMonsterAttrClone.getClassArray(false);
 		List<MonsterAttrClone> monsterList = new List<MonsterAttrClone>();
 
 		if (eliteMonsterList != null)
@@ -116,7 +116,7 @@ public class EliteMonsterAttrClone : DbObjectBase<EliteMonsterAttrClone>
 		tripleItemList.Add(new TripleItem("min_floor", "<=", index.ToString()));
 		tripleItemList.Add(new TripleItem("max_floor", ">=", index.ToString()));
 
-		List<EliteMonsterAttrClone> eliteMonsterList = EliteMonsterAttrClone.QueryByConditions(tripleItemList, null, false);
+		List<EliteMonsterAttrClone> eliteMonsterList = EliteMonsterAttrClone.get_ClassWithSelectCondition(tripleItemList, null, false);
 		List<MonsterAttrClone> monsterList = new List<MonsterAttrClone>();
 
 		if (eliteMonsterList != null)
@@ -219,7 +219,7 @@ public class HeroAttrClone : BaseAttrClone<HeroAttrClone>
 
         // Copies every instance field, public or not, by reflection; fields added to this class
         // are carried over when the hero has a matching field.
-        CommonUtils.CopyFieldValues(fields, null, hero, this);
+        CommonUtils.CopyFields(fields, null, hero, this);
     }
 
     /// <summary>
@@ -231,7 +231,7 @@ public class HeroAttrClone : BaseAttrClone<HeroAttrClone>
 
         FieldInfo[] fields = this.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 
-        CommonUtils.CopyFieldValues(fields, null, this, this);
+        CommonUtils.CopyFields(fields, null, this, this);
     }
 
     protected static void InitHero(HeroAttrClone hero)
@@ -249,7 +249,7 @@ public class HeroAttrClone : BaseAttrClone<HeroAttrClone>
 
         // Only display text is swapped. The English strings replace the Chinese ones in this
         // object, so an object that has been through this step can't be switched back.
-        if (!GameData.bEnableChinese)
+        if (!GameData.forceChinese)
         {
             hero.actorName = hero.actorNameEn;
             hero.actorDetail = hero.actorDetailEn;
@@ -283,7 +283,7 @@ public class HeroAttrClone : BaseAttrClone<HeroAttrClone>
     {
         // Sorting by display_order keeps the hero selection order. A null query result is returned
         // as null, unlike the elite lists.
-        List<HeroAttrClone> heroList = HeroAttrClone.QueryBySql(string.Format("SELECT * FROM {0} ORDER BY display_order", HeroAttrClone.GetTableName()));
+        List<HeroAttrClone> heroList = HeroAttrClone.get_ClassWithSelectSql(string.Format("SELECT * FROM {0} ORDER BY display_order", HeroAttrClone.get_tableName()));
 
         if (heroList != null)
         {
@@ -304,7 +304,7 @@ public class HeroAttrClone : BaseAttrClone<HeroAttrClone>
     /// <returns></returns>
     public static HeroAttrClone GetHeroById(int id)
     {
-        HeroAttrClone hero = HeroAttrClone.QueryById(id, false);
+        HeroAttrClone hero = HeroAttrClone.getClassWithId(id, false);
 
         if (hero != null)
         {
@@ -351,7 +351,7 @@ public class HeroAttrClone : BaseAttrClone<HeroAttrClone>
         // The flag is stored as 1 or 0.
         updateItemList.Add(new CoupleItem("is_unlock", Convert.ToInt32(this.isUnlock).ToString()));
 
-        this.UpdateData(updateItemList, null);
+        this.updateInstanceMy(updateItemList, null);
     }
 }
 [DBTableAttr("hero_templete_plus")]
@@ -396,7 +396,7 @@ public class HeroAttrClonePlus : DbObjectBase<HeroAttrClonePlus>
 		// numbers. Only the first matching row is used.
 		tripleItemList.Add(new TripleItem("hero_type", "=", type.ToString()));
 
-		List<HeroAttrClonePlus> list = HeroAttrClonePlus.QueryByConditions(tripleItemList, null, false);
+		List<HeroAttrClonePlus> list = HeroAttrClonePlus.get_ClassWithSelectCondition(tripleItemList, null, false);
 
 		if (CommonUtils.IsNotEmpty<HeroAttrClonePlus>(list))
 		{
@@ -410,7 +410,7 @@ public class HeroAttrClonePlus : DbObjectBase<HeroAttrClonePlus>
 
 	public static void ResetHeroPlus()
 	{
-		List<HeroAttrClonePlus> plusList = HeroAttrClonePlus.QueryAll(false);
+		List<HeroAttrClonePlus> plusList = HeroAttrClonePlus.getClassArray(false);
 
 		if (CommonUtils.IsNotEmpty<HeroAttrClonePlus>(plusList))
 		{
@@ -442,7 +442,7 @@ public class HeroAttrClonePlus : DbObjectBase<HeroAttrClonePlus>
 
 		// The null first argument appears to mean the update writes every mapped field, filtered
 		// by hero type.
-		return this.UpdateData(null, whereItemList);
+		return this.updateInstanceMy(null, whereItemList);
 	}
 
 	/// <summary>
@@ -526,7 +526,7 @@ public class MonsterAttrClone : BaseAttrClone<MonsterAttrClone>
 
         FieldInfo[] fields = monster.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 
-        CommonUtils.CopyFieldValues(fields, null, monster, this);
+        CommonUtils.CopyFields(fields, null, monster, this);
     }
 
     /// <summary>
@@ -560,7 +560,7 @@ public class MonsterAttrClone : BaseAttrClone<MonsterAttrClone>
     /// </summary>
     public void SetLanguage()
     {
-        if (!GameData.bEnableChinese)
+        if (!GameData.forceChinese)
         {
             this.actorName = this.actorNameEn;
             this.actorDetail = this.actorDetailEn;
@@ -617,7 +617,7 @@ public class MonsterAttrClone : BaseAttrClone<MonsterAttrClone>
     /// <returns></returns>
     public static MonsterAttrClone GetMonsterById(int id, bool isCorrect)
     {
-        MonsterAttrClone monster = MonsterAttrClone.QueryById(id, false);
+        MonsterAttrClone monster = MonsterAttrClone.getClassWithId(id, false);
 
         if (monster != null)
         {
@@ -643,7 +643,7 @@ public class MonsterAttrClone : BaseAttrClone<MonsterAttrClone>
     /// <returns></returns>
     public static List<MonsterAttrClone> GetAllMonsterList()
     {
-        List<MonsterAttrClone> monsterList = MonsterAttrClone.QueryAll(false);
+        List<MonsterAttrClone> monsterList = MonsterAttrClone.getClassArray(false);
 
         if (monsterList != null)
         {
@@ -671,7 +671,7 @@ public class MonsterAttrClone : BaseAttrClone<MonsterAttrClone>
 		// Matched by the enum name as text, the same way as hero_type.
 		tripleItemList.Add(new TripleItem("type", "=", type.ToString()));
 
-		List<MonsterAttrClone> monsterList = MonsterAttrClone.QueryByConditions(tripleItemList, null, false);
+		List<MonsterAttrClone> monsterList = MonsterAttrClone.get_ClassWithSelectCondition(tripleItemList, null, false);
 
 		if (monsterList != null)
 		{
@@ -797,7 +797,7 @@ public class DMSAttribute : DbObjectBase<DMSAttribute>
         tripleItemList.Add(new TripleItem("floor_min", "<=", level.ToString()));
         tripleItemList.Add(new TripleItem("floor_max", ">=", level.ToString()));
 
-        List<DMSAttribute> attributeList = DMSAttribute.QueryByConditions(tripleItemList, null, false);
+        List<DMSAttribute> attributeList = DMSAttribute.get_ClassWithSelectCondition(tripleItemList, null, false);
 
         // When floor ranges overlap, the first row the query returns is used. A floor with no row
         // gives null.
@@ -843,7 +843,7 @@ public class DMSTransTemplete : DbObjectBase<DMSTransTemplete>
     /// <returns></returns>
     public static DMSTransTemplete GetTemplete()
     {
-        List<DMSTransTemplete> attributeList = DMSTransTemplete.QueryAll(false);
+        List<DMSTransTemplete> attributeList = DMSTransTemplete.getClassArray(false);
 
         if (attributeList != null && attributeList.Count > 0)
         {
@@ -889,7 +889,7 @@ public class DMSWeightAttribute : DbObjectBase<DMSWeightAttribute>
     /// <returns></returns>
     public static bool GetWeightBaseMap()
     {
-        List<DMSWeightAttribute> list = DMSWeightAttribute.QueryAll(false);
+        List<DMSWeightAttribute> list = DMSWeightAttribute.getClassArray(false);
 
 		if (list != null && list.Count > 0)
         {
@@ -967,14 +967,14 @@ public class DebuffInfoAttribute : DbObjectBase<DebuffInfoAttribute>
     /// <returns></returns>
     public static Dictionary<ActorDebuffState, DebuffInfoAttribute> GetInfoList()
     {
-        List<DebuffInfoAttribute> list = DebuffInfoAttribute.QueryAll(false);
+        List<DebuffInfoAttribute> list = DebuffInfoAttribute.getClassArray(false);
         Dictionary<ActorDebuffState, DebuffInfoAttribute> map = new Dictionary<ActorDebuffState, DebuffInfoAttribute>();
 
         if (list != null)
         {
             foreach (DebuffInfoAttribute attr in list)
             {
-                if (!GameData.bEnableChinese)
+                if (!GameData.forceChinese)
                 {
                     attr.name = attr.nameEn;
                     attr.detail = attr.detailEn;
@@ -994,11 +994,11 @@ public class DebuffInfoAttribute : DbObjectBase<DebuffInfoAttribute>
     /// <returns></returns>
     public static DebuffInfoAttribute GetInfoByType(ActorDebuffState type)
     {
-        if(GameData.debuffInfoAttributeMap.ContainsKey(type))
+        if(GameData.debuffInfoMap.ContainsKey(type))
         {
             // The map is filled elsewhere; a debuff type with no row in debuff_templete gives
             // null, so callers must handle a missing description.
-            return GameData.debuffInfoAttributeMap[type];
+            return GameData.debuffInfoMap[type];
         }
         return null;
     }

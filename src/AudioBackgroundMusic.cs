@@ -23,6 +23,6 @@ public class AudioBackgroundMusic : MonoBehaviour
 			return;
 		}
 		// Reapplied each frame so a change to the music volume setting takes effect at once.
-		this.source.volume = this.originVolume * GameData.GetBgVolume(false);
+		this.source.volume = this.originVolume * GameData.GetMusicVolume(true);
 	}
 }

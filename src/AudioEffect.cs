@@ -17,6 +17,6 @@ public class AudioEffect : MonoBehaviour
 	void Update () 
 	{
 		// Reapplied each frame so the sound effect volume follows the player's setting.
-		source.volume = this.originVolume * GameData.GetSceneVolume(false);
+		source.volume = this.originVolume * GameData.GetSoundEffectVolume(true);
 	}
 }

@@ -43,7 +43,7 @@ public class AudioGradient : MonoBehaviour
 			this.toVolume = 0.0f;
 		}
 
-		this.music.originVolume = this.fromVolume * GameData.GetBgVolume(false);
+		this.music.originVolume = this.fromVolume * GameData.GetMusicVolume(true);
 
 		// Volume change per second; e.g. 0 to 1 over 2 seconds gives 0.5 per second. A time of
 		// zero or less skips the fade and ends on the first frame.
@@ -67,7 +67,7 @@ public class AudioGradient : MonoBehaviour
 			else
 			{
 				// Scaled by the music setting to match the starting value set in Start.
-				this.music.originVolume += this.dt * Time.deltaTime * GameData.GetBgVolume(false);
+				this.music.originVolume += this.dt * Time.deltaTime * GameData.GetMusicVolume(true);
 				this.time -= Time.deltaTime;
 			}
 		}

@@ -37,7 +37,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
 
         // The music setting drives the global listener, so it scales sound effects too, not only
         // music.
-        AudioListener.volume = GameData.GetMusicVolume();
+        AudioListener.volume = GameData.GetMusicVolume(true);
         AudioListener.pause = GameData.GetMusicMute();
     }
 
@@ -65,12 +65,12 @@ public class AudioManager : Singleton2Mono<AudioManager>
         {
             // If the resource is missing, the clip is null and the source is still created and
             // registered.
-            AudioClip tmpclip = Resources.Load(Consts.GetMusicBGFilePath(fileName)) as AudioClip;
+            AudioClip tmpclip = Resources.Load(GameData.GetBackgroundMusicStr(fileName)) as AudioClip;
 
             source = gameObject.AddComponent<AudioSource>();
 
             source.clip = tmpclip;
-            source.volume = volume * GameData.GetMusicVolume();
+            source.volume = volume * GameData.GetMusicVolume(true);
             source.loop = loop;
 
             if (play)
@@ -91,7 +91,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
 
             source = m_bgSources[fileName].source;
 
-            source.volume = volume * GameData.GetMusicVolume();
+            source.volume = volume * GameData.GetMusicVolume(true);
 
             // Each call on an already registered name adds another AudioBackgroundMusic component
             // for the same source. The dictionary keeps the first one.
@@ -235,7 +235,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
         // Create the source
         AudioSource source = go.AddComponent<AudioSource>();
         source.clip = clip;
-        source.volume = volume * GameData.GetSoundEffectVolume();
+        source.volume = volume * GameData.GetSoundEffectVolume(true);
         source.pitch = pitch;
         source.loop = loop;
 
@@ -278,7 +278,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
         // Create the source
         AudioSource source = go.AddComponent<AudioSource>();
         source.clip = clip;
-        source.volume = volume * GameData.GetSoundEffectVolume();
+        source.volume = volume * GameData.GetSoundEffectVolume(true);
         source.pitch = pitch;
         source.loop = loop;
 
@@ -306,7 +306,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
         }
         else
         {
-            tmpclip = Resources.Load(Consts.GetEffectSoundFilePath(name)) as AudioClip;
+            tmpclip = Resources.Load(GameData.GetSoundEffectStr(name)) as AudioClip;
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 
@@ -338,7 +338,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
         }
         else
         {
-            tmpclip = Resources.Load(Consts.GetMonsterSoundFilePath(name)) as AudioClip;
+            tmpclip = Resources.Load(GameData.GetMonsterMusicStr(name)) as AudioClip;
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 
@@ -355,7 +355,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
         }
         else
         {
-            tmpclip = Resources.Load(Consts.GetPropSoundFilePath(name)) as AudioClip;
+            tmpclip = Resources.Load(GameData.GetPropsMusicStr(name)) as AudioClip;
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 

@@ -44,19 +44,19 @@ public class AuxiliaryAttribute : DbObjectBase<AuxiliaryAttribute>
         List<CoupleItem> refreshInfo = new List<CoupleItem>();
 
         refreshInfo.Add(new CoupleItem("isShowed", System.Convert.ToInt32(isShowed).ToString()));
-        Update(refreshInfo, null);
+        updateInstanceMy(refreshInfo, null);
     }
 
     public static Dictionary<AuxiliaryType, AuxiliaryAttribute> GetAuxiliaryMap()
     {
-        List<AuxiliaryAttribute> result = QueryAll(false);
+        List<AuxiliaryAttribute> result = getClassArray(false);
 
         Dictionary<AuxiliaryType, AuxiliaryAttribute> resultMap = new Dictionary<AuxiliaryType, AuxiliaryAttribute>();
         if (result != null)
         {
             foreach (AuxiliaryAttribute attr in result)
             {
-                if (!GameData.isChinese)
+                if (!GameData.forceChinese)
                 {
                     attr.name = attr.nameEn;
                     attr.detail = attr.detailEn;

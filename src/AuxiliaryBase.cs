@@ -26,9 +26,9 @@ public class AuxiliaryBase : GridBase
 
         // With type NONE, auxiliaryAttr stays null. If hasStartShowed is then false, OnRightClick
         // and Change2Showed would throw.
-        if (type != AuxiliaryType.NONE)
+        if (type != AuxiliaryType.eUnknow)
         {
-            auxiliaryAttr = GameData.auxiliaryAttrList[type];
+            auxiliaryAttr = GameData.auxMap[type];
             hasStartShowed = auxiliaryAttr.isShowed;
         }
 

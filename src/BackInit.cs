@@ -36,8 +36,8 @@ public class BackInit : MonoBehaviour
         SetLabelText("hero_label_dex", totalAttr.dex + string.Empty);
         SetLabelText("hero_label_int", totalAttr.intelligence + string.Empty);
         SetLabelText("hero_label_sta", totalAttr.stamina + string.Empty);
-        SetLabelText("backpack_money", GameData.userProperty.goldCoins.ToString());
-        SetLabelText("backpack_token_coins", GameData.userProperty.tokenCoins.ToString());
+        SetLabelText("backpack_money", GameData.curUserProp.goldCoins.ToString());
+        SetLabelText("backpack_token_coins", GameData.curUserProp.tokenCoins.ToString());
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ public class BackpackAshBin : MonoBehaviour
             hero.AddGold(slot.attr.GetPrice());
             hero.itemList[slot.itemPosition] = null;
             // Removed from the database while slot.attr still points at the item.
-            EquipDatabase.RemoveEquip(hero, slot.attr);
+            EquipDatabase.EquipItems(hero, slot.attr);
             slot.attr = null;
             slot.RefreshSlotByEquipAttr(true, null);
             slot.backpack.RefreshAttrbuite();
@@ -47,7 +47,7 @@ public class BackpackAshBin : MonoBehaviour
         else
         {
             hero.itemList[slot.itemPosition] = null;
-            EquipDatabase.RemoveEquip(hero, slot.attr);
+            EquipDatabase.EquipItems(hero, slot.attr);
             slot.attr = null;
             slot.RefreshSlotByEquipAttr(true, null);
             BackpackSlot.mDraggedSlot = null;

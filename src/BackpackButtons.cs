@@ -52,14 +52,14 @@ public class BackpackButtons : CommonClickButton
         {
             // The check for a full prop bag comes before the roll, so no equipment is consumed
             // when there is no room for the result.
-            if (PropUIManager.GetTotalPropNum() >= GameMacro.kPackageMaxPropNum)
+            if (PropUIManager.GetTotalPropNum() >= GameMacro.MAX_PROP_BOX)
             {
                 CommonTooltip.Instance.ShowToast(Localization.Localize("at_prop_full"), 3);
                 return;
             }
             PropType type = PropPool.GetRandomType(backpack.furnaceEquipPanel.furanceRate);
             // A roll of eNone is a failure, yet the equipment is still destroyed.
-            if (type == PropType.eNone)//fail
+            if (type == PropType.eUnknow)//fail
             {
                 DeleteSlotEquip();
                 CommonTooltip.Instance.ShowToast(Localization.Localize("at_furance_fail"), 3);
@@ -69,7 +69,7 @@ public class BackpackButtons : CommonClickButton
             }
             else
             {
-                Hero hero = Hero.Instance;
+                Hero hero = Hero.GetInstance();
                 DeleteSlotEquip();
                 // One token is spent only on success; after a failed roll HasToken stays set for
                 // the next attempt.
@@ -109,12 +109,12 @@ public class BackpackButtons : CommonClickButton
     /// </summary>
     private void DeleteSlotEquip()
     {
-        Hero hero = Hero.Instance;
+        Hero hero = Hero.GetInstance();
         for (int i = 0; i < backpack.furnaceEquipPanel.slotList.Count; i++)
         {
             EquipAttribute attr = backpack.furnaceEquipPanel.slotList[i].attr;
             hero.itemList[backpack.furnaceEquipPanel.slotList[i].originPosition] = null;
-            EquipDatabase.DeleteEquipFromUserEquipList(hero, attr);
+            EquipDatabase.EquipItems(hero, attr);
             backpack.furnaceEquipPanel.slotList[i].attr = null;
         }
         backpack.furnaceEquipPanel.Reset();
@@ -127,7 +127,7 @@ public class BackpackButtons : CommonClickButton
         // rate from quality alone.
         if (!backpack.furnaceEquipPanel.HasToken)
         {
-            if (GameData.PayData.tokenCoins > 0)
+            if (GameData.curUserProp.tokenCoins > 0)
             {
                 backpack.furnaceEquipPanel.HasToken = true;
                 backpack.furnaceEquipPanel.CalculateFuranceRate();

@@ -65,7 +65,7 @@ public class BackpackEquipShopPanel : MonoBehaviour
         
         // When the newbie guide level is 1 or more, the refresh button is hidden and the list is
         // moved up to fill the gap.
-        if (GameData.CommonData.NewbieGuideLv >= 1)
+        if (GameData.NewbieGuideLv >= 1)
         {
             switchBtn.gameObject.SetActive(false);
             equipListObj.transform.localPosition = new Vector3(-125f, 76f, 0);
@@ -79,7 +79,7 @@ public class BackpackEquipShopPanel : MonoBehaviour
 
     private void InitSayLabel()
     {
-        if (GameData.CommonData.NewbieGuideLv >= 1)
+        if (GameData.NewbieGuideLv >= 1)
         {
             sayLabel.text = Localization.Get("bp_equip_shop_say_4");
         }
@@ -110,11 +110,11 @@ public class BackpackEquipShopPanel : MonoBehaviour
 
     public void OnRefreshClick()
     {
-        if (GameData.PayData.goldCoins >= refreshCost)
+        if (GameData.curUserProp.goldCoins >= refreshCost)
         {
             // The gold spent is saved before the reroll, so a crash cannot give a free refresh.
-            GameData.PayData.goldCoins -= refreshCost;
-            GameData.PayData.Save(null, null);
+            GameData.curUserProp.goldCoins -= refreshCost;
+            GameData.curUserProp.updateInstanceMy(null, null);
 
             BackpackInit.Instance.RefreshAttrbuite();
 
@@ -129,7 +129,7 @@ public class BackpackEquipShopPanel : MonoBehaviour
 
     private void CheckRefreshCoinEnough()
     {
-        switchBtn.isEnabled = GameData.PayData.goldCoins >= refreshCost;
+        switchBtn.isEnabled = GameData.curUserProp.goldCoins >= refreshCost;
     }
 
 	public void OnExitBtnClick()
@@ -141,7 +141,7 @@ public class BackpackEquipShopPanel : MonoBehaviour
     {
         // Level 0 is the normal shop, whose stock is cached in PlayerPrefs. Other levels roll
         // magic stock every time and never cache it.
-        bool isEquipShop = GameData.CommonData.NewbieGuideLv == 0;
+        bool isEquipShop = GameData.NewbieGuideLv == 0;
         // The refresh flag starts as 1 when no value is stored, so the very first visit always
         // rolls new stock.
         if (ShouldRefresh() || !isEquipShop)
@@ -149,16 +149,16 @@ public class BackpackEquipShopPanel : MonoBehaviour
             List<EquipAttribute> equips = null;
             if (isEquipShop)
             {
-                equips = TreasureManager.GetRandomEquipsByQuality(EquipQuality.eNormal, 8);
+                equips = TreasureManager.GetRandomList(EquipQuality.eNormal, 8);
             }
             else
             {
-                equips = TreasureManager.GetRandomEquipsByQuality(EquipQuality.eMagic, 8);
+                equips = TreasureManager.GetRandomList(EquipQuality.eMagic, 8);
                 // About a 5% chance swaps one magic item for a rare one. The int Range excludes
                 // Count-1, so the rare item never lands in the last position.
                 if (UnityEngine.Random.Range(0.0f, 1.0f) <= 0.05)
                 {
-                    List<EquipAttribute> rareEquip = TreasureManager.GetRandomEquipsByQuality(EquipQuality.eRare, 1);
+                    List<EquipAttribute> rareEquip = TreasureManager.GetRandomList(EquipQuality.eRare, 1);
                     equips.RemoveAt(0);
                     equips.Insert(UnityEngine.Random.Range(0, equips.Count-1), rareEquip[0]);
                 }

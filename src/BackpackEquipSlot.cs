@@ -30,7 +30,7 @@ public class BackpackEquipSlot : BackpackSlot
         }
         else if (IsEquipExist(attr))
         {
-            Hero hero = Hero.Instance;
+            Hero hero = Hero.GetInstance();
             if (!attr.IsfitRequire(hero))
             {
                 disableSprite.gameObject.SetActive(true);
@@ -142,7 +142,7 @@ public class BackpackEquipSlot : BackpackSlot
 		{
 			if (slotType == item.attr.slot || externalSlot.Contains(item.attr.slot)) 
 			{
-				Hero hero = Hero.Instance;
+				Hero hero = Hero.GetInstance();
 				if (slotType != item.attr.slot 
 				    && item.attr.weaponByHand == WeaponByHand.eTwoHanded)
 					return item;
@@ -170,9 +170,9 @@ public class BackpackEquipSlot : BackpackSlot
 								// The swap is written to the stored list in both directions: the
 								// old item goes back as unequipped and the new one as worn in this
 								// slot.
-								EquipDatabase.DeleteEquipFromUserEquipList(item.attr.userEquipId, false, hero.isUsingBackupEquip, EquipSlot.eUnknow);
+								EquipDatabase.SetEquipState(item.attr.userEquipId, false, hero.isUsingBackupEquip, EquipSlot.eUnknow);
 								attr.PutOn(true);
-                                EquipDatabase.DeleteEquipFromUserEquipList(attr.userEquipId, true, hero.isUsingBackupEquip, slotType);
+                                EquipDatabase.SetEquipState(attr.userEquipId, true, hero.isUsingBackupEquip, slotType);
 								backpack.RefreshAll();
 								item.RefreshSlotByEquipAttr(true);
 							}
@@ -195,7 +195,7 @@ public class BackpackEquipSlot : BackpackSlot
                             hero.itemList[((BackpackItemSlot)item).itemPosition] = null;
 							attr.PutOn(true);
                             Singleton2Mono<AudioManager>.GetInstance().PlayWearing();
-                            EquipDatabase.DeleteEquipFromUserEquipList(attr.userEquipId, true, hero.isUsingBackupEquip, slotType);
+                            EquipDatabase.SetEquipState(attr.userEquipId, true, hero.isUsingBackupEquip, slotType);
 							backpack.RefreshAll();
 
 							return null;
@@ -218,7 +218,7 @@ public class BackpackEquipSlot : BackpackSlot
 			{
 				if (slotType == EquipSlot.eMainHand || slotType == EquipSlot.eHelpHand)
 				{
-					Hero hero = Hero.Instance;
+					Hero hero = Hero.GetInstance();
                     if (DropEquipBySlot(slotType))
                     {
                         attr = item.attr;
@@ -230,7 +230,7 @@ public class BackpackEquipSlot : BackpackSlot
                         hero.equipList[(int)slotType] = hero.equipList[sour];
                         hero.equipList[sour] = null;
 
-                        EquipDatabase.DeleteEquipFromUserEquipList(attr.userEquipId, true, hero.isUsingBackupEquip, slotType);
+                        EquipDatabase.SetEquipState(attr.userEquipId, true, hero.isUsingBackupEquip, slotType);
                         backpack.RefreshAttrbuite();
                         return null;
                     }
@@ -299,7 +299,7 @@ public class BackpackEquipSlot : BackpackSlot
     /// </summary>
     public bool DropEquipBySlot(EquipSlot type)
     {
-        Hero hero = Hero.Instance;
+        Hero hero = Hero.GetInstance();
         BackpackEquipSlot equipSlot = backpack.equipSlotList[(int)type];
         if (IsEquipExist(equipSlot.attr))
         {
@@ -315,7 +315,7 @@ public class BackpackEquipSlot : BackpackSlot
 
                 itemSlot.attr.GetOff(true);
                 hero.itemList[index] = itemSlot.attr;
-                EquipDatabase.DeleteEquipFromUserEquipList(itemSlot.attr.userEquipId, false, hero.isUsingBackupEquip, EquipSlot.eUnknow);
+                EquipDatabase.SetEquipState(itemSlot.attr.userEquipId, false, hero.isUsingBackupEquip, EquipSlot.eUnknow);
    
                 return true;
             }

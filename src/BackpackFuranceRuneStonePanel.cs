@@ -242,7 +242,7 @@ public class BackpackFuranceRuneStonePanel : MonoBehaviour
 
         if (smallType == SceneStarType.eCopper)
         {
-            if (!Hero.instance.ModifyCoins(-100))
+            if (!Hero.GetInstance().ModifyCoins(-100))
             {
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_no_enough_money"), 3f);
                 return;
@@ -250,7 +250,7 @@ public class BackpackFuranceRuneStonePanel : MonoBehaviour
         }
         else if (smallType == SceneStarType.eSilver)
         {
-            if (!Hero.instance.ModifyCoins(-200))
+            if (!Hero.GetInstance().ModifyCoins(-200))
             {
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_no_enough_money"), 3f);
                 return;
@@ -283,7 +283,7 @@ public class BackpackFuranceRuneStonePanel : MonoBehaviour
 
         // The new rune is added to the hero's attribute for the next tier, e.g. a copper set gives
         // one silver rune of the rolled subtype.
-        UserStarsAttribute attr = UserStarsAttribute.GetStarAttrByType(GameData.heroData, resultType, subType);
+        UserStarsAttribute attr = UserStarsAttribute.GetStarAttrByType(GameData.userStarsList, resultType, subType);
         attr.starNums += 1;
         attr.UpdateData();
         Singleton2Mono<AudioManager>.GetInstance().PlayFuranceSucceed();

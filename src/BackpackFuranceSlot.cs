@@ -21,7 +21,7 @@ public class BackpackFuranceSlot : BackpackSlot
     {
         if (IsEquipExist(attr))
         {
-            Hero hero = Hero.GetHero();
+            Hero hero = Hero.GetInstance();
             if (!attr.IsfitRequire(hero))
             {
                 disableSprite.gameObject.SetActive(true);

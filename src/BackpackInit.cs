@@ -92,7 +92,7 @@ public class BackpackInit : ObjectBase
         {
             if (mInstance == null)
             {
-                var backpackPrefab = Resources.Load(GameData.GetResourceName("back_pack_new"), typeof(GameObject)) as GameObject;
+                var backpackPrefab = Resources.Load(GameData.GetScriptLocation("back_pack_new"), typeof(GameObject)) as GameObject;
                 var obj = GameObject.Instantiate(backpackPrefab) as GameObject;
                 mInstance = obj.GetComponent<BackpackInit>();
                 GameObject.DontDestroyOnLoad(obj);
@@ -127,8 +127,8 @@ public class BackpackInit : ObjectBase
     /// </summary>
     private void Update()
     {
-        topBarcoinLabel.text = GameData.coinsuite.goldCoins.ToString();
-        topBarKeyLabel.text = GameData.keynum.ToString();
+        topBarcoinLabel.text = GameData.curUserProp.goldCoins.ToString();
+        topBarKeyLabel.text = GameData.KeyCount.ToString();
     }
 
     /// <summary>
@@ -231,7 +231,7 @@ public class BackpackInit : ObjectBase
         RefreshRuneStoneNumberByAttr();
         AdjustBagPosition();
         isOpen = true;
-        Hero.instance.bagBtn.normalSprite = "bag_btn_close";
+        Hero.GetInstance().bagBtn.normalSprite = "bag_btn_close";
     }
 
     public void Close(bool withTopBar)
@@ -248,9 +248,9 @@ public class BackpackInit : ObjectBase
     public void Reset(bool withTopBar)
     {
         isOpen = false;
-        if(Hero.instance != null)
+        if(Hero.GetInstance() != null)
         {
-            Hero.instance.bagBtn.normalSprite = "bag_btn";
+            Hero.GetInstance().bagBtn.normalSprite = "bag_btn";
         }
 
         backColliderPanel.SetActive(false);
@@ -280,11 +280,11 @@ public class BackpackInit : ObjectBase
     {
         for (int i = 0; i < attrList.Count; i++)
         {
-            attrList[i].FitByType(Hero.GetHero());
+            attrList[i].FitByType(Hero.GetInstance());
         }
         RefreshRuneStoneDisplayNumber();
-        coinLabel.text = GameData.coinsuite.goldCoins.ToString();
-        keyLabel.text = GameData.keynum.ToString();
+        coinLabel.text = GameData.curUserProp.goldCoins.ToString();
+        keyLabel.text = GameData.KeyCount.ToString();
     }
     
     /// <summary>
@@ -298,7 +298,7 @@ public class BackpackInit : ObjectBase
             BackpackEquipSlot slot = equipSlotList[i];
             if (slot != null)
             {
-                slot.attr = Hero.GetHero().equipList[i] as EquipAttribute;
+                slot.attr = Hero.GetInstance().equipList[i] as EquipAttribute;
                 slot.RefreshSlotByEquipAttr(true);
             }
         }
@@ -321,7 +321,7 @@ public class BackpackInit : ObjectBase
                 break;
             }
             BackpackItemSlot slot = itemSlotList[i];
-            slot.attr = Hero.GetHero().itemList[i] as EquipAttribute;
+            slot.attr = Hero.GetInstance().itemList[i] as EquipAttribute;
             slot.RefreshSlotByEquipAttr(true);
         }
     }
@@ -370,7 +370,7 @@ public class BackpackInit : ObjectBase
             {
                 slot.backpack = this;
                 int index = (int)slot.slotType;
-                slot.attr = Hero.GetHero().equipList[index] as EquipAttribute;
+                slot.attr = Hero.GetInstance().equipList[index] as EquipAttribute;
                 slot.RefreshSlotByEquipAttr(true);
                 equipSlotList[index] = slot;
             }
@@ -385,23 +385,23 @@ public class BackpackInit : ObjectBase
     public void InitBags()
     {
         itemSlotList.Clear();
-        for (int i = 0; i < (GameMacro.BagCount * GameMacro.BagRowCount * GameMacro.BagColumnCount); i++)
+        for (int i = 0; i < (GameMacro.maxPage * GameMacro.bagRows * GameMacro.bagColumns); i++)
         {
             itemSlotList.Add(null);
         }
 
         Transform view = bagScrollView.transform;
-        var itemSlotPrefab = Resources.Load(GameData.GetPrefabResource("itemSlot")) as GameObject;
-        for (int i = 0; i < GameMacro.BagCount; i++)
+        var itemSlotPrefab = Resources.Load(GameData.GetScriptLocation("itemSlot")) as GameObject;
+        for (int i = 0; i < GameMacro.maxPage; i++)
         {
             GameObject bag = new GameObject("bag" + i);
             bag.transform.parent = view.transform;
             bag.transform.localScale = Vector3.one;
             bag.transform.localPosition = Vector3.zero;
             bags.Add(bag);
-            for (int j = 0; j < GameMacro.BagRowCount; j++)
+            for (int j = 0; j < GameMacro.bagRows; j++)
             {
-                for (int k = 0; k < GameMacro.BagColumnCount; k++)
+                for (int k = 0; k < GameMacro.bagColumns; k++)
                 {
                     var go = GameObject.Instantiate(itemSlotPrefab) as GameObject;
                     go.transform.parent = bag.transform;
@@ -411,11 +411,11 @@ public class BackpackInit : ObjectBase
                     BackpackItemSlot slot = go.GetComponent<BackpackItemSlot>();
                     // This position indexes the hero's item list, so it has to match the order of
                     // itemSlotList.
-                    slot.itemPosition = i * GameMacro.BagRowCount * GameMacro.BagColumnCount + j * GameMacro.BagColumnCount + k;
+                    slot.itemPosition = i * GameMacro.bagRows * GameMacro.bagColumns + j * GameMacro.bagColumns + k;
                     slot.backpack = this;
                     if (slot.itemPosition < GameMacro.ItemCount)
                     {
-                        slot.attr = Hero.GetHero().itemList[slot.itemPosition] as EquipAttribute;
+                        slot.attr = Hero.GetInstance().itemList[slot.itemPosition] as EquipAttribute;
                     }
                     else
                     {
@@ -471,15 +471,15 @@ public class BackpackInit : ObjectBase
     {
         for (int i = 0; i < itemSlotList.Count; i++)
         {
-            int trueSlotIndex = i % (GameMacro.BagRowCount * GameMacro.BagColumnCount);
-            int rowIndex = trueSlotIndex / GameMacro.BagColumnCount;
-            int columnIndex = trueSlotIndex % GameMacro.BagColumnCount;
+            int trueSlotIndex = i % (GameMacro.bagRows * GameMacro.bagColumns);
+            int rowIndex = trueSlotIndex / GameMacro.bagColumns;
+            int columnIndex = trueSlotIndex % GameMacro.bagColumns;
 
             itemSlotList[i].transform.localPosition = new Vector3(startX + width * columnIndex, startY - height * rowIndex);
         }
     }
 
-    public void ShowEquipTip(bool show, EquipAttribute itemSlotAttr, EquipAttribute equipSlotAttr)
+    public void ShowEquipTip(bool show, EquipAttribute itemSlotAttr = null, EquipAttribute equipSlotAttr = null)
     {
         if (show)
         {
@@ -560,7 +560,7 @@ public class BackpackInit : ObjectBase
                 unlockHero1.gameObject.SetActive(true);
             }
         }
-        maxLevelSprite.transform.localPosition = new Vector3(maxLevelPositionX[GameData.blooddiff],
+        maxLevelSprite.transform.localPosition = new Vector3(maxLevelPositionX[GameData.MaxPastLevel],
             maxLevelSprite.transform.localPosition.y, 0);
     }
 }

@@ -209,7 +209,7 @@ public class BackpackItemSlot : BackpackSlot
                     heroAttr.itemList[emptyPosition] = newSlot.attr;
                     // Saved as not equipped with EquipSlot.eUnknow, under the current primary or
                     // backup set.
-                    EquipDatabase.SetEquipAndSave(newSlot.attr.userEquipId, false, heroAttr.isUsingBackupEquip, EquipSlot.eUnknow);
+                    EquipDatabase.SetEquipState(newSlot.attr.userEquipId, false, heroAttr.isUsingBackupEquip, EquipSlot.eUnknow);
 
                     //因为到新格子必须重算物品
                     backpack.RefreshAll();
@@ -232,7 +232,7 @@ public class BackpackItemSlot : BackpackSlot
 
             //保存数据
             heroAttr.itemList[itemPosition] = attr;
-            EquipDatabase.SetEquipAndSave(attr.userEquipId, false, heroAttr.isUsingBackupEquip, EquipSlot.eUnknow);
+            EquipDatabase.SetEquipState(attr.userEquipId, false, heroAttr.isUsingBackupEquip, EquipSlot.eUnknow);
 
             //因为到新格子必须重算物品
             backpack.RefreshAll();
@@ -373,8 +373,8 @@ public class BackpackItemSlot : BackpackSlot
             // Selling adds gold, removes the item from both the list and the database, then saves.
             hero.AddGold(attr.GetPrice());
             hero.itemList[itemPosition] = null;
-            EquipDatabase.DelItemEquip(hero, attr);
-            GameData.UserProperty.SaveToDB();
+            EquipDatabase.EquipItems(hero, attr);
+            GameData.curUserProp.updateInstanceMy();
             attr = null;
             RefreshSlotByEquipAttr(true);
 

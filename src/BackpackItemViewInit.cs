@@ -46,19 +46,19 @@ public class BackpackItemViewInit : MonoBehaviour
         //装备按钮
         UILabel wearBtnLabel = wearBtn.transform.GetChild(1).GetComponent<UILabel>();
         if (wearBtnLabel != null) {
-            wearBtnLabel.text = GameData.minorTips[LocalizationType.eEquip];
+            wearBtnLabel.text = GameData.gameLocalization[LocalizationType.eEquip];
         }
 
         //卸下按钮
         UILabel dropBtnLabel = dropBtn.transform.GetChild(1).GetComponent<UILabel>();
         if (dropBtnLabel != null) {
-            dropBtnLabel.text = GameData.minorTips[LocalizationType.eUnequip];
+            dropBtnLabel.text = GameData.gameLocalization[LocalizationType.eUnequip];
         }
 
         //出售按钮
         UILabel sellBtnLabel = sellBtn.transform.GetChild(1).GetComponent<UILabel>();
         if (sellBtnLabel != null) {
-            sellBtnLabel.text = GameData.minorTips[LocalizationType.eSell];
+            sellBtnLabel.text = GameData.gameLocalization[LocalizationType.eSell];
         }
         
         wearBtn.SetActive(false);
@@ -69,7 +69,7 @@ public class BackpackItemViewInit : MonoBehaviour
         slot.gameObject.SetActive(false);
         itemSlot.gameObject.SetActive(false);
         //显示已装配物品
-        if (slot.attr.slot != EquipSlot.eNone && itemSlot.attr.slot != EquipSlot.eNone) {
+        if (slot.attr.slot != EquipSlot.eUnknow && itemSlot.attr.slot != EquipSlot.eUnknow) {
             slot.gameObject.SetActive(true);
             RefreshContent(slot, true, new Vector3(-333f, 0f, -1f));
 
@@ -85,14 +85,14 @@ public class BackpackItemViewInit : MonoBehaviour
         }
 
         //显示已装配物品
-        if (slot.attr.slot != EquipSlot.eNone && itemSlot.attr.slot == EquipSlot.eNone) {
+        if (slot.attr.slot != EquipSlot.eUnknow && itemSlot.attr.slot == EquipSlot.eUnknow) {
             slot.gameObject.SetActive(true);
             RefreshContent(slot, true, new Vector3(-333f, 0f, -1f));
             dropBtn.SetActive(true);
         }
 
         //显示背包物品
-        if (slot.attr.slot == EquipSlot.eNone && itemSlot.attr.slot != EquipSlot.eNone) {
+        if (slot.attr.slot == EquipSlot.eUnknow && itemSlot.attr.slot != EquipSlot.eUnknow) {
             itemSlot.gameObject.SetActive(true);
             // A bag item alone takes the left position.
             RefreshContent(itemSlot, false, new Vector3(-333f, 0f, -1f));

@@ -77,7 +77,7 @@ public class BackpackPropShopPanel : MonoBehaviour {
 
 		// While getGuideDic() is 1 or more, rerolling is hidden and the list moves up 14 units to
 		// fill the gap.
-		if ( GameData.getGuideDic() >= 1 ) {
+		if ( GameData.NewbieGuideLv >= 1 ) {
 			this.refreshBtn.gameObject.SetActive( false );
 			this.itemListObj.transform.localPosition = new Vector3(0, 0, 0);
 		} else {
@@ -104,7 +104,7 @@ public class BackpackPropShopPanel : MonoBehaviour {
 	}
 
 	void CheckRefreshCoinEnough() {
-		this.refreshBtn.isEnabled = GameData.UserProperty.goldCoins >= this.refreshCost;
+		this.refreshBtn.isEnabled = GameData.curUserProp.goldCoins >= this.refreshCost;
 	}
 
 	/// <summary>
@@ -114,13 +114,13 @@ public class BackpackPropShopPanel : MonoBehaviour {
 		// Buys the selected prop at its current price and leaves the offer listed.
 		if ( this.SelectSale == null 
 		    || this.SelectSale.propAttr == null 
-		    || GameData.UserProperty.goldCoins < this.SelectSale.propAttr.price ) {
+		    || GameData.curUserProp.goldCoins < this.SelectSale.propAttr.price ) {
 			Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
 			return;
 		}
 		if ( PropUIManager.SetProp( SelectSale.propAttr, 0 ) ) {
-			GameData.UserProperty.goldCoins -= SelectSale.propAttr.price;
-			GameData.UserProperty.SaveToDB();
+			GameData.curUserProp.goldCoins -= SelectSale.propAttr.price;
+			GameData.curUserProp.updateInstanceMy();
 			BackpackInit.Instance.RefreshAttrbuite();
 		} else {
 			Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
@@ -133,9 +133,9 @@ public class BackpackPropShopPanel : MonoBehaviour {
 	public void OnRefreshClick() {
 		// A paid reroll sets the refresh flag before RefreshList so GetPropFromLocal draws new
 		// props.
-		if ( GameData.UserProperty.goldCoins >= this.refreshCost ) {
-			GameData.UserProperty.goldCoins -= this.refreshCost;
-			GameData.UserProperty.SaveToDB();
+		if ( GameData.curUserProp.goldCoins >= this.refreshCost ) {
+			GameData.curUserProp.goldCoins -= this.refreshCost;
+			GameData.curUserProp.updateInstanceMy();
 			BackpackInit.Instance.RefreshAttrbuite();
 			SetRefresh( true );
 			RefreshList();
@@ -149,11 +149,11 @@ public class BackpackPropShopPanel : MonoBehaviour {
 	/// </summary>
 	public void OnBuyPropClick() {
 		if ( this.SelectSale != null ) {
-			if ( GameData.UserProperty.goldCoins >= this.SelectSale.propAttr.price ) {
+			if ( GameData.curUserProp.goldCoins >= this.SelectSale.propAttr.price ) {
 				if ( PropUIManager.SetProp( SelectSale.propAttr, 0 ) ) {
 					// Saving eUnknow marks the bought offer as sold, so it stays empty after a
 					// reload. This is skipped in guide mode, where offers are never persisted.
-					if ( GameData.getGuideDic() <= 0 ) {
+					if ( GameData.NewbieGuideLv <= 0 ) {
 						int i = 0;
 						for ( i = 0; i < this.saleList.Length; i ++ ) {
 							if ( this.saleList[i] == this.SelectSale ) {
@@ -166,8 +166,8 @@ public class BackpackPropShopPanel : MonoBehaviour {
 					// The price is updated before gold is taken, so the buyer pays the updated
 					// price, not the one on display.
 					SelectSale.propAttr.UpdatePrice();
-					GameData.UserProperty.goldCoins -= SelectSale.propAttr.price;
-					GameData.UserProperty.SaveToDB();
+					GameData.curUserProp.goldCoins -= SelectSale.propAttr.price;
+					GameData.curUserProp.updateInstanceMy();
 					BackpackInit.Instance.RefreshAttrbuite();
 					SelectSale.propAttr = null;
 					SelectSale.FitByAttr();
@@ -220,17 +220,17 @@ public class BackpackPropShopPanel : MonoBehaviour {
 	List<PropAttribute> GetPropFromLocal() {
 		// Draws one distinct prop per slot from PropDict without repeats; PropDict needs at least
 		// saleList.Length entries. Offers are saved only when getGuideDic() is 0.
-		if ( ShouldRefresh() || GameData.getGuideDic() >= 1 ) {
+		if ( ShouldRefresh() || GameData.NewbieGuideLv >= 1 ) {
 			//刷新物品
 			List<PropAttribute> tempAttrList = new List<PropAttribute>();
-			foreach ( PropAttribute propAttribute in GameData.PropDict.Values ) {
+			foreach ( PropAttribute propAttribute in GameData.propMap.Values ) {
 				tempAttrList.Add( propAttribute );
 			}
 			List<PropAttribute> returnAttrList = new List<PropAttribute>();
 			for ( int i = 0; i < saleList.Length; i ++ ) {
 				int index = UnityEngine.Random.Range( 0, tempAttrList.Count );
 				returnAttrList.Add( tempAttrList[index] );
-				if ( GameData.getGuideDic() == 0 ) {
+				if ( GameData.NewbieGuideLv == 0 ) {
 					SavePropTypeToLocal( i, tempAttrList[index].type );
 				}
 				tempAttrList.RemoveAt( index );
@@ -248,7 +248,7 @@ public class BackpackPropShopPanel : MonoBehaviour {
 				if ( type == PropType.eUnknow ) {
 					list.Add( null );
 				} else {
-					list.Add( GameData.PropDict[type] );
+					list.Add( GameData.propMap[type] );
 				}
 			}
 			return list;

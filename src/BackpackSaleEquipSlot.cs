@@ -15,7 +15,7 @@ public class BackpackSaleEquipSlot : BackpackSlot
     /// <summary>
     /// Same look as the bag slot, but with no lock and no alpha change.
     /// </summary>
-    public override void RefreshSlotByEquipAttr(bool isOpacity ,string bgSpriteName) {
+    public override void RefreshSlotByEquipAttr(bool isOpacity ,string bgSpriteName = null) {
         string bgSprintTmp;
         if (string.IsNullOrEmpty(bgSpriteName)) {
             bgSprintTmp = slotBgName[0];

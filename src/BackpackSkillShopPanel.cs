@@ -109,7 +109,7 @@ public class BackpackSkillShopPanel : MonoBehaviour {
 				if ( go != null ) {//先获取节点表是否有ui
 					// AddGold with a negative amount takes the cost and returns false when gold is
 					// short.
-					if ( Hero.Current.AddGold( -this.SelectSale.Attr.learnCost ) ) {
+					if ( Hero.GetInstance().AddGold( -this.SelectSale.Attr.learnCost ) ) {
 						SkillUI.AddSkill( this.SelectSale.Attr, false );
 						this.SelectSale.Attr = null;
 						this.SelectSale = null;

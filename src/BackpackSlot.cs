@@ -41,7 +41,7 @@ public abstract class BackpackSlot : MonoBehaviour
 	{
 		if(mDraggedSlot!=null)
 		{
-			if(backpackSlotType==BackpackSlotType.eEquip)
+			if(backpackSlotType==BackpackSlotType.BackpackSlotEquip)
 			{
 				BackpackCursor.Set(icon.atlas, mDraggedSlot.attr.spriteName);
 			}
@@ -106,7 +106,7 @@ public abstract class BackpackSlot : MonoBehaviour
 		// item.
 		if(mDraggedSlot == null && DragAvailable())
 		{
-		    if (backpackSlotType != BackpackSlotType.eEquip || (backpackSlotType == BackpackSlotType.eEquip && IsEquipExist(attr)))
+		    if (backpackSlotType != BackpackSlotType.BackpackSlotEquip || (backpackSlotType == BackpackSlotType.BackpackSlotEquip && IsEquipExist(attr)))
 		    {
 				// BasedOnDelta stops a release after a real drag from also firing OnClick.
 				UICamera.currentTouch.clickNotification = UICamera.ClickNotification.BasedOnDelta;
@@ -209,7 +209,7 @@ public abstract class BackpackSlot : MonoBehaviour
 	{
 		if(IsEquipExist(equipAttr))
 		{
-			Hero hero = Hero.MyHero;
+			Hero hero = Hero.GetInstance();
 			if(slotType == EquipSlot.eMainHand)
 			{
 				if(equipAttr.weaponByHand == WeaponByHand.eTwoHanded)
@@ -241,7 +241,7 @@ public abstract class BackpackSlot : MonoBehaviour
 	/// </summary>
 	public bool DropIfCanNotHandEquip(BackpackInit backpack)
 	{
-		Hero hero = Hero.MyHero;
+		Hero hero = Hero.GetInstance();
 		List<int> emptyPosList = new List<int>();
 		for (int i = 0; i < hero.itemList.Count; i++)
 		{
@@ -278,7 +278,7 @@ public abstract class BackpackSlot : MonoBehaviour
 				equipAttr.GetOff();
 				hero.itemList[position] = equipAttr;
 				// Saved after the move, under the weapon set currently in use.
-				EquipDatabase.SaveEquipInDatabase(equipAttr.userEquipId, false, hero.isUsingBackupEquip);
+				EquipDatabase.SetEquipState(equipAttr.userEquipId, false, hero.isUsingBackupEquip, EquipSlot.eUnknow);
 				equipSlot.RefreshSlotByEquipAttr(true);
 			}
 			
@@ -294,7 +294,7 @@ public abstract class BackpackSlot : MonoBehaviour
 				hero.equipList[(int)EquipSlot.eHelpHand] = null;
 				equipAttr.GetOff();
 				hero.itemList[position] = equipAttr;
-				EquipDatabase.SaveEquipInDatabase(equipAttr.userEquipId, false, hero.isUsingBackupEquip);
+				EquipDatabase.SetEquipState(equipAttr.userEquipId, false, hero.isUsingBackupEquip, EquipSlot.eUnknow);
 				equipSlot.RefreshSlotByEquipAttr(true);
 			}
 			backpack.RefreshItemList();

@@ -16,7 +16,7 @@ public class BackpackSwitchButtons : CommonClickButton
 	/// </summary>
 	void Awake()
 	{
-		if(Hero.MyHero.isUsingBackupEquip)
+		if(Hero.GetInstance().isUsingBackupEquip)
 		{
 			RefreshSwitchTo2();
 		}
@@ -29,7 +29,7 @@ public class BackpackSwitchButtons : CommonClickButton
 	public void OnSwitchTo1Click()
 	{
 		BackpackSlot.SetClickSlotNone();
-		Hero hero = Hero.MyHero;
+		Hero hero = Hero.GetInstance();
 		// Already on set 1, so there is nothing to swap.
 		if(!hero.isUsingBackupEquip)
 		{
@@ -52,7 +52,7 @@ public class BackpackSwitchButtons : CommonClickButton
 	public void OnSwitchTo2Click()
 	{
 		BackpackSlot.SetClickSlotNone();
-		Hero hero = Hero.MyHero;
+		Hero hero = Hero.GetInstance();
 		// Same steps as OnSwitchTo1Click with the flag reversed.
 		if(hero.isUsingBackupEquip)
 		{

@@ -35,7 +35,7 @@ public class BackpackTatooPanel : MonoBehaviour {
 			if(value!=null)
 			{
 				mSelectButton.buttonColor.defaultColor = Color.white;
-				if(GameData.isInChinese)
+				if(GameData.forceChinese)
 				{
 					learnedNameLabel.text = value.Attr.name;
 					learnedDetailLabel.text = value.Attr.detail;
@@ -80,7 +80,7 @@ public class BackpackTatooPanel : MonoBehaviour {
 			availableLearnTattooSprite.gameObject.SetActive(true);
 			GodBuffAttribute buffAttr = GodAttribute.curGod.buffList[GodAttribute.curGod.GetUnLockLevel()];
 			availableLearnTattooSprite.spriteName = buffAttr.iconName;
-			if(GameData.isInChinese)
+			if(GameData.forceChinese)
 			{
 				nameLabel.text = buffAttr.name;
 				detailLabel.text = buffAttr.detail;
@@ -107,7 +107,7 @@ public class BackpackTatooPanel : MonoBehaviour {
 						runeStoneList[i].type = buffAttr.rsList[i].mainType;
 						runeStoneList[i].subType = buffAttr.rsList[i].subType;
 						runeStoneList[i].RefreshNumber(buffAttr.rsList[i].requireNum.ToString());
-						int hasNum = UserStarsAttribute.GetStarNumsBySubType(GameData.runeStoneInventory,buffAttr.rsList[i].mainType,buffAttr.rsList[i].subType);
+						int hasNum = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList,buffAttr.rsList[i].mainType,buffAttr.rsList[i].subType);
 						if(hasNum >= buffAttr.rsList[i].requireNum)
 						{
 							runeStoneList[i].numberLabel.color = Color.white;
@@ -146,11 +146,11 @@ public class BackpackTatooPanel : MonoBehaviour {
 		// Buttons beyond the learned count are hidden.
 		for(int i=0;i<buttonList.Length;i++)
 		{
-			if(i < Hero.MyHero.godLearnedSkillList.Count)
+			if(i < Hero.GetInstance().godLearnedSkillList.Count)
 			{
 				buttonList[i].gameObject.SetActive(true);
-				buttonList[i].iconSprite.spriteName = Hero.MyHero.godLearnedSkillList[i].godBuff.iconName;
-				buttonList[i].Attr = Hero.MyHero.godLearnedSkillList[i].godBuff;
+				buttonList[i].iconSprite.spriteName = Hero.GetInstance().godLearnedSkillList[i].godBuff.iconName;
+				buttonList[i].Attr = Hero.GetInstance().godLearnedSkillList[i].godBuff;
 			}
 			else
 			{
@@ -172,12 +172,12 @@ public class BackpackTatooPanel : MonoBehaviour {
 			// CheckIsCanUpgrade decides; the red and white counts are only for display.
 			if(buffAttr.CheckIsCanUpgrade())
 			{
-				Hero.MyHero.LearnGodSkill(godAttr,true);
+				Hero.GetInstance().LearnGodSkill(godAttr,true);
 				if(buffAttr.rsList != null)
 				{
 					for(int i=0;i<buffAttr.rsList.Count;i++)
 					{
-						RuneStoneManager.ConsumeStarByType(buffAttr.rsList[i].mainType,buffAttr.rsList[i].subType,buffAttr.rsList[i].requireNum);
+						RuneStoneManager.CostStarBySubType(buffAttr.rsList[i].mainType,buffAttr.rsList[i].subType,buffAttr.rsList[i].requireNum);
 					}					
 				}
 				// Refresh to show the next buff and its requirements.

@@ -47,7 +47,7 @@ public class BallistaAuxiliary : AuxiliaryBase
 	{
 		// eNone gets a random direction; Random.Range with ints excludes the upper bound, so 1..4
 		// covers the four directions the switch handles.
-		if (direction == ToolTipAlignType.eNone) {
+		if (direction == ToolTipAlignType.eUnknow) {
 			direction = (ToolTipAlignType)Random.Range (1, 5);
 		}
 		switch (direction) {
@@ -79,7 +79,7 @@ public class BallistaAuxiliary : AuxiliaryBase
 	protected List<Monster> GetMonsterListByDirection ()
 	{
 		List<Monster> monList = new List<Monster> ();
-		List<Monster> aliveMonsters = GameData.GetMonsterList ();
+		List<Monster> aliveMonsters = GameData.GetAllMonsters ();
 		foreach (var mon in aliveMonsters) {
 			// MatrixPos.x is the row and y the column, so eTop means smaller x in the same column
 			// and eLeft means smaller y in the same row; the cell itself is never included.

@@ -110,21 +110,21 @@ public class BaseAttribute : Clonable
 
     protected void CheckMin()
     {
-        CommonUtils.CheckMin(ref hp, 0);
-        CommonUtils.CheckMin(ref strength, 0);
-        CommonUtils.CheckMin(ref magic, 0);
-        CommonUtils.CheckMin(ref dex, 0);
-        CommonUtils.CheckMin(ref stamina, 0);
-        CommonUtils.CheckMin(ref intelligence, 0);
+        CommonUtils.ClampMin(ref hp, 0);
+        CommonUtils.ClampMin(ref strength, 0);
+        CommonUtils.ClampMin(ref magic, 0);
+        CommonUtils.ClampMin(ref dex, 0);
+        CommonUtils.ClampMin(ref stamina, 0);
+        CommonUtils.ClampMin(ref intelligence, 0);
     }
 
     protected void CheckMax()
     {
-		CommonUtils.CheckMax(ref hp, 9999);
-		CommonUtils.CheckMax(ref strength, 9999);
-		CommonUtils.CheckMax(ref magic, 9999);
-		CommonUtils.CheckMax(ref dex, 9999);
-		CommonUtils.CheckMax(ref stamina, 9999);
-		CommonUtils.CheckMax(ref intelligence, 9999);
+		CommonUtils.ClampMax(ref hp, 9999);
+		CommonUtils.ClampMax(ref strength, 9999);
+		CommonUtils.ClampMax(ref magic, 9999);
+		CommonUtils.ClampMax(ref dex, 9999);
+		CommonUtils.ClampMax(ref stamina, 9999);
+		CommonUtils.ClampMax(ref intelligence, 9999);
     }
 }

@@ -144,15 +144,15 @@ public class BaseExtAttribute : Clonable
 
     protected void CheckMin()
     {
-        CommonUtils.CheckMin(ref armor, 0);
-        CommonUtils.CheckMin(ref mf, 0);
+        CommonUtils.ClampMin(ref armor, 0);
+        CommonUtils.ClampMin(ref mf, 0);
     }
 
     protected void CheckMax()
     {
-		CommonUtils.CheckMax(ref armor, 9999);
-		CommonUtils.CheckMax(ref mf, 9999);
-		CommonUtils.CheckMax(ref mgRate, 1f);
-		CommonUtils.CheckMax(ref resistRate, 1f);
+		CommonUtils.ClampMax(ref armor, 9999);
+		CommonUtils.ClampMax(ref mf, 9999);
+		CommonUtils.ClampMax(ref mgRate, 1f);
+		CommonUtils.ClampMax(ref resistRate, 1f);
     }
 }

@@ -22,7 +22,7 @@ public class BattlePageSwitchWeaponDisplay : MonoBehaviour
 
 	void ChangeMask()
 	{
-		Hero hero = Hero.MyHero;
+		Hero hero = Hero.GetInstance();
 		if(hero.isUsingBackupEquip)
 		{
 			maskSPrite.spriteName = "btn_shift_2";

@@ -15,7 +15,7 @@ public class BattleProgressItem : MonoBehaviour {
 	void Start () {
 		
 		// The level equal to GetPassedLevelMax keeps its scene setup and gets no star display.
-		if(level == GameData.GetPassedLevelMax())
+		if(level == GameData.MaxPastLevel)
 		{
 			return ;
 		}
@@ -23,7 +23,7 @@ public class BattleProgressItem : MonoBehaviour {
 		for(int i=0;i<stars.Length;i++)
 		{
 			SceneStarType star = stars[i];
-			if(star == SceneStarType.eNone)
+			if(star == SceneStarType.eUnknow)
 			{
 				icons[i].gameObject.SetActive(false);
 				noStarCount++;

@@ -31,19 +31,19 @@ public class BloodItem : GridBase
 	
 	public override void OnLeftClick ()
 	{
-		Hero hero = Hero.Instance;
+		Hero hero = Hero.GetInstance();
 		if (hero != null) {
-			ConsumeEnergyAndRefreshBag ();
+			ResetOccupancyGrid ();
 			// Hidden before the fly animation; the picked position is recorded in bloodPickedList.
 			gameObject.SetActive (false);
-			Monster mon = GameData.GetMonster ();
+			Monster mon = GameData.GetMonsterWithHpRestoreLockAffix ();
 			// With no monster the blood flies to a fixed hero point, otherwise to the monster.
 			if (null == mon) {
-				SkillFxManager.PlayBloodFlyAni (transform.localPosition, new Vector3 (GameMacro.tempManVectorX, GameMacro.tempManVectorY, 0), true);
+				SkillFxManager.PlayBloodFlyAni (transform.localPosition, new Vector3 (GameMacro.heroPanelX, GameMacro.heroPanelY, 0), true);
 			} else {
 				SkillFxManager.PlayBloodFlyAni (transform.localPosition, mon.transform.localPosition, false);
 			}
-			GameData.bloodPickedList.Add (matrixPos);
+			GameData.usableGridList.Add (matrixPos);
 		}
 	}
 	

@@ -15,7 +15,7 @@ public class BombTrap : TrapBase
 
         Destroy(gameObject, delay);
 
-        vo();
+        ResetOccupancyGrid();
 
         // Fixed damage of 2, also shown in red over the hero.
         int damage = 2;

@@ -7,7 +7,7 @@ public class BossEntry : MonoBehaviour
     {
         // Moves on to the doors for the next day, then removes the entry object so it cannot be
         // clicked twice.
-        DiabloScene.GotoDoors(GameData.DayNum() + 1);
+        DiabloScene.StartRandomDungeon(GameData.GetCurrentTask() + 1);
         NGUITools.Destroy(gameObject);
     }
 }

@@ -88,7 +88,7 @@ public class BossMonsterAttrClone : BaseAttrClone<BossMonsterAttrClone>
 
     public void SetLanguage()
     {
-        if (!GameData.isChinese)
+        if (!GameData.forceChinese)
         {
             actorName = actorNameEn;
             actorDetail = actorDetailEn;
@@ -129,7 +129,7 @@ public class BossMonsterAttrClone : BaseAttrClone<BossMonsterAttrClone>
 
     public static BossMonsterAttrClone GetMonsterById(int id)
     {
-        BossMonsterAttrClone mac = QueryById(id, false);
+        BossMonsterAttrClone mac = getClassWithId(id, false);
 
         if (mac != null)
         {
@@ -147,7 +147,7 @@ public class BossMonsterAttrClone : BaseAttrClone<BossMonsterAttrClone>
         List<TripleItem> filterContent = new List<TripleItem>();
         filterContent.Add(new TripleItem("min_floor", "<=", index.ToString()));
         filterContent.Add(new TripleItem("max_floor", ">=", index.ToString()));
-        results = Query(filterContent, null, false);
+        results = get_ClassWithSelectCondition(filterContent, null, false);
 
         if (results != null)
         {
@@ -164,7 +164,7 @@ public class BossMonsterAttrClone : BaseAttrClone<BossMonsterAttrClone>
 
     public static List<BossMonsterAttrClone> GetAllMonsterList()
     {
-        List<BossMonsterAttrClone> results = QueryAll(false);
+        List<BossMonsterAttrClone> results = getClassArray(false);
         if (results != null)
         {
             foreach (BossMonsterAttrClone result in results)

@@ -37,7 +37,7 @@ public class BuffInfoAttribute : DbObjectBase<BuffInfoAttribute>
     
     public static Dictionary<ActorBuffState, BuffInfoAttribute> GetInfoList()
     {
-        List<BuffInfoAttribute> puffs = QueryAll(false);
+        List<BuffInfoAttribute> puffs = getClassArray(false);
 
         Dictionary<ActorBuffState, BuffInfoAttribute> buffInfo = new Dictionary<ActorBuffState, BuffInfoAttribute>();
 
@@ -45,7 +45,7 @@ public class BuffInfoAttribute : DbObjectBase<BuffInfoAttribute>
         {
             foreach (BuffInfoAttribute puff in puffs)
             {
-                if (!GameData.isChinese)
+                if (!GameData.forceChinese)
                 {
                     puff.name = puff.nameEn;
                     puff.detail = puff.detailEn;

@@ -8,7 +8,7 @@ using UnityEngine;
 public class BuffManagerBase
 {
     private static BuffManagerBase instance;
-    protected Vector2 startPos = new Vector2((float)GameMacro.heroPosX, (float)GameMacro.heroPosY);
+    protected Vector2 startPos = new Vector2((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY);
 
     public Dictionary<ActorBuffState, int> buffCountMap = new Dictionary<ActorBuffState, int>();
     public Dictionary<ActorDebuffState, int> deBuffCountMap = new Dictionary<ActorDebuffState, int>();
@@ -130,7 +130,7 @@ public class BuffManagerBase
                 // States without a case here get no effect, only an icon.
                 if (!string.IsNullOrEmpty(spriteName))
                 {
-                    var go = Resources.Load(GameData.GetEffectAssetName(spriteName)) as GameObject;
+                    var go = Resources.Load(GameData.GetEffectStr(spriteName)) as GameObject;
                     // A missing effect asset is skipped silently and the state still gets its
                     // icon.
                     if (go != null)
@@ -140,7 +140,7 @@ public class BuffManagerBase
                         effect.transform.localScale = Vector3.one;
                         // Offsets are relative to the hero's fixed position, not to the hero
                         // object, so the effect does not follow the hero if it moves.
-                        effect.transform.localPosition = new Vector3(GameMacro.heroPosX, GameMacro.heroPosY, 0) + localPosOffset;
+                        effect.transform.localPosition = new Vector3(GameMacro.heroPanelX, GameMacro.heroPanelY, 0) + localPosOffset;
 
                         this.buffMap.Add(state, effect);
                     }
@@ -218,13 +218,13 @@ public class BuffManagerBase
                 }
                 if (!string.IsNullOrEmpty(spriteName))
                 {
-                    var go = Resources.Load(GameData.GetEffectAssetName(spriteName)) as GameObject;
+                    var go = Resources.Load(GameData.GetEffectStr(spriteName)) as GameObject;
                     if (go != null)
                     {
                         var effect = GameObject.Instantiate(go) as GameObject;
                         effect.transform.parent = Hero.GetInstance().battleLayer3.transform;
                         effect.transform.localScale = Vector3.one;
-                        effect.transform.localPosition = new Vector3(GameMacro.heroPosX, GameMacro.heroPosY, 0) + localPosOffset;
+                        effect.transform.localPosition = new Vector3(GameMacro.heroPanelX, GameMacro.heroPanelY, 0) + localPosOffset;
 
                         this.deBuffMap.Add(state, effect);
                     }

@@ -25,21 +25,21 @@ public class BuildInfoAttribute : DbObjectBase<BuildInfoAttribute>
 
     public void UpdateBuildInfo()
     {
-        if (Count() == 0)
+        if (get_rowCount() == 0)
         {
-            Insert(null);
+            updateInstance();
         }
         else
         {
             BuildInfoAttribute buildInfo = GetBuildInfo();
             id = buildInfo.id;
-            Update(null, null);
+            updateInstanceMy(null, null);
         }
     }
 
     public static BuildInfoAttribute GetBuildInfo()
     {
-        List<BuildInfoAttribute> result = QueryBySql("SELECT * FROM " + GetTableName() + " ORDER BY id DESC LIMIT 1");
+        List<BuildInfoAttribute> result = get_ClassWithSelectSql("SELECT * FROM " + get_tableName() + " ORDER BY id DESC LIMIT 1");
 
         if (result != null && result.Count == 1)
         {

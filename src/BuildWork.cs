@@ -83,19 +83,19 @@ public class BuildWork
 	{
 		// These reset steps run in this order, and the final call on the shared DbManager comes
 		// last.
-		DataFactory.lu(System.DateTime.Now.Ticks);
+		DataFactory.UpdateTrialTime(System.DateTime.Now.Ticks);
 		UserPropertyAttribute.ResetUserProperty();
-		UserPlayInfoAttribute.UpdateCurrentLvl(GameData.pa, 0);
-		UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.pa, 1);
-		DataFactory.ayj();
-		DataFactory.ayf();
-		MonsterDatabase.azm();
-		DataFactory.mc();
+		UserPlayInfoAttribute.UpdateCurrentLvl(GameData.uuid, 0);
+		UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.uuid, 1);
+		DataFactory.ResetGameData();
+		DataFactory.ClearProperties();
+		DbManager.GetInstance().DeleteAll("monster_book").Close();
+		DataFactory.ClearHeroData();
 		HintAttribute.ResetAllState();
 		UserStarsAttribute.ResetStars(0);
-		HeroDatabase.azj();	
-		GeniusDatabase.nk();
-		DataFactory.ayl();
+		HeroDatabase.ResetLockState();	
+		GeniusDatabase.ClearOwnedGeniusList();
+		DataFactory.ResetAuxiliaryTemplates();
 		GodAttribute.RestAllGods2Lock();
 		EventAttribute.ResetEvent();
 		
@@ -104,7 +104,7 @@ public class BuildWork
 		EquipBaseAttribute.ResetAllPrice();
 		PropAttribute.ResetAllPrice();		
 		
-		DbManager.mi().ayn();		
+		DbManager.GetInstance().Disconnect();		
 	}
 	
 	
@@ -113,7 +113,7 @@ public class BuildWork
 		// Opens a separate connection to the file at path. The password comes from the
 		// localization key "db_pwd".
 		DbManager db = new DbManager("URI=file:" + path);
-		db.ml(Localization.Get("db_pwd"));
-		db.ayn();
+		db.ChangePassword(Localization.Get("db_pwd"));
+		db.Disconnect();
 	}
 }

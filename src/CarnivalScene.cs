@@ -23,7 +23,7 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
     /// the asset keeps the last written value.
     /// </summary>
     protected void MakeCoins(int row, int col) {
-        GameObject coin_item = Resources.Load( GameData.GetPrefabPath( "coin_item" ), typeof( GameObject ) ) as GameObject;
+        GameObject coin_item = Resources.Load( GameData.GetBattlePath( "coin_item" ), typeof( GameObject ) ) as GameObject;
         if (coin_item != null) {
             CarnivalCoinItem item = coin_item.GetComponent<CarnivalCoinItem>();
             item.matrixPos = new Vector2(row, col);
@@ -37,10 +37,10 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
                 CarnivalCoinItem carnivalCoin = coin.GetComponent<CarnivalCoinItem>();
                 if (carnivalCoin != null) {
                     carnivalCoin.num = 5;
-                    carnivalCoin.CorrectScore();
+                    carnivalCoin.SetOccupancyGrid();
                 }
-                coin.transform.parent = GameData.FindLayer( "battleLayer2" ).transform;
-                coin.transform.localPosition = MaskGrid.GetPositionByMatrixPos(row, col);
+                coin.transform.parent = GameData.GetSceneElement( "battleLayer2" ).transform;
+                coin.transform.localPosition = MaskGrid.MatrixFit(row, col, 0);
                 coin.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
                 coin.SetActive(true);
             }
@@ -51,7 +51,7 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
     /// bombs get staggered timers.
     /// </summary>
     protected void MakeBombs(int row, int col, float bombTime) {
-        GameObject bomb_item = Resources.Load( GameData.GetPrefabPath( "bomb_item" ), typeof( GameObject ) ) as GameObject;
+        GameObject bomb_item = Resources.Load( GameData.GetBattlePath( "bomb_item" ), typeof( GameObject ) ) as GameObject;
         if (bomb_item != null) {
             CarnivalBombItem item = bomb_item.GetComponent<CarnivalBombItem>();
             item.matrixPos = new Vector2(row, col);
@@ -68,26 +68,26 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
                 if (carnivalBomb != null) {
                     carnivalBomb.num = 10;
                     carnivalBomb.bombTime = bombTime;
-                    carnivalBomb.CorrectScore();
+                    carnivalBomb.SetOccupancyGrid();
                 }
-                bomb.transform.parent = GameData.FindLayer( "battleLayer2" ).transform;
-                bomb.transform.localPosition = MaskGrid.GetPositionByMatrixPos(row, col);
+                bomb.transform.parent = GameData.GetSceneElement( "battleLayer2" ).transform;
+                bomb.transform.localPosition = MaskGrid.MatrixFit(row, col, 0);
                 bomb.transform.localScale = Vector3.one;
                 bomb.SetActive(true);
             }
         }
     }
     protected override void InitGrids() {
-        SetEntryExitGridPos( Vector2.zero, Vector2.zero );
+        SetCurrentRoute( Vector2.zero, Vector2.zero );
         //生成地图
         GameObject mask_item =
-            Resources.Load( GameData.GetPrefabPath( "mask_new" ), typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetBattlePath( "mask_new" ), typeof( GameObject ) ) as GameObject;
 
         GameObject grid_item =
-            Resources.Load( GameData.GetPrefabPath( "grid" ), typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetBattlePath( "grid" ), typeof( GameObject ) ) as GameObject;
 
         GameObject portal_item =
-            Resources.Load( GameData.GetPrefabPath( "portal" ), typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetBattlePath( "portal" ), typeof( GameObject ) ) as GameObject;
         GameObject battleLayer0Obj = battleLayer0.gameObject;
         GameObject battleLayer1Obj = battleLayer1.gameObject;
         GameObject battleLayer2Obj = battleLayer2.gameObject;
@@ -96,15 +96,15 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
         List<Vector2> posList = new List<Vector2>();
 
         //生成普通地块
-        for (int i = 0; i < GameMacro.rowCount; i++) {
+        for (int i = 0; i < GameMacro.rows; i++) {
             // Each row spans only GetRowStartCol to GetRowEndCol, so the grid need not be
             // rectangular.
-            for (int j = GameData.GetRowStartCol( i ), jEnd = GameData.GetRowEndCol( i ); j < jEnd; j++) {
+            for (int j = GameData.GetMapGridRowOffset( i ), jEnd = GameData.GetMapGridCols( i ); j < jEnd; j++) {
                 GameObject gridObj =
                     Instantiate(grid_item) as GameObject;
                 gridObj.name = "grid_" + i.ToString() + j.ToString();
                 gridObj.transform.parent = battleLayer0Obj.transform;
-                gridObj.transform.localPosition = MaskGrid.GetPositionByMatrixPos(i, j);
+                gridObj.transform.localPosition = MaskGrid.MatrixFit(i, j, 0);
                 gridObj.transform.localScale = Vector3.one;
 
                 UISprite sprite4Grid = gridObj.GetComponent<UISprite>();
@@ -178,8 +178,8 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
 
         // The matrix size and corner positions must be set before InitGrids, because grid
         // positions come from them.
-        GameMacro.SetMatrix( 5, 5 );
-        GridBase.SetMatrixCornerPos();
+        GameMacro.SetGridSize( 5, 5 );
+        GridBase.ResetOccupancyMaskGrids();
         MaskControl.instance.ResetEx( false );
 
         InitSceneLayers();
@@ -198,9 +198,9 @@ public class CarnivalScene : SceneBase<CarnivalScene> {
                     NGUITools.Destroy( tiktokSound.gameObject );
                 }
                 // The UI root is hidden while the main scene loads, then shown again.
-                GameData.canvasRoot.SetActive( false );
-                GameData.LoadScene( SceneType.eMain );
-                GameData.canvasRoot.SetActive( true );
+                GameData.curSceneObject.SetActive( false );
+                GameData.SwitchScene( SceneType.eMain );
+                GameData.curSceneObject.SetActive( true );
                 isStart = false;
                 // coinsCount is static, so it is zeroed here or the next round would start with
                 // leftover coins.

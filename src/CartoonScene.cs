@@ -25,7 +25,7 @@ public class CartoonScene : MonoBehaviour
 	
 	void Start()
 	{
-        GameData.f_isChangeScene = true;
+        GameData.IsCartoonShowed = true;
         StartCoroutine(DelayMethod());
 	}
 	
@@ -48,6 +48,6 @@ public class CartoonScene : MonoBehaviour
             }
 		}
 
-		CommonTooltip.Instance.ShowLoading("game_logo", true);
+		CommonTooltip.Instance.ShowLoading("game_logo", true, true);
 	}
 }

@@ -50,28 +50,28 @@ public partial class ClonerBossMonster : Monster
         Vector2 matrixPos = clonerBossMonster.MatrixPos;
 		if (matrixPos.Equals(new Vector2(0, 0)))
 		{
-			clonerBossMonster.transform.localPosition =GridBase.GetMatrixPosition((int)matrixPos.x,(int)matrixPos.y, -1f) 
-				+ new Vector3(GameMacro.g_unit_width * .5f, -GameMacro.g_unit_height * .5f,0);
+			clonerBossMonster.transform.localPosition =GridBase.MatrixFit((int)matrixPos.x,(int)matrixPos.y, -1f) 
+				+ new Vector3(GameMacro.gridWidth * .5f, -GameMacro.gridHeight * .5f,0);
 		}
-		else if (matrixPos.Equals(new Vector2(0,GameMacro.g_column_numbers - 1)))
+		else if (matrixPos.Equals(new Vector2(0,GameMacro.columns - 1)))
 		{
-			clonerBossMonster.transform.localPosition =GridBase.GetMatrixPosition((int)matrixPos.x,(int)matrixPos.y, -1f) 
-				- new Vector3(GameMacro.g_unit_width * .5f,GameMacro.g_unit_height * .5f,0);
+			clonerBossMonster.transform.localPosition =GridBase.MatrixFit((int)matrixPos.x,(int)matrixPos.y, -1f) 
+				- new Vector3(GameMacro.gridWidth * .5f,GameMacro.gridHeight * .5f,0);
 		}
-		else if (matrixPos.Equals(new Vector2(GameMacro.g_row_numbers - 1,GameMacro.g_column_numbers - 1)))
+		else if (matrixPos.Equals(new Vector2(GameMacro.rows - 1,GameMacro.columns - 1)))
 		{
-			clonerBossMonster.transform.localPosition =GridBase.GetMatrixPosition((int)matrixPos.x,(int)matrixPos.y, -1f) 
-				- new Vector3(GameMacro.g_unit_width * .5f, -GameMacro.g_unit_height * .5f,0);
+			clonerBossMonster.transform.localPosition =GridBase.MatrixFit((int)matrixPos.x,(int)matrixPos.y, -1f) 
+				- new Vector3(GameMacro.gridWidth * .5f, -GameMacro.gridHeight * .5f,0);
 		}
-		else if (matrixPos.Equals(new Vector2(GameMacro.g_row_numbers - 1,0)))
+		else if (matrixPos.Equals(new Vector2(GameMacro.rows - 1,0)))
 		{
-			clonerBossMonster.transform.localPosition =GridBase.GetMatrixPosition((int)matrixPos.x,(int)matrixPos.y, -1f) 
-				+ new Vector3(GameMacro.g_unit_width * .5f,GameMacro.g_unit_height * .5f,0);
+			clonerBossMonster.transform.localPosition =GridBase.MatrixFit((int)matrixPos.x,(int)matrixPos.y, -1f) 
+				+ new Vector3(GameMacro.gridWidth * .5f,GameMacro.gridHeight * .5f,0);
 		}
 		else
 		{
-			clonerBossMonster.transform.localPosition =GridBase.GetMatrixPosition((int)matrixPos.x,(int)matrixPos.y, -1f) 
-				- new Vector3(GameMacro.g_unit_width * .5f, -GameMacro.g_unit_height * .5f,0);
+			clonerBossMonster.transform.localPosition =GridBase.MatrixFit((int)matrixPos.x,(int)matrixPos.y, -1f) 
+				- new Vector3(GameMacro.gridWidth * .5f, -GameMacro.gridHeight * .5f,0);
 		}
     }
 
@@ -93,9 +93,9 @@ public partial class ClonerBossMonster : Monster
         {
             matrixPosList.Add(new Vector2(0, 0));
 
-			matrixPosList.Add(new Vector2(0,GameMacro.g_column_numbers - 1));
-			matrixPosList.Add(new Vector2(GameMacro.g_row_numbers - 1,GameMacro.g_column_numbers - 1));
-			matrixPosList.Add(new Vector2(GameMacro.g_row_numbers - 1,0));
+			matrixPosList.Add(new Vector2(0,GameMacro.columns - 1));
+			matrixPosList.Add(new Vector2(GameMacro.rows - 1,GameMacro.columns - 1));
+			matrixPosList.Add(new Vector2(GameMacro.rows - 1,0));
         }
 
         if (isBossSubMonster == false)
@@ -138,7 +138,7 @@ public partial class ClonerBossMonster : Monster
 			// the turn passes to the next monster only once per death.
 			if (isBossSubMonster == false)
 			{
-				foreach (Monster item in GameData.currentMonsters)
+				foreach (Monster item in GameData.visiableMonsterList)
 				{
 					if (item != null && item != this)
 					{
@@ -149,7 +149,7 @@ public partial class ClonerBossMonster : Monster
 			else if (!isDiedHandled)
 			{
 				CreateExitIndex();
-				GameData.ResetPendingMonstersNum();
+				MonsterBase.hasTmpActMonsterNum = 0;
 			}
         }
         else
@@ -192,7 +192,7 @@ public partial class ClonerBossMonster : Monster
     {
 		// Each hit has a 50% chance to make the boss immune. The InvincibleBoss coroutine lifts
 		// that immunity once the hero can act again.
-		if (CommonUtils.IsHitProbability(.5f))
+		if (CommonUtils.IsHit(.5f))
 		{
 			SetBuffState(ActorBuffState.eAllImmune);
 		}
@@ -241,7 +241,7 @@ public partial class ClonerBossMonster : Monster
         isRoundEnd = true;
 
         CreateExitIndex();
-        GameData.ResetPendingMonstersNum();
+        MonsterBase.hasTmpActMonsterNum = 0;
         CheckIfNeedSplitSelf();
     }
 
@@ -253,7 +253,7 @@ public partial class ClonerBossMonster : Monster
     {
         MonsterBase.hasTriggerNext = false;
 		
-		var targetActor = Hero.GetHero();
+		var targetActor = Hero.GetInstance();
 
         // 取第一个存活的怪
         MonsterBase monster = null;
@@ -272,11 +272,11 @@ public partial class ClonerBossMonster : Monster
             int index = indexList[i];
             monster = MonsterBase.MonsterBaseList[indexList[i]];
             if (monster != null
-				&& !monster.GetDebuffState(ActorDebuffState.ePetrochemical)
-				&& monster.GetBehaviorState(ActorBehaviorState.eInActive) == false)
+				&& !monster.HasDebuffState(ActorDebuffState.ePetrochemical)
+				&& monster.HasBehaviorState(ActorBehaviorState.eInActive) == false)
             {
                 MonsterBase.hasTmpActMonsterNum++;
-                if (monster.GetBehaviorState(ActorBehaviorState.eCanNotHurt) == false)
+                if (monster.HasBehaviorState(ActorBehaviorState.eCanNotHurt) == false)
 				{
 					targetActor.attackActorCount++;
 				}
@@ -393,16 +393,16 @@ public partial class ClonerBossMonster : Monster
         curMonsterIndex = 0;
 
         // The loop walks backwards so that removing an entry does not skip the one after it.
-        int index = GameData.currentMonsters.Count - 1;
+        int index = GameData.visiableMonsterList.Count - 1;
 
         while (index >= 0)
         {
-			var currentMonster = (Monster)GameData.currentMonsters[index];
+			var currentMonster = (Monster)GameData.visiableMonsterList[index];
 
             if (currentMonster.isBossSubMonster)
             {
                 currentMonster.gameObject.SetActive(false);
-                GameData.currentMonsters.Remove(currentMonster);
+                GameData.visiableMonsterList.Remove(currentMonster);
                 MonsterBase.MonsterBaseList.Remove(currentMonster);
 
                 // 特效
@@ -412,7 +412,7 @@ public partial class ClonerBossMonster : Monster
             {
                 // This sets this.matrixPos, which is the boss running the coroutine, not the loop
                 // variable.
-                matrixPos = new Vector2(GameMacro.g_row_numbers / 2, GameMacro.g_column_numbers / 2);
+                matrixPos = new Vector2(GameMacro.rows / 2, GameMacro.columns / 2);
 
                 // 矫正新怪物位置
                 CorrectToGate(currentMonster);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds to the end-of-run coin bonus and, when kp is set, shows the coin buff icon.
+/// Adds to the end-of-run coin bonus and, when IsMaxValScale is set, shows the coin buff icon.
 /// </summary>
 public class CoinBonusAffix : AttributeAffixBase
 {
@@ -13,7 +13,7 @@ public class CoinBonusAffix : AttributeAffixBase
 			// addition.
 			GameOverUI.coinBonus += val;
 			Debug.Log ("CoinBonusAffix trigger!");
-            if (kp)
+            if (IsMaxValScale)
             {
                 BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCoinUp, 1);
             }
@@ -22,7 +22,7 @@ public class CoinBonusAffix : AttributeAffixBase
 
     protected override void UnInit()
 	{
-        if(kp)
+        if(IsMaxValScale)
         {
             // Only the icon is cleared on teardown; the amount already added to coinBonus stays.
             BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCoinUp, 0);

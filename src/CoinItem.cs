@@ -21,7 +21,7 @@ public class CoinItem : ObjectBase
 
 		if (hero)
 		{
-			GameData.UserProperty.UpdateStatistics(null, null);
+			GameData.curUserProp.updateInstanceMy(null, null);
 
 			SkillFxManager.ShowGuldFx
 				(transform.localPosition, num);

@@ -224,7 +224,7 @@ public class CoinRotateFx : MonoBehaviour
         // face stays on screen that long.
         yield return new WaitForSeconds(stopMethodDelay);
         NGUITools.Destroy(gameObject);
-        Hero hero = Hero.OnlyInstance;
+        Hero hero = Hero.GetInstance();
         if (!isDead)
         {
             SkillFxManager.DestroyCoinWithNoVitality();

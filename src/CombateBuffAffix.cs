@@ -14,7 +14,7 @@ public class CombateBuffAffix : GridRoundPhyDmgAffix
         {
             return false;
         }
-        Hero.instance.AddPowerState(1);
+        Hero.GetInstance().AddPowerState(1);
         return true;
     }
 }

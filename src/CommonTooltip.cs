@@ -38,7 +38,7 @@ public class CommonTooltip : MonoBehaviour
 
     public GameOverUI gameOver;
 
-    public void ShowSkillTip(bool show, string skillName, string skillDetail, string iconName, bool isNew) 
+    public void ShowSkillTip(bool show, string skillName, string skillDetail, string iconName, bool isNew = false) 
 	{		
 		if(show) 
 		{
@@ -339,7 +339,7 @@ public class CommonTooltip : MonoBehaviour
             // returns null and callers will fail on the first member access.
             if (mInstance == null)
             {                
-                GameObject temp = Resources.Load(GameData.sq("common_tooltip"), typeof(GameObject)) as GameObject;
+                GameObject temp = Resources.Load(GameData.GetRootLocation("common_tooltip"), typeof(GameObject)) as GameObject;
                 if (temp)
                 {
                     GameObject obj = GameObject.Instantiate(temp) as GameObject;

@@ -135,7 +135,7 @@ public class CommonTooltipButtons : CommonClickButton
 
     public void OnBuyEquipClick()
     {
-        Hero hero = Hero.Instance;
+        Hero hero = Hero.GetInstance();
 
         // Buying needs a selected shop slot whose equipment still exists and a free backpack slot,
         // shown as a null entry in the hero's item list; any failure only plays the wrong-action
@@ -143,11 +143,11 @@ public class CommonTooltipButtons : CommonClickButton
         if (BackpackInit.Instance.equipShopPanel.Selected != null && BackpackSlot.IsEquipExist(BackpackInit.Instance.equipShopPanel.Selected.attr) && hero.itemList.Contains(null))
         {   
             int price = BackpackInit.Instance.equipShopPanel.Selected.attr.GetSalePrice();
-			if(price <= GameData.runTimeData.goldCoins)
+			if(price <= GameData.curUserProp.goldCoins)
 			{	
 				// With a dungeon count of 0, the shop slot's saved equipment is removed from local
 				// storage before the purchase.
-				if(GameData.GetDungeonCount() == 0)
+				if(GameData.NewbieGuideLv == 0)
 				{
 					int equipSlotIndex = BackpackInit.Instance.equipShopPanel.equipSlotList.IndexOf(BackpackInit.Instance.equipShopPanel.Selected);
 			        BackpackInit.Instance.equipShopPanel.SaveEquipAttrToLocal(equipSlotIndex, null);
@@ -157,7 +157,7 @@ public class CommonTooltipButtons : CommonClickButton
 				// affect the copy placed in the backpack.
 				EquipAttribute newEquip = BackpackInit.Instance.equipShopPanel.Selected.attr.DeepClone() as EquipAttribute;
 	
-                int newEquipID = EquipDatabase.AddEquipItemByHero(hero.userHeroId, newEquip);
+                int newEquipID = EquipDatabase.AddItem(hero.userHeroId, newEquip);
                 newEquip.userEquipId = newEquipID;
                 newEquip.owner = hero;
                 EquipBaseAttribute.UpdatePriceById(newEquip.id); //update the price of equip
@@ -170,8 +170,8 @@ public class CommonTooltipButtons : CommonClickButton
 	
 				// Gold is subtracted only after the item is placed; price was already checked
 				// against the balance, so the result stays at or above zero.
-				GameData.runTimeData.goldCoins -= price;				
-				GameData.runTimeData.Update(null, null);
+				GameData.curUserProp.goldCoins -= price;				
+				GameData.curUserProp.updateInstanceMy(null, null);
                 BackpackInit.Instance.RefreshAttrbuite();
 
                 BackpackInit.Instance.equipShopPanel.Selected.attr = null;
@@ -196,11 +196,11 @@ public class CommonTooltipButtons : CommonClickButton
             BackpackItemSlot slot = BackpackSlot.mClickSlot as BackpackItemSlot;
             BackpackSlot.SetClickSlotNone();
 
-            Hero hero = Hero.Instance;            
+            Hero hero = Hero.GetInstance();            
             // The item leaves the hero's list and goes back to the database under this hero, then
             // the slot and the drag and cursor state are cleared.
             hero.itemList[slot.itemPosition] = null;
-			EquipDatabase.AddEquipItemByHero(hero, slot.attr);
+			EquipDatabase.EquipItems(hero, slot.attr);
             slot.attr = null;
             slot.RefreshSlotByEquipAttr(true, null);
             BackpackSlot.mDraggedSlot = null;

@@ -29,7 +29,7 @@ public class CommonTooltipGodBox : CommonTooltipPanelBase
         detailLabel.text = mDetail;
         // The button is only enabled or disabled when the panel opens. If gold changes while it is
         // open, ChangeGoldCoins still decides the outcome at click time.
-        believeBtn.isEnabled = costCoin <= GameData.userData.goldCoins;
+        believeBtn.isEnabled = costCoin <= GameData.curUserProp.goldCoins;
     }
 
     public override void OnBgMaskClick()
@@ -39,7 +39,7 @@ public class CommonTooltipGodBox : CommonTooltipPanelBase
 
     public void OnBelieveBtnClick()
     {
-        if (Hero.Instance.ChangeGoldCoins(-costCoin))
+        if (Hero.GetInstance().ChangeGoldCoins(-costCoin))
         {
             // The method is looked up by name on the target of CommonTooltip.Instance.selectBox,
             // not on this panel's mTarget. It must be a public instance method with no parameters,

@@ -24,7 +24,7 @@ public class CommonTooltipInstallRuneStoneButton : BackpackSlot
 
     public void FitByType()
     {
-        runeAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStars, type, subType);
+        runeAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarsList, type, subType);
         background.spriteName = RuneStoneMono.GetRuneStoneBgName(type);
         icon.spriteName = RuneStoneMono.GetRuneName(type, subType);
         // This sets the count directly and then sets it again from runeAttr. runeAttr must not be

@@ -62,7 +62,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
                 }
                 else if (value.monsterLvlType == MonsterLevelType.eElite)
                 {
-                    if (GameData.isLocalizationNameFirst)
+                    if (GameData.forceChinese)
                     {
                         nameLabel.text = value.actorName + Localization.Get("cm_elite");
                     }
@@ -158,7 +158,7 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 
         // Closing moves the tutorial one step on only when a caller armed the flag, and the flag
         // is cleared so it fires once.
-        if (GameData.CurScene == SceneType.eTutorial && addTutorialIndexWhenClose)
+        if (GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
         {
             addTutorialIndexWhenClose = false;
             TutorialTip.GetInstance().TutorialStepIndex++;

@@ -33,7 +33,7 @@ public class CommonTooltipProp : CommonTooltipPanelBase
 
         // In the tutorial only the tutorial button is shown, so the prop can't be thrown or closed
         // the usual way.
-        if (GameData.CurScene == SceneType.eTutorial)
+        if (GameData.curSceneType == SceneType.eTutorial)
         {
             this.tutorialBtn.gameObject.SetActive(true);
             this.confirmBtn.gameObject.SetActive(false);
@@ -61,7 +61,7 @@ public class CommonTooltipProp : CommonTooltipPanelBase
     {
         base.End();
 
-        if (GameData.CurScene == SceneType.eTutorial && addTutorialIndexWhenClose)
+        if (GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
         {
             addTutorialIndexWhenClose = false;
             TutorialTip.GetInstance().TutorialStepIndex++;

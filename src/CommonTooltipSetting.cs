@@ -36,8 +36,8 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
         // The toggle is set without firing its change event, so opening the panel does not switch
         // the screen mode.
         fullScreenCheck.SetValue(Screen.fullScreen, false);
-        musicVolume.value = GameData.GetPlayerMusicBgVolume(false);
-        soundVolume.value = GameData.GetPlayerMusicVolume(false);
+        musicVolume.value = GameData.GetMusicVolume(true);
+        soundVolume.value = GameData.GetSoundEffectVolume(true);
     }
 
     public override void OnBgMaskClick()
@@ -72,7 +72,7 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
         // The panel is closed before restarting, so its End runs before the new hero and mission
         // are made.
         UnShow();
-        if (GameData.CurScene != SceneType.eTutorial)
+        if (GameData.curSceneType != SceneType.eTutorial)
         {
             Hero.CreateNewHeroAndMission();
         }
@@ -85,12 +85,12 @@ public class CommonTooltipSetting : CommonTooltipPanelBase
 
     public void OnMusicVolumeChange()
     {
-        GameData.SetPlayerMusicBgVolume(musicVolume.value);
+        GameData.SetMusicVolume(musicVolume.value);
     }
 
     public void OnSoundVolumeChange()
     {
-        GameData.SetPlayerMusicVolume(soundVolume.value);
+        GameData.SetSoundEffectVolume(soundVolume.value);
     }
 
     public void OnFullScreenSelect()

@@ -37,7 +37,7 @@ public class CommonTooltipSkill : CommonTooltipPanelBase
     protected override void End()
     {
         base.End();
-        if (GameData.CurScene == SceneType.eTutorial && addTutorialIndexWhenClose)
+        if (GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose)
         {
             addTutorialIndexWhenClose = false;
             TutorialTip.GetInstance().TutorialStepIndex++;

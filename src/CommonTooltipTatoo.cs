@@ -30,7 +30,7 @@ public class CommonTooltipTatoo : CommonTooltipPanelBase
             if (value != null)
             {
                 value.selectedSprite.gameObject.SetActive(true);
-                if (GameData.isLocalizationNameFirst)
+                if (GameData.forceChinese)
                 {
                     nameLabel.text = value.Attr.name;
                     detailLabel.text = value.Attr.detail;

@@ -36,7 +36,7 @@ public class CommonTooltipTreasureBox : CommonTooltipPanelBase {
             go.transform.localScale = Vector3.one;
             go.name = "treasure_equip_" + i;
             string name;
-            if (GameData.isLocalizationNameFirst)
+            if (GameData.forceChinese)
             {
                 name = itemScript.attr.name;
             }

@@ -18,15 +18,15 @@ public class ContractBuffAffix : AttributeAffixBase
         attribute.stamina = sign * 5;
         target.AddAttribute(attribute, true);
         // Blood base value is the signed stamina times the hero's stamina-to-blood ratio.
-        BloodItem.SetBaseVal(attribute.stamina * Hero.instance.GetStaminaOfBlood());
+        BloodItem.SetBaseVal(attribute.stamina * Hero.GetInstance().GetStaminaOfBlood());
         // Applying the effect blocks upgrades, and removing it allows them again.
         if (sign > 0)
         {
-            Hero.instance.isCanUpgrade = false;
+            Hero.GetInstance().isCanUpgrade = false;
         }
         else
         {
-            Hero.instance.isCanUpgrade = true;
+            Hero.GetInstance().isCanUpgrade = true;
         }
     }
 }

@@ -29,6 +29,6 @@ public class ContractDebuffOutAffix : AffixSkillBase
         attribute.stamina = val;
         target.AddAttribute(attribute, true);
         // Blood follows the signed stamina delta.
-        BloodItem.SetBaseVal(attribute.stamina * Hero.instance.GetStaminaOfBlood());
+        BloodItem.SetBaseVal(attribute.stamina * Hero.GetInstance().GetStaminaOfBlood());
     }
 }

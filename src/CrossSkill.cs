@@ -22,10 +22,10 @@ public class CrossSkill : PropSkillBase
             SkillBaseAttribute attr = new SkillBaseAttribute();
             attr.mpCost = 0;
             attr.round = (int)this.attr.effectVal;
-            root.sValue = true;
-            root.triggerOnceOnly = false;
-            root.Init(attr);
-            root.Init(Hero.Instance());
+            root.isSummoner = true;
+            root.isNeedUpdatedisplay = false;
+            root.SetSkillAttr(attr);
+            root.SetCoder(Hero.GetInstance());
             root.SetTarget(target);
 
             SkillFxManager.PlayCrossSkill();

@@ -11,7 +11,7 @@ public class CureBuffAffix : AffixSkillBase
     protected override bool Init()
     {
         base.Init();
-        Hero.instance.AddBuffState(ActorBuffState.eRestoreHpBySoul);
+        Hero.GetInstance().AddBuffState(ActorBuffState.eRestoreHpBySoul);
         // Lowers the max level by 30, and UnInit adds the 30 back.
         MagicBltUI.IncMaxLvl(-30);
         return true;
@@ -20,7 +20,7 @@ public class CureBuffAffix : AffixSkillBase
     protected override void UnInit()
     {
         base.UnInit();
-        Hero.instance.RemoveBuffState(ActorBuffState.eRestoreHpBySoul);
+        Hero.GetInstance().RemoveBuffState(ActorBuffState.eRestoreHpBySoul);
         MagicBltUI.IncMaxLvl(30);
     }
 }

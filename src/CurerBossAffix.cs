@@ -11,7 +11,7 @@ public class CurerBossAffix : RoundAffixBase
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        boss = GameData.GetBoss();
+        boss = GameData.GetExistedBossMonster();
     }
 
     public override bool AutoWork()

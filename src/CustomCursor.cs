@@ -35,7 +35,7 @@ public class CustomCursor : MonoBehaviour
 		{
 			if (mInstance == null)
 			{
-			    var prefab = Resources.Load(GameData.GetResourcePath("custom_cursor")) as GameObject;
+			    var prefab = Resources.Load(GameData.GetScriptLocation("custom_cursor")) as GameObject;
                 var go = Instantiate(prefab) as GameObject;
                 go.name = "custom_cursor";
 				DontDestroyOnLoad(go);

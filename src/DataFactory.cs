@@ -16,43 +16,43 @@ public partial class DataFactory
 
 	public static void InitGridsSize ()
 	{
-		if (GameData.pc != null) {
+		if (GameData.curScene != null) {
 			// Maps the scene layout to grid rows and columns; unknown and default layouts fall
 			// back to 5 by 8.
-			switch (GameData.pc.gridsType) {
+			switch (GameData.curScene.gridsType) {
 			case SceneGridsType.eR4C5:
-				GameMacro.vk (4, 5);
+				GameMacro.SetGridSize(5, 4);
 				break;
 			case SceneGridsType.eR4C6:
-				GameMacro.vk (4, 6);
+				GameMacro.SetGridSize(6, 4);
 				break;
 			case SceneGridsType.eR4C7:
-				GameMacro.vk (4, 7);
+				GameMacro.SetGridSize(7, 4);
 				break;
 			case SceneGridsType.eR5C5:
-				GameMacro.vk (5, 5);
+				GameMacro.SetGridSize(5, 5);
 				break;
 			case SceneGridsType.eR5C6:
-				GameMacro.vk (5, 6);
+				GameMacro.SetGridSize(6, 5);
 				break;
 			case SceneGridsType.eR5C7:
-				GameMacro.vk (5, 7);
+				GameMacro.SetGridSize(7, 5);
 				break;
 			case SceneGridsType.eR6C8:
-				GameMacro.vk (6, 8);
+				GameMacro.SetGridSize(8, 6);
 				break;
 			case SceneGridsType.eR7C8:
-				GameMacro.vk (7, 8);
+				GameMacro.SetGridSize(8, 7);
 				break;
 			case SceneGridsType.eUnknow:
 			case SceneGridsType.eDefault:
 			case SceneGridsType.eR5C8:
-				GameMacro.vk (5, 8);
+				GameMacro.SetGridSize(8, 5);
 				break;
 			}
 			// Called after the size is set so the grid is rebuilt with the new dimensions; nothing
 			// runs when pc is null.
-			GridBase.vq ();
+			GridBase.ResetOccupancyMaskGrids();
 		}
 	}
 	public static SceneAttribute GetSceneAttribute(int floorNum, SceneMode sceneMode){
@@ -99,9 +99,9 @@ public partial class DataFactory
 		for (int i=0; i<hero.baseEquipList.Count; i++) {
 
 			// Deep-cloned so setting isEquiped does not change the shared template in GameData.qj.
-			EquipAttribute gea = (EquipAttribute)((EquipAttribute)(GameData.qj [hero.baseEquipList [i]])).DeepClone ();
+			EquipAttribute gea = (EquipAttribute)((EquipAttribute)(GameData.equipTypeMap [hero.baseEquipList [i]])).DeepClone ();
 			gea.isEquiped = true;
-			EquipDatabase.nh (hero.userHeroId, gea);
+			EquipDatabase.AddItem (hero.userHeroId, gea);
 		}
 
 		//clear magic val in magicBltUI
@@ -110,8 +110,8 @@ public partial class DataFactory
 
 	public static bool InsertBattleScores ()
 	{
-		int scores = GameData.rv;
-		int maxLevel = GameData.bah ();
+		int scores = GameData.curGridCount;
+		int maxLevel = GameData.GetCurrentTask();
 		int activeHeroId = Hero.awb ().id;
 		return InsertBattleScores (new BattleScoresAttribute () { heroId = activeHeroId, scores = scores, level = maxLevel });
 	}
@@ -144,9 +144,9 @@ public partial class DataFactory
 		int minScore = axy();
 		// With a full table, the new score overwrites the row holding the current minimum, and
 		// only when it is strictly higher.
-		if(GameData.rv > minScore){
+		if(GameData.curGridCount > minScore){
 			string[] cols = new string[]{ "scores", "hero_id","level"};
-			string[] colsvalue = new string[]{GameData.rv.ToString(), Hero.awb().id.ToString(),GameData.bah().ToString()};
+			string[] colsvalue = new string[]{GameData.curGridCount.ToString(), Hero.awb().id.ToString(),GameData.GetCurrentTask().ToString()};
 			// The WHERE clause matches by score value, so rows tied at the minimum are all
 			// overwritten.
 			SqliteDataReader sdr = DbManager.GetInstance ().UpdateInto ("user_battle_scores", cols, colsvalue,"scores",minScore.ToString ());
@@ -177,13 +177,13 @@ public partial class DataFactory
 	}
 
 	public static bool  LoadProps(){
-		List<PropAttribute> resultProps = DbObjectBase<PropAttribute>.ne(false);
+		List<PropAttribute> resultProps = DbObjectBase<PropAttribute>.getClassArray(false);
 		if (resultProps == null)
 			return false;
 		
 		foreach (PropAttribute p in resultProps) {
 			// When avk is false, English name and detail replace the default text in place.
-			if(!GameData.avk){
+			if(!GameData.forceChinese){
 				p.name = p.nameEn;
 				p.detail = p.detailEn;
 			}
@@ -193,8 +193,8 @@ public partial class DataFactory
 				PropPool.wz += p.dropBase;
 			}
 			// The first prop of each type wins; later duplicates and unknown types are skipped.
-			if(!GameData.qp.ContainsKey(p.type) && (p.type != ItemType.eUnknow))
-				GameData.qp.Add (p.type, p);
+			if(!GameData.propMap.ContainsKey(p.type) && (p.type != PropType.eUnknow))
+				GameData.propMap.Add (p.type, p);
 		}
 		return true;
 	}
@@ -204,11 +204,11 @@ public partial class DataFactory
 	}
 
 	public static List<ShopItemAttribute> GetShopItems(){
-		List<ShopItemAttribute> sia = DbObjectBase<ShopItemAttribute>.ne(false);
+		List<ShopItemAttribute> sia = DbObjectBase<ShopItemAttribute>.getClassArray(false);
 		if (sia == null)
 			return null;
 		foreach (ShopItemAttribute i in sia) {
-			if(!GameData.avk){
+			if(!GameData.forceChinese){
 				i.name = i.nameEn;
 				i.detail = i.detailEn;
 			}
@@ -217,12 +217,12 @@ public partial class DataFactory
 	}
 
 	public static Dictionary<ShopItemType,ShopItemAttribute> GetShopItemDict(){
-		List<ShopItemAttribute> sia = DbObjectBase<ShopItemAttribute>.ne(false);
+		List<ShopItemAttribute> sia = DbObjectBase<ShopItemAttribute>.getClassArray(false);
 		if (sia == null)
 			return null;
 		Dictionary<ShopItemType, ShopItemAttribute> result = new Dictionary<ShopItemType, ShopItemAttribute>();
 		foreach (ShopItemAttribute i in sia) {
-			if(!GameData.avk){
+			if(!GameData.forceChinese){
 				i.name = i.nameEn;
 				i.detail = i.detailEn;
 			}
@@ -239,7 +239,7 @@ public partial class DataFactory
 		//need init again.
 		LoadProps();
 		// Only non-default props in the drop pool are reset; defaults keep their stored state.
-		foreach (PropAttribute pa in GameData.qp.Values) {
+		foreach (PropAttribute pa in GameData.propMap.Values) {
 			//DefaultProp & notInDropProp Shoudn't Registried
 			if(!pa.isDefault && pa.isInDropPool){
 				//insert
@@ -249,7 +249,7 @@ public partial class DataFactory
 	}
 
 	public static void  ResetGameData(){
-		HeroDatabase.nl (GameData.pa, 5);
+		HeroDatabase.UpdateConquerCheckPoint (GameData.uuid, 5);
 		DbManager.GetInstance().DeleteAll("user_battle_scores");
 
 		ClearHeroData ();
@@ -298,6 +298,88 @@ public partial class DataFactory
 	public static void ResetAuxiliaryTemplates(){
 		SqliteDataReader sdr = DbManager.GetInstance().ExecuteQuery("UPDATE auxiliary_templete SET isShowed = 0");
 		sdr.Close ();
+	}
+
+	//时空通道中最低的分数，没有记录时为0
+	public static int axy(){
+		SqliteDataReader sdr = DbManager.GetInstance ().SelectWhere ("user_battle_scores", new string[]{ "MIN(scores)" }, null, null, null);
+		int minScore = (sdr.Read () && !sdr.IsDBNull (0)) ? System.Convert.ToInt32 (sdr.GetValue (0)) : 0;
+		sdr.Close ();
+		return minScore;
+	}
+
+	//trial_time中最早的时间，没有记录时为0
+	public static long aya(){
+		SqliteDataReader sdr = DbManager.GetInstance ().SelectWhere ("trial_time", new string[]{ "MIN(trial_time)" }, null, null, null);
+		long minTimeStamp = (sdr.Read () && !sdr.IsDBNull (0)) ? System.Convert.ToInt64 (sdr.GetValue (0)) : 0;
+		sdr.Close ();
+		return minTimeStamp;
+	}
+
+	//排名前num的分数，从高到低
+	public static List<BattleScoresAttribute> GetRankingPerMonth(int num){
+		SqliteDataReader sdr = DbManager.GetInstance ().ExecuteQuery ("SELECT scores, hero_id, level FROM user_battle_scores ORDER BY scores DESC LIMIT @p0", num.ToString ());
+		List<BattleScoresAttribute> result = new List<BattleScoresAttribute> ();
+		while (sdr.Read ()) {
+			result.Add (new BattleScoresAttribute () { scores = System.Convert.ToInt32 (sdr.GetValue (0)), heroId = System.Convert.ToInt32 (sdr.GetValue (1)), level = System.Convert.ToInt32 (sdr.GetValue (2)) });
+		}
+		sdr.Close ();
+		return result;
+	}
+
+	//properties中key的整数值，没有记录时为defaultValue
+	public static int GetIntField(string key, int defaultValue){
+		SqliteDataReader sdr = DbManager.GetInstance ().SelectWhere ("properties", new string[]{ "value" }, new string[]{ "key" }, new string[]{ "=" }, new string[]{ key });
+		int value = sdr.Read () ? int.Parse (sdr.GetValue (0).ToString ()) : defaultValue;
+		sdr.Close ();
+		return value;
+	}
+
+	//gold_bag_templete中金币袋的金币数
+	public static int GetGoldBagPriceById(int goldId){
+		SqliteDataReader sdr = DbManager.GetInstance ().SelectWhere ("gold_bag_templete", new string[]{ "price" }, new string[]{ "id" }, new string[]{ "=" }, new string[]{ goldId.ToString () });
+		int price = sdr.Read () ? System.Convert.ToInt32 (sdr.GetValue (0)) : 0;
+		sdr.Close ();
+		return price;
+	}
+
+	//本地化文字：键为LocalizationType的名称
+	public static void InitlocalizationMap(){
+		GameData.gameLocalization.Clear ();
+		foreach (LocalizationType type in System.Enum.GetValues (typeof(LocalizationType))) {
+			if (!GameData.gameLocalization.ContainsKey (type))
+				GameData.gameLocalization.Add (type, Localization.Get (type.ToString ()));
+		}
+	}
+
+	public static void InitMonsterElement(){
+		MonsterDatabase.CacheAllBossMonsters ();
+	}
+
+	public static void InitGridElement(){
+		InitGridsSize ();
+	}
+
+	public static void InitCharacteristicsElement(){
+		LoadProps ();
+	}
+
+	public static void InitHeroElement(){
+		HeroDatabase.LoadAllHeroesFromDatabase ();
+	}
+
+	//当前层的场景与怪物配置，并按场景设置格子尺寸
+	public static SceneAttribute GetCurLevelDataInfo(int floorNum, bool isNearbyLevel){
+		GameData.curScene = GetSceneAttribute (floorNum, GameData.sceneMode);
+		GameData.curScene = GameData.curScene;
+		GameData.curSceneMonster = MonsterDatabase.GetSceneMonsterByFloorNum (floorNum, false);
+		InitGridsSize ();
+		return GameData.curScene;
+	}
+
+	//辅助物（auxiliary_templete）
+	public static void LoadAssist(){
+		GameData.auxMap = AuxiliaryAttribute.GetAuxiliaryMap ();
 	}
 
 }

@@ -33,8 +33,8 @@ public partial class DbManagerEx
 
 	public void init(string connectionString)
 	{
-		DbManager.init(connectionString);
-		m_db = DbManager.ins().sql_conn;
+		DbManager.SetConnectionString(connectionString);
+		m_db = DbManager.GetInstance().dbConnection;
 	}
 
 	/// <summary>
@@ -89,7 +89,7 @@ public partial class DbManagerEx
 		m_url = null;
 
 		Debug.Log("Disconnected from DbManagerEx.");
-		DbManager.ins().destroy();
+		DbManager.GetInstance().Disconnect();
 	}		
 
 	/// <summary>
@@ -308,6 +308,38 @@ public partial class DbManagerEx
     {
         return get_row_count(tableName, null);
     }
+
+	public int get_row_count(string tableName, List<TripleItem> keys)
+	{
+		m_cmd = m_db.CreateCommand();
+		string sql = "SELECT COUNT(*) FROM " + tableName;
+		if(keys != null && keys.Count > 0)
+		{
+			for(int i = 0; i < keys.Count; ++ i)
+			{
+				sql += (i == 0 ? " WHERE " : " AND ") + keys[i].key + keys[i].sign + "@p" + i;
+				m_cmd.Parameters.AddWithValue("@p" + i, keys[i].value);
+			}
+		}
+		m_cmd.CommandText = sql;
+		return Convert.ToInt32(m_cmd.ExecuteScalar());
+	}
+
+	public bool is_tableName_exist(string tableName)
+	{
+		m_cmd = m_db.CreateCommand();
+		m_cmd.CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = @p0";
+		m_cmd.Parameters.AddWithValue("@p0", tableName);
+		return Convert.ToInt32(m_cmd.ExecuteScalar()) > 0;
+	}
+
+	/// <summary>
+	/// SQLite commits each statement as it runs (autocommit) and no transaction is begun here, so
+	/// nothing is pending.
+	/// </summary>
+	public void Commit()
+	{
+	}
 
 
 }

@@ -455,6 +455,73 @@ public partial class DbObjectBase<T> : Clonable
     {
         return DbManagerEx.getInstance().get_row_count(get_tableName());
     }
+
+    /// <summary>
+    /// 将reader的每一行转换为对象（按字段的DBFieldAttr取列），读完后关闭reader
+    /// </summary>
+    /// <param name="reader"></param>
+    /// <returns></returns>
+    protected static List<T> getClassWithReader(SqliteDataReader reader)
+    {
+        List<T> list = new List<T>();
+        // A join can give a column name twice; the first one is used, as GetOrdinal does.
+        Dictionary<string, int> columns = new Dictionary<string, int>();
+        for (int i = 0; i < reader.FieldCount; i++)
+        {
+            if (!columns.ContainsKey(reader.GetName(i)))
+            {
+                columns.Add(reader.GetName(i), i);
+            }
+        }
+
+        FieldInfo[] fieldInfos = typeof(T).GetFields();
+        while (reader.Read())
+        {
+            T instance = (T)Activator.CreateInstance(typeof(T));
+            foreach (FieldInfo info in fieldInfos)
+            {
+                string fieldName = get_fieldName(info);
+                int index;
+                if (fieldName == null || !columns.TryGetValue(fieldName, out index) || reader.IsDBNull(index))
+                {
+                    continue;
+                }
+                info.SetValue(instance, get_fieldValue(reader.GetValue(index), info.FieldType));
+            }
+            list.Add(instance);
+        }
+        reader.Close();
+        return list;
+    }
+
+    /// <summary>
+    /// 数据库的值转换为字段类型：枚举按名称保存，bool保存为0，1
+    /// </summary>
+    protected static object get_fieldValue(object value, Type fieldType)
+    {
+        if (fieldType.IsEnum)
+        {
+            return Enum.Parse(fieldType, value.ToString());
+        }
+        if (fieldType == typeof(bool) && value is string)
+        {
+            return value.ToString() == "1" || value.ToString().ToLower() == "true";
+        }
+        return Convert.ChangeType(value, fieldType, System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// 按id保存对象：表中已有该id则更新，否则插入
+    /// </summary>
+    /// <returns></returns>
+    public bool SaveOrUpdate()
+    {
+        CoupleItem idItem = get_CoupleItem(this, "id");
+        SqliteDataReader reader = DbManagerEx.getInstance().replace_into(get_tableName(), get_CoupleItemArray(this), idItem.key, idItem.value);
+        bool rst = reader.RecordsAffected > 0;
+        reader.Close();
+        return rst;
+    }
  
 
 }

@@ -6,7 +6,7 @@ public class DeadingPanelCommonButton : CommonClickButton {
 
 	public void OnReliveButtonClick()
 	{
-		Hero hero = Hero.MyHero;
+		Hero hero = Hero.GetInstance();
 		if(hero.TryReborn())
 		{
 			// Stop the countdown first, because the panel is removed only at the end of the frame

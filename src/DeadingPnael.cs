@@ -11,7 +11,7 @@ public class DeadingPnael : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		tmp = duration;
-		hero = Hero.MyHero;
+		hero = Hero.GetInstance();
 
 		tokenNumLabel.text = hero.tokenNum.ToString();
 		running = true;

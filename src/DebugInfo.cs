@@ -162,7 +162,7 @@ public class DebugInfo : MonoBehaviour
 
     public static void AddEquipments()
     {
-        Hero hero = Hero.Instance;
+        Hero hero = Hero.GetInstance();
         if (hero)
         {
             EquipAttribute attr = new EquipAttribute();
@@ -185,7 +185,7 @@ public class DebugInfo : MonoBehaviour
 
     public static void AddItemEquipments(int num)
     {
-        Hero hero = Hero.Instance;
+        Hero hero = Hero.GetInstance();
         if (hero)
         {
             for (int i = 0; i < num; ++i)
@@ -208,7 +208,7 @@ public class DebugInfo : MonoBehaviour
 
     public static void AddEquipment(EquipAttribute attr)
     {
-        Actor hero = Hero.Instance;
+        Actor hero = Hero.GetInstance();
         if (hero)
         {
             // The slot enum value is used as the index into the equipment array.

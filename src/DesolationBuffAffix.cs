@@ -15,7 +15,7 @@ public class DesolationBuffAffix : AffixSkillBase
         BaseAttribute attribute = new BaseAttribute();
         // Removed with the matching -0.1 in UnInit.
         attribute.extAttr.expRate = 0.1f;
-        Hero.instance.AddAttribute(attribute, false);
+        Hero.GetInstance().AddAttribute(attribute, false);
         return true;
     }
 
@@ -25,6 +25,6 @@ public class DesolationBuffAffix : AffixSkillBase
         PropAttribute.extraSoulCost -= 5;
         BaseAttribute attribute = new BaseAttribute();
         attribute.extAttr.expRate = -0.1f;
-        Hero.instance.AddAttribute(attribute, false);
+        Hero.GetInstance().AddAttribute(attribute, false);
     }
 }

@@ -10,7 +10,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 	
 	public GameObject dmObj;
 	
-	private static int gridCols = GameMacro.tt;
+	private static int gridCols = GameMacro.columns;
 	
 	/// <summary>
 	/// The floor number is stored and the new level is announced before the old puppets are
@@ -19,12 +19,12 @@ public class DiabloScene : SceneBase<DiabloScene>
 	public static void StartRandomDungeon(int curFloor)
 	{
 		int num = curFloor;
-		GameData.UpdateCurFloor(num);
+		GameData.SetCurrentTask(num);
 		RandomTask.SendLoadNewLevel();
 		DiabloScene.CheckIsNeedSkillSoon();
-		for (int i = 0; i < GameData.allPuppetList.Count; i++)
+		for (int i = 0; i < GameData.puppetList.Count; i++)
 		{
-			Puppet puppet = (Puppet)GameData.allPuppetList[i];
+			Puppet puppet = (Puppet)GameData.puppetList[i];
 			UnityEngine.Object.Destroy(puppet.gameObject);
 		}
 		CommonTooltip.Instance.ShowLoading("diablo", true, true);
@@ -38,9 +38,9 @@ public class DiabloScene : SceneBase<DiabloScene>
 	{
 		if (GameData.needSkillSoon)
 		{
-			for (int i = 0; i < GameData.allMonsterList.Count; i++)
+			for (int i = 0; i < GameData.monsterList.Count; i++)
 			{
-				Monster monster = GameData.allMonsterList[i] as Monster;
+				Monster monster = GameData.monsterList[i] as Monster;
 				if (monster.state != ActorState.eDied)
 				{
 					GameData.needSkillSoon = false;
@@ -50,36 +50,66 @@ public class DiabloScene : SceneBase<DiabloScene>
 		}
 	}
 	
+	/// <summary>
+	/// The two cells the boss band lies across; (-1,-1) marks none.
+	/// </summary>
+	protected Vector2[] bossBandGrids = new Vector2[2];
+
+	protected void SetBossBandGrids(Vector2 first, Vector2 second)
+	{
+		this.bossBandGrids[0] = first;
+		this.bossBandGrids[1] = second;
+	}
+
+	/// <summary>
+	/// Destroys what an earlier build of the floor left in the battle layers, so the floor is laid
+	/// on empty layers.
+	/// </summary>
+	protected void DestroyResource()
+	{
+		Transform[] layers = new Transform[] { this.battleLayer0, this.battleLayer1, this.battleLayer2 };
+		foreach (Transform layer in layers)
+		{
+			if (layer != null)
+			{
+				for (int i = layer.childCount - 1; i >= 0; i--)
+				{
+					UnityEngine.Object.Destroy(layer.GetChild(i).gameObject);
+				}
+			}
+		}
+	}
+	
 	protected void InitInfoFactoryLevel()
 	{
-		BackpackInit.Instance.SetLevel(GameData.CurFloor());
+		BackpackInit.Instance.SetLevel(GameData.GetCurrentTask());
 	}
 	
 	protected void InitBossGrids()
 	{
 		// Both boss band positions are reset to (-1,-1) before the boss floor is laid out.
 		this.SetBossBandGrids(new Vector2(-1f, -1f), new Vector2(-1f, -1f));
-		GameObject maskObj = Resources.Load(GameData.GetLevelResPath("mask_new"), typeof(GameObject)) as GameObject;
-		GameObject gameObject = GameData.FindGrids("battleLayer0");
-		GameObject gameObject2 = GameData.FindGrids("battleLayer1");
-		GameObject gameObject3 = GameData.FindGrids("battleLayer2");
+		GameObject maskObj = Resources.Load(GameData.GetBattlePath("mask_new"), typeof(GameObject)) as GameObject;
+		GameObject gameObject = GameData.GetSceneElement("battleLayer0");
+		GameObject gameObject2 = GameData.GetSceneElement("battleLayer1");
+		GameObject gameObject3 = GameData.GetSceneElement("battleLayer2");
 		// Integer division picks the middle cell. With ts = 9 and tt = 9 it is (4,4); with ts = 8
 		// and tt = 8 it is also (4,4).
-		Vector2 vector = new Vector2(GameMacro.ts / 2, GameMacro.tt / 2);
-		for (int i = 0; i < GameMacro.ts; i++)
+		Vector2 vector = new Vector2(GameMacro.rows / 2, GameMacro.columns / 2);
+		for (int i = 0; i < GameMacro.rows; i++)
 		{
-			int num = GameData.GetYEndIndex(i);
+			int num = GameData.GetMapGridCols(i);
 			int j;
 			// Each column has its own start and end row, so the boss area need not be a rectangle.
 			// The end index is exclusive.
-			for (j = GameData.GetYFirstIndex(i); j < num; j++)
+			for (j = GameData.GetMapGridRowOffset(i); j < num; j++)
 			{
-				this.CreateMaskGridAsChild(gameObject, new Vector2(i, j));
+				this.CreateGrid(gameObject, new Vector2(i, j));
 				// The centre cell still gets a mask, but it is left out of GameData.grids, so it
 				// never becomes a free cell.
 				if ((int)vector.x != i || (int)vector.y != j)
 				{
-					GameData.grids.Add(new Vector2(i, j));
+					GameData.usableGridList.Add(new Vector2(i, j));
 				}
 			}
 		}
@@ -102,7 +132,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 		HelpBehavior.InitSideBar();
 		// The language is set only while the dialogue object is still inactive. It must come
 		// before the SetActive call below, so the controller starts with this language.
-		if (GameData.isFixDialogueSystemBug)
+		if (GameData.forceChinese)
 		{
 			DialogueSystemController component = this.dmObj.GetComponent<DialogueSystemController>();
 			if (component.gameObject.activeSelf == false)
@@ -111,26 +141,26 @@ public class DiabloScene : SceneBase<DiabloScene>
 			}
 		}
 		this.dmObj.SetActive(true);
-		GameData.curCaptureCamera = base.gameObject.GetComponent<Camera>();
+		GameData.battleCamera = base.gameObject.GetComponent<Camera>();
 		Hero.isInitCompleted = true;
 		MonsterBase.isCreateOtherMonster = true;
 		CommonTooltip.Instance.ClearAll();
 		InfoShowFactory.LoadResource();
-		MonsterFactory.LoadKindAssignMap();
+		MonsterFactory.Init();
 		EventManager.Start();
 		RandomTask.SendLoadedNewLevel();
 		GameData.ShuffleExchangeList();
 		NewInfoManager.HideNewInfo();
-		if (GameData.savedHeroIdList == null)
+		if (GameData.heroList == null)
 		{
 			Analytics.Init();
 		}
 		// Floor 0 means no floor has been chosen yet, so the hero's saved level is restored.
-		if (GameData.CurFloor() == 0)
+		if (GameData.GetCurrentTask() == 0)
 		{
-			GameData.UpdateCurFloor(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.savedHeroId).curLvl);
+			GameData.SetCurrentTask(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
 		}
-		else if (GameData.CurFloor() == 1 && GameData.curGameMode == GameMode.eDownthrow)
+		else if (GameData.GetCurrentTask() == 1 && GameData.gameMode == GameMode.eDownthrow)
 		{
 			CommonTooltip.Instance.ShowToast(Localization.Get("at_room_caving"), 3f);
 		}
@@ -138,21 +168,21 @@ public class DiabloScene : SceneBase<DiabloScene>
 		{
 			CommonTooltip.Instance.ShowToast(Localization.Get("at_room_caving"), 3f);
 		}
-		UserPlayInfoAttribute.UpdateCurrentLvl(GameData.savedHeroId, GameData.CurFloor());
-		GameData.originalInitLevel = GameData.CurFloor();
+		UserPlayInfoAttribute.UpdateCurrentLvl(GameData.uuid, GameData.GetCurrentTask());
+		GameData.MaxPastLevel = GameData.GetCurrentTask();
 		BackpackInit.Instance.Reset(true);
 		this.InitInfoFactoryLevel();
-		if (GameData.CurFloor() <= 1)
+		if (GameData.GetCurrentTask() <= 1)
 		{
 			Analytics.Play();
 		}
-		GameData.curDataInfo = DataFactory.GetCurLevelDataInfo(GameData.CurFloor(), GameData.isNearbyLevel);
+		GameData.curScene = DataFactory.GetCurLevelDataInfo(GameData.GetCurrentTask(), GameData.isNearbyLevel);
 		DataFactory.LoadAssist();
-		GameData.monsterCloneList = MonsterDatabase.FrontLevelActivatedMonster(GameData.CurFloor(), true);
-		GameData.ResetLevelData();
-		GameData.interactTypeList = InteractiveAttribute.GetTypeListByFloor(GameData.CurFloor());
+		GameData.monsterCloneList = MonsterDatabase.FrontLevelActivatedMonster(GameData.GetCurrentTask(), true);
+		GameData.ClearGameElement();
+		GameData.curInteractive = InteractiveAttribute.GetTypeListByFloor(GameData.GetCurrentTask());
 		this.DestroyResource();
-		List<BossMonsterAttrClone> list = MonsterDatabase.GetBossDataByFloor(GameData.CurFloor());
+		List<BossMonsterAttrClone> list = MonsterDatabase.GetBossMonsterByFloorNum(GameData.GetCurrentTask());
 		// Boss floors hide the "mask" object and build the boss grid layout. Other floors build
 		// the normal grids and reset MaskControl.
 		if (list != null && list.Count > 0)
@@ -171,12 +201,12 @@ public class DiabloScene : SceneBase<DiabloScene>
 		}
 		this.CheckTombPlace();
 		DMSWeightAttribute.GetWeightBaseMap();
-		GameData.curDMSAttribute = DMSAttribute.GetByLevel(GameData.CurFloor());
-		DMSystem.ReWeightMap();
+		GameData.dmsAttribute = DMSAttribute.GetByLevel(GameData.GetCurrentTask());
+		DMSystem.Implement();
 		if (GameData.showSkillSoonFx)
 		{
 			GameData.showSkillSoonFx = false;
-			SkillFxManager.PlaySkillSoonFx(GridBase.GetVector3WithGridPosition((int)GameData.skillPos.x, (int)GameData.skillPos.y, 0f));
+			SkillFxManager.PlaySkillSoonFx(GridBase.MatrixFit((int)GameData.skillPos.x, (int)GameData.skillPos.y, 0f));
 		}
 		if (this.entryGrid != null)
 		{
@@ -188,21 +218,21 @@ public class DiabloScene : SceneBase<DiabloScene>
 			GameData.Sort();
 		}
 		DiabloScene.isFirstEnterScene = false;
-		GameObject gameObject2 = GameData.FindGrids("battleLayer0");
+		GameObject gameObject2 = GameData.GetSceneElement("battleLayer0");
 		this.InitAffixSkills();
-		HeroDatabase.CreateHeroData();
+		HeroDatabase.UnlockHeroWithLvl();
 		DataStatistics.SubTotal();
 		Hero.InitHeroFight();
-		DiabloScene.ChangeByFloor(GameData.CurFloor());
+		DiabloScene.ChangeByFloor(GameData.GetCurrentTask());
 		this.CheckIsCompleteEventCondi();
 		// A kill-all task starts only when the floor has no kill-all event of its own.
 		if (!GameData.containsKillAllEvent)
 		{
 			new KillAllMonsterTask().Begin();
 		}
-		if (Hero.GetMainHero() != null && Hero.GetMainHero().isInit)
+		if (Hero.GetInstance() != null && Hero.GetInstance().isInit)
 		{
-			GameData.UpdateAllLuaAffix();
+			GameData.EventAffixListAutoWork();
 		}
 	}
 	
@@ -212,13 +242,13 @@ public class DiabloScene : SceneBase<DiabloScene>
 	/// </summary>
 	protected void CheckEventCondi(int minLvl, int maxLvl, QuestEventCondType type)
 	{
-		if (GameData.CurFloor() >= minLvl && GameData.CurFloor() <= maxLvl)
+		if (GameData.GetCurrentTask() >= minLvl && GameData.GetCurrentTask() <= maxLvl)
 		{
-			GameData.SetQuestEventCond(type, true);
+			GameData.SetEvc(type, true);
 		}
 		else
 		{
-			GameData.SetQuestEventCond(type, false);
+			GameData.SetEvc(type, false);
 		}
 	}
 	
@@ -248,45 +278,45 @@ public class DiabloScene : SceneBase<DiabloScene>
 		// This only ever sets the condition to true. Nothing here resets it to false.
 		if (PlayerPrefs.GetInt("NothingHappenedCounts", 0) >= 20)
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eNothingHappend_GT_20, true);
+			GameData.SetEvc(QuestEventCondType.eNothingHappend_GT_20, true);
 		}
 		if (GodAttribute.curGod != null)
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eIsSatiGod, true);
+			GameData.SetEvc(QuestEventCondType.eIsSatiGod, true);
 		}
 		else
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eIsSatiGod, false);
+			GameData.SetEvc(QuestEventCondType.eIsSatiGod, false);
 		}
 		if (GodAttribute.betrayalCounts >= 1)
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eBetrayalGod_GT_1, true);
+			GameData.SetEvc(QuestEventCondType.eBetrayalGod_GT_1, true);
 		}
 		else
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eBetrayalGod_GT_1, false);
+			GameData.SetEvc(QuestEventCondType.eBetrayalGod_GT_1, false);
 		}
 		if (GodAttribute.betrayalCounts >= 2)
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eBetrayalGod_GT_2, true);
+			GameData.SetEvc(QuestEventCondType.eBetrayalGod_GT_2, true);
 		}
 		else
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eBetrayalGod_GT_2, false);
+			GameData.SetEvc(QuestEventCondType.eBetrayalGod_GT_2, false);
 		}
 		if (UserStarsAttribute.GetAllStarNums() >= 1)
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eRuneStone_GT_1, true);
+			GameData.SetEvc(QuestEventCondType.eRuneStone_GT_1, true);
 		}
 		else
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eRuneStone_GT_1, false);
+			GameData.SetEvc(QuestEventCondType.eRuneStone_GT_1, false);
 		}
 		// curNecAppLevel 0 means no appearance is pending. Once the floor reaches it, the
 		// condition is set and the level is zeroed, so it fires only once.
-		if (GameData.curNecAppLevel != 0 && GameData.CurFloor() >= GameData.curNecAppLevel)
+		if (GameData.curNecAppLevel != 0 && GameData.GetCurrentTask() >= GameData.curNecAppLevel)
 		{
-			GameData.SetQuestEventCond(QuestEventCondType.eNecAppear, true);
+			GameData.SetEvc(QuestEventCondType.eNecAppear, true);
 			GameData.curNecAppLevel = 0;
 		}
 	}
@@ -396,12 +426,12 @@ public class DiabloScene : SceneBase<DiabloScene>
 		// The value 0 means no death is recorded. The tombstone appears only when the stored death
 		// floor matches the floor being entered.
 		int @int = PlayerPrefs.GetInt("diedLevel", 0);
-		if (@int > 0 && @int == GameData.CurFloor())
+		if (@int > 0 && @int == GameData.GetCurrentTask())
 		{
-			List<Vector2> list = GridBase.GetItemListByOccupyType(GridOccupancyType.eOccupancyAlone);
+			List<Vector2> list = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
 			// If there is no free cell, or if HeroGift is empty, this returns early and leaves
 			// diedLevel set. The tombstone is then tried again on a later visit to this floor.
-			if (!CommonUtils.CheckListIsAvailable<Vector2>(list))
+			if (!CommonUtils.IsNotEmpty<Vector2>(list))
 			{
 				return;
 			}
@@ -410,7 +440,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 			{
 				return;
 			}
-			string resPath = GameData.GetLevelResPath("tomb_stone");
+			string resPath = GameData.GetBattlePath("tomb_stone");
 			ElementInfo elementInfo = HelpBehavior.GenerateInstance(list, resPath, "battleLayer2", GridOccupancyType.eOccupancyAlone);
 			if (elementInfo != null)
 			{
@@ -442,13 +472,13 @@ public class DiabloScene : SceneBase<DiabloScene>
 	protected IEnumerator DelayAffixSkillsAutoWork()
 	{
 		yield return new WaitForSeconds(0.3f);
-		if (GameData.affixSkillList == null)
+		if (GameData.eventAffixList == null)
 		{
 			yield return 0;
 		}
-		for (int i = 0; i < GameData.affixSkillList.Count; i++)
+		for (int i = 0; i < GameData.eventAffixList.Count; i++)
 		{
-			AffixSkillBase affixSkill = (AffixSkillBase)GameData.affixSkillList[i];
+			AffixSkillBase affixSkill = (AffixSkillBase)GameData.eventAffixList[i];
 			if (affixSkill != null)
 			{
 				affixSkill.AutoWork();

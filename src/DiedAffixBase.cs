@@ -5,6 +5,9 @@ public class DiedAffixBase : AffixSkillBase
 {
 	public bool isTriggered;
 
+	// A rebirth affix runs alone when its owner dies (the other died affixes wait).
+	public bool isRebirth;
+
 	public DiedAffixBase()
 	{
 		isTargetSelf = true;

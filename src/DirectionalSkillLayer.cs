@@ -48,8 +48,8 @@ public class DirectionalSkillLayer : MonoBehaviour {
                 // to hide the mask.
                 return;
             }
-            GameObject layer = GameData.GetBattleGameObject("battleLayer21");
-            this.originLayer = GameData.GetBattleGameObject(orginLayerName);
+            GameObject layer = GameData.GetSceneElement("battleLayer21");
+            this.originLayer = GameData.GetSceneElement(orginLayerName);
             for (int i = 0; i < grids.Count; i++)
             {
                 var grid = grids[i];

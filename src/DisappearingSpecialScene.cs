@@ -12,7 +12,7 @@ public class DisappearingSpecialScene : SkillBase
 
 	public DisappearingSpecialScene()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 		isImmediate = false;
@@ -31,13 +31,13 @@ public class DisappearingSpecialScene : SkillBase
 		{
 	        step = 0;
 
-			if(GameData.canUseSkillGridList.Count > 0)
+			if(GameData.usableGridList.Count > 0)
 			{
-				int index = UnityEngine.Random.Range(0,GameData.canUseSkillGridList.Count);
-				Vector2 matrixPos = GameData.canUseSkillGridList[index];
+				int index = UnityEngine.Random.Range(0,GameData.usableGridList.Count);
+				Vector2 matrixPos = GameData.usableGridList[index];
 
 	            InteractivePool.GenerateTerrain (matrixPos, TerrainType.eChasm, true);
-				GameData.canUseSkillGridList.RemoveAt(index);
+				GameData.usableGridList.RemoveAt(index);
 			}
 	    }
 	    else
@@ -46,7 +46,7 @@ public class DisappearingSpecialScene : SkillBase
 	    }
 		
 		// This check also fires when the list is already empty on the first call.
-		if(GameData.canUseSkillGridList.Count <= 0)
+		if(GameData.usableGridList.Count <= 0)
 		{
 			GameData.OpenSpecialDoor();
 			targetActor.HurtWith(1f);

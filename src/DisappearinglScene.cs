@@ -23,7 +23,7 @@ public class DisappearinglScene : SkillBase
 
 	public DisappearinglScene()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 		isImmediate = false;
@@ -72,7 +72,7 @@ public class DisappearinglScene : SkillBase
 
 		// Both counts include occupied tiles, so the door can open with fewer collapses than there
 		// are keys.
-		if(disappearedGridList.Count >= GameData.keysTouchable.Count)
+		if(disappearedGridList.Count >= GameData.openedGridList.Count)
 		{
 			GameData.OpenSpecialDoor();
 			// A 1f hurt on the target ends the hazard along with the door opening.
@@ -81,14 +81,14 @@ public class DisappearinglScene : SkillBase
 			return false;
 		}
 
-		Debug.Log("disappeared count => " + disappearedGridList.Count.ToString() + ", opened count => " + GameData.keysTouchable.Count.ToString());
+		Debug.Log("disappeared count => " + disappearedGridList.Count.ToString() + ", opened count => " + GameData.openedGridList.Count.ToString());
 		
 		return true;
 	}
 
 	protected void UpdateDisappearedList()
 	{
-		foreach(Vector2 matrixPos in GameData.keysTouchable)
+		foreach(Vector2 matrixPos in GameData.openedGridList)
 		{
 			int x = (int)matrixPos.x;
 			int y = (int)matrixPos.y;
@@ -114,11 +114,11 @@ public class DisappearinglScene : SkillBase
 	/// </summary>
 	protected static void SetDisappearedList()
 	{
-		if(GameData.currentSceneType == SceneType.eMain)
+		if(GameData.curSceneType == SceneType.eMain)
 		{
 			disappearedGridList = disappearedGridListOfMainScene;
 		}
-		else if (GameData.currentSceneType == SceneType.eSubCommon)
+		else if (GameData.curSceneType == SceneType.eSubCommon)
 		{
 			disappearedGridList = disappearedGridListOfSubScene;
 		}
@@ -146,7 +146,7 @@ public class DisappearinglScene : SkillBase
 		SetDisappearedList();
 
 		List<Vector2> opendList = new List<Vector2>();
-		foreach(Vector2 matrixPos in GameData.keysTouchable)
+		foreach(Vector2 matrixPos in GameData.openedGridList)
 		{
 			if(disappearedGridList.IndexOf(matrixPos) == -1)
 			{
@@ -205,10 +205,10 @@ public class DisappearinglScene : SkillBase
 		{
 			tmp.SetActive(false);
 			// The skull's grid is also blocked from skill use.
-			GameData.SetMatrixMatrixCanUseSkill(matrixPos, false);
+			GameData.usableGridList.Remove(matrixPos);
 		}	
 
-        tmp = GameObject.Find(ElementsFactory.GetInteractiveId(x, y));
+        tmp = GameObject.Find(ElementsFactory.GetElementName(x, y));
         if (tmp != null)
         {
             tmp.SetActive(false);

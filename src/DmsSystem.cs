@@ -74,7 +74,7 @@ public class DMSystem
 	/// </summary>
 	protected static int GetHeroAttrCounter()
 	{
-		Hero heroObj = Hero.Current;
+		Hero heroObj = Hero.GetInstance();
 		int hpWeight = DMSWeightAttribute.weightMap[DMSWeightType.eHpRate].CalculateWeight(heroObj.hp);
 		int mpWeight = DMSWeightAttribute.weightMap[DMSWeightType.eMagic].CalculateWeight(heroObj.mp);
 		int mbWeight = DMSWeightAttribute.weightMap[DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel());
@@ -100,9 +100,9 @@ public class DMSystem
     {
         int ret = 0;
         // monster counter
-        for (int i = 0; i < GameData.g_Monsters.Count; i++)
+        for (int i = 0; i < GameData.monsterList.Count; i++)
         {
-            Monster obj = (Monster)GameData.g_Monsters[i];
+            Monster obj = (Monster)GameData.monsterList[i];
             // Dead monsters still in the list add nothing.
             if (obj != null && obj.state!= ActorState.eDied)
             {
@@ -120,7 +120,7 @@ public class DMSystem
             }
         }
         // prop counter
-        int deRandomProp = ret - DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(GameData.m_Setting.propMax - 1);
+        int deRandomProp = ret - DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(GameData.dmsAttribute.propMax - 1);
         // weapon box
         if (randomItemMaskGrid != null)
         {
@@ -156,11 +156,11 @@ public class DMSystem
 		
 		// Levels use half-open ranges: below heroL2M is low, from heroL2M up to but not including
 		// heroM2H is middle, and everything else is high.
-		if ( heroCounter < GameData.m_Setting.heroL2M)
+		if ( heroCounter < GameData.dmsAttribute.heroL2M)
 		{
             heroCurLevel = DecideLevel.eLow;
 		}
-		else if( heroCounter >= GameData.m_Setting.heroL2M && heroCounter < GameData.m_Setting.heroM2H)
+		else if( heroCounter >= GameData.dmsAttribute.heroL2M && heroCounter < GameData.dmsAttribute.heroM2H)
 		{
              heroCurLevel = DecideLevel.eMiddle;
 		}
@@ -182,11 +182,11 @@ public class DMSystem
 		{
 			ret = CalcSceneCounter();
 		}
-        if (ret < GameData.m_Setting.sceneL2M)
+        if (ret < GameData.dmsAttribute.sceneL2M)
 		{
              sceneCurLevel = DecideLevel.eLow;
 		}
-        else if (ret >= GameData.m_Setting.sceneL2M && ret < GameData.m_Setting.sceneM2H)
+        else if (ret >= GameData.dmsAttribute.sceneL2M && ret < GameData.dmsAttribute.sceneM2H)
 		{
              sceneCurLevel = DecideLevel.eMiddle;
 		}
@@ -207,12 +207,12 @@ public class DMSystem
         int serial = 0;
         // Only the room left under generalMonsterMax is filled. A failed AddRandomMonster still
         // uses up one attempt.
-        int numGeneralMonster = GameData.m_Setting.generalMonsterMax - GameData.g_Monsters.Count;
+        int numGeneralMonster = GameData.dmsAttribute.generalMonsterMax - GameData.monsterList.Count;
         if (numGeneralMonster > 0)
         {
             for (int i = 0; i < numGeneralMonster; i++)
             {
-                if (MonsterFactory.AddRandomMonster())
+                if (MonsterFactory.TransformNewCommonMonster())
                 {
                     GameData.g_FixedMonsterCount++;
                     point = SceneActivity(point + DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1.0f));                    
@@ -230,14 +230,14 @@ public class DMSystem
 
         // upgrade monster and eilte monster
         serial = 0;
-        for (int i = 0; i < GameData.g_Monsters.Count; i++)
+        for (int i = 0; i < GameData.monsterList.Count; i++)
         {
             // The remote cap is re-read from g_RangeMonsters on each pass rather than counted
             // locally.
-            if (GameData.g_RangeMonsters.Count >= GameData.m_Setting.remoteMonsterMax)
+            if (GameData.remoteMonsterList.Count >= GameData.dmsAttribute.remoteMonsterMax)
                 break;
-            Monster obj = (Monster)GameData.g_Monsters[i];
-            if (obj.rangeMode == AttackRange.eClose && MonsterFactory.UpgradableToRemote(ref obj))
+            Monster obj = (Monster)GameData.monsterList[i];
+            if (obj.rangeMode == AttackRange.eClose && MonsterFactory.RemoteMonsterTransform(ref obj))
             {
                 obj.DisableInitLife();
                 point = SceneActivity(point + DMSWeightAttribute.weightMap[DMSWeightType.eRemoteMonsterFix].CalculateWeight(1.0f));
@@ -254,15 +254,15 @@ public class DMSystem
         serial = 0;
         // eliteMax starts at the current elite count and rises with each upgrade, so the cap also
         // covers elites that already exist.
-        int eliteMax = GameData.GetNumberOfEliteMonster();
-        for (int i = GameData.g_Monsters.Count-1; i >= 0; i--)
+        int eliteMax = GameData.GetEliteCount();
+        for (int i = GameData.monsterList.Count-1; i >= 0; i--)
         {
-            if (eliteMax >= GameData.m_Setting.eliteMonsterMax)
+            if (eliteMax >= GameData.dmsAttribute.eliteMonsterMax)
                 break;
-            Monster temp = (Monster)GameData.g_Monsters[i];
+            Monster temp = (Monster)GameData.monsterList[i];
             if (temp.monsterLvlType == MonsterLevelType.eNormal)
             {
-                MonsterFactory.UpgradeToEilte(ref temp);
+                MonsterFactory.CommonActorTransform(ref temp);
                 temp.DisableInitLife();
                 point = SceneActivity(point + DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1.0f));
                 serial++;
@@ -276,7 +276,7 @@ public class DMSystem
         }
         log += "Upgrade " + serial.ToString() + " monsters to elite monsters \n";
         // remove temple
-        if (templeMaskGrid != null && GameData.m_Stage.templeProb != 1.0f)
+        if (templeMaskGrid != null && GameData.curScene.templeProb != 1.0f)
         {
             templeMaskGrid.Destory();
             templeMaskGrid = null;
@@ -288,7 +288,7 @@ public class DMSystem
             }
         }
         // remove palace
-        if (palaceMaskGrid != null && GameData.m_Stage.palaceProb != 1.0f)
+        if (palaceMaskGrid != null && GameData.curScene.palaceProb != 1.0f)
         {
             palaceMaskGrid.Destory();
             palaceMaskGrid = null;
@@ -300,7 +300,7 @@ public class DMSystem
             }
         }
         // remove weapon box
-        if (randomItemMaskGrid != null && GameData.m_Stage.randomItemProb != 1.0f)
+        if (randomItemMaskGrid != null && GameData.curScene.randomItemProb != 1.0f)
         {
             randomItemMaskGrid.Destory();
             randomItemMaskGrid=null;
@@ -312,20 +312,20 @@ public class DMSystem
             }
         }
         // downgrad prop max
-        if (GameData.m_Setting.propMax > 0)
+        if (GameData.dmsAttribute.propMax > 0)
         {
             // CalcSceneCounter subtracts the prop weight at propMax - 1, so lowering propMax
             // raises the score. The guard keeps propMax from going below 0.
-            GameData.m_Setting.propMax -= 1;
+            GameData.dmsAttribute.propMax -= 1;
             point = SceneActivity(point + DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(1.0f));
             if (PointMore2Fixed(point))
             {
-                log += "Downgrad Prop Max to " + GameData.m_Setting.propMax.ToString() + "\n";
+                log += "Downgrad Prop Max to " + GameData.dmsAttribute.propMax.ToString() + "\n";
                 return;
             }
         }
         // remove furnace
-        if (furnaceMaskGrid != null && GameData.m_Stage.furnaceProb != 1.0f)
+        if (furnaceMaskGrid != null && GameData.curScene.furnaceProb != 1.0f)
         {
             furnaceMaskGrid.Destory();
             furnaceMaskGrid = null;
@@ -337,7 +337,7 @@ public class DMSystem
             }
         }
         // remove shop
-        if (businessmanMaskGrid != null && GameData.m_Stage.businessmanProb != 1.0f)
+        if (businessmanMaskGrid != null && GameData.curScene.businessmanProb != 1.0f)
         {
             businessmanMaskGrid.Destory();
             businessmanMaskGrid = null;
@@ -363,20 +363,20 @@ public class DMSystem
     {
         int serial = 0;
         // The loop walks backwards because entries are removed from g_Monsters during the walk.
-        for (int i = GameData.g_Monsters.Count - 1; i >= 0; i--)
+        for (int i = GameData.monsterList.Count - 1; i >= 0; i--)
         {
             // Only this first pass keeps at least minAppear monsters. The elite and remote passes
             // have no such floor.
-            if (GameData.m_MonsterDistribution.minAppear >= GameData.g_Monsters.Count)
+            if (GameData.curSceneMonster.minAppear >= GameData.monsterList.Count)
                 break;
-            Monster obj = (Monster)GameData.g_Monsters[i];            
+            Monster obj = (Monster)GameData.monsterList[i];            
             if (obj.monsterLvlType == MonsterLevelType.eNormal && obj.rangeMode != AttackRange.eRemote)
             {
-                MaskGrid maskGrid = GridWork.GetMaskGridByWorldPosition(obj.MatrixPos);
+                MaskGrid maskGrid = GridWork.GetMaskGrid(obj.MatrixPos);
                 if (maskGrid != null)
                 {
                     maskGrid.Destory();
-                    GameData.g_Monsters.Remove(obj);
+                    GameData.monsterList.Remove(obj);
                     point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1.0f));
                     serial++;
                 }
@@ -392,16 +392,16 @@ public class DMSystem
         }
         log += "Transter " + serial.ToString() + " monsters into sub scene \n";
         serial = 0;
-        for (int i = GameData.g_Monsters.Count - 1; i >= 0; i--)
+        for (int i = GameData.monsterList.Count - 1; i >= 0; i--)
         {
-            Monster obj = (Monster)GameData.g_Monsters[i];
+            Monster obj = (Monster)GameData.monsterList[i];
             if(obj.monsterLvlType == MonsterLevelType.eElite)
             {
-                MaskGrid maskGrid = GridWork.GetMaskGridByWorldPosition(obj.MatrixPos);
+                MaskGrid maskGrid = GridWork.GetMaskGrid(obj.MatrixPos);
                 if(maskGrid!=null)
                 {
                     maskGrid.Destory();
-                    GameData.g_Monsters.Remove(obj);
+                    GameData.monsterList.Remove(obj);
                     // An elite's score is the general weight plus the elite bonus, so both are
                     // subtracted.
                     point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1.0f)-DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1.0f));
@@ -419,19 +419,19 @@ public class DMSystem
         }
         log += "Transter " + serial.ToString() + " elite monsters into sub scene \n";
         serial = 0; ;
-        for (int i = GameData.g_RangeMonsters.Count - 1; i >= 0; i--)
+        for (int i = GameData.remoteMonsterList.Count - 1; i >= 0; i--)
         {
-            Monster temp = GameData.g_RangeMonsters[i];
+            Monster temp = GameData.remoteMonsterList[i];
             if (temp.rangeMode == AttackRange.eRemote && temp.monsterLvlType != MonsterLevelType.eElite)
             {
-                MaskGrid maskGrid = GridWork.GetMaskGridByWorldPosition(temp.MatrixPos);
+                MaskGrid maskGrid = GridWork.GetMaskGrid(temp.MatrixPos);
                 if (maskGrid != null)
                 {
                     maskGrid.Destory();
                     // A remote monster is listed in both g_Monsters and g_RangeMonsters and must
                     // leave both lists.
-                    GameData.g_Monsters.Remove(temp);
-                    GameData.g_RangeMonsters.Remove(temp);
+                    GameData.monsterList.Remove(temp);
+                    GameData.remoteMonsterList.Remove(temp);
                     point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1.0f) - DMSWeightAttribute.weightMap[DMSWeightType.eRemoteMonsterFix].CalculateWeight(1.0f));
                     serial++;
                 }
@@ -450,7 +450,7 @@ public class DMSystem
         
         Refresh();
         // transform Furnace
-        if (furnaceMaskGrid == null && GameData.m_Stage.furnaceProb != 0.0f)
+        if (furnaceMaskGrid == null && GameData.curScene.furnaceProb != 0.0f)
         {
              ElementsFactory.GenerateFurnace(1.0f);
              point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eFurnace].CalculateWeight(1.0f));
@@ -461,9 +461,9 @@ public class DMSystem
              }
         }
         // transform bussinessMan
-        if (businessmanMaskGrid == null && GameData.m_Stage.businessmanProb != 0.0f)
+        if (businessmanMaskGrid == null && GameData.curScene.businessmanProb != 0.0f)
         {
-             ElementsFactory.GenerateShop(1.0f);
+             ElementsFactory.GenerateBusinessman(1.0f);
              point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eBusinessman].CalculateWeight(1.0f));
              if (PointLess2Fixed(point))
              {
@@ -569,40 +569,40 @@ public class DMSystem
 	{
         // A challenge counts as a key to hand out only on ordinary floors that have an active sub
         // scene.
-        if (SpecialSceneManager.curSpecialScene == null && SubSceneManager.IsActivatedSubScene())
+        if (SpecialSceneManager.curSpecialScene == null && SubSceneManager.InitCurSubScene())
         {
             GameData.m_HaveChallenge = true;
             deRandomKey++;
         }
    	
         // compute key probability
-        if (GameData.m_Stage.keyProb == 1.0f || GameData.m_Stage.keyProb == 0.0f)
+        if (GameData.curScene.keyProb == 1.0f || GameData.curScene.keyProb == 0.0f)
         {
-            sceneKeyProb = GameData.m_Stage.keyProb;
+            sceneKeyProb = GameData.curScene.keyProb;
         }
         else
         {
-            sceneKeyProb = (float)GameData.m_Setting.keyProb;
+            sceneKeyProb = (float)GameData.dmsAttribute.keyProb;
         }
         // generate key
         if ( CommonUtils.IsHit(sceneKeyProb) )
         {
             deRandomKey++;
             // lock the box
-            GameData.m_Box.isLocked = true;
+            GameData.curPortal.isLocked = true;
         }
 
-        GameMacro.macroProb = GameData.m_Setting.manaDropProb;
+        GameMacro.PROPS_DROP_RATE = GameData.dmsAttribute.manaDropProb;
 
-        GameData.m_Hint = HintAttribute.GetByLevel(GameData.GetVersionID());
+        GameData.curHint = HintAttribute.GetByLevel(GameData.GetCurrentTask());
         // The hint NPC is placed only when a hint exists for this version.
-        if (GameData.m_Hint != null)
+        if (GameData.curHint != null)
         {
-            ElementsFactory.GenerateNPC();
+            ElementsFactory.GenerateHint();
         }
         
-        ElementsFactory.CreateGod(GameData.m_Setting.godProb, false);
-        ElementsFactory.CreateGod(false);
+        ElementsFactory.GenerateGod(GameData.dmsAttribute.godProb, false);
+        ElementsFactory.GenerateEventNpc(false);
         ElementsFactory.GenerateTreasureBox();
 
     }
@@ -613,7 +613,7 @@ public class DMSystem
        InteractivePool.InitInteractivePool();
 
        // One interactive is pre-generated for each spawn cell of the eOccupancyAlone type.
-       List<Vector2> monsterPosList = GridBase.GetSpawnCoordinateXY(GridOccupancyType.eOccupancyAlone);
+       List<Vector2> monsterPosList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
         foreach (Vector2 obj in monsterPosList)
         {
             InteractivePool.PreGenerate(obj);
@@ -631,7 +631,7 @@ public class DMSystem
 	/// </summary>
 	public static void Implement()
 	{
-        if (GameData.m_Setting == null || GameData.m_Stage == null || DMSWeightAttribute.weightMap == null)
+        if (GameData.dmsAttribute == null || GameData.curScene == null || DMSWeightAttribute.weightMap == null)
             return;
 
         log = string.Empty;
@@ -639,7 +639,7 @@ public class DMSystem
 		// This is reset here because GenerateEvent adds to it later in this call.
 		deRandomKey= 0;
 		
-		if (!GameData.dontGenerate) 
+		if (!GameData.didRestore) 
 		{
 			GameStashInfo stash = null;
 			string stashStr = PlayerPrefs.GetString("GameStash");
@@ -649,9 +649,9 @@ public class DMSystem
             if (stashStr.Length > 0)
                 stash = XmlWork.Convert2Obj<GameStashInfo>(stashStr);
 
-            if (stash != null && stash.gameMode != GameMode.eCommon)
+            if (stash != null && stash.gameMode != GameMode.eNormal)
             {
-                GameData.gmCurrentMode = stash.gameMode;
+                GameData.gameMode = stash.gameMode;
             }
         }
         
@@ -663,7 +663,7 @@ public class DMSystem
 
             #region Generating Death Counter Scene
             // 如果沒有特殊情境，且目前處於不滅玩法時，我們另外產生黑暗領域來補償這種限制
-            if (SpecialSceneManager.curSpecialScene == null && GameData.gmCurrentMode == GameMode.eDownthrow)
+            if (SpecialSceneManager.curSpecialScene == null && GameData.gameMode == GameMode.eDownthrow)
             {
                 SkillBaseAttribute skillBaseObj = new SkillBaseAttribute();
                 // Round 999 with no mana cost keeps the scene active for the whole floor at no
@@ -671,9 +671,9 @@ public class DMSystem
                 skillBaseObj.round = 999;
                 skillBaseObj.mpCost = 0;
                 DisappearinglScene downGameSceneObj = new DisappearinglScene();
-                downGameSceneObj.SetSkillBase(skillBaseObj);
-                downGameSceneObj.InitSceneAbility(Hero.Current);
-                downGameSceneObj.SetTarget(Hero.Current);
+                downGameSceneObj.SetSkillAttr(skillBaseObj);
+                downGameSceneObj.SetCoder(Hero.GetInstance());
+                downGameSceneObj.SetTarget(Hero.GetInstance());
             }
             #endregion
         }
@@ -683,17 +683,17 @@ public class DMSystem
         // distribution.
         if( SpecialSceneManager.curSpecialScene == null || SpecialSceneManager.curSpecialScene.type != SpecialSceneType.eWitch )
         {
-		MonsterDistributionAttribute.GetByLevel(GameData.GetVersionID());
-        MonsterFactory.GenerateMonster();
+		MonsterDistributionAttribute.GetByLevel(GameData.GetCurrentTask());
+        MonsterFactory.InitGalGeneralMonsters();
         }
         else
         {
-            MonsterFactory.GenerateMonsterByQuest();
+            MonsterFactory.InitGalGeneralMonstersBySpecialWorkshop();
         }
         
         // This is the baseline monster count taken before GenerateEvent, against which later
         // additions in UpgradeScene are counted.
-        GameData.g_FixedMonsterCount = GameData.g_Monsters.Count;
+        GameData.g_FixedMonsterCount = GameData.monsterList.Count;
 				
 		GenerateEvent();
 			

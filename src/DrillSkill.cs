@@ -16,7 +16,7 @@ public class DrillSkill : PropSkillBase
         {
             return false;
         }
-        if (GameData.isBossSeedScene)
+        if (GameData.isBossRound)
         {
             tips = Localization.Get("ppc_boss");
             return false;
@@ -28,11 +28,11 @@ public class DrillSkill : PropSkillBase
     {
         base.DoWork();
         // Checked again here because DoWork can be reached without going through CheckIsTrigger.
-        if (GameData.isBossSeedScene)
+        if (GameData.isBossRound)
         {
             return false;
         }
-        DiabloScene.SetDrillLevelNum(GameData.GetStageNumIndex() + 1);
+        DiabloScene.StartRandomDungeon(GameData.GetCurrentTask() + 1);
         return true;
     }
 }

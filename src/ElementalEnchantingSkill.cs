@@ -14,18 +14,18 @@ public class ElementalEnchantingSkill : PropSkillBase
     {
         base.DoWork();
         // A running enchant is ended first so that Init starts a fresh duration.
-        if (rootSkill != null && rootSkill.CheckWorking())
+        if (rootSkill != null && rootSkill.CheckIsActive())
         {
-            rootSkill.ForceUninit();
+            rootSkill.ClearRound();
         }
 
         SkillBaseAttribute attr = new SkillBaseAttribute();
         attr.round = (int)this.attr.effectVal;
         attr.mpCost = 0;
         // rootSkill starts as null, so it must be assigned elsewhere before this runs.
-        rootSkill.triggerOnceOnly = false;
-        rootSkill.Init(attr);
-        rootSkill.Init(owner);
+        rootSkill.isNeedUpdatedisplay = false;
+        rootSkill.SetSkillAttr(attr);
+        rootSkill.SetCoder(owner);
         rootSkill.SetTarget(owner);
         rootSkill.AutoWork();
         return true;

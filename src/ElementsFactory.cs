@@ -17,20 +17,20 @@ public class ElementsFactory
 	{
 		// A failed roll returns before anything is counted, so furnaceAppearCounts tracks
 		// appearances, not attempts.
-		if (CommonUtils.zx(appearPercent)) {
+		if (CommonUtils.IsHit(appearPercent)) {
 			DataStatistics.data.furnaceAppearCounts ++;
-			List<Vector2> temp = GridBase.bbf();
+			List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
 			// An empty candidate list aborts placement, but the appearance counter has already
 			// been incremented.
-			if (!CommonUtils.zx (temp))
+			if (!CommonUtils.IsNotEmpty (temp))
 				return;
 			
-			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sr ("furnace"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("furnace"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 			if (ele != null) {
 				ele.maskGrid.bindType = MaskGridBindType.eNpc;
 				// Only the most recently spawned furnace's mask grid is kept in DMSystem.kx; a
 				// second spawn replaces it.
-				DMSystem.kx = ele.maskGrid;
+				DMSystem.furnaceMaskGrid = ele.maskGrid;
 			}
 		}
 	}
@@ -38,18 +38,18 @@ public class ElementsFactory
 	//自动购物车
 	public static void GenerateBusinessman (float appearPercent)
 	{
-		if (CommonUtils.zx(appearPercent)) {
+		if (CommonUtils.IsHit(appearPercent)) {
 			DataStatistics.data.shopAppearCounts ++;
-			List<Vector2> temp = GridBase.bbf();
-			if (!CommonUtils.zx (temp))
+			List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+			if (!CommonUtils.IsNotEmpty (temp))
 				return;
 			
-			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sr ("businessman"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("businessman"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 			if (ele != null) {
 				ele.maskGrid.bindType = MaskGridBindType.eNpc;
 				// Same pattern as the furnace: the latest businessman's mask grid replaces any
 				// earlier one in DMSystem.ky.
-				DMSystem.ky = ele.maskGrid;
+				DMSystem.businessmanMaskGrid = ele.maskGrid;
 			}
 		}
 	}
@@ -57,11 +57,11 @@ public class ElementsFactory
 	//子场景门
 	public static void GenerateSubSceneEntry ()
 	{
-		List<Vector2> temp = GridBase.bbf();
-		if (!CommonUtils.zx (temp))
+		List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		if (!CommonUtils.IsNotEmpty (temp))
 			return;
 		
-		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sq ("sub_scene"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetRootLocation ("sub_scene"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 		if (ele != null) {
 			ele.maskGrid.bindType = MaskGridBindType.eSubSceneCommon;
 		}
@@ -70,18 +70,18 @@ public class ElementsFactory
 	public static void GenerateCarnivalScene (float appearPercent)
 	{
 		
-		if (CommonUtils.zx(appearPercent)) {
+		if (CommonUtils.IsHit(appearPercent)) {
 			
 			// Carnival and turnover entrances share gameAppearCounts, so the counter cannot tell
 			// them apart.
 			DataStatistics.data.gameAppearCounts ++;
 			
-			List<Vector2> temp = GridBase.bbf();
+			List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
 			
-			if (!CommonUtils.zx (temp))
+			if (!CommonUtils.IsNotEmpty (temp))
 				return;
 			
-			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sq ("carnival_scene"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetRootLocation ("carnival_scene"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 			if (ele != null) {
 				ele.maskGrid.bindType = MaskGridBindType.eSubSceneCarnival;
 			}
@@ -90,17 +90,17 @@ public class ElementsFactory
 	
 	public static void GenerateTurnOverScene (float appearPercent)
 	{
-		if (CommonUtils.zx(appearPercent)) {
+		if (CommonUtils.IsHit(appearPercent)) {
 			DataStatistics.data.gameAppearCounts ++;
 			
 			// Unlike the furnace and merchant, candidates come from vn with the alone occupancy
 			// type rather than bbf.
-			List<Vector2> temp = GridBase.vn(GridOccupancyType.eOccupancyAlone);
+			List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
 			
-			if (!CommonUtils.zx (temp))
+			if (!CommonUtils.IsNotEmpty (temp))
 				return;
 			
-			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sr ("turnover_scene_entry"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("turnover_scene_entry"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 			if (ele != null) {
 				ele.maskGrid.bindType = MaskGridBindType.eSubSceneTurnOver;
 				// Assumes the spawned prefab carries a SubSceneEntry; without one this dereference
@@ -116,16 +116,16 @@ public class ElementsFactory
 		List<Vector2> temp;
 		// When the entry is showing, the hint is forced onto the single position GameData.qg
 		// instead of any free cell.
-		if (GameData.rg.isEntryShow) {
+		if (GameData.curHint.isEntryShow) {
 			temp = new List<Vector2>();
-			temp.Add(GameData.qg);
+			temp.Add(GameData.entryMatrixPos);
 		} else {
-			temp = GridBase.vn(GridOccupancyType.eOccupancyAlone);
+			temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
 		}
-		if (!CommonUtils.zx (temp))
+		if (!CommonUtils.IsNotEmpty (temp))
 			return;
 		
-		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sr ("hint"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("hint"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 		if (ele != null) {
 			ele.maskGrid.bindType = MaskGridBindType.eHint;
 			Hint hint = ele.objInst.GetComponent<Hint>();
@@ -140,15 +140,15 @@ public class ElementsFactory
 		// Holds indices into GameData.pm that have not yet received a key, so no monster gets two
 		// keys.
 		List<int> indexList = new List<int>();
-		for (int i = 0; i < GameData.pm.Count;i++) {
+		for (int i = 0; i < GameData.monsterList.Count;i++) {
 			indexList.Add(i);
 		}
 		int count = 0;
 		// Each pass draws one index; if DMSystem.ld exceeds the monster count, indexList empties
 		// and indexList[r] throws.
-		for (int i = 0; i < DMSystem.ld;i++) {
+		for (int i = 0; i < DMSystem.deRandomKey;i++) {
 			int r = UnityEngine.Random.Range(0,indexList.Count);
-			MonsterBase mb = (MonsterBase)GameData.pm[indexList[r]];
+			MonsterBase mb = (MonsterBase)GameData.monsterList[indexList[r]];
 			if(mb!=null){
 				mb.isHasKey = true;
 				// A null entry is not removed, so it can be drawn again and the loop ends with
@@ -157,35 +157,35 @@ public class ElementsFactory
 				count++;
 			}
 		}
-		DMSystem.lc += "Generate " + count.ToString() + " Keys \n";
+		DMSystem.log += "Generate " + count.ToString() + " Keys \n";
 	}
 	
 	//神
 	public static void GenerateGod (float appearPercent, bool isTest = false)
 	{
-		if (CommonUtils.zx(appearPercent)) {
+		if (CommonUtils.IsHit(appearPercent)) {
 
 			// Spawns when no god has appeared yet (le == 0), once at least lf levels have passed
 			// since the last one, or in test mode. Example: le 3, lf 2 allows a god from level 5.
-			if (DMSystem.le == 0 || DMSystem.le + DMSystem.lf <= GameData.bah () || isTest) {
+			if (DMSystem.le == 0 || DMSystem.le + DMSystem.lf <= GameData.GetCurrentTask() || isTest) {
 
 				// 随机神
-				List<GodAttribute> toBeGenerateGods = GodAttribute.GetGodListBySceneLevel(GameData.rk ,GameData.bah () , isTest);
+				List<GodAttribute> toBeGenerateGods = GodAttribute.GetGodListBySceneLevel(GameData.godMap ,GameData.GetCurrentTask() , isTest);
 				if(toBeGenerateGods.Count >0){
 					int r = UnityEngine.Random.Range(0,toBeGenerateGods.Count);
 					GodAttribute ga = toBeGenerateGods[r];
 					if(ga != null){
 						// The cooldown is recorded before the free-cell check, so a failed
 						// placement still delays the next god.
-						DMSystem.le = GameData.bah ();
-						DMSystem.lc += "God =>" + ga.name + "\n";
+						DMSystem.le = GameData.GetCurrentTask();
+						DMSystem.log += "God =>" + ga.name + "\n";
 						
-						List<Vector2> temp = GridBase.vn(GridOccupancyType.eOccupancyAlone);
+						List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
 						
-						if (!CommonUtils.zx (temp))
+						if (!CommonUtils.IsNotEmpty (temp))
 							return;
 						
-						ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sr ("god"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+						ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("god"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 						if (ele != null) {
 							ele.maskGrid.bindType = MaskGridBindType.eGod;
 							GodGrid gg = ele.maskGrid.bindObject.GetComponent<GodGrid>();
@@ -198,7 +198,7 @@ public class ElementsFactory
 						
 						// Removing the type from the pool stops the same god from being offered
 						// again; this is skipped if no cell was free.
-						GameData.rk.Remove(ga.type);
+						GameData.godMap.Remove(ga.type);
 					}
 				}
 			}
@@ -208,8 +208,8 @@ public class ElementsFactory
 	//NPC - Event
 	public static void GenerateEventNpc (bool proven = false)
 	{
-		List<Vector2> temp = GridBase.vn(GridOccupancyType.eOccupancyAlone);
-		if (!CommonUtils.zx (temp))
+		List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		if (!CommonUtils.IsNotEmpty (temp))
 			return;
 		
 		// The event is drawn only after free cells are confirmed; a null event places nothing.
@@ -217,7 +217,7 @@ public class ElementsFactory
 		if (ea == null)
 			return;
 		
-		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.sr ("event_npc"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("event_npc"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 		if (ele != null) {
 			ele.maskGrid.bindType = MaskGridBindType.eEventNpc;
 			EventNpc gg = ele.objInst.GetComponent<EventNpc>();
@@ -225,7 +225,7 @@ public class ElementsFactory
 				gg.eventAttr = ea;
 				gg.MatrixPos = ele.matrixPos;
 			}
-			DMSystem.lc += "Generate Event: " + ea.conversationName + " \n";
+			DMSystem.log += "Generate Event: " + ea.conversationName + " \n";
 		}
 	}
 	
@@ -234,15 +234,15 @@ public class ElementsFactory
 	{
 		GameObject subGide = null;
 		if (sceneType == SceneType.eSubArena) {
-			subGide = Resources.Load (GameData.sr ("arena_scene_gate"), typeof(GameObject)) as GameObject;
+			subGide = Resources.Load (GameData.GetBattlePath ("arena_scene_gate"), typeof(GameObject)) as GameObject;
 		} else {
-			subGide = Resources.Load (GameData.sr ("sub_scene_gate"), typeof(GameObject)) as GameObject;
+			subGide = Resources.Load (GameData.GetBattlePath ("sub_scene_gate"), typeof(GameObject)) as GameObject;
 		}
 		
 		GameObject gm = GameObject.Instantiate (subGide) as GameObject;
 		
 		// The gate is parented without occupying a grid cell, and gtype is not used here.
-		gm.transform.parent = GameData.bas ("battleLayer2").transform;
+		gm.transform.parent = GameData.GetSceneElement ("battleLayer2").transform;
 		gm.transform.localScale = Vector3.one;
 		
 		gm.transform.localPosition = gpos;
@@ -251,9 +251,9 @@ public class ElementsFactory
 	//头骨
 	public static void GenerateSkull (MonsterBase mon)
 	{
-		GameObject gskull = Resources.Load (GameData.sr ("headStone")) as GameObject;
+		GameObject gskull = Resources.Load (GameData.GetBattlePath ("headStone")) as GameObject;
 		GameObject gm = GameObject.Instantiate (gskull) as GameObject;
-		gm.transform.parent = GameData.bas ("battleLayer1").transform;
+		gm.transform.parent = GameData.GetSceneElement ("battleLayer1").transform;
 		// z + 1 places the gravestone one unit behind the monster in local space on the lower
 		// layer.
 		gm.transform.localPosition = mon.transform.localPosition + new Vector3 (0f, 0f, 1f);

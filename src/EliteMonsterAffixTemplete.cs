@@ -28,7 +28,7 @@ public class EliteMonsterAffixTemplete : DbObjectBase<EliteMonsterAffixTemplete>
 	
 	public void Set2AffixAttr(MonsterAffixAttribute affix){
 		FieldInfo[] fields = affix.GetType().GetFields(BindingFlags.Public|	BindingFlags.NonPublic|BindingFlags.Instance); 
-		CommonUtils.SetFieldValues(fields, null, affix, this);	
+		CommonUtils.CopyFields(fields, null, affix, this);	
 	}
 
     /// <summary>
@@ -36,13 +36,13 @@ public class EliteMonsterAffixTemplete : DbObjectBase<EliteMonsterAffixTemplete>
     /// </summary>
     public static List<MonsterAffixAttribute> GetAllAffixList()
     {
-        List<EliteMonsterAffixTemplete> templeteList = EliteMonsterAffixTemplete.FetchAll(false);
+        List<EliteMonsterAffixTemplete> templeteList = EliteMonsterAffixTemplete.getClassArray(false);
         List<MonsterAffixAttribute> affixList = new List<MonsterAffixAttribute>();
         if (templeteList != null)
         {
             foreach (EliteMonsterAffixTemplete templete in templeteList)
             {
-                if (!GameData.isEnCn)
+                if (!GameData.forceChinese)
                 {
                     templete.affixName = templete.affixNameEn;
                     templete.affixDetail = templete.affixDetailEn;
@@ -62,14 +62,14 @@ public class EliteMonsterAffixTemplete : DbObjectBase<EliteMonsterAffixTemplete>
     /// </summary>
     public static List<MonsterAffixAttribute> GetRandomAffixList(int count)
     {
-        string sqlStr = string.Format("SELECT * FROM {0} ORDER BY RANDOM() LIMIT {1}", EliteMonsterAffixTemplete.TableName(), count);
-        List<EliteMonsterAffixTemplete> templeteList = EliteMonsterAffixTemplete.Fetch(sqlStr);
+        string sqlStr = string.Format("SELECT * FROM {0} ORDER BY RANDOM() LIMIT {1}", EliteMonsterAffixTemplete.get_tableName(), count);
+        List<EliteMonsterAffixTemplete> templeteList = EliteMonsterAffixTemplete.get_ClassWithSelectSql(sqlStr);
         List<MonsterAffixAttribute> affixList = new List<MonsterAffixAttribute>();
         if (templeteList != null)
         {
             foreach (EliteMonsterAffixTemplete templete in templeteList)
             {
-                if (!GameData.isEnCn)
+                if (!GameData.forceChinese)
                 {
                     templete.affixName = templete.affixNameEn;
                     templete.affixDetail = templete.affixDetailEn;

@@ -16,12 +16,12 @@ public class Equip : ObjectBase
         // The object is hidden first, so it stays hidden even when there is no hero.
         gameObject.SetActive(false);
 
-        Hero hero = Hero.Instance;
+        Hero hero = Hero.GetInstance();
         if (hero)
         {
             // The database id is saved on the attribute before it goes into the backpack, so later
             // updates can find the row.
-            int userEquipId = EquipDatabase.AddEquipment(hero.userHeroId, attr);
+            int userEquipId = EquipDatabase.AddItem(hero.userHeroId, attr);
             attr.userEquipId = userEquipId;
             attr.owner = hero;
 

@@ -84,10 +84,10 @@ public class EquipAffixVerify
     {
         EquipAffixInfo data = new EquipAffixInfo();
         
-        for (int i = 0; i < GameData.pg.Count; i++)
+        for (int i = 0; i < GameData.curEquipList.Count; i++)
         {
             
-            EquipAttribute equipAttr = (EquipAttribute)GameData.pg[i].DeepClone();
+            EquipAttribute equipAttr = (EquipAttribute)GameData.curEquipList[i].DeepClone();
             equipAttr.quality = quality;
             
             // DeepClone's result is already used on the line above, so this check comes too late
@@ -97,8 +97,8 @@ public class EquipAffixVerify
                 // Checks affix levels 1 to 50 inclusive for every equipment entry.
                 for(int j=1;j<=50;j++)
                 {
-                    List<EquipPrefixAttribute> prefixList = EquipDatabase.ayz(j,equipAttr);
-                    List<EquipSuffixAttribute> suffixList = EquipDatabase.aza(j,equipAttr);
+                    List<EquipPrefixAttribute> prefixList = EquipDatabase.GetPrefixListFromTempleteFor(j,equipAttr);
+                    List<EquipSuffixAttribute> suffixList = EquipDatabase.GetSuffixListFromTempleteFor(j,equipAttr);
                     
                     EquipAffixObject obj = new EquipAffixObject();
                     obj.equipId = equipAttr.id;

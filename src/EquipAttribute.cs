@@ -130,7 +130,7 @@ public class EquipAttribute : BaseAttribute
 		// Copies the English text over the main fields outside Simplified Chinese, then drops the
 		// English copies. Calling this twice outside Chinese is harmless only because nameEn is
 		// copied before it is nulled; after the first call nameEn is null.
-		if(!GameData.isSimpleChinese)
+		if(!GameData.forceChinese)
 		{
             name = nameEn;
             detail = detailEn;
@@ -164,7 +164,7 @@ public class EquipAttribute : BaseAttribute
 	protected int AtkPlus( int atk ) 
 	{
 		int plus = 0;
-		Hero h = Hero.LocalHero;
+		Hero h = Hero.GetInstance();
 		
 		if ( h ) 
 		{
@@ -213,7 +213,7 @@ public class EquipAttribute : BaseAttribute
 	public int GetAttrBonus()
 	{
 		int plus = 0;
-		Hero h = Hero.LocalHero;
+		Hero h = Hero.GetInstance();
 		
 		if ( h ) 
 		{
@@ -393,7 +393,7 @@ public class EquipAttribute : BaseAttribute
 	}
 	
 	//摘下
-	public void GetOff( bool isRefresh ) 
+	public void GetOff( bool isRefresh = true ) 
 	{
 		if ( !isPutOn ) 
 		{
@@ -453,66 +453,66 @@ public class EquipAttribute : BaseAttribute
 	protected string GetEquipSubTypeName( EquipSubType type ) 
 	{
 		// Used for any subtype not listed.
-		string name = GameData.dicLanguage[ LocalizationType.eUnknow ];
+		string name = GameData.gameLocalization[ LocalizationType.eUnknow ];
 		
 		switch ( type ) 
 		{
 		case EquipSubType.eSword:
-			name = GameData.dicLanguage[ LocalizationType.eEquipSword ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipSword ];
 			break;
 		case EquipSubType.eBow:
-			name = GameData.dicLanguage[ LocalizationType.eEquipBow ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipBow ];
 			break;
 		case EquipSubType.eCbow:
-			name = GameData.dicLanguage[ LocalizationType.eEquipCbow ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipCbow ];
 			break;
 		case EquipSubType.eAxe:
-			name = GameData.dicLanguage[ LocalizationType.eEquipAxe ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipAxe ];
 			break;
 		case EquipSubType.eMace:
-			name = GameData.dicLanguage[ LocalizationType.eEquipMace ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipMace ];
 			break;
 		case EquipSubType.eClaw:
-			name = GameData.dicLanguage[ LocalizationType.eEquipClaw ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipClaw ];
 			break;
 		case EquipSubType.eWand:
-			name = GameData.dicLanguage[ LocalizationType.eEquipWand ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipWand ];
 			break;
 		case EquipSubType.eDag:
-			name = GameData.dicLanguage[ LocalizationType.eEquipDag ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipDag ];
 			break;
 		case EquipSubType.eRod:
-			name = GameData.dicLanguage[ LocalizationType.eEquipRod ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipRod ];
 			break;
 		case EquipSubType.eImplement:
-			name = GameData.dicLanguage[ LocalizationType.eEquipImplement ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipImplement ];
 			break;
 		case EquipSubType.eHelmet:
-			name = GameData.dicLanguage[ LocalizationType.eEquipHelmet ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipHelmet ];
 			break;
 		case EquipSubType.eCoat:
-			name = GameData.dicLanguage[ LocalizationType.eEquipCoat ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipCoat ];
 			break;
 		case EquipSubType.eGlove:
-			name = GameData.dicLanguage[ LocalizationType.eEquipGlove ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipGlove ];
 			break;
 		case EquipSubType.eShoe:
-			name = GameData.dicLanguage[ LocalizationType.eEquipShoe ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipShoe ];
 			break;
 		case EquipSubType.eWaistBand:
-			name = GameData.dicLanguage[ LocalizationType.eEquipWaistBand ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipWaistBand ];
 			break;
 		case EquipSubType.eShield:
-			name = GameData.dicLanguage[ LocalizationType.eEquipShield ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipShield ];
 			break;
 		case EquipSubType.eRing:
-			name = GameData.dicLanguage[ LocalizationType.eEquipRing ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipRing ];
 			break;
 		case EquipSubType.eNecklace:
-			name = GameData.dicLanguage[ LocalizationType.eEquipNecklace ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipNecklace ];
 			break;
 		case EquipSubType.eAmulet:
-			name = GameData.dicLanguage[ LocalizationType.eEquipAmulet ];
+			name = GameData.gameLocalization[ LocalizationType.eEquipAmulet ];
 			break;
 		}
 		
@@ -523,21 +523,21 @@ public class EquipAttribute : BaseAttribute
 	//根据魔法元素类型获取不同的文本内容
 	protected string GetMagicTypeName( MagicType type ) 
 	{
-		string name = GameData.dicLanguage[ LocalizationType.eUnknow ];
+		string name = GameData.gameLocalization[ LocalizationType.eUnknow ];
 		
 		switch ( type ) 
 		{
 		case MagicType.eFire:
-			name = GameData.dicLanguage[ LocalizationType.eMagicFire ];
+			name = GameData.gameLocalization[ LocalizationType.eMagicFire ];
 			break;
 		case MagicType.eFrost:
-			name = GameData.dicLanguage[ LocalizationType.eMagicFrost ];
+			name = GameData.gameLocalization[ LocalizationType.eMagicFrost ];
 			break;
 		case MagicType.eThunder:
-			name = GameData.dicLanguage[ LocalizationType.eMagicThunder ];
+			name = GameData.gameLocalization[ LocalizationType.eMagicThunder ];
 			break;
 		case MagicType.ePoison:
-			name = GameData.dicLanguage[ LocalizationType.eMagicPoison ];
+			name = GameData.gameLocalization[ LocalizationType.eMagicPoison ];
 			break;
 		}
 		
@@ -578,7 +578,7 @@ public class EquipAttribute : BaseAttribute
         }
         else
         {
-            return string.Format(GameData.isSimpleChinese ? affix.affixDetail : affix.affixDetailEn, val);
+            return string.Format(GameData.forceChinese ? affix.affixDetail : affix.affixDetailEn, val);
         }
 	}
 	
@@ -586,51 +586,51 @@ public class EquipAttribute : BaseAttribute
 	//获取装备的属性描述
 	public string GetContentString()
 	{
-		Hero h = Hero.LocalHero;
+		Hero h = Hero.GetInstance();
 		
 		//装备附加属性的字符串拼接
 		
 		string strength_detail = ( this.strength == 0 ) ?  string.Empty :
-			this.GetSign( this.strength ) +  this.strength + " " + GameData.dicLanguage[ LocalizationType.eStrength ] + "\n";
+			this.GetSign( this.strength ) +  this.strength + " " + GameData.gameLocalization[ LocalizationType.eStrength ] + "\n";
 		string dex_detail = ( this.dex == 0 ) ?  string.Empty :	this.GetSign( this.dex ) + 
-			this.dex + " " + GameData.dicLanguage[ LocalizationType.eDex ] + "\n";
+			this.dex + " " + GameData.gameLocalization[ LocalizationType.eDex ] + "\n";
 		string intelligence_detail = ( this.intelligence == 0 ) ?  string.Empty :
 			this.GetSign( this.intelligence ) + this.intelligence + " " + 
-				GameData.dicLanguage[ LocalizationType.eIntelligence ] + "\n";
+				GameData.gameLocalization[ LocalizationType.eIntelligence ] + "\n";
 		string stamina_detail = ( this.stamina == 0 ) ?  string.Empty : this.GetSign( this.stamina ) + 
-			this.stamina + " " + GameData.dicLanguage[ LocalizationType.eStamina ] + "\n";
+			this.stamina + " " + GameData.gameLocalization[ LocalizationType.eStamina ] + "\n";
 		string hp_detail = ( this.hp == 0 ) ?  string.Empty : this.GetSign( this.hp ) + 
-			this.hp + " " + GameData.dicLanguage[ LocalizationType.eHP ] + "\n";
+			this.hp + " " + GameData.gameLocalization[ LocalizationType.eHP ] + "\n";
 		string magic_detail = ( this.magic == 0 ) ?  string.Empty : this.GetSign( this.magic ) + 
-			this.magic + " " + GameData.dicLanguage[ LocalizationType.eMP ] + "\n";
+			this.magic + " " + GameData.gameLocalization[ LocalizationType.eMP ] + "\n";
 		string mf_detail = ( this.extAttr.mf == 0 ) ?  string.Empty : this.GetSign( this.extAttr.mf ) +
-			this.extAttr.mf + " " + GameData.dicLanguage[ LocalizationType.eMF ] + "\n";
+			this.extAttr.mf + " " + GameData.gameLocalization[ LocalizationType.eMF ] + "\n";
 		string hpRate_detail = ( this.extAttr.hpRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.hpRate ) +
-			string.Format( "{0:0%} ", this.extAttr.hpRate ) + GameData.dicLanguage[ LocalizationType.eHP ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.hpRate ) + GameData.gameLocalization[ LocalizationType.eHP ] + "\n";
 		string dexRate_detail = ( this.extAttr.dexRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.dexRate ) +
-			string.Format( "{0:0%} ", this.extAttr.dexRate ) + GameData.dicLanguage[ LocalizationType.eDex ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.dexRate ) + GameData.gameLocalization[ LocalizationType.eDex ] + "\n";
 		string strengthRate_detail = ( this.extAttr.strengthRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.strengthRate ) +
-			string.Format( "{0:0%} ", this.extAttr.strengthRate ) + GameData.dicLanguage[ LocalizationType.eStrength ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.strengthRate ) + GameData.gameLocalization[ LocalizationType.eStrength ] + "\n";
 		string mpRate_detail = ( this.extAttr.mpRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.mpRate ) +
-			string.Format( "{0:0%} ", this.extAttr.mpRate ) + GameData.dicLanguage[ LocalizationType.eMP ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.mpRate ) + GameData.gameLocalization[ LocalizationType.eMP ] + "\n";
 		string staminaRate_detail = ( this.extAttr.staminaRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.staminaRate ) +
-			string.Format( "{0:0%} ", this.extAttr.staminaRate ) + GameData.dicLanguage[ LocalizationType.eStamina ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.staminaRate ) + GameData.gameLocalization[ LocalizationType.eStamina ] + "\n";
 		string intelligenceRate_detail = ( this.extAttr.intelligenceRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.intelligenceRate ) +
-			string.Format( "{0:0%} ", this.extAttr.intelligenceRate ) + GameData.dicLanguage[ LocalizationType.eIntelligence ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.intelligenceRate ) + GameData.gameLocalization[ LocalizationType.eIntelligence ] + "\n";
 		string blkRate_detail = ( this.extAttr.blkRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.blkRate ) +
-			string.Format( "{0:0%} ", this.extAttr.blkRate ) + GameData.dicLanguage[ LocalizationType.eBlock ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.blkRate ) + GameData.gameLocalization[ LocalizationType.eBlock ] + "\n";
 		string atkRate_detail = ( this.extAttr.atkRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.atkRate ) +
-			string.Format( "{0:0%} ", this.extAttr.atkRate ) + GameData.dicLanguage[ LocalizationType.eATK ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.atkRate ) + GameData.gameLocalization[ LocalizationType.eATK ] + "\n";
 		string armorRate_detail = ( this.extAttr.armorRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.armorRate ) +
-			string.Format( "{0:0%} ", this.extAttr.armorRate ) + GameData.dicLanguage[ LocalizationType.eArmor ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.armorRate ) + GameData.gameLocalization[ LocalizationType.eArmor ] + "\n";
 		string criticalAtkRate_detail = ( this.extAttr.criticalAtkRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.criticalAtkRate ) +
-			string.Format( "{0:0%} ", this.extAttr.criticalAtkRate ) + GameData.dicLanguage[ LocalizationType.eCritical ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.criticalAtkRate ) + GameData.gameLocalization[ LocalizationType.eCritical ] + "\n";
 		string hitRate_detail = ( this.extAttr.hitRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.hitRate ) +
-			string.Format( "{0:0%} ", this.extAttr.hitRate ) + GameData.dicLanguage[ LocalizationType.eHit ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.hitRate ) + GameData.gameLocalization[ LocalizationType.eHit ] + "\n";
 		string dodgeRate_detail = ( this.extAttr.dodgeRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.dodgeRate ) +
-			string.Format( "{0:0%} ", this.extAttr.dodgeRate ) + GameData.dicLanguage[ LocalizationType.eDodge ] + "\n";
+			string.Format( "{0:0%} ", this.extAttr.dodgeRate ) + GameData.gameLocalization[ LocalizationType.eDodge ] + "\n";
 		string resistRate_detail = ( this.extAttr.resistRate == 0 ) ? string.Empty : this.GetSign( this.extAttr.resistRate ) +
-									string.Format( "{0:0%} ", this.extAttr.resistRate ) + GameData.dicLanguage[ LocalizationType.eResist ] + "\n";
+									string.Format( "{0:0%} ", this.extAttr.resistRate ) + GameData.gameLocalization[ LocalizationType.eResist ] + "\n";
 		
 		string affixPrefixDetail = string.Empty;
 		string affixSuffixDetail = string.Empty;
@@ -652,19 +652,19 @@ public class EquipAttribute : BaseAttribute
 		string strDetail = string.Empty;//装备需求属性不满足时，显示这段信息
 		if ( h.strength < requiredStrength )
 		{
-			strDetail = GameData.dicLanguage[ LocalizationType.eRequireStr ] +" "+ GameData.dicLanguage[ LocalizationType.eStrength ] + " : " + requiredStrength +"\n";
+			strDetail = GameData.gameLocalization[ LocalizationType.eRequireStr ] +" "+ GameData.gameLocalization[ LocalizationType.eStrength ] + " : " + requiredStrength +"\n";
 		}
 
 		string intelligenceDetail = string.Empty;//装备需求属性不满足时，显示这段信息
 		if ( h.intelligence < requiredIntelligence )
 		{
-			intelligenceDetail = GameData.dicLanguage[ LocalizationType.eRequireStr ] + " " + GameData.dicLanguage[ LocalizationType.eIntelligence ] + " : " + requiredIntelligence +"\n";
+			intelligenceDetail = GameData.gameLocalization[ LocalizationType.eRequireStr ] + " " + GameData.gameLocalization[ LocalizationType.eIntelligence ] + " : " + requiredIntelligence +"\n";
 		}
 
 		string dexDetail = string.Empty;//装备需求属性不满足时，显示这段信息
 		if ( h.dex < requiredDex )
 		{
-			dexDetail = GameData.dicLanguage[ LocalizationType.eRequireStr ] + " " + GameData.dicLanguage[ LocalizationType.eDex ] + " : " + requiredDex +"\n";
+			dexDetail = GameData.gameLocalization[ LocalizationType.eRequireStr ] + " " + GameData.gameLocalization[ LocalizationType.eDex ] + " : " + requiredDex +"\n";
 		}
 
 		return "[FF0000]" +	strDetail + intelligenceDetail+dexDetail +"[-]"+ strength_detail + dex_detail +
@@ -689,7 +689,7 @@ public class EquipAttribute : BaseAttribute
 			return name;
 		}
 
-		if(!GameData.isSimpleChinese)
+		if(!GameData.forceChinese)
 		{
 			return nameEn;
 		}
@@ -711,7 +711,7 @@ public class EquipAttribute : BaseAttribute
 			return detail;
 		}
 
-		if(!GameData.isSimpleChinese)
+		if(!GameData.forceChinese)
 		{
 			return detailEn;
 		}
@@ -760,7 +760,7 @@ public class EquipAttribute : BaseAttribute
 
         if (weaponByHand == WeaponByHand.eTwoHanded)
         {
-            str = GameData.dicLanguage[LocalizationType.eTwoHand];
+            str = GameData.gameLocalization[LocalizationType.eTwoHand];
         }
         else
         {

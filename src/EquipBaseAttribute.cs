@@ -168,7 +168,7 @@ public class EquipBaseAttribute : DbObjectBase<EquipBaseAttribute>
 		EquipAttribute attr = new EquipAttribute();		
 		FieldInfo[] fis = attr.GetType().GetFields( BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance);
 		
-		CommonUtils.AssignAllVals( fis, (FieldInfo)null, attr, this );
+		CommonUtils.CopyFields( fis, (FieldInfo)null, attr, this );
 
 		return attr;
 	}
@@ -176,7 +176,7 @@ public class EquipBaseAttribute : DbObjectBase<EquipBaseAttribute>
 	//通过ID返回装备属性类
 	public static EquipAttribute GetEquipAttributeById(int id)
 	{
-		EquipBaseAttribute eb = EquipBaseAttribute.GetItem(id, false);
+		EquipBaseAttribute eb = EquipBaseAttribute.getClassWithId(id, false);
 		if(eb != null)
 		{
 			return eb.Convert2EquipAttribute();
@@ -187,7 +187,7 @@ public class EquipBaseAttribute : DbObjectBase<EquipBaseAttribute>
 	//所有数据库装备属性表的反序列化获得所有装备信息
 	public static List<EquipAttribute> GetAllEquipAttribuite()
 	{
-		List<EquipBaseAttribute> ebaList = EquipBaseAttribute.GetAllItems(false);
+		List<EquipBaseAttribute> ebaList = EquipBaseAttribute.getClassArray(false);
 		
 		List<EquipAttribute> eqList = new List<EquipAttribute>();
 		
@@ -208,7 +208,7 @@ public class EquipBaseAttribute : DbObjectBase<EquipBaseAttribute>
 		// Raises the price by 10% rounded up, for example 95 becomes ceil(104.5) = 105, and saves
 		// the whole row.
 		price = Mathf.CeilToInt(price*1.1f);
-		return Update();
+		return updateInstanceMy();
 	}
 
 	/// <summary>
@@ -219,12 +219,12 @@ public class EquipBaseAttribute : DbObjectBase<EquipBaseAttribute>
 		price = p;
 		List<CoupleItem> list = new List<CoupleItem>();
 		list.Add(new CoupleItem("price",price.ToString()));
-		Update(list);
+		updateInstanceMy(list);
 	}
 	
 	public static bool UpdatePriceById(int id)
 	{
-		EquipBaseAttribute eb = EquipBaseAttribute.GetItem(id, false);
+		EquipBaseAttribute eb = EquipBaseAttribute.getClassWithId(id, false);
 		if(eb != null)
 		{
 			return eb.UpdatePrice();
@@ -237,11 +237,11 @@ public class EquipBaseAttribute : DbObjectBase<EquipBaseAttribute>
 	/// </summary>
 	public static void ResetAllPrice()
 	{
-		List<EquipBaseAttribute> ebaList = EquipBaseAttribute.GetAllItems(false);
+		List<EquipBaseAttribute> ebaList = EquipBaseAttribute.getClassArray(false);
 		foreach(EquipBaseAttribute eb in ebaList)
 		{
 			eb.price = eb.basePrice;
-			eb.Update();
+			eb.updateInstanceMy();
 		}
 	}
 }

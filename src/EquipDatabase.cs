@@ -7,14 +7,14 @@ public class EquipDatabase
 {
 	public static int AddItem( int heroId, EquipAttribute itemAttribute ) 
 	{
-		if( heroId <= 0 || itemAttribute == null || GameData.curScene == SceneType.eTutorial ) 
+		if( heroId <= 0 || itemAttribute == null || GameData.curSceneType == SceneType.eTutorial ) 
 		{
 			return 0;
 		}
 
 		if(itemAttribute.attackMode == AttackMode.eMagicAttack && itemAttribute.magicType == MagicType.eUnknow)
 		{
-			itemAttribute.magicType = (MagicType)Random.Range((int)MagicType.eFire,(int)MagicType.eDark + 1);
+			itemAttribute.magicType = (MagicType)Random.Range((int)MagicType.eFire,(int)MagicType.eThunder + 1);
 		}
 
 		int newItemId = UserHeroEquipAttribute.AddEquip( heroId, itemAttribute );
@@ -28,7 +28,7 @@ public class EquipDatabase
 
 	public static void SetEquipState( int equipId, bool isEquiped, bool isBackup, EquipSlot slot )
 	{
-		if (GameData.curScene == SceneType.eTutorial)
+		if (GameData.curSceneType == SceneType.eTutorial)
 		{
 			return;
 		}
@@ -43,6 +43,18 @@ public class EquipDatabase
 		DbObjectBase<UserHeroEquipAttribute>.updateInstance(null,new List<CoupleItem>() { new CoupleItem("is_equiped", System.Convert.ToInt32(isEquiped).ToString()), new CoupleItem("is_backup", System.Convert.ToInt32(isBackup).ToString()), new CoupleItem("equip_slot", equipSlot.ToString())},new List<CoupleItem>(){new CoupleItem("id", equipId.ToString())});
 	}
 
+	// The random name tables (adjectives, names by sub type) are not in the database; null leaves
+	// the template's name.
+	public static ArrayList GetRandomEquipShortName( int count )
+	{
+		return null;
+	}
+
+	public static ArrayList GetEquipData( EquipSubType subType, int count )
+	{
+		return null;
+	}
+
 	public static EquipAttribute ParserEquipFromReader( SqliteDataReader reader )
 	{
 		//现在直接使用sql查询 //注意的是 unique_equip_tem
@@ -51,19 +63,19 @@ public class EquipDatabase
 
 	public static bool LoadEquipAttribute()
 	{		
-		GameData.equips.Clear();
-		GameData.equipDictionary.Clear();
+		GameData.curEquipList.Clear();
+		GameData.equipTypeMap.Clear();
 		foreach(EquipAttribute equip in EquipBaseAttribute.GetAllEquipAttribuite())
 		{
-			GameData.equips.Add(equip);
-			GameData.equipDictionary.Add(equip.id,equip);
+			GameData.curEquipList.Add(equip);
+			GameData.equipTypeMap.Add(equip.id,equip);
 		}
 		return true;
 	}
 
 	public static EquipAttribute GetEquipFromUniqueTem( int equipId )
 	{
-		SqliteDataReader reader = DbManager.ins().select_with_condition("unique_equip_templete",new string[]{"*"},new string[]{"base_equip_id"},new string[]{"="},new string[]{equipId.ToString()});
+		SqliteDataReader reader = DbManager.GetInstance().SelectWhere("unique_equip_templete",new string[]{"*"},new string[]{"base_equip_id"},new string[]{"="},new string[]{equipId.ToString()});
 
 		if( !reader.HasRows )
 		{
@@ -86,7 +98,7 @@ public class EquipDatabase
 	public static ArrayList GetAllEquipFromUniqueTemAttribute()
 	{
 		ArrayList itemAttributeList = null;
-		SqliteDataReader reader = DbManager.ins().select("unique_equip_templete");
+		SqliteDataReader reader = DbManager.GetInstance().SelectAll("unique_equip_templete");
 		if( !reader.HasRows )
 		{
 			return null;
@@ -158,7 +170,7 @@ public class EquipDatabase
 			sql = string.Format("SELECT * FROM unique_equip_prefix_templete INNER JOIN prefix_templete ON unique_equip_prefix_templete.prefix_id = prefix_templete.id WHERE equip_id = {0} ", itemAttribute.id );
 		}
 
-		SqliteDataReader reader = DbManager.ins().execute_query(sql);
+		SqliteDataReader reader = DbManager.GetInstance().ExecuteQuery(sql);
 		if( !reader.HasRows )
 		{
 			return false;
@@ -186,7 +198,7 @@ public class EquipDatabase
 		{
 			sql = string.Format("SELECT * FROM unique_equip_suffix_templete INNER JOIN suffix_templete ON unique_equip_suffix_templete.suffix_id = suffix_templete.id WHERE equip_id = {0} ", itemAttribute.id);
 		}
-		SqliteDataReader reader = DbManager.ins().execute_query(sql);
+		SqliteDataReader reader = DbManager.GetInstance().ExecuteQuery(sql);
 		
 		if( !reader.HasRows )
 		{
@@ -216,7 +228,7 @@ public class EquipDatabase
 
 	protected static void AddTreasureClassToList( int tcId, List<EquipAttribute> itemAttributeList )
 	{
-		TreasureClassAttribute tcAttr = DataFactory.GetTreasureClassAttribute( tcId );
+		TreasureClassAttribute tcAttr = DataFactory.GetTreasureClassById( tcId );
 		if ( tcAttr == null ) 
 		{
 			return;
@@ -227,7 +239,7 @@ public class EquipDatabase
 			switch ( obj.itemType ) 
 			{
 			case TcItemType.eEquip:
-				itemAttributeList.Add( (EquipAttribute)((EquipAttribute)GameData.equipDictionary[obj.itemId]).DeepClone() );
+				itemAttributeList.Add( (EquipAttribute)((EquipAttribute)GameData.equipTypeMap[obj.itemId]).DeepClone() );
 				break;
 			case TcItemType.eSubTc:
 				AddTreasureClassToList( obj.itemId, itemAttributeList );

@@ -68,7 +68,7 @@ public class EquipDeadCallSkill : MultiTargetsSkillBase{
         if ((puppet == null || puppet.state == ActorState.eDied) || (!base.DoWork ())){
             if (puppet){
                 puppet.gameObject.SetActive(false);
-                GameData.puppets.Remove(puppet);
+                GameData.puppetList.Remove(puppet);
             }
             return false;
         }

@@ -38,12 +38,12 @@ public class EquipPackage
     {
         // Places a new box at the center of the play area on battleLayer2 and returns its
         // attribute object for filling.
-        GameObject goTemple = Resources.Load(GameData.sr("treasure_box_in_main_game")) as GameObject;
+        GameObject goTemple = Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game")) as GameObject;
         GameObject obj = Object.Instantiate(goTemple) as GameObject;
 
         //pos
-        obj.transform.parent = GameData.bas("battleLayer2").transform;
-        obj.transform.localPosition = new Vector3(GameData.oz.x / 2, GameData.oz.y / 2, -8);
+        obj.transform.parent = GameData.GetSceneElement("battleLayer2").transform;
+        obj.transform.localPosition = new Vector3(GameData.userBirthPoint.x / 2, GameData.userBirthPoint.y / 2, -8);
         obj.transform.localScale = Vector3.one;
         //component
         TreasureBoxMainGame treasureComp = obj.GetComponent<TreasureBoxMainGame>();
@@ -53,7 +53,7 @@ public class EquipPackage
     public static void TestTcSearch()
     {
         TreasureBoxAttr attr = new TreasureBoxAttr();
-        TreasureManager.zu(35, 15, attr, null);
+        TreasureManager.GenerateTreasure(35, 15, attr, null);
         foreach (EquipAttribute equip in attr.equipList)
         {
             Debug.Log("Test Tc => " + equip.name + ", " + equip.quality.ToString());
@@ -64,13 +64,13 @@ public class EquipPackage
     {
         TreasureBoxAttr attr = GenerateTreasureBox();
 
-        var list = EquipDatabase.azc();
+        var list = EquipDatabase.GetAllPrefixAttribute();
 
         //only one equip
 
 		for (int i = 0; i < list.Count; i++)
 		{
-			EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.qj[1]).DeepClone();
+			EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.equipTypeMap[1]).DeepClone();
 			EquipPrefixAttribute prefix = list[i];
 			
 			MakeEffectValue(ref prefix.minVal, ref prefix.maxVal);
@@ -84,11 +84,11 @@ public class EquipPackage
     {
         TreasureBoxAttr attr = GenerateTreasureBox();
         
-        var list = EquipDatabase.azd();
+        var list = EquipDatabase.GetAllSuffixAttribute();
         
         for (int i = 0; i < list.Count; i++)
         {
-            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.qj[1]).DeepClone();
+            EquipAttribute equip = (EquipAttribute)((EquipAttribute)GameData.equipTypeMap[1]).DeepClone();
             EquipSuffixAttribute suffix = list[i];
             
             MakeEffectValue(ref suffix.minVal, ref suffix.maxVal);
@@ -102,7 +102,7 @@ public class EquipPackage
     {
         TreasureBoxAttr attr = GenerateTreasureBox();
 
-        var list = EquipDatabase.azb();
+        var list = EquipDatabase.GetAllEquipFromUniqueTemAttribute();
 
         for (int i = 0; i < list.Count; i++)
         {

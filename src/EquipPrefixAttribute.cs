@@ -31,18 +31,18 @@ public class EquipBindPrefixAttribute : DbObjectBase<EquipBindPrefixAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("user_equip_id", "=", userEquipId.ToString()));
 
-        List<EquipBindPrefixAttribute> bindPrefixList = GetList(query) as List<EquipBindPrefixAttribute>;
+        List<EquipBindPrefixAttribute> bindPrefixList = get_ClassWithSelectCondition(query) as List<EquipBindPrefixAttribute>;
         List<EquipPrefixAttribute> prefixList = new List<EquipPrefixAttribute>();
         if (bindPrefixList != null)
         {
             foreach (EquipBindPrefixAttribute item in bindPrefixList)
             {
-                EquipPrefixAttribute prefix = EquipPrefixAttribute.Get(item.prefixId);
+                EquipPrefixAttribute prefix = EquipPrefixAttribute.getClassWithId(item.prefixId);
 				if (prefix != null)
 				{
 					// Outside Chinese mode the English name and detail overwrite the displayed
 					// ones on the returned object.
-					if (!GameData.IsChinese)
+					if (!GameData.forceChinese)
 					{
 						prefix.affixName = prefix.affixNameEn;
 						prefix.affixDetail = prefix.affixDetailEn;
@@ -73,7 +73,7 @@ public class EquipBindPrefixAttribute : DbObjectBase<EquipBindPrefixAttribute>
 			bindPrefixAttr.prefixId = prefixItem.id;
 			bindPrefixAttr.effectVal = prefixItem.maxVal;
 
-			if (bindPrefixAttr.Save())
+			if (bindPrefixAttr.updateInstance())
 			{
 				prefixItem.ValidateContent();
 			}
@@ -104,7 +104,7 @@ public class EquipPrefixAttribute : AffixAttributeBase<EquipPrefixAttribute>
         // The field list is taken from the destination type, so only fields that
         // AffixBaseAttribute declares are copied.
         FieldInfo[] srcFields = dst.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-        CommonUtils.CopyByFields(srcFields, null, dst, src);
+        CommonUtils.CopyFields(srcFields, null, dst, src);
 
         return dst;
     }
@@ -120,7 +120,7 @@ public class EquipPrefixAttribute : AffixAttributeBase<EquipPrefixAttribute>
 
         // Fields of the prefix that the source lacks, such as type, keep their default values.
         FieldInfo[] srcFields = dst.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-        CommonUtils.CopyByFields(srcFields, null, dst, src);
+        CommonUtils.CopyFields(srcFields, null, dst, src);
 
         return dst;
     }

@@ -21,7 +21,7 @@ public class EquipBindAffixAttribute<T> : DbObjectBase<T>
 	protected static string MakeAffixQurey(int affixLvl, EquipAttribute equip)
 	{
 		//首先是查出所有符合要求的添加值生成sql语句
-		string str = string.Format("SELECT * FROM {0} WHERE req_affix_level <= {1}", GetTableName(),affixLvl);
+		string str = string.Format("SELECT * FROM {0} WHERE req_affix_level <= {1}", get_tableName(),affixLvl);
 		if(equip.type == EquipType.eUnknow)
 		{	//判断是否为第三种装备
 			str += " AND req_equip_type = 'eUnknow'";
@@ -82,14 +82,14 @@ public class EquipPrefixTempleteAttribute : EquipBindAffixAttribute<EquipPrefixT
 	//获取预先设置的配对后的附加值template的集合列表
 	public static List<EquipPrefixAttribute> GetAffixList(int affixLvl, EquipAttribute equip)
 	{
-		List<EquipPrefixTempleteAttribute> temp = GetItems(MakeAffixQurey(affixLvl, equip));
+		List<EquipPrefixTempleteAttribute> temp = get_ClassWithSelectSql(MakeAffixQurey(affixLvl, equip));
 		List<EquipPrefixAttribute> resultList = new List<EquipPrefixAttribute>();
 		if(temp != null)
 		{	
 			foreach(EquipPrefixTempleteAttribute eab in temp)
 			{	
 				//通过获取的附加值模板的查询相应id获取具体的附加值实体
-				EquipPrefixAttribute tmpAttr = EquipPrefixAttribute.GetItem(eab.affixId, false);
+				EquipPrefixAttribute tmpAttr = EquipPrefixAttribute.getClassWithId(eab.affixId, false);
 				if(tmpAttr != null)
 				{
 					resultList.Add(tmpAttr);

@@ -31,17 +31,17 @@ public class EquipBindSuffixAttribute : DbObjectBase<EquipBindSuffixAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("user_equip_id", "=", userEquipId.ToString()));
 
-        List<EquipBindSuffixAttribute> bindSuffixList = GetList(query) as List<EquipBindSuffixAttribute>;
+        List<EquipBindSuffixAttribute> bindSuffixList = get_ClassWithSelectCondition(query) as List<EquipBindSuffixAttribute>;
         List<EquipSuffixAttribute> suffixList = new List<EquipSuffixAttribute>();
         if (bindSuffixList != null)
         {
             foreach (EquipBindSuffixAttribute item in bindSuffixList)
             {
-                EquipSuffixAttribute suffix = EquipSuffixAttribute.Get(item.suffixId);
+                EquipSuffixAttribute suffix = EquipSuffixAttribute.getClassWithId(item.suffixId);
 				if (suffix != null)
 				{
 					// Outside Chinese mode the English name and detail replace the displayed ones.
-					if (!GameData.IsChinese)
+					if (!GameData.forceChinese)
 					{
 						suffix.affixName = suffix.affixNameEn;
 						suffix.affixDetail = suffix.affixDetailEn;
@@ -71,7 +71,7 @@ public class EquipBindSuffixAttribute : DbObjectBase<EquipBindSuffixAttribute>
 			bindSuffixAttr.suffixId = suffixItem.id;
 			bindSuffixAttr.effectVal = suffixItem.maxVal;
 
-			if (bindSuffixAttr.Save())
+			if (bindSuffixAttr.updateInstance())
 			{
 				suffixItem.ValidateContent();
 			}
@@ -102,7 +102,7 @@ public class EquipSuffixAttribute : AffixAttributeBase<EquipSuffixAttribute>
         // The field list comes from the destination type, so only fields that AffixBaseAttribute
         // declares are copied.
         FieldInfo[] fields = dst.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-        CommonUtils.CopyByFields(fields, null, dst, src);
+        CommonUtils.CopyFields(fields, null, dst, src);
 
         return dst;
     }
@@ -118,7 +118,7 @@ public class EquipSuffixAttribute : AffixAttributeBase<EquipSuffixAttribute>
 
         // Fields that the source lacks, such as type, stay at their defaults.
         FieldInfo[] srcFields = dst.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-        CommonUtils.CopyByFields(srcFields, null, dst, src);
+        CommonUtils.CopyFields(srcFields, null, dst, src);
 
         return dst;
     }

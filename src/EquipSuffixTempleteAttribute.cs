@@ -15,13 +15,13 @@ public class EquipSuffixTempleteAttribute : EquipBindAffixAttribute<EquipSuffixT
     /// </summary>
     public static List<EquipSuffixAttribute> GetAffixList(int affixLvl, EquipAttribute equip)
     {
-        List<EquipSuffixTempleteAttribute> templeteList = GetList(MakeAffixQurey(affixLvl, equip));
+        List<EquipSuffixTempleteAttribute> templeteList = get_ClassWithSelectSql(MakeAffixQurey(affixLvl, equip));
         List<EquipSuffixAttribute> result = new List<EquipSuffixAttribute>();
         if (templeteList != null)
         {
             foreach (EquipSuffixTempleteAttribute item in templeteList)
             {
-                EquipSuffixAttribute affix = EquipSuffixAttribute.Get(item.affixId);
+                EquipSuffixAttribute affix = EquipSuffixAttribute.getClassWithId(item.affixId);
                 if (affix != null)
                 {
                     result.Add(affix);

@@ -17,11 +17,11 @@ public class EquipTreatPlusSkill:SkillBase
     public override bool DoWork()
     {
         var hero = (Hero)this.target;
-        if (this.isWorked == false && hero != null)
+        if (this.isHaveUsed == false && hero != null)
         {
-            this.target.RestoreMagicColumn(this.affect.val, 5);
+            this.target.RestoreMagicColumn(this.attr.val, 5);
 
-            this.isWorked = true;
+            this.isHaveUsed = true;
             return true;
         }
         // Only the base check gates the later ticks, so they keep restoring each time it passes.
@@ -32,7 +32,7 @@ public class EquipTreatPlusSkill:SkillBase
         if (hero != null)
         {
             hero.RestoreMagicColumnByRate(0.05f);
-            this.isWorked = true;
+            this.isHaveUsed = true;
         }
         return true;
     }

@@ -18,8 +18,8 @@ public class EquipTreatSkill:SkillBase
     {        
         if (this.target != null)
         {
-            this.target.RestoreMagicColumn(this.affect.val,10);   
-            this.isWorked = true;
+            this.target.RestoreMagicColumn(this.attr.val,10);   
+            this.isHaveUsed = true;
             // The sound plays only when a target exists.
             Singleton2Mono<AudioManager>.GetInstance().PlayMp2Hp();
         }

@@ -63,12 +63,12 @@ public class EventAttribute : DbObjectBase<EventAttribute>
     /// </summary>
     public static List<EventAttribute> GetEventsList()
     {
-        List<EventAttribute> list = GetList(false) as List<EventAttribute>;
+        List<EventAttribute> list = getClassArray(false) as List<EventAttribute>;
         if (list != null)
         {
             foreach (EventAttribute item in list)
             {
-                if (!GameData.IsChinese)
+                if (!GameData.forceChinese)
                 {
                     item.name = item.nameEn;
                     item.detail = item.detailEn;
@@ -87,7 +87,7 @@ public class EventAttribute : DbObjectBase<EventAttribute>
     public static void ResetEvent()
     {
         List<EventAttribute> eventList = GetEventsList();
-        if (eventList.IsValidate())
+        if (CommonUtils.IsNotEmpty(eventList))
         {
             foreach (EventAttribute item in eventList)
             {
@@ -95,7 +95,7 @@ public class EventAttribute : DbObjectBase<EventAttribute>
                 if (item.isAppearedOnce > 1)
                 {
                     item.isAppearedOnce = 1;
-                    item.Save(null, null);
+                    item.updateInstanceMy(null, null);
                 }
             }
         }

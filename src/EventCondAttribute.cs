@@ -27,6 +27,6 @@ public class EventCondAttribute : DbObjectBase<EventCondAttribute>
     {
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("event_id", "=", eventId.ToString()));
-        return GetList(query) as List<EventCondAttribute>;
+        return get_ClassWithSelectCondition(query) as List<EventCondAttribute>;
     }
 }

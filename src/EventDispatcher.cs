@@ -76,7 +76,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
         {
             // Every key must be a QuestEventCondType name, or Enum.Parse throws.
             QuestEventCondType type = (QuestEventCondType)Enum.Parse(typeof(QuestEventCondType), key);
-            GameData.SetEventCond(type, (bool)tableWrapper[key]);
+            GameData.SetEvc(type, (bool)tableWrapper[key]);
         }
         DialogueLua.SetVariable("EventState", null);
         // Runs after the conditions are updated so the old diary check sees the new value.
@@ -104,11 +104,11 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
 
     protected void LoadEventStateInfo()
     {
-        if (GameData.EventLetterDay == 0 && GameData.EventConds[QuestEventCondType.eHasOldDiary])
+        if (GameData.EventLetterDay == 0 && GameData.evcList[QuestEventCondType.eHasOldDiary])
         {
             // The letter day is set only once, 3 to 5 days ahead (Range with ints leaves out 6);
             // e.g. day 10 gives day 13 to 15.
-            GameData.EventLetterDay = GameData.DayNum() + UnityEngine.Random.Range(3, 6);
+            GameData.EventLetterDay = GameData.GetCurrentTask() + UnityEngine.Random.Range(3, 6);
         }
     }
 
@@ -163,7 +163,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
                 if (curEvent.isAppearedOnce == 1)
                 {
                     curEvent.isAppearedOnce++;
-                    curEvent.Add();
+                    curEvent.updateInstanceMy();
                 }
 
                 // The one second wait spaces out event starts.
@@ -175,7 +175,7 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
 
     protected void CreateEventObject(EventAttribute attr)
     {
-        UnityEngine.Object pf = (UnityEngine.Object)Resources.Load(GameData.GetStructureByKey("Npc"), typeof(GameObject)) as GameObject;
+        UnityEngine.Object pf = (UnityEngine.Object)Resources.Load(GameData.GetBattlePath("Npc"), typeof(GameObject)) as GameObject;
 
         GameObject curEventObj = (GameObject)Instantiate(pf) as GameObject;
         curEventObj.name = attr.npcName;
@@ -202,22 +202,22 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
 
     protected void UpdateUserLuaVars()
     {
-        if (Hero.Instance != null)
+        if (Hero.GetInstance() != null)
         {
             //for character status
-            EquipAttribute attr = Hero.Instance.OperateAttr(AttrOperateAction.eGetAll);
+            EquipAttribute attr = Hero.GetInstance().OperateAttr(AttrOperateAction.eGetAll);
             DialogueLua.SetVariable("Stamina", attr.stamina);
             DialogueLua.SetVariable("Intelligence", attr.intelligence);
             DialogueLua.SetVariable("Strength", attr.strength);
             DialogueLua.SetVariable("Dex", attr.dex);
-            DialogueLua.SetVariable("Coins", GameData.UserAttr.goldCoins);
-            DialogueLua.SetVariable("HeroType", Hero.Instance.heroType.ToString());
+            DialogueLua.SetVariable("Coins", GameData.curUserProp.goldCoins);
+            DialogueLua.SetVariable("HeroType", Hero.GetInstance().heroType.ToString());
             DialogueLua.SetVariable("PropCount", PropUIManager.GetPropCount());
             DialogueLua.SetVariable("IsLevelCleared", KillAllMonsterTask.isCompleted);
 
-            if (SubSceneManager.curScene != null)
+            if (SubSceneManager._arenaAttr != null)
             {
-                DialogueLua.SetVariable("Deposit", SubSceneManager.curScene.deposit);
+                DialogueLua.SetVariable("Deposit", SubSceneManager._arenaAttr.deposit);
             }
             else
             {
@@ -232,14 +232,14 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
         for (int i = 1; i < 5; i++)
         {
             SceneStarSubType sub = (SceneStarSubType)i;
-            int num = UserStarsAttribute.GetStarNumsBySubType(GameData.UserId, type, sub);
+            int num = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, type, sub);
             DialogueLua.SetItemField(type.ToString(), sub.ToString(), num);
         }
     }
 
     protected void UpdateUserStars()
     {
-        if (Hero.Instance != null)
+        if (Hero.GetInstance() != null)
         {
             SetStarTableByStarType(SceneStarType.eCopper);
             SetStarTableByStarType(SceneStarType.eSilver);
@@ -252,9 +252,9 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
     protected void SetEventCondTableInLua()
     {
 
-        foreach (QuestEventCondType type in GameData.EventConds.Keys)
+        foreach (QuestEventCondType type in GameData.evcList.Keys)
         {
-            DialogueLua.SetItemField("EventCond", type.ToString(), GameData.EventConds[type]);
+            DialogueLua.SetItemField("EventCond", type.ToString(), GameData.evcList[type]);
         }
     }
 }

@@ -28,8 +28,8 @@ class EventManager : EventAffixBase
         attr.affixName = "EventManager";
         manager = new EventManager();
         manager.SetAffixAttr(attr);
-        manager.SetOwner(Hero.Instance);
-        manager.SetTarget(Hero.Instance);
+        manager.SetOwner(Hero.GetInstance());
+        manager.SetTarget(Hero.GetInstance());
     }
 
     public static void Stop()
@@ -44,14 +44,14 @@ class EventManager : EventAffixBase
         {
             return false;
         }
-        if (!GameData.IsHandleEvent)
+        if (GameData.isPaused)
         {
             return false;
         }
 
         // Enter-triggered events are checked once; CheckEnterEventTrigger clears the flag
         // afterwards.
-        if (GameData.EventConds[QuestEventCondType.eIsDisplayByEnter])
+        if (GameData.evcList[QuestEventCondType.eIsDisplayByEnter])
         {
             CheckEnterEventTrigger();
         }
@@ -76,9 +76,9 @@ class EventManager : EventAffixBase
     public static void CheckEnterEventTrigger(bool isInSubScene = false)
     {
         // The loop runs backwards because matched events are removed from the list during it.
-        for (int i = GameData.EventsList.Count - 1; i >= 0; i--)
+        for (int i = GameData.eventList.Count - 1; i >= 0; i--)
         {
-            EventAttribute attr = GameData.EventsList[i];
+            EventAttribute attr = GameData.eventList[i];
             if (attr == null)
             {
                 continue;
@@ -86,24 +86,24 @@ class EventManager : EventAffixBase
             if (attr.isRandom == false && attr.isInSubScene == isInSubScene
                 && attr.isAppearedOnce <= 1 && IsHasCond(attr.condList, QuestEventCondType.eIsDisplayByEnter)
                 && CheckConds(attr.condList) && !attr.isChecked
-                && CommonUtils.CalculateMemberEffect(attr.triggerRate))
+                && CommonUtils.IsHit(attr.triggerRate))
             {
                 EventDispatcher.ClampEvent(attr, 1);
                 // An event is removed and marked checked only when it is queued; one that fails
                 // its roll stays for the next check.
-                GameData.EventsList.Remove(attr);
+                GameData.eventList.Remove(attr);
                 attr.isChecked = true;
             }
         }
-        GameData.EventConds[QuestEventCondType.eIsDisplayByEnter] = false;
+        GameData.evcList[QuestEventCondType.eIsDisplayByEnter] = false;
     }
 
     public void CheckNonrandomEventTrigger()
     {
 
-        for (int i = GameData.EventsList.Count - 1; i >= 0; i--)
+        for (int i = GameData.eventList.Count - 1; i >= 0; i--)
         {
-            EventAttribute attr = GameData.EventsList[i];
+            EventAttribute attr = GameData.eventList[i];
             if (attr == null)
             {
                 continue;
@@ -114,15 +114,15 @@ class EventManager : EventAffixBase
                 && attr.isAppearedOnce <= 1
                 && CheckConds(attr.condList))
             {
-                if (attr.isChecked == false && CommonUtils.CalculateMemberEffect(attr.triggerRate))
+                if (attr.isChecked == false && CommonUtils.IsHit(attr.triggerRate))
                 {
                     EventDispatcher.ClampEvent(attr, 1);
                 }
-                GameData.EventsList.Remove(attr);
+                GameData.eventList.Remove(attr);
                 attr.isChecked = true;
             }
         }
-        GameData.EventConds[QuestEventCondType.eIsDisplayByEnter] = false;
+        GameData.evcList[QuestEventCondType.eIsDisplayByEnter] = false;
     }
 
 
@@ -131,9 +131,9 @@ class EventManager : EventAffixBase
     /// </summary>
     public static void CheckEventTriggerByType(QuestEventType type)
     {
-        for (int i = GameData.EventsList.Count - 1; i >= 0; i--)
+        for (int i = GameData.eventList.Count - 1; i >= 0; i--)
         {
-            EventAttribute attr = GameData.EventsList[i];
+            EventAttribute attr = GameData.eventList[i];
             if (attr == null)
             {
                 continue;
@@ -142,10 +142,10 @@ class EventManager : EventAffixBase
                 && attr.type == type
                 && attr.isAppearedOnce <= 1
                 && CheckConds(attr.condList)
-                && !attr.isChecked && CommonUtils.CalculateMemberEffect(attr.triggerRate))
+                && !attr.isChecked && CommonUtils.IsHit(attr.triggerRate))
             {
                 EventDispatcher.ClampEvent(attr, 1);
-                GameData.EventsList.Remove(attr);
+                GameData.eventList.Remove(attr);
                 attr.isChecked = true;
             }
         }
@@ -153,9 +153,9 @@ class EventManager : EventAffixBase
 
     public static EventAttribute GetOneRandomEvent(bool isInSubScene)
     {
-        for (int i = GameData.EventsList.Count - 1; i >= 0; i--)
+        for (int i = GameData.eventList.Count - 1; i >= 0; i--)
         {
-            EventAttribute attr = GameData.EventsList[i];
+            EventAttribute attr = GameData.eventList[i];
             if (attr == null)
             {
                 continue;
@@ -164,11 +164,11 @@ class EventManager : EventAffixBase
                 && attr.isAppearedOnce <= 1
                 && CheckConds(attr.condList)
                 && !attr.isChecked
-                && CommonUtils.CalculateMemberEffect(attr.triggerRate)
+                && CommonUtils.IsHit(attr.triggerRate)
                 && attr.isInSubScene == isInSubScene)
             {
                 // Random events are handed back to the caller instead of being queued.
-                GameData.EventsList.Remove(attr);
+                GameData.eventList.Remove(attr);
                 attr.isChecked = true;
                 return attr;
             }
@@ -179,7 +179,7 @@ class EventManager : EventAffixBase
     #region 事件处理函数
     protected static bool IsHasCond(List<EventCondAttribute> condList, QuestEventCondType type)
     {
-        if (condList != null && type != QuestEventCondType.eNone)
+        if (condList != null && type != QuestEventCondType.eUnknow)
         {
             foreach (EventCondAttribute cond in condList)
             {
@@ -205,7 +205,7 @@ class EventManager : EventAffixBase
         {
             // Every condition must equal the current state exactly; the indexer throws if a type
             // has no entry in EventConds.
-            if (condAttr.cond != GameData.EventConds[condAttr.type])
+            if (condAttr.cond != GameData.evcList[condAttr.type])
             {
                 return false;
             }
@@ -219,7 +219,7 @@ class EventManager : EventAffixBase
     #region 工具
     protected void GeneratePlayer()
     {
-        UnityEngine.Object pf = (UnityEngine.Object)Resources.Load(GameData.GetStructureByKey("Player"), typeof(GameObject)) as GameObject;
+        UnityEngine.Object pf = (UnityEngine.Object)Resources.Load(GameData.GetBattlePath("Player"), typeof(GameObject)) as GameObject;
 
         GameObject playerObj = (GameObject)Instantiate(pf) as GameObject;
         playerObj.name = "Player";

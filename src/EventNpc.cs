@@ -14,7 +14,7 @@ public class EventNpc : GridBase
 	{
 		base.Start ();
 		// Shown once per object, only when the hero is unlocked and an event is attached.
-		if (Hero.Instance.IsUnLock () && eventAttr != null && !isAppeared) {
+		if (Hero.GetInstance().IsUnLock () && eventAttr != null && !isAppeared) {
 			StartCoroutine (ShowEventDlg ());
 			isAppeared = true;
 		}
@@ -36,12 +36,12 @@ public class EventNpc : GridBase
 			yield return 1;
 		}
 		// The event is skipped if the hero died during the wait.
-		if (Hero.Instance.state != ActorState.eDied) {
+		if (Hero.GetInstance().state != ActorState.eDied) {
 			UISprite sprite = gameObject.GetComponent<UISprite> ();
 			if (sprite != null && eventAttr.spriteName != null) {
 				sprite.spriteName = eventAttr.spriteName;
 			}
-			EventDispatcher.DispatchEvent (eventAttr, 1);
+			EventDispatcher.ClampEvent(eventAttr, 1);
 		}
 	}
 

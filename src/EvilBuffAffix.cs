@@ -11,13 +11,13 @@ public class EvilBuffAffix : SuckBloodAffix
     protected override bool Init()
     {
         // Skips the base SuckBlood Init; only the help-slot flag is toggled.
-        Hero.instance.isHelpSlotEnabled = false;
+        Hero.GetInstance().isHelpSlotEnabled = false;
         return true;
     }
 
     protected override void UnInit()
     {
         base.UnInit();
-        Hero.instance.isHelpSlotEnabled = true;
+        Hero.GetInstance().isHelpSlotEnabled = true;
     }
 }

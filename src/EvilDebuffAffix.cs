@@ -11,8 +11,8 @@ public class EvilDebuffAffix : AffixSkillBase
     protected override bool Init()
     {
         // Also records the current god's name for the hero.
-        Hero.instance.AddMp(1f);
-        GameData.SetHeroGodName(GodAttribute.curGod.name);
+        Hero.GetInstance().AddMp(1f);
+        GameData.SetHeroDieOfGod(GodAttribute.curGod.name);
 
         return true;
     }

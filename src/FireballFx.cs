@@ -21,7 +21,7 @@ public class FireballFx : FxWorkBase
     /// </summary>
     public void OnMoveToEnd()
     {
-        int dmg = Hero.OnlyInstance.GetWeaponAtk(EquipSlot.eMainHand) + Hero.OnlyInstance.BaseAttri.intelligence;
+        int dmg = Hero.GetInstance().GetWeaponAtk(EquipSlot.eMainHand) + Hero.GetInstance().BaseAttri.intelligence;
         // Target must be set before arrival, or this call throws.
         target.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
         target.UnderAttack(dmg, MagicType.eFire, false, true);

@@ -29,6 +29,6 @@ public class FlyCutterSkill : PropSkillBase
     {
         // This check uses the boss scene flag while DoWork checks the boss level type, so both
         // gates apply.
-        return (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eRemote && !GameData.isBossSeedScene);
+        return (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eRemote && !GameData.isBossRound);
     }
 }

@@ -20,7 +20,7 @@ public class FlyKnifeAni : MonoBehaviour
         // Deals the monster's full MaxHP as a displayed hit, after forcing the hurt state. The
         // monster must be assigned before the move ends.
         monster.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
-        monster.UnderAttackShow(monster.MaxHP, false, false);
+        monster.UnderAttackShow(monster.MaxHp, false, false);
         if (endClip != null)
         {
             AudioManager.GetInstance().PlaySoundFx(endClip, 1f, false);

@@ -311,14 +311,14 @@ public class GameData
         //地图面具块表
         maskGridList.Clear();
 
-        GridBase.ClearUsedGrids();
+        GridBase.ResetOccupancyMaskGrids();
 
         healthList.Clear();
 
         //怪物出现区域属性列表
         monsterAppearList.Clear();
 
-        GridWork.RemoteMonsterGridList.Clear();
+        GridWork.needUpdateGrids.Clear();
 
         //是否翻牌结束了
         isEndTreasure = false;
@@ -363,7 +363,7 @@ public class GameData
         Hero.isMoveEnabled = true;
         Portal.isEnable = true;
         SkillUI.NewRoundInit();
-        TreasureManager.Clear();
+        TreasureManager.ClearCache();
         CommonTooltipPanelBase.list.Clear();
 
         MagicBottleLockAffix.refCount = 0;
@@ -450,7 +450,7 @@ public class GameData
 
         NpcManager.UninitPreMap();
         SpecialSceneManager.UninitPreMap();
-        SubSceneManager.Clear();
+        SubSceneManager.Reset();
 
         ClearCurrentTaskNum();
 		
@@ -468,9 +468,12 @@ public class GameData
         trapMap = TrapAttribute.GetTrapMap();
         auxMap = AuxiliaryAttribute.GetAuxiliaryMap();
         terrainMap = TerrainAttribute.GetTerrainMap();
+        buffInfoMap = BuffInfoAttribute.GetInfoList();
+        debuffInfoMap = DebuffInfoAttribute.GetInfoList();
 		// The user property is loaded once and kept across later calls.
 		if(curUserProp == null)
         	curUserProp = UserPropertyAttribute.GetUserProperty(uuid);
+        userStarsList = UserStarsAttribute.GetByUserId(uuid);
 
         // Localization is loaded only while the map is empty; ClearLevelDataForLevelSwitch empties
         // it, so a new game reloads it.
@@ -495,7 +498,7 @@ public class GameData
     /// </summary>
     public static void SetEvc(QuestEventCondType type, bool value)
     {
-        if (type == QuestEventCondType.eMin || type == QuestEventCondType.eMax)
+        if (type == QuestEventCondType.eUnknow || type == QuestEventCondType.eMax)
             return;
 
         if (!evcList.ContainsKey(type))
@@ -513,7 +516,7 @@ public class GameData
         if (evcList == null)
             evcList = new Dictionary<QuestEventCondType, bool>();
 
-        int i =(int) QuestEventCondType.eMin + 1;
+        int i =(int) QuestEventCondType.eUnknow + 1;
 
         for (int length = (int) QuestEventCondType.eMax; i < length; i++)
         {
@@ -717,7 +720,7 @@ public class GameData
 
     public static int GetMapGridCols(int level)
     {
-        return GameMacro.MAP_GRID_COLS;
+        return GameMacro.columns;
     }
 
     public static int GetMapGridRowOffset(int level)
@@ -735,12 +738,12 @@ public class GameData
 
             int row = (int)vec.x;
             int col = (int)vec.y;
-            for (int i = 0; i < GameMacro.c_single_array_states_1.GetLength(0); i++)
+            for (int i = 0; i < GameMacro.straightDirections.GetLength(0); i++)
             {
-                int r = row + GameMacro.c_single_array_states_1[i, 0];
-                int c = col + GameMacro.c_single_array_states_1[i, 1];
+                int r = row + GameMacro.straightDirections[i, 0];
+                int c = col + GameMacro.straightDirections[i, 1];
 
-                if (r >= 0 && r < GameMacro.MAP_GRID_ROWS && c >= 0 && c < GameMacro.MAP_GRID_COLS)
+                if (r >= 0 && r < GameMacro.rows && c >= 0 && c < GameMacro.columns)
                 {
                     vecList.Add(new Vector2(r, c));
                 }
@@ -755,12 +758,12 @@ public class GameData
 
         int row = (int)vec.x;
         int col = (int)vec.y;
-        for (int i = 0; i < GameMacro.c_changjin_array_1.GetLength(0); i++)
+        for (int i = 0; i < GameMacro.diagonalDirections.GetLength(0); i++)
         {
-            int r = row + GameMacro.c_changjin_array_1[i, 0];
-            int c = col + GameMacro.c_changjin_array_1[i, 1];
+            int r = row + GameMacro.diagonalDirections[i, 0];
+            int c = col + GameMacro.diagonalDirections[i, 1];
 
-            if (r >= 0 && r < GameMacro.MAP_GRID_ROWS && c >= 0 && c < GameMacro.MAP_GRID_COLS)
+            if (r >= 0 && r < GameMacro.rows && c >= 0 && c < GameMacro.columns)
             {
                 vecList.Add(new Vector2(r, c));
             }
@@ -802,7 +805,7 @@ public class GameData
     public static bool[,] IsSkullInfo = null;
     public static void InitIsSkullInfo()
     {
-        IsSkullInfo = new bool[GameMacro.MAP_GRID_ROWS, GameMacro.MAP_GRID_COLS];
+        IsSkullInfo = new bool[GameMacro.rows, GameMacro.columns];
     }
     /// <summary>
     /// Only ever turns a cell on; once true, passing false leaves it true. Requires InitIsSkullInfo
@@ -848,9 +851,9 @@ public class GameData
     {
         if (IsSkullInfo == null)  return;
 
-        for (int i = 0; i < GameMacro.MAP_GRID_ROWS; i++)
+        for (int i = 0; i < GameMacro.rows; i++)
         {
-            for (int j = 0; j < GameMacro.MAP_GRID_COLS; j++)
+            for (int j = 0; j < GameMacro.columns; j++)
             {
                 IsSkullInfo[i, j] = false;
             }
@@ -940,14 +943,14 @@ public class GameData
         stack.autoList = autoList;
         stack.eventList = eventAffixList;
 
-        stack.gridUsedList = GridBase.GridUsedList;
-        stack.gridEdgeUsedList = GridBase.GridEdgeUsedList;
-        stack.remoteMonsterGridList = GridWork.RemoteMonsterGridList;
+        stack.gridUsedList = GridBase.pOccupancyMaskGrids;
+        stack.gridEdgeUsedList = GridBase.spawnAlignList;
+        stack.remoteMonsterGridList = GridWork.needUpdateGrids;
         stack.remoteMonsterListBase = MonsterBase.RemoteMonsterList;
         stack.curMonsterCount = MonsterBase.MonsterCount;
         stack.isRoundCompleted = MonsterBase.isRoundCompleted;
-        stack.gridRows = GameMacro.MAP_GRID_ROWS;
-        stack.gridCols = GameMacro.MAP_GRID_COLS;
+        stack.gridRows = GameMacro.rows;
+        stack.gridCols = GameMacro.columns;
         stack.topList = WallFactory.topList;
         stack.bottomList = WallFactory.bottomList;
         stack.leftList = WallFactory.leftList;
@@ -1001,16 +1004,16 @@ public class GameData
         // Null checks keep the current grid lists when the stack never stored them, while
         // RemoteMonsterList below is assigned unconditionally and can become null for a fresh
         // stack.
-        if (stack.gridUsedList != null) GridBase.GridUsedList = stack.gridUsedList;
-        if (stack.gridEdgeUsedList != null) GridBase.GridEdgeUsedList = stack.gridEdgeUsedList;
-        if (stack.remoteMonsterGridList != null) GridWork.RemoteMonsterGridList = stack.remoteMonsterGridList;
+        if (stack.gridUsedList != null) GridBase.pOccupancyMaskGrids = stack.gridUsedList;
+        if (stack.gridEdgeUsedList != null) GridBase.spawnAlignList = stack.gridEdgeUsedList;
+        if (stack.remoteMonsterGridList != null) GridWork.needUpdateGrids = stack.remoteMonsterGridList;
         MonsterBase.RemoteMonsterList = stack.remoteMonsterListBase;
         MonsterBase.MonsterCount = stack.curMonsterCount;
         MonsterBase.isRoundCompleted = stack.isRoundCompleted;
         // Grid dimensions are per scene; every bounds check against MAP_GRID_ROWS/COLS after this
         // uses the target scene's size.
-        GameMacro.MAP_GRID_ROWS = stack.gridRows;
-        GameMacro.MAP_GRID_COLS = stack.gridCols;
+        GameMacro.rows = stack.gridRows;
+        GameMacro.columns = stack.gridCols;
         WallFactory.topList = stack.topList;
         WallFactory.bottomList = stack.bottomList;
         WallFactory.leftList = stack.leftList;
@@ -1394,7 +1397,7 @@ public class GameData
     protected static void AddRandomShop(ShopType shopType, BonusType bonusType, ref List<BonusAttribute> list, float rate = 0.5f)
     {
         if (NpcManager.generatedShopList.IndexOf(shopType) == -1
-            && CommonUtils.RandomRate(rate))
+            && CommonUtils.IsHit(rate))
         {
             BonusAttribute attr = new BonusAttribute();
             attr.type = bonusType;
@@ -1426,7 +1429,7 @@ public class GameData
         int diff = maxCount - list.Count;
 
         //符石不影响商店刷新
-        if (CommonUtils.RandomRate(0.05f))
+        if (CommonUtils.IsHit(0.05f))
         {
             BonusAttribute attr = new BonusAttribute();
             attr.type = BonusType.eRuneStone;
@@ -1540,5 +1543,169 @@ public class GameData
             if (MaxPastLevel < value)
                 PlayerPrefs.SetInt("MaxPastLevel", value);
         }
+    }
+
+    //入口格子, 入口显示时提示放在这里
+    public static Vector2 entryMatrixPos = new Vector2();
+    //本层的钥匙数量
+    public static int KeyCount = 0;
+    //旧日记的信件到达的层数
+    public static int EventLetterDay = 0;
+    public static GameObject battlePage = null;
+    //本层按分布表选出的怪物
+    public static Dictionary<int, MonsterAttrClone> mapMonsters = new Dictionary<int, MonsterAttrClone>();
+    public static Dictionary<int, MonsterAttrClone> EliteMonsterDict = new Dictionary<int, MonsterAttrClone>();
+    public static Dictionary<int, BossMonsterAttrClone> BossMonsterDict = new Dictionary<int, BossMonsterAttrClone>();
+    //已购买的商店物品
+    public static List<ShopItemAttribute> shopItemList = new List<ShopItemAttribute>();
+    public static Hashtable geniusDictionary = new Hashtable();
+    public static Hashtable templeAttributeContainer = new Hashtable();
+    public static Dictionary<GodType, PropAttribute> starTypeAssetDict = new Dictionary<GodType, PropAttribute>();
+    public static List<MonsterType> baseRemoteMonsterType = new List<MonsterType>();
+    public static List<Monster> normalMonsterList = new List<Monster>();
+    public static List<Monster> handleMonsterList = new List<Monster>();
+    //本层之前已激活的怪物
+    public static List<MonsterAttrClone> monsterCloneList = new List<MonsterAttrClone>();
+    public static bool isNearbyLevel = false;
+    //按id召唤出来的小怪
+    public static List<Monster> curLittleFellowMonster = new List<Monster>();
+    public static List<Vector2> allPropsMatrixPos = new List<Vector2>();
+    public static List<Vector2> globalBlockGrids = new List<Vector2>();
+    public static List<int> enableGridPools = new List<int>();
+    public static BaseAttribute tempBullet = new BaseAttribute();
+    public static MonsterAttrClone gameInitModData = null;
+    public static float diffcultyRate = 1f;
+    public static int curNecAppLevel = 0;
+    public static int g_FixedMonsterCount = 0;
+    public static Vector2 skillPos = new Vector2();
+    public static bool needSkillSoon = false;
+    public static bool showSkillSoonFx = false;
+    public static bool isHasOpenCarnivalGate = false;
+    public static bool isHasOpenTurnOverGate = false;
+    public static bool isSubSceneBossGate = false;
+    public static bool turnOverFlag = false;
+    public static bool stateChange = false;
+    public static bool m_HaveChallenge = false;
+    public static bool containsKillAllEvent = false;
+    public static bool canAttackRemote = false;
+    public static bool eventData = false;
+    public static bool isReplayerMode = false;
+    public static bool isTest = false;
+
+    /// <summary>
+    /// A saved run is restored while GamePause is 1; Hero.SaveCurrentData sets it, a new game or a
+    /// death clears it.
+    /// </summary>
+    public static bool didRestore
+    {
+        get
+        {
+            return PlayerPrefs.GetInt("GamePause", 0) == 1;
+        }
+    }
+
+    /// <summary>
+    /// 1 while the tutorial scene runs, 0 otherwise.
+    /// </summary>
+    public static int NewbieGuideLv
+    {
+        get
+        {
+            return curSceneType == SceneType.eTutorial ? 1 : 0;
+        }
+    }
+
+    public static bool GetMusicMute()
+    {
+        return GetMusicVolume(true) <= 0;
+    }
+
+    //本层已死亡的怪物数
+    public static int currentKilled
+    {
+        get
+        {
+            int count = 0;
+            foreach (Monster item in monsterList)
+            {
+                if (item != null && item.state == ActorState.eDied)
+                    count++;
+            }
+            return count;
+        }
+    }
+
+    //视野内所有的怪物
+    public static List<Monster> GetAllMonsters()
+    {
+        List<Monster> list = new List<Monster>();
+        foreach (Monster item in visiableMonsterList)
+        {
+            list.Add(item);
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// The living visible monster nearest to the hero, by grid steps; null when there is none.
+    /// </summary>
+    public static Monster GetNecareMonster()
+    {
+        Monster result = null;
+        int minDistance = int.MaxValue;
+        Vector2 heroPos = Hero.GetInstance().MatrixPos;
+        foreach (Monster item in visiableMonsterList)
+        {
+            if (item == null || item.state == ActorState.eDied)
+                continue;
+            int distance = GetSrcNum(heroPos, item.MatrixPos);
+            if (distance < minDistance)
+            {
+                minDistance = distance;
+                result = item;
+            }
+        }
+        return result;
+    }
+
+    //打乱可交换位置的格子列表
+    public static void ShuffleExchangeList()
+    {
+        for (int i = usableGridList.Count - 1; i > 0; i--)
+        {
+            int j = UnityEngine.Random.Range(0, i + 1);
+            Vector2 temp = usableGridList[i];
+            usableGridList[i] = usableGridList[j];
+            usableGridList[j] = temp;
+        }
+    }
+
+    //按行列排序可用格子
+    public static void Sort()
+    {
+        usableGridList.Sort((a, b) => a.x != b.x ? a.x.CompareTo(b.x) : a.y.CompareTo(b.y));
+    }
+
+    //没有活着的怪时记为全部击杀
+    public static void CheckIfHasMonster()
+    {
+        foreach (Monster item in visiableMonsterList)
+        {
+            if (item != null && item.state != ActorState.eDied)
+                return;
+        }
+        SetAllMonsterKilled();
+    }
+
+    //导弹的额外次数; 本版本没有增加次数的来源
+    public static int GetCustomMissileTimes()
+    {
+        return 0;
+    }
+
+    public static void OpenSpecialDoor()
+    {
+        if (curPortal != null)
+            curPortal.isLocked = false;
     }
 }

@@ -97,6 +97,29 @@ public class GameMacro {
         {-1, 1}
     };
 
+    //爱心炸弹的范围, 每行是相对炸弹的(行, 列)偏移
+    public static int[,] heartMark = new int[,]
+    {
+        {-1,-1}, {-1, 1},
+        { 0,-2}, { 0,-1}, { 0, 0}, { 0, 1}, { 0, 2},
+        { 1,-1}, { 1, 0}, { 1, 1},
+        { 2, 0}
+    };
+
+    /// <summary>子场景左上格子的位置, 与主场景的gridLeft/gridTop对应</summary>
+    public static int subSceneStartForX = -110;
+    public static int subSceneStartForZ = 50;
+
+    /// <summary>背包格子总数: 每页bagRows * bagColumns, 共maxPage页</summary>
+    public static int ItemCount = maxPage * bagRows * bagColumns;
+    public static int BackpackUnLockSlotCount = ItemCount;
+    public static int EquipSlotCount = 12;
+    public static int MAX_PROP_BOX = 4;
+    public static int unitCount = 3;
+    /// <summary>道具掉落几率, DMS每层会改写它</summary>
+    public static float PROPS_DROP_RATE = 0.1f;
+    public static float g_faceExitSpeedFactor = 1f;
+
     /// <summary>
     /// Sets no bounds and checks nothing against minColumns/minRows.
     /// </summary>

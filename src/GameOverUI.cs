@@ -53,7 +53,7 @@ public class GameOverUI : CommonTooltipPanelBase {
 
 	
     protected void Start() {
-        GameData.CalculateGamePoints();
+        GameData.DataGameOver();
     }
 
     protected override void Begin() {
@@ -62,7 +62,7 @@ public class GameOverUI : CommonTooltipPanelBase {
         Hero hero = Hero.GetInstance();
         DataStatistics.SubTotal();
         DataStatistics.total.finalLvl = hero.level;
-        DataStatistics.total.finalFloor = GameData.curFloor;
+        DataStatistics.total.finalFloor = GameData.GetCurrentTask();
         // When isGameOver is set, the congratulation view is shown. Otherwise the death type picks
         // either the portrait or a message.
         if (isGameOver) {
@@ -71,18 +71,18 @@ public class GameOverUI : CommonTooltipPanelBase {
             congratulationObj.SetActive(true);
         } else {
             congratulationObj.SetActive(false);
-            switch (GameData.heroDieType) {
+            switch (GameData.GetHeroDieType()) {
                 case HeroDieType.eMonsterAttack:
 			            killYouObj.gameObject.SetActive(true);
 			            killYouTextLabel.gameObject.SetActive(false);
-                        monsterSprite.atlas = GameData.offendMonsterAtlas;
-                        monsterSprite.spriteName = GameData.offendMonsterSpriteName;
+                        monsterSprite.atlas = GameData.GetHeroDieUIAtlas();
+                        monsterSprite.spriteName = GameData.GetHeroDieSpriteName();
                         break;
                 case HeroDieType.eTrap:
                         killYouObj.gameObject.SetActive(true);
                         killYouTextLabel.gameObject.SetActive(false);
-                        monsterSprite.atlas = GameData.offendMonsterAtlas;
-                        monsterSprite.spriteName = GameData.offendMonsterSpriteName;
+                        monsterSprite.atlas = GameData.GetHeroDieUIAtlas();
+                        monsterSprite.spriteName = GameData.GetHeroDieSpriteName();
                         break;
                 case HeroDieType.eDropMode:
                         killYouObj.gameObject.SetActive(false);
@@ -92,12 +92,12 @@ public class GameOverUI : CommonTooltipPanelBase {
                 case HeroDieType.eGod:
                         killYouObj.gameObject.SetActive(false);
                         killYouTextLabel.gameObject.SetActive(true);
-                        killYouTextLabel.text = string.Format(Localization.Get("at_hero_die_by_god"), GameData.heroDieFrom);
+                        killYouTextLabel.text = string.Format(Localization.Get("at_hero_die_by_god"), GameData.GetGodSceneName());
                         break;
                 case HeroDieType.eEvent:
                         killYouObj.gameObject.SetActive(false);
                         killYouTextLabel.gameObject.SetActive(true);
-                        killYouTextLabel.text = string.Format(Localization.Get("at_hero_die_by_event"), GameData.heroDieFrom);
+                        killYouTextLabel.text = string.Format(Localization.Get("at_hero_die_by_event"), GameData.GetGodSceneName());
                         break;
             }
         }
@@ -246,7 +246,7 @@ public class GameOverUI : CommonTooltipPanelBase {
         }
 
         // Stored before the coin animation, which derives its reward from it.
-        GameData.lastGameScore = curScores;
+        GameData.curGridCount = curScores;
         StartCoroutine(PlayCoinsAnim());
 
 
@@ -257,7 +257,7 @@ public class GameOverUI : CommonTooltipPanelBase {
         Hero hero = Hero.GetInstance();
         // A score of 1234 on floor 10 gives ceil(12.34 × 20) = 247 coins. Deeper floors give
         // fewer, and floor 30 gives none.
-        int total = Mathf.CeilToInt(GameData.lastGameScore / 100f * (30 - GameData.curFloor));
+        int total = Mathf.CeilToInt(GameData.curGridCount / 100f * (30 - GameData.GetCurrentTask()));
         if (isCompleted) {
             total = Mathf.CeilToInt(total * (1 + coinBonus));
         }
@@ -286,7 +286,7 @@ public class GameOverUI : CommonTooltipPanelBase {
         // displayed steps.
         hero.AddUserCoins(oTotal);
         //更新人物数据
-        GameData.UserProperty.UpdateAttribute();
+        GameData.curUserProp.updateInstanceMy();
         // Unlocks OnGameOverBtnClick.
         isEnd = true;
         Singleton2Mono<AudioManager>.GetInstance().PlayCalculateScoreEnd();

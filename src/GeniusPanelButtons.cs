@@ -50,12 +50,12 @@ public class GeniusPanelButtons : CommonClickButton
     /// </summary>
     public void DecStarByType(SceneStarType mainType, SceneStarSubType subType, int cost)
     {
-        UserStarsAttribute starAttr = GameData.userRoleStarsAttrList.GetStarAttrByType(mainType, subType);
+        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarsList, mainType, subType);
 
         if (starAttr != null)
         {
             starAttr.starNums -= cost;
-            starAttr.UpdateData(
+            starAttr.updateInstanceMy(
                     new List<CoupleItem>{new CoupleItem("star_nums", starAttr.starNums + string.Empty)},
                     null
                 );
@@ -89,7 +89,7 @@ public class GeniusPanelButtons : CommonClickButton
             }
 
             GeniusDatabase.LearnGenius(geniusButton.attr);
-            GeniusDatabase.UpdateGeniusList();
+            GeniusDatabase.UpdateProperty();
 
             if (hero != null)
             {
@@ -141,7 +141,7 @@ public class GeniusPanelButtons : CommonClickButton
             hero.RefreshGeniusInfo();
         }
         GeniusDatabase.ClearOwnedGeniusList();
-        GeniusDatabase.UpdateGeniusList();
+        GeniusDatabase.UpdateProperty();
         
         geniusPanel.RefreshLeftStar();
         geniusPanel.RefreshText();

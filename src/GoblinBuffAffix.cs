@@ -6,7 +6,7 @@ public class GoblinBuffAffix : GridRoundCoinAffix
     protected override bool Init()
     {
         // These changes run before base.Init and are undone in UnInit.
-        Hero.instance.dmgAllBuff -= 3;
+        Hero.GetInstance().dmgAllBuff -= 3;
         GameOverUI.coinBonus += 0.1f;
         return base.Init();
     }
@@ -14,7 +14,7 @@ public class GoblinBuffAffix : GridRoundCoinAffix
     protected override void UnInit()
     {
         base.UnInit();
-        Hero.instance.dmgAllBuff += 3;
+        Hero.GetInstance().dmgAllBuff += 3;
         GameOverUI.coinBonus -= 0.1f;
     }
 }

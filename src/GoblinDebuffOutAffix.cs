@@ -11,7 +11,7 @@ public class GoblinDebuffOutAffix : AffixSkillBase
     protected override bool Init()
     {
         // The damage-rate change is never undone, since no UnInit is shown.
-        Hero.instance.AddDmgRate((int)affectVal);
+        Hero.GetInstance().AddDmgRate((int)affectVal);
         return true;
     }
 }

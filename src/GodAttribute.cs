@@ -91,7 +91,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("type", "=", type.ToString()));
 
-        List<GodAttribute> godList = GetList(query) as List<GodAttribute>;
+        List<GodAttribute> godList = get_ClassWithSelectCondition(query) as List<GodAttribute>;
         if (godList != null && godList.Count > 0)
         {
             godList[0] = InitGodAttr(godList[0]);
@@ -106,7 +106,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     {
         // Dictionary.Add throws if two rows share the same type. An empty table returns null
         // rather than an empty map.
-        List<GodAttribute> godList = GetList(false) as List<GodAttribute>;
+        List<GodAttribute> godList = getClassArray(false) as List<GodAttribute>;
         Dictionary<GodType, GodAttribute> godMap = new Dictionary<GodType, GodAttribute>();
 
         if (godList != null && godList.Count > 0)
@@ -166,7 +166,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
 		
 		List<CoupleItem> updateList = new List<CoupleItem>();
 		updateList.Add(new CoupleItem("is_unlock", Convert.ToInt32(isUnlock).ToString()));
-		base.Save(updateList, null);
+		base.updateInstanceMy(updateList, null);
 	}
 
 	/// <summary>
@@ -181,7 +181,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
 		
 		List<CoupleItem> updateWhere = new List<CoupleItem>();
 		updateWhere.Add(new CoupleItem("type", type.ToString()));
-		Save(updateList, updateWhere);
+		updateInstanceMy(updateList, updateWhere);
 	}
 
     public void Change2Enable(bool state)
@@ -190,7 +190,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
 
         List<CoupleItem> updateList = new List<CoupleItem>();
         updateList.Add(new CoupleItem("is_enabled", Convert.ToInt32(isEnabled).ToString()));
-        base.Save(updateList, null);
+        base.updateInstanceMy(updateList, null);
     }
 
     public void Change2EnableByType(bool state)
@@ -202,7 +202,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
 
         List<CoupleItem> updateWhere = new List<CoupleItem>();
         updateWhere.Add(new CoupleItem("type", type.ToString()));
-        Save(updateList, updateWhere);
+        updateInstanceMy(updateList, updateWhere);
     }
 
     /// <summary>
@@ -228,7 +228,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
             return null;
         }
 
-        if (!GameData.IsChinese)
+        if (!GameData.forceChinese)
         {
             attr.name = attr.nameEn;
             attr.detail = attr.detailEn;
@@ -288,7 +288,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
                 break;
         }
 
-        GameData.SyncEventCond(type, state);
+        GameData.SetEvc(type, state);
     }
 
     /// <summary>
@@ -333,7 +333,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
                             CheckCond();
 
                             // 刷新
-                            GameData.SyncGodSati(curGod.type);
+                            GameData.SetOriginGodType(curGod.type);
                         }
                     }
 
@@ -349,22 +349,22 @@ public class GodAttribute : DbObjectBase<GodAttribute>
                     {
                         skill.godBuff = buff;
                         skill.SetAffixAttr(affix);
-                        skill.SetOwner(Hero.Instance);
+                        skill.SetOwner(Hero.GetInstance());
 
                         if (skill.isTargetSelf)
                         {
-                            skill.SetTarget(Hero.Instance);
+                            skill.SetTarget(Hero.GetInstance());
                         }
 
                         // The level 0 buff counts as the ritual blessing, and higher levels count
                         // as learned skills.
                         if (buff.level == 0)
                         {
-                            Hero.Instance.godBuffSkillList.Add(skill);
+                            Hero.GetInstance().godBuffSkillList.Add(skill);
                         }
                         else
                         {
-                            Hero.Instance.godLearnedSkillList.Add(skill);
+                            Hero.GetInstance().godLearnedSkillList.Add(skill);
                         }
 
                         // Advancing only after the skill is created means that a type the factory
@@ -394,14 +394,14 @@ public class GodAttribute : DbObjectBase<GodAttribute>
             if (skill != null)
             {
                 skill.SetAffixAttr(affix);
-                skill.SetOwner(Hero.Instance);
+                skill.SetOwner(Hero.GetInstance());
 
                 if (skill.isTargetSelf)
                 {
-                    skill.SetTarget(Hero.Instance);
+                    skill.SetTarget(Hero.GetInstance());
                 }
 
-                Hero.Instance.godDebuffSkillList.Add(skill);
+                Hero.GetInstance().godDebuffSkillList.Add(skill);
             }
         }
 
@@ -423,14 +423,14 @@ public class GodAttribute : DbObjectBase<GodAttribute>
             if (skill != null)
             {
                 skill.SetAffixAttr(affix);
-                skill.SetOwner(Hero.Instance);
+                skill.SetOwner(Hero.GetInstance());
 
                 if (skill.isTargetSelf)
                 {
-                    skill.SetTarget(Hero.Instance);
+                    skill.SetTarget(Hero.GetInstance());
                 }
 
-                Hero.Instance.godDebuffSkillList.Add(skill);
+                Hero.GetInstance().godDebuffSkillList.Add(skill);
             }
         }
 
@@ -440,7 +440,7 @@ public class GodAttribute : DbObjectBase<GodAttribute>
         betrayalCounts++;
 
         // 刷新
-        GameData.SyncGodSati(GodType.eUnkonw);
+        GameData.SetOriginGodType(GodType.eUnkonw);
 
         return true;
     }
@@ -448,13 +448,13 @@ public class GodAttribute : DbObjectBase<GodAttribute>
     // 判断，如果背叛（包括通关），诅咒减成什么
     public void BetrayalByNoDebuff()
     {
-        Hero.Instance.ResetGodSatiSkillList();
+        Hero.GetInstance().ResetGodSatiSkillList();
         isSati = false;
         isBetrayal = false;
         curGod = null;
 
         // 刷新
-        GameData.SyncGodSati(GodType.eUnkonw);
+        GameData.SetOriginGodType(GodType.eUnkonw);
     }
 
     /// <summary>

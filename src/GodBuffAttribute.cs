@@ -59,12 +59,12 @@ public class GodBuffAttribute : DbObjectBase<GodBuffAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("god_id", "=", godId.ToString()));
 
-        List<GodBuffAttribute> returnList = GetList(query) as List<GodBuffAttribute>;
+        List<GodBuffAttribute> returnList = get_ClassWithSelectCondition(query) as List<GodBuffAttribute>;
         if (returnList != null && returnList.Count > 0)
         {
             foreach (GodBuffAttribute buffItem in returnList)
             {
-                if (!GameData.IsChinese)
+                if (!GameData.forceChinese)
                 {
                     buffItem.name = buffItem.nameEn;
                     buffItem.detail = buffItem.detailEn;
@@ -93,7 +93,7 @@ public class GodBuffAttribute : DbObjectBase<GodBuffAttribute>
 
         foreach (GodBuffRSAttribute rsItem in rsList)
         {
-            int userStarCount = UserStarsAttribute.GetStarNumsBySubType(GameData.MapId, rsItem.mainType, rsItem.subType);
+            int userStarCount = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, rsItem.mainType, rsItem.subType);
             if (userStarCount < rsItem.requireNum)
             {
                 return false;
@@ -132,6 +132,6 @@ public class GodBuffRSAttribute : DbObjectBase<GodBuffRSAttribute>
         // The filter is on god_buff_id, a column this class does not map.
         query.Add(new TripleItem("god_buff_id", "=", godBuffId.ToString()));
 
-        return GetList(query) as List<GodBuffRSAttribute>;
+        return get_ClassWithSelectCondition(query) as List<GodBuffRSAttribute>;
     }
 }

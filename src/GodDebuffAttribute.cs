@@ -35,12 +35,12 @@ public class GodDebuffAttribute : DbObjectBase<GodDebuffAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("god_id", "=", godId.ToString()));
 
-        List<GodDebuffAttribute> returnList = GetList(query) as List<GodDebuffAttribute>;
+        List<GodDebuffAttribute> returnList = get_ClassWithSelectCondition(query) as List<GodDebuffAttribute>;
         if (returnList != null && returnList.Count > 0)
         {
             foreach (GodDebuffAttribute debuffItem in returnList)
             {
-                if (!GameData.IsChinese)
+                if (!GameData.forceChinese)
                 {
                     debuffItem.detail = debuffItem.detailEn;
                 }

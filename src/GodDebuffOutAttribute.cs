@@ -35,12 +35,12 @@ public class GodDebuffOutAttribute : DbObjectBase<GodDebuffOutAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("god_id", "=", godId.ToString()));
 
-        List<GodDebuffOutAttribute> returnList = GetList(query) as List<GodDebuffOutAttribute>;
+        List<GodDebuffOutAttribute> returnList = get_ClassWithSelectCondition(query) as List<GodDebuffOutAttribute>;
         if (returnList != null && returnList.Count > 0)
         {
             foreach (GodDebuffOutAttribute debuffItem in returnList)
             {
-                if (!GameData.IsChinese)
+                if (!GameData.forceChinese)
                 {
                     debuffItem.detail = debuffItem.detailEn;
                 }

@@ -34,7 +34,7 @@ public class GodGrid : GridBase
 	/// </summary>
 	public void OnGodBoxSelect ()
 	{
-		Hero hero = Hero.Instance;
+		Hero hero = Hero.GetInstance();
 		// The toast depends on whether a god was already held; GiveUpGod then swaps to this god
 		// and the grid cannot be used again.
 		if (GodAttribute.curGod == null) {

@@ -45,7 +45,7 @@ public class GodSelectScene : MonoBehaviour
         {
             // Keeps the last clicked god for OnGodBoxSelect, so the box callback acts on whichever
             // god was clicked most recently.
-            curSelectAttr = GameData.godAttrs[type];
+            curSelectAttr = GameData.godMap[type];
 
             //如果神已开启，点击神就弹出一个框
             if (curSelectAttr != null && curSelectAttr.isUnlock && curSelectAttr.isEnabled)
@@ -62,13 +62,13 @@ public class GodSelectScene : MonoBehaviour
     public void OnGodBoxSelect()
     {
         // The fee is only compared with goldCoins here, not deducted.
-        if (GameData.heroGlobalAttr.goldCoins < curSelectAttr.outSatiCost)
+        if (GameData.curUserProp.goldCoins < curSelectAttr.outSatiCost)
         {
             CommonTooltip.Instance.ShowToast(String.Format(Localization.Get("at_can_not_believe_god"), curSelectAttr.outSatiCost, 3), 3f);
         }
         else
         {
-            Hero.Get().AddGodAttr(curSelectAttr, false);
+            Hero.GetInstance().AddGodAttr(curSelectAttr, false);
             CommonTooltip.Instance.ShowToast(String.Format(Localization.Get("at_have_believe_god"), curSelectAttr.name, curSelectAttr.ringName), 3f);
 
             // Locks the screen so later clicks open no more boxes and only one god can be chosen
@@ -164,7 +164,7 @@ public class GodSelectScene : MonoBehaviour
 
     public void OnExitClick()
     {
-        DiabloScene.LoadMainMenu(1);
+        DiabloScene.StartRandomDungeon(1);
 	}
 
     protected void OnApplicationQuit()

@@ -17,10 +17,10 @@ public class GreatShieldSkill : PropSkillBase
         SkillBaseAttribute attr = new SkillBaseAttribute();
         attr.mpCost = 0;
         attr.round = (int)this.attr.effectVal;
-        root.sValue = true;
-        root.triggerOnceOnly = false;
-        root.Init(attr);
-        root.Init(owner);
+        root.isSummoner = true;
+        root.isNeedUpdatedisplay = false;
+        root.SetSkillAttr(attr);
+        root.SetCoder(owner);
         root.SetTarget(target);
 
         SkillFxManager.PlayGreatShieldSkill();

@@ -12,7 +12,7 @@ public class GridBase : ObjectBase
     public GridOccupancyType occupancyType = GridOccupancyType.eOccupancyAlone;
 
     // 每一格子,可以进入的遮罩层格子数量
-    public static float[,] pOccupancyMaskGrids = new float[GameMacro.mapWidthMax, GameMacro.mapHeightMax];
+    public static float[,] pOccupancyMaskGrids = new float[GameMacro.rows, GameMacro.columns];
 
     // 出生点放置东西, 可以选择方向(四个方向)
     public static List<ToolTipAlignType> spawnAlignList = new List<ToolTipAlignType>();
@@ -115,7 +115,7 @@ public class GridBase : ObjectBase
         Vector3 pos = this.transform.localPosition;
         // Shifts by half a cell range from the normal object position; the comment's (-0.6,-0.6)
         // holds only when the current range is 1.2 by 1.2.
-        this.transform.localPosition = MatrixFit((int)matrixPos.x, (int)matrixPos.y, pos.z) - new Vector3(GameData.currentRange.x / 2, GameData.currentRange.y / 2, 0);
+        this.transform.localPosition = MatrixFit((int)matrixPos.x, (int)matrixPos.y, pos.z) - new Vector3(GameMacro.gridWidth / 2, GameMacro.gridHeight / 2, 0);
     }
 
     /// <summary>
@@ -124,25 +124,25 @@ public class GridBase : ObjectBase
     public static UnityEngine.Vector3 MatrixFit(int row, int col, float z)
     {
         int startX;
-        if (GameData.currentSceneType == SceneType.eMain)
+        if (GameData.curSceneType == SceneType.eMain)
         {
-            startX = GameMacro.currentSceneStartForX;
+            startX = GameMacro.gridLeft;
         }
         else
         {
             startX = GameMacro.subSceneStartForX;
         }
         int startZ;
-        if (GameData.currentSceneType == SceneType.eMain)
+        if (GameData.curSceneType == SceneType.eMain)
         {
-            startZ = GameMacro.currentSceneStartForZ;
+            startZ = GameMacro.gridTop;
         }
         else
         {
             startZ = GameMacro.subSceneStartForZ;
         }
-        int stepForX = GameMacro.heroScaleInLevelForX;
-        float stepForZ = GameMacro.heroScaleInLevelForZ;
+        int stepForX = GameMacro.gridWidth;
+        float stepForZ = GameMacro.gridHeight;
         // col moves along X and row moves down along Z, so a larger row gives a smaller Z.
         return new Vector3(startX + col * stepForX, startZ - row * stepForZ, z);
     }
@@ -152,7 +152,7 @@ public class GridBase : ObjectBase
     /// </summary>
     public static void ResetOccupancyMaskGrids()
     {
-        pOccupancyMaskGrids = new float[GameMacro.mapWidthMax, GameMacro.mapHeightMax];
+        pOccupancyMaskGrids = new float[GameMacro.rows, GameMacro.columns];
         for (int i = 0; i < pOccupancyMaskGrids.GetLength(0); i++)
         {
             for (int j = 0; j < pOccupancyMaskGrids.GetLength(1); j++)
@@ -385,7 +385,7 @@ public class GridBase : ObjectBase
     public virtual void UpdateGrids(bool isMonster = false, bool isAlive = false, bool isIgnore = false)
     {
         // Replay and arena scenes leave the mask untouched.
-        if (GameData.isReplayerMode || GameData.currentSceneType == SceneType.eSubArena) // 竞技回放、竞技不刷新
+        if (GameData.isReplayerMode || GameData.curSceneType == SceneType.eSubArena) // 竞技回放、竞技不刷新
         {
             return;
         }

@@ -49,7 +49,7 @@ public class GridWork
         for (int i = GameData.normalMonsterList.Count - 1; i >= 0 ; --i)
         {
             Monster monster = GameData.normalMonsterList[i];
-            int distance = GameData.GetTwoPointDistance(m.MatrixPos, monster.matrixPos);
+            int distance = GameData.GetSrcNum(m.MatrixPos, monster.matrixPos);
             // Monsters within distance 4 of the torch cell are woken; each is dropped from the
             // normal list even when no mask grid is bound, so it is checked only once.
             if (distance <= 4)
@@ -71,9 +71,9 @@ public class GridWork
                     MaskControl.instance.OpenGrid((int)monster.MatrixPos.x, (int)monster.MatrixPos.y, new Vector2[] { });
                     
                     // 列表增加怪物
-                    if (GameData.activeNormalMonsterList.IndexOf(monster) == -1)
+                    if (GameData.visiableMonsterList.IndexOf(monster) == -1)
                     {
-                        GameData.activeNormalMonsterList.Add(monster);
+                        GameData.visiableMonsterList.Add(monster);
                     }
                 }
                 // 移除已刷新格子上的怪物
@@ -89,9 +89,9 @@ public class GridWork
     public static List<MaskGrid> GetAllMaskGrids()
     {
         List<MaskGrid> maskGrids = new List<MaskGrid>();
-        for (int row = 0; row < GameMacro.mapWidthMax; row++)
+        for (int row = 0; row < GameMacro.rows; row++)
         {
-            for (int col = 0; col < GameMacro.mapHeightMax; col++)
+            for (int col = 0; col < GameMacro.columns; col++)
             {
                 // Row and column are joined with no separator, so "mask_111" fits both (1,11) and
                 // (11,1); GameObject.Find returns whichever it finds first.
@@ -99,7 +99,7 @@ public class GridWork
                 GameObject go = GameObject.Find(name);
                 if (go)
                 {
-                    maskGrids.Add(MaskGrid.GetMaskGrid(go));
+                    maskGrids.Add(MaskGrid.GetScriptComponent(go));
                 }
             }
         }
@@ -222,8 +222,8 @@ public class GridWork
         foreach (Vector2 sondescribe in describeList)
         {
             Vector2 pointson = point + sondescribe;
-            if (pointson.x >= 0 && pointson.x < GameMacro.mapWidthMax
-                && pointson.y >= 0 && pointson.y < GameMacro.mapHeightMax)
+            if (pointson.x >= 0 && pointson.x < GameMacro.rows
+                && pointson.y >= 0 && pointson.y < GameMacro.columns)
             {
                 statusList.Add(pointson);
             }
@@ -249,8 +249,8 @@ public class GridWork
         foreach (Vector2 sondescribe in describeList)
         {
             Vector2 pointson = point + sondescribe;
-            if (pointson.x >= 0 && pointson.x < GameMacro.mapWidthMax && 
-                pointson.y >= 0 && pointson.y < GameMacro.mapHeightMax)
+            if (pointson.x >= 0 && pointson.x < GameMacro.rows && 
+                pointson.y >= 0 && pointson.y < GameMacro.columns)
             {
                 MaskGrid m = GetMaskGrid(pointson);
                 if (m!=null)
@@ -283,7 +283,7 @@ public class GridWork
         foreach (Vector2 sondescribe in describeList)
         {
             Vector2 pointson = pos + sondescribe;
-            if (pointson.x >= 0 && pointson.x < GameMacro.mapWidthMax && pointson.y >= 0 && pointson.y < GameMacro.mapHeightMax)
+            if (pointson.x >= 0 && pointson.x < GameMacro.rows && pointson.y >= 0 && pointson.y < GameMacro.columns)
             {
                 statusList.Add(pointson);
             }
@@ -312,8 +312,8 @@ public class GridWork
         foreach (Vector2 sondescribe in describeList)
         {
             Vector2 pointson = pos + sondescribe;
-            if (pointson.x >= 0 && pointson.x < GameMacro.mapWidthMax 
-                && pointson.y >= 0 && pointson.y < GameMacro.mapHeightMax)
+            if (pointson.x >= 0 && pointson.x < GameMacro.rows 
+                && pointson.y >= 0 && pointson.y < GameMacro.columns)
             {
                 MaskGrid t = GetMaskGrid(pointson);
                 if (t != null)
@@ -338,25 +338,25 @@ public class GridWork
     protected static void AdjustMaskGridState(int row, int col, bool open, bool mask, bool ab, bool isIgnore)
     {
         // 不在区域内
-        if (row < 0 || row >= GameMacro.mapWidthMax) return;
+        if (row < 0 || row >= GameMacro.rows) return;
         // Each row has its own valid column range, so the map edge is not a plain rectangle.
-        if (col < GameData.LimitLeftX(row) || col >= GameData.LimitRightX(row)) return;
+        if (col < GameData.GetMapGridRowOffset(row) || col >= GameData.GetMapGridCols(row)) return;
 
-        string gridName = MaskGrid.GetBoardName(row, col);
+        string gridName = MaskGrid.GetMaskObjName(row, col);
         GameObject gridObj = GameObject.Find(gridName);
         if (gridObj && gridObj.activeSelf)
         {
-            MaskGrid grid = MaskGrid.GetMaskGrid(gridObj);
+            MaskGrid grid = MaskGrid.GetScriptComponent(gridObj);
             if (grid)
             {
-                Hero h = Hero.GetHero();
+                Hero h = Hero.GetInstance();
 
                 // While the hero is invisible every grid in range is forced open, ignoring open,
                 // mask and preState.
                 if (h!=null && h.HasBuffState(ActorBuffState.eInvisible))
                 {
                     grid.gridState = GridState.eUnblock;
-                    grid.UpdateState(GridState.eUnblock);
+                    grid.ChangeGameStateForBlockGrid(GridState.eUnblock);
                 }
                 else
                 {
@@ -368,7 +368,7 @@ public class GridWork
                         {
                             grid.preState = grid.gridState;
                             grid.gridState = GridState.eBlock;
-                            grid.UpdateState(GridState.eBlock);
+                            grid.ChangeGameStateForBlockGrid(GridState.eBlock);
                             return;
                         }
                     }
@@ -413,7 +413,7 @@ public class GridWork
                                     grid.gridState = GridState.eUnblock;
                                 }
                                 // 更新动画状态
-                                grid.UpdateState(grid.gridState);
+                                grid.ChangeGameStateForBlockGrid(grid.gridState);
                             }
                             else if(!ab)
                             {
@@ -432,7 +432,7 @@ public class GridWork
     {
         bool ab = false;
         // 设置此位置(蜂巢)为可见
-        int[,] areaSurrounding = Hero.GetBigGuangQuan(Hero.GetHero().heroType);
+        int[,] areaSurrounding = Hero.GetBigGuangQuan(Hero.GetInstance().heroType);
         Vector2[] areas = new Vector2[areaSurrounding.GetLength(0)];
         for (int i = 0; i < areaSurrounding.GetLength(0); ++i)
         {
@@ -451,9 +451,9 @@ public class GridWork
             {
                 ab = true;
             }
-            for (int i = 0; i < GameMacro.surroundings.GetLength(0); i++)
+            for (int i = 0; i < GameMacro.eightDirections.GetLength(0); i++)
             {
-                AdjustMaskGridState(row + GameMacro.surroundings[i, 0], col + GameMacro.surroundings[i, 1], open, mask, ab, isIgnore);
+                AdjustMaskGridState(row + GameMacro.eightDirections[i, 0], col + GameMacro.eightDirections[i, 1], open, mask, ab, isIgnore);
             }
         }
         return areas;
@@ -467,10 +467,10 @@ public class GridWork
     public static bool IsMonster(int row, int col)
     {
         // 不在区域内
-        if (row < 0 || row >= GameMacro.mapWidthMax) return false;
-        if (col < GameData.LimitLeftX(row) || col >= GameData.LimitRightX(row)) return false;
+        if (row < 0 || row >= GameMacro.rows) return false;
+        if (col < GameData.GetMapGridRowOffset(row) || col >= GameData.GetMapGridCols(row)) return false;
 
-        string gridName = MonsterBase.GetObjName(row, col);
+        string gridName = MonsterBase.GetMonsterObjName(row, col);
         GameObject gridObj = GameObject.Find(gridName);
         Monster monster = Actor.GetActorComponent(gridObj) as Monster;
 
@@ -478,8 +478,8 @@ public class GridWork
         {
             // 睡眠、石化或不阻挡的怪物不算
             if (monster.rangeMode == AttackRange.eClose
-                && !monster.HasDebuff(ActorDebuffState.eSleep)
-                && !monster.HasDebuff(ActorDebuffState.ePetrochemical)
+                && !monster.HasDebuffState(ActorDebuffState.eSleep)
+                && !monster.HasDebuffState(ActorDebuffState.ePetrochemical)
                 && !monster.HasBehaviorState(ActorBehaviorState.eUnblock))
             {
                 return true;
@@ -496,9 +496,9 @@ public class GridWork
     public static bool IsMonsterSurrounding(int row, int col)
     {
         bool isMonster = false;
-        for (int i = 0; i < GameMacro.surroundings.GetLength(0); i++)
+        for (int i = 0; i < GameMacro.eightDirections.GetLength(0); i++)
         {
-            if (IsMonster(row + GameMacro.surroundings[i, 0], col + GameMacro.surroundings[i, 1]))
+            if (IsMonster(row + GameMacro.eightDirections[i, 0], col + GameMacro.eightDirections[i, 1]))
             {
                 isMonster = true;
                 break;
@@ -515,12 +515,12 @@ public class GridWork
     public static bool IsAbsence(int row, int col)
     {
         // 不在区域内
-        if (row < 0 || row >= GameMacro.mapWidthMax) return false;
-        if (col < GameData.LimitLeftX(row) || col >= GameData.LimitRightX(row)) return false;
+        if (row < 0 || row >= GameMacro.rows) return false;
+        if (col < GameData.GetMapGridRowOffset(row) || col >= GameData.GetMapGridCols(row)) return false;
 
-        string maskGridname = MaskGrid.GetBoardName(row, col);
+        string maskGridname = MaskGrid.GetMaskObjName(row, col);
         GameObject maskGridObj = GameObject.Find(maskGridname);
-        string monstergridname = MonsterBase.GetObjName(row, col);
+        string monstergridname = MonsterBase.GetMonsterObjName(row, col);
         GameObject monstergridobj = GameObject.Find(monstergridname);
         // True only when neither a mask object nor a monster object of that name exists at the
         // cell.
@@ -535,9 +535,9 @@ public class GridWork
     public static bool cancelShow(int row, int col)
     {
         bool iscnacelshow = false;
-        for (int i = 0; i < GameMacro.aroundbigAround.GetLength(0); i++)
+        for (int i = 0; i < GameMacro.eightDirections.GetLength(0); i++)
         {
-            if (IsAbsence(row + GameMacro.aroundbigAround[i, 0], col + GameMacro.aroundbigAround[i, 1]))
+            if (IsAbsence(row + GameMacro.eightDirections[i, 0], col + GameMacro.eightDirections[i, 1]))
             {
                 iscnacelshow = true;
                 break;
@@ -548,12 +548,12 @@ public class GridWork
 
     public static MaskGrid GetMaskGrid(Vector2 pos)
     {
-        GameObject go = GameObject.Find(MaskGrid.GetBoardName((int)pos.x, (int)pos.y));
+        GameObject go = GameObject.Find(MaskGrid.GetMaskObjName((int)pos.x, (int)pos.y));
         if (go == null)
         {
             return null;
         }
-        return MaskGrid.GetMaskGrid(go);
+        return MaskGrid.GetScriptComponent(go);
     }
 
     public static bool IsNextToOtherMaskGrid(Vector2 pos, MaskGridBindType bindType)
@@ -562,10 +562,10 @@ public class GridWork
         int col = (int)pos.y;
         bool isNext = false;
 
-        for (int i = 0; i < GameMacro.surroundings.GetLength(0); i++)
+        for (int i = 0; i < GameMacro.eightDirections.GetLength(0); i++)
         {
             Vector2 otherpos = pos +
-                new Vector2(GameMacro.surroundings[i, 0], GameMacro.surroundings[i, 1]);
+                new Vector2(GameMacro.eightDirections[i, 0], GameMacro.eightDirections[i, 1]);
             MaskGrid m = GetMaskGrid(otherpos);
             if (m != null && m.bindType == bindType)
             {
@@ -575,5 +575,90 @@ public class GridWork
         }
 
         return isNext;
+    }
+
+    /// <summary>
+    /// The masks of the 3x3 block centred on pos, the centre included.
+    /// </summary>
+    public static List<MaskGrid> Get3x3Grids(Vector2 pos)
+    {
+        List<MaskGrid> maskGrids = GetPointSurrsmaskGrid(pos);
+        MaskGrid center = GetMaskGrid(pos);
+        if (center != null)
+        {
+            maskGrids.Add(center);
+        }
+        return maskGrids;
+    }
+
+    /// <summary>
+    /// The cells already opened in the mask map; nothing new is placed on them.
+    /// </summary>
+    public static List<Vector2> GetInitPosListByIgnoreList(bool[,] maskMap)
+    {
+        List<Vector2> ignoreList = new List<Vector2>();
+        for (int row = 0; row < maskMap.GetLength(0); row++)
+        {
+            for (int col = 0; col < maskMap.GetLength(1); col++)
+            {
+                if (maskMap[row, col])
+                {
+                    ignoreList.Add(new Vector2(row, col));
+                }
+            }
+        }
+        return ignoreList;
+    }
+
+    /// <summary>
+    /// The visible monsters that are alive and stand on a cell with no mask left.
+    /// </summary>
+    public static List<Monster> GetMonsterListWithoutMultiMask()
+    {
+        List<Monster> monsters = new List<Monster>();
+        foreach (Monster monster in GameData.visiableMonsterList)
+        {
+            if (monster != null && monster.state != ActorState.eDied && GetMaskGrid(monster.MatrixPos) == null)
+            {
+                monsters.Add(monster);
+            }
+        }
+        return monsters;
+    }
+
+    /// <summary>
+    /// Draws the mask above the masks of every row, whose depth is their row.
+    /// </summary>
+    public static void MoveGridToHeadestLayer(MaskGrid grid)
+    {
+        grid.maskSprite.depth = GameMacro.rows;
+    }
+
+    /// <summary>
+    /// The covered cells beside an opened cell become clickable, unless a blocking monster stands
+    /// next to them.
+    /// </summary>
+    public static void UpdateNearFourRoundGridState(MaskGrid grid)
+    {
+        foreach (MaskGrid near in GetPointLIRMaskGridByMool(grid.MatrixPos))
+        {
+            if (near.gridState == GridState.eMask && !IsMonsterSurrounding((int)near.MatrixPos.x, (int)near.MatrixPos.y))
+            {
+                near.gridState = GridState.eUnblock;
+                near.ChangeGameStateForBlockGrid(GridState.eUnblock);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Each opened cell ends a round: the hero's grid-round affixes work.
+    /// </summary>
+    public static void CheckRoundGridLuckyCount()
+    {
+        Hero hero = Hero.GetInstance();
+        if (hero != null)
+        {
+            hero.gs();
+        }
     }
 }

@@ -134,7 +134,7 @@ public class HeadUI : CommonClickButton
 
     public void OnGameButtonClick()
     {
-        GameObject prefab = Resources.Load(GameData.so("turnover_panel")) as GameObject;
+        GameObject prefab = Resources.Load(GameData.GetScriptLocation("turnover_panel")) as GameObject;
         GameObject objBg = GameObject.Instantiate(prefab) as GameObject;
         objBg.name = "turn_over_game";
         objBg.transform.parent = BattlePage.battlePage.root.transform;

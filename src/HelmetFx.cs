@@ -12,7 +12,7 @@ public class HelmetFx : FxWorkBase
         if (monster != null)
         {
             monster.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
-            monster.UnderAttack((int)(monster.MaxHP * 0.5f), MagicType.eThunder, false, false);
+            monster.UnderAttack((int)(monster.MaxHp * 0.5f), MagicType.eThunder, false, false);
         }
     }
 }

@@ -18,11 +18,11 @@ class HelpBehavior : MonoBehaviour
         // so InitBattlePage runs a single time.
         if (GameData.battlePage == null)
         {
-            GameObject prefabTmp = Resources.Load(GameData.Translate("battle_page_new"), typeof(GameObject)) as GameObject;
+            GameObject prefabTmp = Resources.Load(GameData.GetRootLocation("battle_page_new"), typeof(GameObject)) as GameObject;
             GameData.battlePage = Object.Instantiate(prefabTmp) as GameObject;
             GameData.battlePage.name = "battle_page_new";
             DontDestroyOnLoad(GameData.battlePage);
-            GameData.InitBattlePage();
+            GameData.InitDataOne();
         }
         else
         {
@@ -70,12 +70,12 @@ class HelpBehavior : MonoBehaviour
     {
         int index = Random.Range(0, unUsedList.Count);
         Vector2 pos = unUsedList[index];
-        MaskGrid grid = GridWork.GetMaskGridByMatrix(pos);
+        MaskGrid grid = GridWork.GetMaskGrid(pos);
         if (grid != null)
         {
             // Occupancy is marked before the object exists, so the cell counts as taken even if
             // loading the prefab fails afterwards.
-            GridBase.SetOccupancy(pos, occupancyType);
+            GridBase.SetOccupancyGrid(pos, occupancyType);
 
             GameObject prefabTmp = Resources.Load(prefabName, typeof(GameObject)) as GameObject;
             GameObject elementObj = Object.Instantiate(prefabTmp) as GameObject;
@@ -107,7 +107,7 @@ class HelpBehavior : MonoBehaviour
 
         grid.bindType = type;
         grid.bindObject = obj;
-        GridBase.SetOccupancy(grid.MatrixPos, GridOccupancyType.eOccupancyAlone);
+        GridBase.SetOccupancyGrid(grid.MatrixPos, GridOccupancyType.eOccupancyAlone);
     }
 
     public void DoRemoteMonsterAttackByDelay(MonsterBase exceptTarget, float delay)
@@ -121,9 +121,9 @@ class HelpBehavior : MonoBehaviour
     /// </summary>
     public IEnumerator DoRemoteMonsterAttack(MonsterBase exceptTarget, float delay = 0.5f)
     {
-        for (int i = 0; i < MonsterBase.remoteMonsters.Count; ++i)
+        for (int i = 0; i < MonsterBase.RemoteMonsterList.Count; ++i)
         {
-            Monster remoteMon = (Monster)MonsterBase.remoteMonsters[i];
+            Monster remoteMon = (Monster)MonsterBase.RemoteMonsterList[i];
             // No attack happens while the hero is invisible; that check runs again for every
             // monster, so the state can change partway through the loop.
             if (remoteMon != null && !remoteMon.HasBehaviorState(ActorBehaviorState.eInActive) && !remoteMon.HasDebuffState(ActorDebuffState.ePetrochemical)
@@ -149,7 +149,7 @@ class HelpBehavior : MonoBehaviour
     public IEnumerator DoDelay(float delay)
     {
         yield return new WaitForSeconds(delay);
-        MonsterBase.roundCompleted = true;
+        MonsterBase.isRoundCompleted = true;
         Hero.BeginRound();
         yield return 0;
     }
@@ -164,7 +164,7 @@ class HelpBehavior : MonoBehaviour
         // The 0.3s wait lets the triggering animation play before the trap effects appear.
         yield return new WaitForSeconds(0.3f);
 
-        List<MaskGrid> gridGroup = GridWork.GetMaskGridByBindType(MaskGridBindType.eTrap);
+        List<MaskGrid> gridGroup = GridWork.GetCatcheMaskGrids(MaskGridBindType.eTrap);
         foreach (MaskGrid grid in gridGroup)
         {
             GameObject fxIns = SkillFxManager.GenerateTrapFx(grid.transform.localPosition);
@@ -210,7 +210,7 @@ class HelpBehavior : MonoBehaviour
 
         foreach (Vector2 pos in originList)
         {
-            MaskGrid grid = GridWork.GetMaskGridByMatrix(pos);
+            MaskGrid grid = GridWork.GetMaskGrid(pos);
             if (grid != null && grid.bindType == MaskGridBindType.eTrap)
             {
                 GameObject fxIns = SkillFxManager.GenerateTrapFx(grid.transform.localPosition);
@@ -294,15 +294,15 @@ class HelpBehavior : MonoBehaviour
 
         // Each bombRange row is an (x, y) offset from the blast centre; cells that fall outside
         // the board give a null grid and are skipped.
-        int[,] bombRange = GameMacro.bombRange;
+        int[,] bombRange = GameMacro.eightDirections;
         for (int i = 0; i < bombRange.GetLength(0); ++i)
         {
             int posX = (int)matrixPos.x + bombRange[i, 0];
             int posY = (int)matrixPos.y + bombRange[i, 1];
-            MaskGrid grid = GridWork.GetMaskGridByMatrix(new Vector2(posX, posY));
+            MaskGrid grid = GridWork.GetMaskGrid(new Vector2(posX, posY));
             if (grid != null)
             {
-                grid.Flip(false);
+                grid.OnLeftClickWithMask(false);
             }
             // The 0.025s step per offset flips the cells one by one; it is waited even for
             // off-board offsets.
@@ -310,7 +310,7 @@ class HelpBehavior : MonoBehaviour
         }
 
         // Runs only after every cell has flipped.
-        GameData.RefreshAfterBomb();
+        GameData.AutoWork();
     }
 
     public static void SetMonsterDomainEffect(Monster monster, bool isOn)
@@ -327,13 +327,13 @@ class HelpBehavior : MonoBehaviour
         // either way.
         btn.spriteAni.PlayAtSheetIndex(0, false);
 
-        GameObject scenePrefab = Resources.Load(GameData.Translate("arena_scene"), typeof(GameObject)) as GameObject;
+        GameObject scenePrefab = Resources.Load(GameData.GetRootLocation("arena_scene"), typeof(GameObject)) as GameObject;
         if (scenePrefab != null)
         {
             GameObject uiRoot = GameObject.Find("UI Root");
             if (uiRoot != null)
             {
-                GameData.uiRoot = uiRoot;
+                GameData.curSceneObject = uiRoot;
                 // The main UI is hidden and stored in GameData.uiRoot, presumably so leaving the
                 // sub-scene can restore it.
                 uiRoot.SetActive(false);
@@ -341,17 +341,17 @@ class HelpBehavior : MonoBehaviour
                 GL.Clear(true, true, Color.black);
 
                 // The arena is instantiated once and reused by reactivating it on later entries.
-                if (!GameData.HasSubScene(SceneType.eSubArena))
+                if (!GameData.HasSceneInfo(SceneType.eSubArena))
                 {
                     GameObject tmpScene = Object.Instantiate(scenePrefab) as GameObject;
-                    GameData.AddSubScene(SceneType.eSubArena, tmpScene);
+                    GameData.RecordSceneInfo(SceneType.eSubArena, tmpScene);
                 }
                 else
                 {
-                    GameData.GetSubScene(SceneType.eSubArena).scene.SetActive(true);
+                    GameData.GetSceneInfo(SceneType.eSubArena).scene.SetActive(true);
                 }
 
-                GameData.EnterSubScene(SceneType.eSubArena);
+                GameData.SwitchScene(SceneType.eSubArena);
 
                 if (btn.bindObect != null)
                 {
@@ -377,7 +377,7 @@ class HelpBehavior : MonoBehaviour
     {
         yield return new WaitForSeconds(0.2f);
         // The 0.2s delay lets the current step finish before the grids around pos are updated.
-        GridWork.UpdateGrids((int)pos.x, (int)pos.y, true, false, false);
+        GridWork.RenovateMatrixSurroundings((int)pos.x, (int)pos.y, true, false, false);
         yield return 0;
     }
 }

@@ -154,6 +154,11 @@ public class Hero : Actor
         return Hero.hh;
     }
 
+    public static Hero GetInstance()
+    {
+        return Hero.awb();
+    }
+
     public static void awc()
     {
         Hero.hh = null;
@@ -207,7 +212,7 @@ public class Hero : Actor
         }
         // Persist the new arrangement, then refresh the weapon display and the dual-wield flag
         // from the new slot 8.
-        HeroDatabase.nl(this);
+        HeroDatabase.UpdateHero(this);
         this.switchDisplay.Show(this.equipList[6] as EquipAttribute);
         this.__n68aa2e2ee5dff96e3355e6c7();
     }
@@ -227,11 +232,11 @@ public class Hero : Actor
             this.equipList.Add(null);
             this.backupEquipList.Add(null);
         }
-        HeroDatabase.nm(GameData.pa);
+        HeroDatabase.LoadHero(GameData.uuid);
         base.Awake();
         // The tutorial adds 10 damage to both the base and the current attribute sets, so the
         // bonus shows at once and also survives recalculation from the base.
-        if (GameData.qy == SceneType.eTutorial)
+        if (GameData.curSceneType == SceneType.eTutorial)
         {
             this.baseAttr.damage += 10;
             this.eu.damage += 10;
@@ -285,7 +290,7 @@ public class Hero : Actor
         base.Start();
         // The tutorial never reads or restores a saved run. Otherwise the stash is parsed only
         // when one has been saved.
-        if (GameData.qy != SceneType.eTutorial)
+        if (GameData.curSceneType != SceneType.eTutorial)
         {
             string temp = PlayerPrefs.GetString("HeroStash");
             if (temp.Length > 0)
@@ -294,7 +299,7 @@ public class Hero : Actor
             }
             // GameData.oy selects a fresh start: the saved stash is wiped instead of restored. In
             // both cases hq() runs next and returns early on a fresh start.
-            if (!GameData.oy)
+            if (!GameData.isEternality)
             {
                 this.ho();
                 this.awf();
@@ -312,27 +317,27 @@ public class Hero : Actor
         avatarSprite.spriteName = this.avatarName;
         // All hero-type quest flags are cleared first, so only the flags for the current type stay
         // set. Adventurer and vampire both also set the shared "adventurer or vampire" flag.
-        GameData.sl(QuestEventCondType.eHeroAdventurer, false);
-        GameData.sl(QuestEventCondType.eHeroWitch, false);
-        GameData.sl(QuestEventCondType.eHeroVampire, false);
-        GameData.sl(QuestEventCondType.eHeroAdventurerOrVampire, false);
+        GameData.SetEvc(QuestEventCondType.eHeroAdventurer, false);
+        GameData.SetEvc(QuestEventCondType.eHeroWitch, false);
+        GameData.SetEvc(QuestEventCondType.eHeroVampire, false);
+        GameData.SetEvc(QuestEventCondType.eHeroAdventurerOrVampire, false);
         switch (this.heroType)
         {
             case HeroType.eAdventurer:
-                GameData.sl(QuestEventCondType.eHeroAdventurer, true);
-                GameData.sl(QuestEventCondType.eHeroAdventurerOrVampire, true);
+                GameData.SetEvc(QuestEventCondType.eHeroAdventurer, true);
+                GameData.SetEvc(QuestEventCondType.eHeroAdventurerOrVampire, true);
                 break;
 
             case HeroType.eWitch:
-                GameData.sl(QuestEventCondType.eHeroWitch, true);
+                GameData.SetEvc(QuestEventCondType.eHeroWitch, true);
                 break;
 
             case HeroType.eVampire:
-                GameData.sl(QuestEventCondType.eHeroVampire, true);
-                GameData.sl(QuestEventCondType.eHeroAdventurerOrVampire, true);
+                GameData.SetEvc(QuestEventCondType.eHeroVampire, true);
+                GameData.SetEvc(QuestEventCondType.eHeroAdventurerOrVampire, true);
                 break;
         }
-        RuneStoneManager.xf();
+        RuneStoneManager.CheckHasSpecialStar();
         this.__n988af319139bfea146ca2abd();
         this.isInit = true;
         // The blood item's base value scales with current stamina times the stamina-to-HP factor.
@@ -404,7 +409,7 @@ public class Hero : Actor
     /// </summary>
     protected void hq()
     {
-        if (GameData.oy)
+        if (GameData.isEternality)
         {
             return;
         }
@@ -435,7 +440,7 @@ public class Hero : Actor
 
     protected void hr()
     {
-        if (!GameData.oy)
+        if (!GameData.isEternality)
         {
             string temp = this.stashInfo.learnedSkillTypeStr;
             if (temp.Length > 0)
@@ -467,12 +472,12 @@ public class Hero : Actor
     /// </summary>
     public void awf()
     {
-        GodType godType = GameData.bal();
+        GodType godType = GameData.GetOriginGodType();
         if (godType == GodType.eUnkonw)
         {
             return;
         }
-        foreach (GodType it in GameData.rk.Keys)
+        foreach (GodType it in GameData.godMap.Keys)
         {
             string temp = PlayerPrefs.GetString(it.ToString());
             if (temp == null || temp.Length == 0)
@@ -489,7 +494,7 @@ public class Hero : Actor
                     targetLv = 0;
                     deBuff = true;
                 }
-                GodAttribute attr = GameData.rk[it];
+                GodAttribute attr = GameData.godMap[it];
                 // The betrayal flag is restored even for gods whose saved level is too low to
                 // replay.
                 attr.isBetrayal = stashObj.isBetrayal;
@@ -526,15 +531,15 @@ public class Hero : Actor
             this.state = ActorState.eAlive;
         }
         this.__nca358758f6d27e6cf4527293();
-        // Dying in the sub-arena while ArenaScene.xu() holds is not a real death: the hero is
+        // Dying in the sub-arena while ArenaScene.IsPayDeposit() holds is not a real death: the hero is
         // revived with 1 HP and the scene switches back to the main scene.
-        if (this.state == ActorState.eDied && GameData.qy == SceneType.eSubArena && ArenaScene.xu())
+        if (this.state == ActorState.eDied && GameData.curSceneType == SceneType.eSubArena && ArenaScene.IsPayDeposit())
         {
             state = ActorState.eAlive;
             this.gm(1);
-            GameData.ra.SetActive(false);
-            GameData.bbe(SceneType.eMain);
-            GameData.ra.SetActive(true);
+            GameData.curSceneObject.SetActive(false);
+            GameData.SwitchScene(SceneType.eMain);
+            GameData.curSceneObject.SetActive(true);
         }
         base.Update();
         var attackDisplay = "";
@@ -594,18 +599,18 @@ public class Hero : Actor
 
     public override void __n452ba1ddef80246c48be7690()
     {
-        Singleton2Mono<EventDispatcher>.GetInstance().nx();
+        Singleton2Mono<EventDispatcher>.GetInstance().OnDialogueEnd();
         base.__n452ba1ddef80246c48be7690();
         // HP is forced to 0 after the base death handling, so displays and saves never show a
         // leftover positive value.
         this.et.hp = 0;
-        if (!GameData.re)
+        if (!GameData.isKilledBoss)
         {
             MaskControl.instance.OpenAllMask();
         }
-        for (int i = 0; i < GameData.py.Count; i++)
+        for (int i = 0; i < GameData.maskGridList.Count; i++)
         {
-            MaskGrid maskGrid = GameData.py[i];
+            MaskGrid maskGrid = GameData.maskGridList[i];
             if (maskGrid.gameObject.activeSelf)
             {
                 maskGrid.OnlyOpenGrid();
@@ -623,7 +628,7 @@ public class Hero : Actor
         DataStatistics.data.endTime = DateTime.Now.ToString();
         DataStatistics.data.avatarName = base.actorName;
         DataStatistics.data.finalLvl = this.level;
-        DataStatistics.data.finalFloor = GameData.bah();
+        DataStatistics.data.finalFloor = GameData.GetCurrentTask();
     }
 
     /// <summary>
@@ -633,14 +638,14 @@ public class Hero : Actor
     /// </summary>
     private void ResetHeroProgress()
     {
-        DataFactory.aye();
+        DataFactory.ResetHeroEquips();
         PropPool.wz = 0;
         this.ir();
         this.level = 1;
         this.exp = 0;
-        for (int i = 0; i < GameData.po.Count; i++)
+        for (int i = 0; i < GameData.heroList.Count; i++)
         {
-            HeroAttrClone clone = GameData.po[i];
+            HeroAttrClone clone = GameData.heroList[i];
             if (clone.id == this.id)
             {
                 this.baseAttr.hp = clone.baseAttr.hp;
@@ -653,13 +658,13 @@ public class Hero : Actor
         }
         this.attrPoints = 0;
         this.geniusPoints = 0;
-        if (GameData.qy != SceneType.eTutorial)
+        if (GameData.curSceneType != SceneType.eTutorial)
         {
-            DataFactory.ayh(5);
+            DataFactory.SaveBattleScores(5);
         }
-        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.pa, 0);
+        UserPlayInfoAttribute.UpdateCurrentLvl(GameData.uuid, 0);
         DataStatistics.Reset();
-        DataFactory.ayk();
+        DataFactory.ResetProps();
     }
 
     /// <summary>
@@ -668,10 +673,10 @@ public class Hero : Actor
     /// </summary>
     public void hu()
     {
-        PlayerPrefs.SetInt("diedLevel", GameData.bah());
+        PlayerPrefs.SetInt("diedLevel", GameData.GetCurrentTask());
         this.ij();
         LevelInfo level = new LevelInfo();
-        level.levelIndex = GameData.bah();
+        level.levelIndex = GameData.GetCurrentTask();
         level.heroLevel = this.level;
         DataStatistics.data.levelInfo.Add(level);
         string strData = DataStatistics.Save();
@@ -713,7 +718,7 @@ public class Hero : Actor
     {
         if (this.awq(-this.reliveTokenCoin))
         {
-            GameData.ry.ne(null, null);
+            GameData.curUserProp.updateInstanceMy(null, null);
             this.state = ActorState.eAlive;
             // Every skill release state goes back to idle, so no skill stays half-cast across the
             // revive.
@@ -726,7 +731,7 @@ public class Hero : Actor
             // gs(1f) is called with a rate of 1 during the revive.
             this.gs(1f);
             this.ha();
-            GameData.sz();
+            GameData.IncreaseDiedCount();
             this.reliveTokenCoin *= 2;
             hv();
             SkillUI.yr();
@@ -823,8 +828,8 @@ public class Hero : Actor
         }
         base.__ne7cf46a078fed4fafd0b5e3a(first, second, false);
         // minExp and maxExp bound the current level and feed the exp bar fraction in awd().
-        this.minExp = HeroDatabase.nn(level);
-        this.maxExp = HeroDatabase.no(level);
+        this.minExp = HeroDatabase.GetMinExpByLevel(level);
+        this.maxExp = HeroDatabase.GetMaxExpByLevel(level);
         this.et = (ActorAttribute)this.hj(this.et);
         this.hw();
         UnityEngine.Debug.Log("base atk => " + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase));
@@ -864,27 +869,27 @@ public class Hero : Actor
             attr.extAttr.helpHandHitRate -= 0.2f;
         }
 
-        CommonUtils.zy(ref attr.extAttr.hitRate, ATK_AFFIX_MAX);
-        CommonUtils.zy(ref attr.extAttr.helpHandHitRate, HELPHAND_REDUCE_RATE);
-        CommonUtils.zy(ref attr.extAttr.resistRate, 0.95f);
-        CommonUtils.zy(ref attr.extAttr.blkRate, 0.95f);
-        CommonUtils.zy(ref attr.extAttr.dodgeRate, 1f);
+        CommonUtils.ClampMax(ref attr.extAttr.hitRate, ATK_AFFIX_MAX);
+        CommonUtils.ClampMax(ref attr.extAttr.helpHandHitRate, HELPHAND_REDUCE_RATE);
+        CommonUtils.ClampMax(ref attr.extAttr.resistRate, 0.95f);
+        CommonUtils.ClampMax(ref attr.extAttr.blkRate, 0.95f);
+        CommonUtils.ClampMax(ref attr.extAttr.dodgeRate, 1f);
 
-        CommonUtils.zx(ref attr.extAttr.hpRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.strengthRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.mpRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.dexRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.staminaRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.intelligenceRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.dodgeRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.blkRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.criticalAtkRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.atkRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.armorRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.mgRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.resistRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.coinRate, 0f);
-        CommonUtils.zx(ref attr.extAttr.helpHandHitRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.hpRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.strengthRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.mpRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.dexRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.staminaRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.intelligenceRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.dodgeRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.blkRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.criticalAtkRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.atkRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.armorRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.mgRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.resistRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.coinRate, 0f);
+        CommonUtils.ClampMin(ref attr.extAttr.helpHandHitRate, 0f);
         return attr;
     }
 
@@ -893,20 +898,20 @@ public class Hero : Actor
         bool result = base.__n9d1e0e2d9459d06523ad13e2(target, true);
         // A hit on a living target may stun it for 3 rounds at no MP cost, with a chance equal to
         // the hero's stun rate.
-        if (target.state != ActorState.eDied && CommonUtils.zx(this.et.extAttr.stunRate))
+        if (target.state != ActorState.eDied && CommonUtils.IsHit(this.et.extAttr.stunRate))
         {
             SkillBaseAttribute skill = new SkillBaseAttribute();
             skill.mpCost = 0;
             skill.round = 3;
             HeroStunSkill heroStunSkill = new HeroStunSkill();
-            heroStunSkill.yx = true;
-            heroStunSkill.zd = false;
-            heroStunSkill.zm(skill);
-            heroStunSkill.zm(this);
+            heroStunSkill.isSummoner = true;
+            heroStunSkill.isNeedUpdatedisplay = false;
+            heroStunSkill.SetSkillAttr(skill);
+            heroStunSkill.SetCoder(this);
             heroStunSkill.SetTarget(target);
         }
         // With the ejection buff (given by wands), an attack has a 30% chance to bounce.
-        if (this.avu(ActorBuffState.eEjection) && CommonUtils.zx(0.3f))
+        if (this.avu(ActorBuffState.eEjection) && CommonUtils.IsHit(0.3f))
         {
             this.hj(target);
         }
@@ -921,7 +926,7 @@ public class Hero : Actor
     /// </summary>
     public void hj(Actor target)
     {
-        List<Monster> list = GameData.ban();
+        List<Monster> list = GameData.GetMonsterListWithoutPetrochemical();
         // GameData.ban() is treated as a list the method can change; the target is removed so it
         // is not picked twice.
         list.Remove((Monster)target);
@@ -935,7 +940,7 @@ public class Hero : Actor
             {
                 float num2 = (float)(i * 2);
                 int num3 = Mathf.FloorToInt((float)num / num2);
-                CommonUtils.zx(ref num3, 1);
+                CommonUtils.ClampMin(ref num3, 1);
                 list3.Add(num3);
             }
             while (list.Count > 0)
@@ -961,10 +966,10 @@ public class Hero : Actor
     public override bool __ndc0e9c3658a1a3ed1ec94274(Actor target, EquipSlot slot, bool flag = true)
     {
         bool result = false;
-        if (GameData.pt.Count > 0)
+        if (GameData.puppetList.Count > 0)
         {
             Hero.hf = true;
-            Actor actor = (Actor)GameData.pt[0];
+            Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
                 return base.__ndc0e9c3658a1a3ed1ec94274(target, slot, true);
@@ -1020,9 +1025,9 @@ public class Hero : Actor
     public override bool __n4a64a107f0cb32536e5bce6c(Actor target, int damage, MagicType magic, EquipSlot slot, bool firstFlag, bool secondFlag)
     {
         bool result = false;
-        if (GameData.pt.Count > 0)
+        if (GameData.puppetList.Count > 0)
         {
-            Actor actor = (Actor)GameData.pt[0];
+            Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
                 return base.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
@@ -1034,7 +1039,7 @@ public class Hero : Actor
             Monster monster = target as Monster;
             if (monster != null)
             {
-                GameData.sl(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
+                GameData.SetHeroDie(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
             }
             result = base.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
         }
@@ -1044,9 +1049,9 @@ public class Hero : Actor
     public override bool __n83891d7fe85c33e52c8b4e58(Actor target, int damage, EquipSlot slot, bool firstFlag, bool secondFlag)
     {
         bool result = false;
-        if (GameData.pt.Count > 0)
+        if (GameData.puppetList.Count > 0)
         {
-            Actor actor = (Actor)GameData.pt[0];
+            Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
                 return base.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
@@ -1058,7 +1063,7 @@ public class Hero : Actor
             Monster monster = target as Monster;
             if (monster != null)
             {
-                GameData.sl(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
+                GameData.SetHeroDie(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
             }
             result = base.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
         }
@@ -1133,7 +1138,7 @@ public class Hero : Actor
         {
             Debug.Log("Hero Upgrade,Level is " + level.ToString());
         }
-        HeroDatabase.nl(this);
+        HeroDatabase.UpdateHero(this);
     }
 
     /// <summary>
@@ -1171,7 +1176,7 @@ public class Hero : Actor
         {
             return;
         }
-        this.exp = HeroDatabase.no(this.level) + 1;
+        this.exp = HeroDatabase.GetMaxExpByLevel(this.level) + 1;
         this.hx();
     }
 
@@ -1418,12 +1423,12 @@ public class Hero : Actor
                 return false;
             }
 
-            int num = EquipDatabase.nh(userHeroId, equip);
+            int num = EquipDatabase.AddItem(userHeroId, equip);
             equip.userEquipId = num;
             equip.owner = this;
             this.equipList[(int)equipSlot] = equip;
             equip.PutOn(true);
-            EquipDatabase.nh(equip.userEquipId, true, this.isUsingBackupEquip, equipSlot);
+            EquipDatabase.SetEquipState(equip.userEquipId, true, this.isUsingBackupEquip, equipSlot);
             return true;
         }
         return false;
@@ -1439,18 +1444,18 @@ public class Hero : Actor
         if (coins >= 0)
         {
             int num = Mathf.CeilToInt((float)coins * (1f + this.et.extAttr.coinRate));
-            GameData.ry.goldCoins += num;
+            GameData.curUserProp.goldCoins += num;
             DataStatistics.data.gainedCoins += num;
-            GameData.ry.ne(null, null);
+            GameData.curUserProp.updateInstanceMy(null, null);
             return true;
         }
-        if (GameData.ry.goldCoins + coins < 0)
+        if (GameData.curUserProp.goldCoins + coins < 0)
         {
             return false;
         }
-        GameData.ry.goldCoins += coins;
+        GameData.curUserProp.goldCoins += coins;
         DataStatistics.data.usedCoins -= coins;
-        GameData.ry.ne(null, null);
+        GameData.curUserProp.updateInstanceMy(null, null);
         return true;
     }
 
@@ -1460,9 +1465,9 @@ public class Hero : Actor
     /// </summary>
     public bool awq(int tokens)
     {
-        if (GameData.ry.tokenCoins + tokens >= 0)
+        if (GameData.curUserProp.tokenCoins + tokens >= 0)
         {
-            GameData.ry.tokenCoins += tokens;
+            GameData.curUserProp.tokenCoins += tokens;
             if (tokens >= 0)
             {
                 DataStatistics.data.getTokenCoins += tokens;
@@ -1496,7 +1501,7 @@ public class Hero : Actor
             UnityEngine.Debug.Log("Token Coins num in treasure box : " + box.tokenCoins);
             box.tokenCoins = 0;
         }
-        GameData.ry.ne(null, null);
+        GameData.curUserProp.updateInstanceMy(null, null);
         for (int i = box.equipList.Count - 1; i >= 0; i--)
         {
             EquipAttribute eq = box.equipList[i];
@@ -1507,7 +1512,7 @@ public class Hero : Actor
             else if (this.itemList.Contains(null))
             {
                 UnityEngine.Debug.Log("Equip in treasure box : " + eq.name);
-                int userEquipId = EquipDatabase.nh(this.userHeroId, eq);
+                int userEquipId = EquipDatabase.AddItem(this.userHeroId, eq);
                 eq.userEquipId = userEquipId;
                 eq.owner = this;
                 this.hj(eq);
@@ -1525,7 +1530,7 @@ public class Hero : Actor
 
     public void hj(SceneStarType starType, SceneStarSubType subType, int count = 1)
     {
-        RuneStoneManager.xf(starType, subType, count);
+        RuneStoneManager.GainStarBySubType(starType, subType, count);
     }
 
     public void hj(float hpRate, int mpAmount)
@@ -1577,7 +1582,7 @@ public class Hero : Actor
 
     public bool awr(int floor)
     {
-        if (GameData.bah() >= floor)
+        if (GameData.GetCurrentTask() >= floor)
         {
             this.ha();
             return true;
@@ -1629,7 +1634,7 @@ public class Hero : Actor
     {
         Vector3 result;
         Vector3 v = base.transform.localPosition;
-        result = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, v.z);
+        result = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, v.z);
         return result;
     }
 
@@ -1700,7 +1705,7 @@ public class Hero : Actor
 
     public static int[,] hj(HeroType type)
     {
-        return GameMacro.vi;
+        return GameMacro.eightDirections;
     }
 
     /// <summary>
@@ -1747,7 +1752,7 @@ public class Hero : Actor
         }
         int num2 = 0;
         EquipAttribute equipAttribute = null;
-        if (slot != EquipSlot.eNull)
+        if (slot != EquipSlot.eUnknow)
         {
             equipAttribute = (this.equipList[(int)slot] as EquipAttribute);
             if (equipAttribute != null)
@@ -1818,13 +1823,13 @@ public class Hero : Actor
     public IEnumerator awe()
     {
         Debug.Log("-----monster attack-----");
-        for (int i = 0; i < GameData.ban().Count; i++)
+        for (int i = 0; i < GameData.GetMonsterListWithoutPetrochemical().Count; i++)
         {
             if (base.state == ActorState.eDied)
             {
                 yield break;
             }
-            Monster monster = GameData.ban()[i];
+            Monster monster = GameData.GetMonsterListWithoutPetrochemical()[i];
             yield return base.StartCoroutine(monster.__n7a53cc5deb60512f3dacacc7(false));
         }
         yield break;
@@ -1900,15 +1905,15 @@ public class Hero : Actor
         PlayerPrefs.SetInt("GamePause", 1);
         if (GodAttribute.curGod == null)
         {
-            GameData.sl(GodType.eUnkonw);
+            GameData.SetOriginGodType(GodType.eUnkonw);
         }
         else
         {
-            GameData.sl(GodAttribute.curGod.type);
+            GameData.SetOriginGodType(GodAttribute.curGod.type);
         }
-        foreach (GodType it in GameData.rk.Keys)
+        foreach (GodType it in GameData.godMap.Keys)
         {
-            GodAttribute attr = GameData.rk[it];
+            GodAttribute attr = GameData.godMap[it];
             var godStash = new GodStashInfo();
             godStash.curLvl = attr.GetUnLockLevel();
             godStash.isBetrayal = attr.isBetrayal;
@@ -1939,7 +1944,7 @@ public class Hero : Actor
         stashObj.statisticsObj = DataStatistics.total;
         PlayerPrefs.SetString("HeroStash", XmlWork.Convert2String<HeroStashInfo>(stashObj));
         GameStashInfo gameStash = new GameStashInfo();
-        gameStash.gameMode = GameData.ox;
+        gameStash.gameMode = GameData.gameMode;
         PlayerPrefs.SetString("GameStash", XmlWork.Convert2String<GameStashInfo>(gameStash));
     }
 
@@ -1947,7 +1952,7 @@ public class Hero : Actor
     {
         PlayerPrefs.SetString("HeroStash", string.Empty);
         PlayerPrefs.SetString("GameStash", string.Empty);
-        GameData.sl(GodType.eUnkonw);
+        GameData.SetOriginGodType(GodType.eUnkonw);
     }
 
     /// <summary>
@@ -1978,7 +1983,7 @@ public class Hero : Actor
             list2.Add(item);
             if (item != null)
             {
-                UserHeroEquipAttribute userHeroEquipAttribute = DbObjectBase<UserHeroEquipAttribute>.ne(item.userEquipId, false);
+                UserHeroEquipAttribute userHeroEquipAttribute = DbObjectBase<UserHeroEquipAttribute>.getClassWithId(item.userEquipId, false);
                 list2[i].name = userHeroEquipAttribute.name;
                 list2[i].nameEn = userHeroEquipAttribute.nameEn;
                 item.GetOff(false);
@@ -2091,13 +2096,13 @@ public class Hero : Actor
     {
         for (int i = 0; i < count; i++)
         {
-            List<EquipAttribute> cimelist = TreasureManager.zu(quality, 1);
-            if (CommonUtils.zx<EquipAttribute>(cimelist))
+            List<EquipAttribute> cimelist = TreasureManager.GetRandomList(quality, 1);
+            if (CommonUtils.IsNotEmpty<EquipAttribute>(cimelist))
             {
                 EquipAttribute equipAttribute = cimelist[0];
                 if (BackpackSlot.IsEquipExist(equipAttribute) && !this.awu(equipAttribute))
                 {
-                    int userEquipId = EquipDatabase.nh(userHeroId, equipAttribute);
+                    int userEquipId = EquipDatabase.AddItem(userHeroId, equipAttribute);
                     equipAttribute.userEquipId = userEquipId;
                     equipAttribute.owner = this;
                     this.hj(equipAttribute);
@@ -2118,7 +2123,7 @@ public class Hero : Actor
             EquipAttribute equipAttribute = (EquipAttribute)this.itemList[i];
             if (equipAttribute != null)
             {
-                if (quality == EquipQuality.eNull)
+                if (quality == EquipQuality.eUnknow)
                 {
                     list.Add(i);
                 }
@@ -2138,7 +2143,7 @@ public class Hero : Actor
                 this.itemList[num] = null;
                 BackpackInit.Instance.itemSlotList[num].attr = null;
                 BackpackInit.Instance.itemSlotList[num].RefreshSlotByEquipAttr(true, null);
-                EquipDatabase.nh(this, value);
+                EquipDatabase.EquipItems(this, value);
                 list.Remove(num);
                 if (list.Count <= 0)
                 {
@@ -2158,7 +2163,7 @@ public class Hero : Actor
                 this.itemList[i] = null;
                 BackpackInit.Instance.itemSlotList[i].attr = null;
                 BackpackInit.Instance.itemSlotList[i].RefreshSlotByEquipAttr(true, null);
-                EquipDatabase.nh(this, equipAttribute);
+                EquipDatabase.EquipItems(this, equipAttribute);
             }
         }
     }
@@ -2170,7 +2175,7 @@ public class Hero : Actor
     public void awo(int count = 1, bool flag = true)
     {
         List<HeroSkillAttribute> list = HeroSkillTemplete.GetLearnableSkillList();
-        if (CommonUtils.zx<HeroSkillAttribute>(list))
+        if (CommonUtils.IsNotEmpty<HeroSkillAttribute>(list))
         {
             for (int i = list.Count - 1; i >= 0; i--)
             {
@@ -2274,9 +2279,9 @@ public class Hero : Actor
         hero.ResetHeroProgress();
         hero.__nd2b626dae0c97499d0cc2bdc();
         Hero.ii();
-        int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.pa);
+        int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.uuid);
         HeroAttrClone heroById = HeroAttrClone.GetHeroById(userActiveHeroId);
-        HeroDatabase.nl(heroById);
+        HeroDatabase.AddHero(heroById);
         Loading.ResetScene();
     }
 

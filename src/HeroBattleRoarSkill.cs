@@ -33,14 +33,14 @@ public class HeroBattleRoarSkill : SkillBase
         }
         // Applies once and only while inSightState is false; the later base checks cannot stack
         // it.
-        if(this.isWorked == false && this.inSightState == false)
+        if(this.isHaveUsed == false && this.inSightState == false)
         {
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eBattleRoar,1);
             
             // +18% HP rate and +15% armour rate; EndWork subtracts exactly these, so both must
             // change together.
             SetEffect(0.18f, 0.15f);
-            this.isWorked = true;
+            this.isHaveUsed = true;
         }
         
         return true;
@@ -51,7 +51,7 @@ public class HeroBattleRoarSkill : SkillBase
     /// </summary>
     public override void EndWork()
     { 
-        if(isWorked == true)
+        if(isHaveUsed == true)
         {
             SetEffect(-0.18f, -0.15f);
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eBattleRoar,0);

@@ -11,6 +11,7 @@ public class HeroBleedingPlusSkill : SkillBase
     /// Last applied bonus per monster, used to apply only the change on each recalculation.
     /// </summary>
     protected int hurtExtraPlus = 0;
+    protected int deltaBlockCount;
     protected List<Monster> monsterList = new List<Monster>();
     
     public HeroBleedingPlusSkill()
@@ -38,9 +39,9 @@ public class HeroBleedingPlusSkill : SkillBase
         {
             return false;
         }
-        if(this.isWorked == false)
+        if(this.isHaveUsed == false)
         {
-            this.isWorked = true;
+            this.isHaveUsed = true;
         }
         // Recalculates on every call, not only the first.
         this.CalculateWork();
@@ -53,7 +54,7 @@ public class HeroBleedingPlusSkill : SkillBase
     /// </summary>
     protected void CalculateWork()
     {
-        this.deltaBlockCount = GridWork.GetUsedGridCount();
+        this.deltaBlockCount = GridWork.GetGeneratedGridAmounts();
         int hurtExtraZero = this.deltaBlockCount + 1;
         int deltaPlus = 0;
         for(int i = 0;i < GameData.monsterList.Count;i++)
@@ -79,7 +80,7 @@ public class HeroBleedingPlusSkill : SkillBase
 
     public override void EndWork()
     {
-        if(this.isWorked == true)
+        if(this.isHaveUsed == true)
         {
             // Recalculate before reverting, so the removal matches what each monster currently
             // holds.

@@ -15,11 +15,11 @@ public class HeroBleedingSkill : MultiTargetsSkillBase
         {
             return false;
         }
-        if (this.isWorked == false)
+        if (this.isHaveUsed == false)
         {
             // The first hit deals 90%; later ticks deal 17%.
             this.SetEffect(0.9f);
-            this.isWorked = true;
+            this.isHaveUsed = true;
             return true;
         }
         this.SetEffect(0.17f);          
@@ -36,7 +36,7 @@ public class HeroBleedingSkill : MultiTargetsSkillBase
     {
         // Damage is the ceiling of main-hand elemental durability times rate, e.g. 10 x 0.17 gives
         // 2.
-        int finalHarm = Mathf.CeilToInt(this.owner.GetElementalDurability(EquipSlot.eMainHand) * rate);
-        this.target.Harm(this.owner, finalHarm, EquipSlot.eMainHand);
+        int finalHarm = Mathf.CeilToInt(this.parentActor.GetElementalDurability(EquipSlot.eMainHand) * rate);
+        this.target.Harm(this.parentActor, finalHarm, EquipSlot.eMainHand);
     } 
 }

@@ -18,7 +18,7 @@ public class HeroBloodSacrificeSkill : SkillBase
     /// </summary>
     public override bool CheckIsTrigger(Actor actor)
     {
-        if(this.isWorked == true)
+        if(this.isHaveUsed == true)
         {
             return false;
         }
@@ -42,11 +42,11 @@ public class HeroBloodSacrificeSkill : SkillBase
         {
             return false;   
         }
-        if(this.isWorked == false)
+        if(this.isHaveUsed == false)
         {
-            this.isWorked = true;
+            this.isHaveUsed = true;
             // Called with a float, unlike the other AddState calls that take a state enum.
-            this.owner.AddState(0.070f);//增对2.0
+            this.parentActor.AddState(0.070f);//增对2.0
             // +50% attack rate, which EndWork removes with the matching -0.5.
             this.SetEffect(0.5f);
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eSacrifice,1);
@@ -58,7 +58,7 @@ public class HeroBloodSacrificeSkill : SkillBase
 
     public override void EndWork()
     {
-        if(this.isWorked == true)
+        if(this.isHaveUsed == true)
         {
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eSacrifice,0);
             this.SetEffect(-0.5f);

@@ -40,13 +40,13 @@ public class HeroBounceSkill : SkillBase
             return false;
         }
         // The real reflect is done by a separate BounceSkill bound to the owner.
-        if (this.isWorked == false)
+        if (this.isHaveUsed == false)
         {
-            this.isWorked = true;
+            this.isHaveUsed = true;
             //绑定实际起作用的对象
             this.rootSkill = new BounceSkill();
             this.rootSkill.SetAffixAttr(new AffixBaseAttribute());
-            this.rootSkill.SetOwner(this.owner);
+            this.rootSkill.SetOwner(this.parentActor);
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eReflect,1);
         }
         return true;

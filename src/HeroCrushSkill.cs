@@ -17,16 +17,16 @@ public class HeroCrushSkill : SkillBase
 	/// </summary>
 	protected override bool Init()
 	{
-		if(this.owner.isCrushBlockGrid == false)
+		if(this.parentActor.isCrushBlockGrid == false)
 		{
-			this.owner.isCrushBlockGrid = true;
+			this.parentActor.isCrushBlockGrid = true;
 		}
 		else
 		{
 			return false;
 		}
 		// Removes a previous boost before reapplying, so repeats never stack.
-		if (this.isWorked == true)
+		if (this.isHaveUsed == true)
 		{
 			this.SetEffect(-1f);
 		}
@@ -46,10 +46,10 @@ public class HeroCrushSkill : SkillBase
         {
             return false;   
         }
-        if(this.isWorked == false)
+        if(this.isHaveUsed == false)
 		{
             this.SetEffect(1f);
-            this.isWorked = true;
+            this.isHaveUsed = true;
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCrush,1);
 		}
         return true;
@@ -57,13 +57,13 @@ public class HeroCrushSkill : SkillBase
 
 	public override void EndWork()
 	{
-	    if(this.isWorked == true)
+	    if(this.isHaveUsed == true)
 	    {
             this.SetEffect(-1f);
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCrush,0);
 	    }   
 		// The flag clears even if the effect was never applied, letting Init run again.
-		this.owner.isCrushBlockGrid = false;
+		this.parentActor.isCrushBlockGrid = false;
 	}
 
     protected void SetEffect(float rate)
@@ -71,6 +71,6 @@ public class HeroCrushSkill : SkillBase
         var deltaAttr = new BaseAttribute();
         deltaAttr.extAttr.atkRate = rate;
         // Adds 100% attack rate to the owner, not the target.
-        this.owner.SetAttribute(deltaAttr, true);
+        this.parentActor.SetAttribute(deltaAttr, true);
     } 
 }

@@ -11,12 +11,12 @@ public class HeroDatabase
 		{
 			return false;
 		}
-		int heroId = UserHeroAttribute.AddHero(GameData.userId, heroAttribute);
+		int heroId = UserHeroAttribute.AddHero(GameData.uuid, heroAttribute);
 		if (heroId > 0)
 		{
 			for (int i = 0; i < heroAttribute.baseEquipList.Count; ++i )
 			{
-				EquipAttribute itemToEquip = (EquipAttribute)((EquipAttribute)GameData.equipDictionary[heroAttribute.baseEquipList[i]]).DeepClone();
+				EquipAttribute itemToEquip = (EquipAttribute)((EquipAttribute)GameData.equipTypeMap[heroAttribute.baseEquipList[i]]).DeepClone();
 
 				if(itemToEquip.attackMode == AttackMode.eMagicAttack)
 				{
@@ -40,7 +40,7 @@ public class HeroDatabase
 			return false;
 		}
 
-		return UserHeroAttribute.UpdateHero(hero,GameData.userId);
+		return UserHeroAttribute.UpdateHero(hero,GameData.uuid);
 	}
 	//更新当前最越到的关卡的id
 	public static void UpdateConquerCheckPoint(string userName,int checkpointId)
@@ -55,12 +55,12 @@ public class HeroDatabase
 
 	protected static bool LoadHeroAttribute(string userName )
 	{
-		Hero hero = Hero.Instance();
+		Hero hero = Hero.GetInstance();
 		if (!hero)
 		{
 			return false;
 		}
-		if (GameData.curScene == SceneType.eTutorial)
+		if (GameData.curSceneType == SceneType.eTutorial)
 		{
 			hero.id = 5;
 		}else
@@ -77,8 +77,8 @@ public class HeroDatabase
 		{
 			return result;
 		}
-		Hero hero = Hero.Instance();
-		for (int i = 0; i < GameMacro.kMaxItemCount; ++i )
+		Hero hero = Hero.GetInstance();
+		for (int i = 0; i < GameMacro.ItemCount; ++i )
 		{
 			hero.itemList.Add(null);
 		}
@@ -98,14 +98,14 @@ public class HeroDatabase
 
 	protected static bool LoadHeroClone( string userName ) 
 	{
-		Hero hero = Hero.Instance();
+		Hero hero = Hero.GetInstance();
 		if (!hero || !LoadHeroAttribute(userName))
 		{
 			return false;
 		}
 
 		HeroAttrClone heroAttr = null;
-		if (GameData.curScene == SceneType.eTutorial)
+		if (GameData.curSceneType == SceneType.eTutorial)
 		{
 			heroAttr = HeroAttrClone.GetHeroById(hero.id);
 		}else
@@ -121,7 +121,7 @@ public class HeroDatabase
 
 	protected static bool LoadSkillList() 
 	{
-		Hero hero = Hero.Instance();
+		Hero hero = Hero.GetInstance();
 		if( !hero ) 
 		{
 			return false;
@@ -143,7 +143,7 @@ public class HeroDatabase
 
 	protected static bool LoadEquipList( bool isDefault ) 
 	{
-		Hero hero = Hero.Instance();
+		Hero hero = Hero.GetInstance();
 		if( !hero ) 
 		{
 			return false;
@@ -250,7 +250,7 @@ public class HeroDatabase
 	{
 		foreach (HeroAttrClone hero in GameData.heroList)
 		{
-			if (!hero.isUnlock && hero.unlockLvl <= GameData.GetMaxConqueredLevel())
+			if (!hero.isUnlock && hero.unlockLvl <= GameData.MaxPastLevel)
 			{
 				UnlockHero(hero.id);
 			}

@@ -17,23 +17,23 @@ public class HeroDmg2HpSkill : SkillBase
             return false;
         }
         // The state is set in Init and removed in EndWork without checking isWorked.
-        this.owner.AddState(ActorBuffState.eDmg2Hp);
+        this.parentActor.AddState(ActorBuffState.eDmg2Hp);
 		BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDmg2Hp,1);
         return true;
     }
 
     public override bool DoWork()
     {
-        if(this.isWorked == false)
+        if(this.isHaveUsed == false)
         {
-            this.isWorked = true;
+            this.isHaveUsed = true;
         }
         return base.DoWork();
     }
 
     public override void EndWork()
     {
-        this.owner.DelState(ActorBuffState.eDmg2Hp);
+        this.parentActor.DelState(ActorBuffState.eDmg2Hp);
 		BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDmg2Hp,0);
     }
 }

@@ -26,11 +26,11 @@ public class HeroDodgeSkill : SkillBase
         {
             return false;   
         }
-        if(this.isWorked == false)
+        if(this.isHaveUsed == false)
 		{			
 			// +50% dodge rate, undone by the matching -0.5 in EndWork.
 			this.SetEffect(0.5f);
-			this.isWorked = true;
+			this.isHaveUsed = true;
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDodgeCall,1);
 		}
         return true;
@@ -38,7 +38,7 @@ public class HeroDodgeSkill : SkillBase
 	
 	public override void EndWork()
 	{
-        if(this.isWorked == true)
+        if(this.isHaveUsed == true)
         {
 			this.SetEffect(-0.5f);
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDodgeCall,0);

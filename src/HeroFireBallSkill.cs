@@ -17,9 +17,9 @@ public class HeroFireBallSkill : SkillBase
     public override void SetTarget(Actor actor)
     {
         base.SetTarget(actor);
-        if(this.CheckWork() == true && this.isWorked == false)
+        if(this.CheckWork() == true && this.isHaveUsed == false)
         {
-            SkillFxManager.NormalAttackFX(this.owner, this.target);
+            SkillFxManager.NormalAttackFX(this.parentActor, this.target);
         }
     }   
 }

@@ -10,7 +10,7 @@ public class HeroFireRainSkill : SkillBase
 {   
 	public HeroFireRainSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 		this.buffType = BuffType.eBuff;
@@ -22,7 +22,7 @@ public class HeroFireRainSkill : SkillBase
 	/// </summary>
 	public override bool CheckIsTrigger(Actor actor)
 	{        
-        if(GameData.GetAllMonstersOnStage().Count < 1)
+        if(GameData.GetAllMonsters().Count < 1)
         {
             return false;
         }
@@ -72,7 +72,7 @@ public class HeroFireRainSkill : SkillBase
 
             GameObject skillUi2 = UnityEngine.Object.Instantiate(skillFxs[1]) as GameObject;            
             skillUi2.transform.parent = battleLayer3.transform;
-            skillUi2.transform.localPosition = new Vector3(GameMacro.HERO_POS_X, GameMacro.HERO_POS_Y, 0f);
+            skillUi2.transform.localPosition = new Vector3(GameMacro.heroPanelX, GameMacro.heroPanelY, 0f);
             skillUi2.transform.localScale = Vector3.one;
 
 			Singleton2Mono<AudioManager>.GetInstance().PlayFireRain1();
@@ -149,7 +149,7 @@ public class HeroFireRainSkill : SkillBase
             int damage = Mathf.CeilToInt(parentActor.atk * 0.3f) + parentActor.GetPhysicalAttackValue(EquipSlot.eMainHand); 
             // The monster list is fetched again after the delays, so monsters spawned or killed
             // during the animation are taken into account.
-            List<Monster> monsterList = GameData.GetAllMonstersOnStage();
+            List<Monster> monsterList = GameData.GetAllMonsters();
             for (int id = 0; id < monsterList.Count; id++)
             {
                 Monster m = monsterList[id];

@@ -9,7 +9,7 @@ public class HeroFogFieldSkill : SkillBase
 {
 	public HeroFogFieldSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 	}

@@ -6,7 +6,7 @@ public class HeroHealFx : FxWorkBase
     {
         base.BeginWork();
         // Healing happens as the effect starts, not when it ends.
-        Hero hero = Hero.OnlyInstance;
+        Hero hero = Hero.GetInstance();
         if (hero)
         {
             hero.AddHeroHpWithFx();

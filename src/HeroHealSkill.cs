@@ -9,7 +9,7 @@ public class HeroHealSkill : SkillBase
 
 	public HeroHealSkill()
 	{
-		this.isSkillEffectItself = true;
+		this.isTargetSelf = true;
 		this.isSkillEffectTeammates = true;
 		this.isSkillEnabled = true;
 	}

@@ -30,7 +30,7 @@ public class HeroLevelAttribute : DbObjectBase<HeroLevelAttribute>
         query.Add(new TripleItem("min_exp", "<=", exp.ToString()));
         query.Add(new TripleItem("max_exp", ">", exp.ToString()));
 
-        List<HeroLevelAttribute> heroLvlList = GetList(query) as List<HeroLevelAttribute>;
+        List<HeroLevelAttribute> heroLvlList = get_ClassWithSelectCondition(query) as List<HeroLevelAttribute>;
         if (heroLvlList != null && heroLvlList.Count > 0)
         {
             return heroLvlList[0].level;
@@ -47,7 +47,7 @@ public class HeroLevelAttribute : DbObjectBase<HeroLevelAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("level", "=", level.ToString()));
 
-        List<HeroLevelAttribute> heroLvlList = GetList(query) as List<HeroLevelAttribute>;
+        List<HeroLevelAttribute> heroLvlList = get_ClassWithSelectCondition(query) as List<HeroLevelAttribute>;
         if (heroLvlList != null && heroLvlList.Count > 0)
         {
             return heroLvlList[0].minExp;
@@ -65,7 +65,7 @@ public class HeroLevelAttribute : DbObjectBase<HeroLevelAttribute>
         List<TripleItem> query = new List<TripleItem>();
         query.Add(new TripleItem("level", "=", level.ToString()));
 
-        List<HeroLevelAttribute> heroLvlList = GetList(query) as List<HeroLevelAttribute>;
+        List<HeroLevelAttribute> heroLvlList = get_ClassWithSelectCondition(query) as List<HeroLevelAttribute>;
         if (heroLvlList != null && heroLvlList.Count > 0)
         {
             return heroLvlList[0].maxExp;

@@ -7,10 +7,11 @@ using UnityEngine;
 public class HeroLifeGuardSkill : SkillBase 
 {
 	protected float armorRate;
+	protected int curLvEffectRate;
 
 	public HeroLifeGuardSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 		this.buffType = BuffType.eBuff;
@@ -50,12 +51,12 @@ public class HeroLifeGuardSkill : SkillBase
 			isHaveUsed = true;
 		}
 
-        curLvEffectRate = GameData.keysTouchable.Count;
+        curLvEffectRate = GameData.openedGridList.Count;
 		armorRate = 0.03f * curLvEffectRate;
 	
 		SetEffect(armorRate);
 
-		int hpValue = 3 * GameData.keysTouchable.Count;
+		int hpValue = 3 * GameData.openedGridList.Count;
 		parentActor.SetHp(hpValue);
 
 		Debug.Log("LifeGuard restore hp =>" + hpValue.ToString());

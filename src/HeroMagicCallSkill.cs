@@ -10,7 +10,7 @@ public class HeroMagicCallSkill : MultiTargetsSkillBase
 
 	public HeroMagicCallSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 	}
@@ -35,7 +35,7 @@ public class HeroMagicCallSkill : MultiTargetsSkillBase
 	
 	protected bool CheckIsUsable()
 	{
-		if(GameData.canUseSkillGridList.Count > 0)
+		if(GameData.usableGridList.Count > 0)
 		{
 			return true;
 		}
@@ -45,16 +45,16 @@ public class HeroMagicCallSkill : MultiTargetsSkillBase
 
 	public void InitPuppet()
 	{
-		int index = UnityEngine.Random.Range(0, GameData.canUseSkillGridList.Count);
-		Vector2 matrixPos = GameData.canUseSkillGridList[index];
+		int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
+		Vector2 matrixPos = GameData.usableGridList[index];
 		
-		puppet = Puppet.GeneratePuppet(MaskGrid.ToGridPosition((int)matrixPos.x,(int)matrixPos.y,-2));
+		puppet = Puppet.GeneratePuppet(MaskGrid.MatrixFit((int)matrixPos.x,(int)matrixPos.y,-2));
 		((Hero)parentActor).SetAttrByKeyRule(ref puppet);
 		puppet.InitHpByKeyRule();
 		
 		
 		// The grid is consumed so that later puppets or collapsing tiles cannot reuse it.
-		GameData.canUseSkillGridList.Remove(matrixPos);
+		GameData.usableGridList.Remove(matrixPos);
 	}
 	
 	public override bool DoWork()

@@ -12,7 +12,7 @@ public class HeroManaRestoreSkill : CombatAttackAffixBase
 		// Casts the target to MonsterBase, so the target must be a monster whenever it is dead and
 		// the rate roll hits.
 		if (this.target != null && this.target.state == ActorState.eDied
-			&& CommonUtils.isHitRate(this.affectVal) && ((MonsterBase)this.target).isBossOrElite)
+			&& CommonUtils.IsHit(this.affectVal) && ((MonsterBase)this.target).isBossOrElite)
 		{
 			// Grants a single magic point only for a killed boss or elite, at the affectVal hit
 			// chance.

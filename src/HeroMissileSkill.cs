@@ -9,14 +9,14 @@ public class HeroMissileSkill : SkillBase
 {	
 	public HeroMissileSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 	}
 	
 	public override bool CheckIsTrigger(Actor actor)
 	{        
-        if(GameData.GetAllMonstersOnStage().Count < 1)
+        if(GameData.GetAllMonsters().Count < 1)
         {
             return false;
         }
@@ -60,7 +60,7 @@ public class HeroMissileSkill : SkillBase
 		int throwTimes = 3 + GameData.GetCustomMissileTimes();	
 		// The list is taken once. A monster that dies mid-volley is skipped, and that shot is lost
 		// with no wait.
-		List<Monster> monsterList = GameData.GetAllMonstersOnStage();
+		List<Monster> monsterList = GameData.GetAllMonsters();
 		
 		
 		for (int i = 0; i < throwTimes; i++)

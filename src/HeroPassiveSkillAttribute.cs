@@ -28,7 +28,7 @@ public class HeroPassiveSkillAttribute : DbObjectBase<HeroPassiveSkillAttribute>
     {
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("id", "=", id.ToString()));
-        List<HeroPassiveSkillAttribute> attrs = HeroPassiveSkillAttribute.FetchWithTriple(tripleItemList, null, false);
+        List<HeroPassiveSkillAttribute> attrs = HeroPassiveSkillAttribute.get_ClassWithSelectCondition(tripleItemList, null, false);
         if (attrs != null && attrs.Count > 0)
             return attrs[0];
         return null;
@@ -41,7 +41,7 @@ public class HeroPassiveSkillAttribute : DbObjectBase<HeroPassiveSkillAttribute>
     public static HeroPassiveSkillAttribute GetByHeroId(int id)
     {
         string sqlStr = string.Format("SELECT * FROM hero_passive_skill INNER JOIN passive_skill_templete ON hero_passive_skill.skill_id = passive_skill_templete.id WHERE hero_id = {0}", id);
-        List<HeroPassiveSkillAttribute> attrs = HeroPassiveSkillAttribute.Fetch(sqlStr);
+        List<HeroPassiveSkillAttribute> attrs = HeroPassiveSkillAttribute.get_ClassWithSelectSql(sqlStr);
         if (attrs != null && attrs.Count > 0)
             return attrs[0];
         return null;

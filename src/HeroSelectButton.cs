@@ -27,7 +27,7 @@ public class HeroSelectButton : CommonClickButton
         // An id of 0 means no hero was chosen, so only the scene change happens.
         if(attr != null && attr.id != 0)
         {
-            HeroDatabase.SetMainHero(GameData.uid, attr.id);
+            HeroDatabase.UpdateConquerCheckPoint(GameData.uuid, attr.id);
         }
         CommonTooltip.Instance.ShowLoading("main", true, true);
     }

@@ -19,13 +19,13 @@ public class HeroSelectScene : MonoBehaviour
         {
             // Each hero gets a clone of the template, placed 350 units apart along x; with an
             // empty list only the template is removed.
-            List<HeroAttrClone> list =  HeroDatabase.GetHeros(GameData.uid);    // 获取hero的列表
+            List<HeroAttrClone> list =  UserHeroAttribute.GetUserHeroListByUserId(GameData.uuid);    // 获取hero的列表
 
             // The template must be a direct child named skills_pic, or Find returns null and this
             // throws.
             GameObject goOrig = decorate.transform.Find("skills_pic").gameObject;
             Vector3 pos = new Vector3(decorate.transform.position.x,decorate.transform.position.y,decorate.transform.position.z);
-            int mainHeroId = HeroDatabase.GetMainHeroId(GameData.uid);
+            int mainHeroId = HeroDatabase.GetCurrentActiveHeroId(GameData.uuid);
             for (int i = 0; i < list.Count; i++)
             {
                 HeroAttrClone attr = list[i];

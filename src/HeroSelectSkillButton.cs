@@ -18,7 +18,7 @@ public class HeroSelectSkillButton : ObjectBase
         // The base click runs even when there is no skill to show.
         base.OnClick();
         // Empty slots and skills of type None leave the previous name and text in place.
-        if(skillAttr == null || skillAttr.skillType == SkillType.None)
+        if(skillAttr == null || skillAttr.skillType == SkillType.eUnknow)
         {
             return;
         }

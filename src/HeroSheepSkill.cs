@@ -17,7 +17,7 @@ public class HeroSheepSkill : MultiTargetsSkillBase
 		  || ((Monster)actor).monsterLvlType == MonsterLevelType.eElite
 		  || ((Monster)actor).CheckStateIsOnWith(ActorDebuffState.eSheep)
 		  || ((Monster)actor).CheckStateIsOnWith(ActorBuffState.eAllImmune)
-		  || GameData.isGuideMode)
+		  || GameData.NewbieGuideLv > 0)
 		{
 			return false;
 		}

@@ -20,7 +20,7 @@ public class HeroSkillAttribute : SkillBaseAttribute {
     public bool IsCanBeLearned()
     {
         // Reads the hero's current totals each call, so the answer follows equipment changes.
-        EquipAttribute attr = Hero.Instance.OperateAttr(AttrOperateAction.eGetAll);
+        EquipAttribute attr = Hero.GetInstance().OperateAttr(AttrOperateAction.eGetAll);
         if (attr.stamina >= reqStamina && attr.strength >= reqStrength && attr.dex >= reqDex && attr.intelligence >= reqIntelligence)
             return true;
         return false;
@@ -32,31 +32,31 @@ public class HeroSkillAttribute : SkillBaseAttribute {
     /// </summary>
     public string GetDisplayDetail()
     {
-        EquipAttribute attr = Hero.Instance.OperateAttr(AttrOperateAction.eGetAll);
+        EquipAttribute attr = Hero.GetInstance().OperateAttr(AttrOperateAction.eGetAll);
         // Each requirement line stays empty when the stat is met, so the red block can be empty
         // and adds nothing visible.
         string requireStr = string.Empty;
         if (attr.strength < reqStrength)
         {
-            requireStr = GameData.languageDict[LocalizationType.eRequireStr] + " " + GameData.languageDict[LocalizationType.eStrength] + " : " + reqStrength + "\n";
+            requireStr = GameData.gameLocalization[LocalizationType.eRequireStr] + " " + GameData.gameLocalization[LocalizationType.eStrength] + " : " + reqStrength + "\n";
         }
 
         string requireInt = string.Empty;
         if (attr.intelligence < reqIntelligence)
         {
-            requireInt = GameData.languageDict[LocalizationType.eRequireStr] + " " + GameData.languageDict[LocalizationType.eIntelligence] + " : " + reqIntelligence + "\n";
+            requireInt = GameData.gameLocalization[LocalizationType.eRequireStr] + " " + GameData.gameLocalization[LocalizationType.eIntelligence] + " : " + reqIntelligence + "\n";
         }
 
         string requireDex = string.Empty;
         if (attr.dex < reqDex)
         {
-            requireDex = GameData.languageDict[LocalizationType.eRequireStr] + " " + GameData.languageDict[LocalizationType.eDex] + " : " + reqDex + "\n";
+            requireDex = GameData.gameLocalization[LocalizationType.eRequireStr] + " " + GameData.gameLocalization[LocalizationType.eDex] + " : " + reqDex + "\n";
         }
 
         string requireSta = string.Empty;
         if (attr.stamina < reqStamina)
         {
-            requireSta = GameData.languageDict[LocalizationType.eRequireStr] + " " + GameData.languageDict[LocalizationType.eStamina] + " : " + reqStamina + "\n";
+            requireSta = GameData.gameLocalization[LocalizationType.eRequireStr] + " " + GameData.gameLocalization[LocalizationType.eStamina] + " : " + reqStamina + "\n";
         }
 
         // The bracketed hex codes open a colour and "[-]" closes it; every opened colour must be

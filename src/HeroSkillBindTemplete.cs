@@ -21,16 +21,16 @@ public class HeroSkillBindTemplete : DbObjectBase<HeroSkillBindTemplete> {
     {
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("hero_id", "=", heroId.ToString()));
-        List<HeroSkillBindTemplete> templeteList = HeroSkillBindTemplete.FetchWithTriple(tripleItemList, null, false);
+        List<HeroSkillBindTemplete> templeteList = HeroSkillBindTemplete.get_ClassWithSelectCondition(tripleItemList, null, false);
         List<HeroSkillAttribute> skillList = new List<HeroSkillAttribute>();
         if (templeteList != null)
         {
             foreach (HeroSkillBindTemplete templete in templeteList)
             {
-                HeroSkillTemplete skillTemplete = HeroSkillTemplete.FetchFirst(templete.skillId, false);
+                HeroSkillTemplete skillTemplete = HeroSkillTemplete.getClassWithId(templete.skillId, false);
                 if (skillTemplete != null)
                 {
-                    if (!GameData.isEnCn)
+                    if (!GameData.forceChinese)
                     {
                         skillTemplete.skillName = skillTemplete.skillNameEn;
                         skillTemplete.skillDetail = skillTemplete.skillDetailEn;

@@ -34,7 +34,7 @@ public class HeroSkillTemplete : SkillAttributeBase<HeroSkillTemplete> {
 	/// </summary>
 	public void Set2SkillAttr(HeroSkillAttribute attr){
 		FieldInfo[] fields = attr.GetType().GetFields(BindingFlags.Public|	BindingFlags.NonPublic|BindingFlags.Instance); 
-		CommonUtils.SetFieldValues(fields, null, attr, this);	
+		CommonUtils.CopyFields(fields, null, attr, this);	
 	}
 	
 	/// <summary>
@@ -44,13 +44,13 @@ public class HeroSkillTemplete : SkillAttributeBase<HeroSkillTemplete> {
     {
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("type", "=", type.ToString()));
-        List<HeroSkillTemplete> templete = HeroSkillTemplete.FetchWithTriple(tripleItemList, null, false);
-        if (!CommonUtils.IsListNotEmpty(templete))
+        List<HeroSkillTemplete> templete = HeroSkillTemplete.get_ClassWithSelectCondition(tripleItemList, null, false);
+        if (!CommonUtils.IsNotEmpty(templete))
             return null;
         HeroSkillTemplete skillTemplete = templete[0];
         // When the language flag is off, the English name and detail overwrite the other text on
         // the fetched row before copying, so the copy carries the English text.
-        if (!GameData.isEnCn)
+        if (!GameData.forceChinese)
         {
             skillTemplete.skillName = skillTemplete.skillNameEn;
             skillTemplete.skillDetail = skillTemplete.skillDetailEn;
@@ -69,13 +69,13 @@ public class HeroSkillTemplete : SkillAttributeBase<HeroSkillTemplete> {
     {
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("is_default", "=", "0"));
-        List<HeroSkillTemplete> templete = HeroSkillTemplete.FetchWithTriple(tripleItemList, null, false);
+        List<HeroSkillTemplete> templete = HeroSkillTemplete.get_ClassWithSelectCondition(tripleItemList, null, false);
         List<HeroSkillAttribute> skillList = new List<HeroSkillAttribute>();
         if (templete != null)
         {
             foreach (HeroSkillTemplete skillTemplete in templete)
             {
-                if (!GameData.isEnCn)
+                if (!GameData.forceChinese)
                 {
                     skillTemplete.skillName = skillTemplete.skillNameEn;
                     skillTemplete.skillDetail = skillTemplete.skillDetailEn;

@@ -10,7 +10,7 @@ public class HeroSuckSkill : SkillBase
 
 	public HeroSuckSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 		buffType = BuffType.eBuff;

@@ -32,10 +32,10 @@ public class HeroTrapMarkSkill : LevelLoadAffixBase
     /// </summary>
     protected List<Vector2> TrapGridPosList(int count)
     {
-        List<MaskGrid> trapGridList = GridWork.GetGridWithType(MaskGridBindType.eTrap);
+        List<MaskGrid> trapGridList = GridWork.GetCatcheMaskGrids(MaskGridBindType.eTrap);
         List<Vector2> posList = new List<Vector2>();
         // An empty or unusable grid list yields an empty position list rather than an error.
-        if(CommonUtils.DetectCollectionSafe<MaskGrid>(trapGridList))
+        if(CommonUtils.IsNotEmpty<MaskGrid>(trapGridList))
         {
             for (int i = 0; i < trapGridList.Count; i++)
             {

@@ -8,7 +8,7 @@ public class HeroUndeadSkill : SkillBase
 {
 	public HeroUndeadSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEffectTeammates = true;
 		isSkillEnabled = true;
 		this.buffType = BuffType.eBuff;
@@ -48,7 +48,7 @@ public class HeroUndeadSkill : SkillBase
 	
 	protected void SetEffect()
 	{	
-		var monsters = GameData.GetAllMonstersOnStage();
+		var monsters = GameData.GetAllMonsters();
 		for (int id = 0; id < monsters.Count; id++)
 		{
 			var monster = monsters[id];

@@ -14,13 +14,13 @@ public class Hint : GridBase
 
     public override void OnLeftClick()
     {
-        CommonTooltip.Instance.ShowHintTip(true, Localization.Get("cm_tip"), GameData.hint.detail
+        CommonTooltip.Instance.ShowHintTip(true, Localization.Get("cm_tip"), GameData.curHint.detail
             , Localization.Get("cm_confirm"), null, this);
 
-        GameData.hint.UpdateShowState(true);
+        GameData.curHint.UpdateShowState(true);
         gameObject.SetActive(false);
         // The position is recorded after hiding so the picked-up hint can be tracked by cell.
-        GameData.hintMatrixPosList.Add(MatrixPos);
+        GameData.usableGridList.Add(MatrixPos);
 
         // 拿起提示获得暗号
         Singleton2Mono<AudioManager>.GetInstance().PlayGetHintSound(0.2f);

@@ -24,9 +24,9 @@ public class HintAttribute : DbObjectBase<HintAttribute> {
 		List<TripleItem> condition= new List<TripleItem>();
 		condition.Add(new TripleItem("floor_index", "=", level.ToString()));
         condition.Add(new TripleItem("is_showed", "=", "0"));
-        List<HintAttribute> templateList = HintAttribute.FetchWithTriple(condition, null, false);
+        List<HintAttribute> templateList = HintAttribute.get_ClassWithSelectCondition(condition, null, false);
 		if (templateList != null && templateList.Count > 0){
-            if (!GameData.isEnCn)
+            if (!GameData.forceChinese)
                 templateList[0].detail = templateList[0].detailEn;
 			return templateList[0];
         }
@@ -42,7 +42,7 @@ public class HintAttribute : DbObjectBase<HintAttribute> {
         this.isShowed = state;
         List<CoupleItem> colConList = new List<CoupleItem>();
         colConList.Add(new CoupleItem("is_showed", Convert.ToInt32(this.isShowed).ToString()));
-        return this.Update(colConList, null);
+        return this.updateInstanceMy(colConList, null);
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ public class HintAttribute : DbObjectBase<HintAttribute> {
         colConList.Add(new CoupleItem("is_showed", Convert.ToInt32(this.isShowed).ToString()));
         List<CoupleItem> conList = new List<CoupleItem>();
         conList.Add(new CoupleItem("floor_index", this.floorIndex.ToString()));
-        return this.Update(colConList, conList);
+        return this.updateInstanceMy(colConList, conList);
     }
 	
 
@@ -65,7 +65,7 @@ public class HintAttribute : DbObjectBase<HintAttribute> {
     /// </summary>
     public static void ResetAllState()
     {
-        List<HintAttribute> hintList = HintAttribute.FetchAll(false);
+        List<HintAttribute> hintList = HintAttribute.getClassArray(false);
         if (hintList != null)
         {
             for (int i = 0; i < hintList.Count; ++i)

@@ -19,10 +19,10 @@ public class HolyWaterSkill : PropSkillBase
             SkillBaseAttribute attr = new SkillBaseAttribute();
             attr.mpCost = 0;
             attr.round = (int)this.attr.effectVal;
-            root.sValue = true;
-            root.triggerOnceOnly = false;
-            root.Init(attr);
-            root.Init(Hero.Instance());
+            root.isSummoner = true;
+            root.isNeedUpdatedisplay = false;
+            root.SetSkillAttr(attr);
+            root.SetCoder(Hero.GetInstance());
             root.SetTarget(target);
 
             // The cleaners run after the immunity is set up, so the same debuffs cannot be

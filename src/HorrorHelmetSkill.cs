@@ -17,7 +17,7 @@ public class HorrorHelmetSkill : PropSkillBase
             return false;
         }
         // The use is refused when the monster list is empty.
-        if (GameData.GetMonsterList().Count <= 0)
+        if (GameData.GetAllMonsters().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -28,7 +28,7 @@ public class HorrorHelmetSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        List<Monster> list = GameData.GetMonsterList();
+        List<Monster> list = GameData.GetAllMonsters();
         for (int i = 0; i < list.Count; i++)
         {
             Monster monster = list[i];

@@ -10,7 +10,7 @@ public class HpFlyFx : PositionFxBase
         base.EndWork();
         if (restore)
         {
-            Hero hero = Hero.OnlyInstance;
+            Hero hero = Hero.GetInstance();
             if (hero)
             {
                 // Below full health the hero heals by a percentage. At full health the hero gets

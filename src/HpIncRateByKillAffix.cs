@@ -10,7 +10,7 @@ public class HpIncRateByKillAffix : CombatAttackAffixBase
             return false;
         }
         // Only a kill that passes the trigger roll heals; affectVal is added without truncation.
-        if (target.state == ActorState.eDied && CommonUtils.GenerateProbabilityEnabled(attr.triggerRate))
+        if (target.state == ActorState.eDied && CommonUtils.IsHit(attr.triggerRate))
         {
             owner.AddHp(affectVal);
         }

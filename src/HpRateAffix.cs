@@ -8,7 +8,7 @@ public class HpRateAffix : AttributeAffixBase
     /// </summary>
     public HpRateAffix(bool autoRefresh = false)
     {
-        m_autoRefresh = autoRefresh;
+        isAutoRefresh = autoRefresh;
     }
     protected override void SetEffect(float val)
     {
@@ -17,7 +17,7 @@ public class HpRateAffix : AttributeAffixBase
             // A fresh attribute holding only hpRate makes AddAttribute add just this delta.
             BaseAttribute attribute = new BaseAttribute();
             attribute.extAttr.hpRate = val;
-            target.AddAttribute(attribute,m_autoRefresh);
+            target.AddAttribute(attribute,isAutoRefresh);
             Debug.Log("HpAffix trigger!");
         }
     }

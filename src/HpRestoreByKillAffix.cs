@@ -11,7 +11,7 @@ public class HpRestoreByKillAffix : CombatAttackAffixBase
         }
         // Same kill-and-roll test as the other kill affixes, but the heal is cast to int, so any
         // fraction is dropped.
-        if (target.state == ActorState.eDied && CommonUtils.GenerateProbabilityEnabled(attr.triggerRate))
+        if (target.state == ActorState.eDied && CommonUtils.IsHit(attr.triggerRate))
         {
             owner.AddHp((int)affectVal);
         }

@@ -20,7 +20,7 @@ public class IceCrystalSkill : PropSkillBase
         {
             return false;
         }
-        if (GameData.GetMonsterList().Count <= 0)
+        if (GameData.GetAllMonsters().Count <= 0)
         {
             tips = Localization.Get("ppc_no_monster");
             return false;
@@ -33,7 +33,7 @@ public class IceCrystalSkill : PropSkillBase
         base.DoWork();
         SkillFxManager.PlayIceCrystalSkill();
 
-        Hero hero = Hero.Instance();
+        Hero hero = Hero.GetInstance();
         // Runs on the hero, so the delayed freeze stops if the hero object is disabled.
         hero.StartCoroutine(YiedMethod());
         
@@ -44,7 +44,7 @@ public class IceCrystalSkill : PropSkillBase
     {
         yield return new WaitForSeconds(0.5f);
         // The list is read after the delay, so monsters that died meanwhile are skipped.
-        List<Monster> list = GameData.GetMonsterList();
+        List<Monster> list = GameData.GetAllMonsters();
         for (int i = 0; i < list.Count; i++)
         {
             Monster monster = list[i];
@@ -55,10 +55,10 @@ public class IceCrystalSkill : PropSkillBase
                 attr.round = (int)this.attr.effectVal;
                 // Re-initialising the same static skill for each monster in turn leaves only the
                 // last SetTarget on it.
-                root.sValue = true;
-                root.triggerOnceOnly = false;
-                root.Init(attr);
-                root.Init(Hero.Instance());
+                root.isSummoner = true;
+                root.isNeedUpdatedisplay = false;
+                root.SetSkillAttr(attr);
+                root.SetCoder(Hero.GetInstance());
                 root.SetTarget(monster);
             }
         }

@@ -45,7 +45,7 @@ public class InteractiveAttribute : DbObjectBase<InteractiveAttribute> {
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("min_floor", "<=", index.ToString()));
         tripleItemList.Add(new TripleItem("max_floor", ">=", index.ToString()));
-        List<InteractiveAttribute> templeteList = InteractiveAttribute.FetchWithTriple(tripleItemList, null, false);
+        List<InteractiveAttribute> templeteList = InteractiveAttribute.get_ClassWithSelectCondition(tripleItemList, null, false);
         if (templeteList != null && templeteList.Count > 0)
         {
             InteractiveAttribute attr = templeteList[0];

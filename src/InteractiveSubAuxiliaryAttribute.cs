@@ -23,7 +23,7 @@ public class InteractiveSubAuxiliaryAttribute : DbObjectBase<InteractiveSubAuxil
     {
         List<TripleItem> tripleList = new List<TripleItem>();
         tripleList.Add(new TripleItem("main_id", "=", mainId.ToString()));
-        List<InteractiveSubAuxiliaryAttribute> attrList = InteractiveSubAuxiliaryAttribute.FetchWithTriple(tripleList, null, false);
+        List<InteractiveSubAuxiliaryAttribute> attrList = InteractiveSubAuxiliaryAttribute.get_ClassWithSelectCondition(tripleList, null, false);
         if (attrList != null)
         {
             List<AuxiliaryType> typeList = new List<AuxiliaryType>();

@@ -23,7 +23,7 @@ public class InteractiveSubTerrainAttribute : DbObjectBase<InteractiveSubTerrain
     {
         List<TripleItem> tripleList = new List<TripleItem>();
         tripleList.Add(new TripleItem("main_id", "=", mainId.ToString()));
-        List<InteractiveSubTerrainAttribute> attrList = InteractiveSubTerrainAttribute.FetchWithTriple(tripleList, null, false);
+        List<InteractiveSubTerrainAttribute> attrList = InteractiveSubTerrainAttribute.get_ClassWithSelectCondition(tripleList, null, false);
         if (attrList != null)
         {
             List<TerrainType> typeList = new List<TerrainType>();

@@ -23,7 +23,7 @@ public class InteractiveSubTrapAttribute : DbObjectBase<InteractiveSubTrapAttrib
     {
         List<TripleItem> tripleList = new List<TripleItem>();
         tripleList.Add(new TripleItem("main_id", "=", mainId.ToString()));
-        List<InteractiveSubTrapAttribute> attrList = InteractiveSubTrapAttribute.FetchWithTriple(tripleList, null, false);
+        List<InteractiveSubTrapAttribute> attrList = InteractiveSubTrapAttribute.get_ClassWithSelectCondition(tripleList, null, false);
         if (attrList != null)
         {
             List<TrapType> typeList = new List<TrapType>();

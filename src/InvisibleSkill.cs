@@ -21,7 +21,7 @@ public class InvisibleSkill : PropSkillBase
         {
             if (monster != null && monster.state != ActorState.eDied)
             {
-                GridWork.UpdateMonsterRange((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, true);
+                GridWork.RenovateMatrixSurroundings((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, false, true);
             }
         }
         return true;
@@ -37,7 +37,7 @@ public class InvisibleSkill : PropSkillBase
         {
             if (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eClose)
             {
-                GridWork.UpdateMonsterRange((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, true, false);
+                GridWork.RenovateMatrixSurroundings((int)monster.matrixPos.x, (int)monster.matrixPos.y, true, true, false);
             }
         }
     }

@@ -54,9 +54,9 @@ public class IronThroneBossMonster : Monster {
     {
 
         // 二类副本默认属性修正
-        int copperStarNums = UserStarsAttribute.GetStarNumsByMainType(GameData.currentMapType,SceneStarType.eCopper);
-        int silverStarNums = UserStarsAttribute.GetStarNumsByMainType(GameData.currentMapType,SceneStarType.eSilver);
-        int goldStarNums = UserStarsAttribute.GetStarNumsByMainType(GameData.currentMapType,SceneStarType.eGold);
+        int copperStarNums = UserStarsAttribute.GetStarNumsByMainType(GameData.userStarsList,SceneStarType.eCopper);
+        int silverStarNums = UserStarsAttribute.GetStarNumsByMainType(GameData.userStarsList,SceneStarType.eSilver);
+        int goldStarNums = UserStarsAttribute.GetStarNumsByMainType(GameData.userStarsList,SceneStarType.eGold);
 
         BaseAttribute iniAttribute = new BaseAttribute();
         // Star counts become starting bonuses: gold adds extra damage, and each silver star adds 2
@@ -80,7 +80,7 @@ public class IronThroneBossMonster : Monster {
 		
         for (int i = 0; i < subMonsterTypeList.Length; i++)
         {
-            var result = MonsterDatabase.GetBossMonstersByMonsterTypes(subMonsterTypeList[i]);
+            var result = MonsterDatabase.GetMonstersByType(subMonsterTypeList[i]);
             for (int j = 0; j < result.Count; j++)
             {
                 var monster = result[j];
@@ -134,7 +134,7 @@ public class IronThroneBossMonster : Monster {
 
     public override bool OnTookDamage(Actor fromActor)
     {
-		if (CommonUtils.IsHitProbability(.5f))
+		if (CommonUtils.IsHit(.5f))
 		{
 			SetBuffState(ActorBuffState.eAllImmune);
 		}
@@ -150,9 +150,9 @@ public class IronThroneBossMonster : Monster {
             return false;
         }
 
-        bool isAwake = !GetDebuffState(ActorDebuffState.ePetrochemical);
+        bool isAwake = !HasDebuffState(ActorDebuffState.ePetrochemical);
         
-        foreach (Monster item in GameData.currentMonsters)
+        foreach (Monster item in GameData.visiableMonsterList)
         {
             // A resettable minion below 50% health turns back to stone, and this wakes the boss.
             // While the boss is awake, every living minion at or above 50% becomes immune and
@@ -163,13 +163,13 @@ public class IronThroneBossMonster : Monster {
                 SetDebuffState(ActorDebuffState.ePetrochemical);
                 isAwake = true;
 
-                GameData.ResetPendingMonstersNum();
+                MonsterBase.hasTmpActMonsterNum = 0;
             }
         }
 
         if (isAwake)
         {
-            foreach (Monster item in GameData.currentMonsters)
+            foreach (Monster item in GameData.visiableMonsterList)
             {
                 if (item != this && item.state != ActorState.eDied && item.HpRate >= .5f)
                 {
@@ -187,7 +187,7 @@ public class IronThroneBossMonster : Monster {
             curHpRate = HpRate;
 
             SetDebuffState(ActorDebuffState.ePetrochemical, true);
-            foreach (Monster item in GameData.currentMonsters)
+            foreach (Monster item in GameData.visiableMonsterList)
             {
                 if (item != this && item.state != ActorState.eDied && item.isPetrochemicalCanReset)
                 {
@@ -198,7 +198,7 @@ public class IronThroneBossMonster : Monster {
                 }
             }
 
-            GameData.ResetPendingMonstersNum();
+            MonsterBase.hasTmpActMonsterNum = 0;
         }
 
         return true;
@@ -217,7 +217,7 @@ public class IronThroneBossMonster : Monster {
         {
             monster.level = level - 1;
             
-            Monster realmon = MonsterFactory.AnalyzeToMonster(monster, pos,MonsterSizeType.eMedium);
+            Monster realmon = MonsterFactory.GalCertainMonsterByMonsterClone(monster, pos,MonsterSizeType.eMedium);
             realmon.isBossSubMonster = true;
             
             bool hasAffix = false;
@@ -251,7 +251,7 @@ public class IronThroneBossMonster : Monster {
     protected bool AnalyzePetroEvent(Monster dbMonster, QuestEventCondType eventType)
     {
 		// The indexer throws if eventType has no entry in the dictionary.
-		if (GameData.questEventConditions[eventType])
+		if (GameData.evcList[eventType])
 		{
 			// A minion petrified by a quest condition stays stone for good, because OnBeDamaged
 			// only revives minions whose petrification can be reset.
@@ -275,7 +275,7 @@ public class IronThroneBossMonster : Monster {
         
         isClearState = false;
 
-		foreach (Monster item in GameData.currentMonsters)
+		foreach (Monster item in GameData.visiableMonsterList)
 		{
 			if (item != null && item != this)
 			{
@@ -293,7 +293,7 @@ public class IronThroneBossMonster : Monster {
 
         int killedCounts = 0;
 
-        switch(Hero.GetHero().heroType)
+        switch(Hero.GetInstance().heroType)
         {
             case HeroType.eAdventurer:
                 {
@@ -342,36 +342,36 @@ public class IronThroneBossMonster : Monster {
             }
         }
 
-        switch(Hero.GetHero().heroType)
+        switch(Hero.GetInstance().heroType)
         {
             case HeroType.eAdventurer:
                 {
                     // The quest flag is set only for as long as the outcome check takes. The
                     // per-hero outcome event fires only on that hero's first kill.
-                    GameData.ConfigQuestEvent(QuestEventCondType.eAdventurerHasKilledBoss,true);
+                    GameData.SetEvc(QuestEventCondType.eAdventurerHasKilledBoss,true);
                     
                     if(adventurerKilledCounts == 1)
                         EventManager.CheckEventTriggerByType(QuestEventType.eOutComeOfAd);
 
-                    GameData.ConfigQuestEvent(QuestEventCondType.eAdventurerHasKilledBoss,false);
+                    GameData.SetEvc(QuestEventCondType.eAdventurerHasKilledBoss,false);
                     break;
                 }
             case HeroType.eWitch:
                 {
-                    GameData.ConfigQuestEvent(QuestEventCondType.eWitchHasKilledBoss,true);
+                    GameData.SetEvc(QuestEventCondType.eWitchHasKilledBoss,true);
                     if(witchKilledCounts == 1)
                         EventManager.CheckEventTriggerByType(QuestEventType.eOutcomeOfSo);
 
-                    GameData.ConfigQuestEvent(QuestEventCondType.eWitchHasKilledBoss,false);
+                    GameData.SetEvc(QuestEventCondType.eWitchHasKilledBoss,false);
                     break;
                 }
             case HeroType.eVampire:
                 {
-                    GameData.ConfigQuestEvent(QuestEventCondType.eVampireHasKilldBoss,true);
+                    GameData.SetEvc(QuestEventCondType.eVampireHasKilldBoss,true);
                     if(vampireKilledCounts == 1)
                         EventManager.CheckEventTriggerByType(QuestEventType.eOutcomeVampire);
 
-                    GameData.ConfigQuestEvent(QuestEventCondType.eVampireHasKilldBoss,false);
+                    GameData.SetEvc(QuestEventCondType.eVampireHasKilldBoss,false);
                     break;
                 }
         }

@@ -43,7 +43,7 @@ public class JalravikUserAttribute : DbObjectBase<JalravikUserAttribute>
         filterContent.Add(new TripleItem("jalravik_id", "=", id));
         filterContent.Add(new TripleItem("user_pwd", "=", pwd));
 
-        results = Query(filterContent, null, false);
+        results = get_ClassWithSelectCondition(filterContent, null, false);
         if (results != null && results.Count == 1)
         {
            

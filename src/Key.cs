@@ -16,7 +16,7 @@ public class Key : GridBase
     public override void OnLeftClick()
     {
         // Each click adds one key and hides the object, so it cannot be picked up twice.
-        GameData.keyGot++;
+        GameData.KeyCount++;
         gameObject.SetActive(false);
 
         // 拿匙钥 将格子(匙钥的格子)从消失的格子中移除，以防止之前离开格子的时候记录格子会再生成匙钥

@@ -14,14 +14,14 @@ public class KillAllMonsterTask : RandomTask
 		base.Begin();
 
 		isCompleted = false;
-		GameData.levelStatusInfo[QuestEventCondType.eIsLevelCleared] = false;
+		GameData.evcList[QuestEventCondType.eIsLevelCleared] = false;
 	}
 	
 	public override bool IsDone()
 	{
 		// Uses equality, so if currentKilled ever overshoots requiredKill the task never counts as
 		// done.
-		if (GameData.currentKilled == GameData.requiredKill)
+		if (GameData.currentKilled == GameData.monsterList.Count)
 			return true;
 		return false;
 	}	
@@ -31,19 +31,19 @@ public class KillAllMonsterTask : RandomTask
 		if (IsDone ()) 
 		{
             isCompleted = true;
-			GameData.levelStatusInfo[QuestEventCondType.eIsLevelCleared] = true;
+			GameData.evcList[QuestEventCondType.eIsLevelCleared] = true;
 
             // When the skill UI is showing, only the darken effect runs; the item pick and dungeon
             // reward are not shown from this path.
-            if (GameData.IsShowSkillUI())
+            if (GameData.needSkillSoon)
             {
                 SkillFxManager.DarkenFx();
             }
             else
             {
-                GameData.ShowPickProp();
+                GameData.SetAllMonsterKilled();
 
-                List<BonusAttribute> useList = GameData.GetDungeonLevelReward();
+                List<BonusAttribute> useList = GameData.GetInitBonusList();
                 CommonTooltip.Instance.ShowDungeonReward(true, useList);
 
             }

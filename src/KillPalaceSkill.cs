@@ -9,14 +9,14 @@ public class KillPalaceSkill : SkillBase
     public KillPalaceSkill()
     {
         targetMustBeHuman = true;
-        isPassive = false;
+        isPassiveSkill = false;
         isStackable = true;
         SkillBaseAttribute attr = new SkillBaseAttribute();
         attr.round = 99999;
         attr.skillName = "KillPalaceSkill";
         // Init runs inside the constructor, so on the first successful base.Init the buff is
         // already applied.
-        Init(attr);
+        SetSkillAttr(attr);
     }
 
     protected override bool Init()
@@ -25,17 +25,17 @@ public class KillPalaceSkill : SkillBase
         {
             return false;
         }
-        if (!hasSkillInited)
+        if (!isHaveUsed)
         {
             SetEffect();
-            hasSkillInited = true;
+            isHaveUsed = true;
         }
         return true;
     }
 
     public override bool CheckWork()
     {
-        if (!CheckTimer())
+        if (!CheckIsActive())
         {
             // targetMustBeHuman is set to true in the constructor, so this deactivation branch
             // never runs for this class.
@@ -53,7 +53,7 @@ public class KillPalaceSkill : SkillBase
 
     public override void EndWork()
     {
-        if (hasSkillInited)
+        if (isHaveUsed)
         {
             DisableEffect();
         }

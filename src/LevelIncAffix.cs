@@ -8,7 +8,7 @@ public class LevelIncAffix : AttributeAffixBase
         if (target != null)
         {
             // Raises the level cap on the hero singleton, whatever the target is.
-            Hero.instance.lvlMax += (int)val;
+            Hero.GetInstance().lvlMax += (int)val;
             Debug.Log("GoldIncAffix trigger!");
         }
     }

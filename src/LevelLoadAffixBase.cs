@@ -10,11 +10,11 @@ public class LevelLoadAffixBase : AffixSkillBase
 		base.SetOwner(actor);
 		// Registers in a global list rather than on the owner, so it outlives the owner's own
 		// lists.
-		GameData.levelLoadAffixList.Add(this);
+		GameData.levelAutoWorkList.Add(this);
 	}
 
 	protected override void UnInit()
 	{
-		GameData.levelLoadAffixList.Remove(this);
+		GameData.levelAutoWorkList.Remove(this);
 	}
 }

@@ -11,7 +11,7 @@ public class LevelUpgradeSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        Hero.Instance().ChangeLevel();
+        Hero.GetInstance().ChangeLevel();
         return true;
     }
 }

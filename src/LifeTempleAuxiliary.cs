@@ -44,7 +44,7 @@ public class LifeTempleAuxiliary : TempleAuxiliaryBase
 		HpAffix skill = new HpAffix (true);
 		skill.IsMaxValScale = true;
 		skill.SetAffixAttr (attr);
-		skill.SetOwner (Hero.Instance);
-		skill.SetTarget (Hero.Instance);
+		skill.SetOwner (Hero.GetInstance());
+		skill.SetTarget (Hero.GetInstance());
 	}
 }

@@ -11,7 +11,7 @@ public class LightPunishFx : FxWorkBase
     {
         base.EndWork();
         NGUITools.Destroy(gameObject);
-        Hero hero = Hero.OnlyInstance;
+        Hero hero = Hero.GetInstance();
         if (hero)
         {
             // A value of 1.0 restores full HP, with no animation.

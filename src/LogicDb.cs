@@ -294,6 +294,21 @@ public partial class DbManager
 		return this.mi (tableName, null, null, null);
 	}
 
+	// Row count; cols, operation and values filter as in SelectWhere, all rows when they are null.
+	public int mi (string tableName, string[] cols, string[] operation, string[] values)
+	{
+		SqliteDataReader sdr = SelectWhere (tableName, new string[]{ "COUNT(*)" }, cols, operation, values);
+		int count = sdr.Read () ? Convert.ToInt32 (sdr.GetValue (0)) : 0;
+		sdr.Close ();
+		return count;
+	}
+
+	// Drops the local account table (JalravikUserAttribute).
+	public void DropTableUser ()
+	{
+		ExecuteQuery ("DROP TABLE " + DbObjectBase<JalravikUserAttribute>.get_tableName ()).Close ();
+	}
+
 	protected static bool IsAnyNotNull (params object[] obj)
 	{
 		bool rst = false;

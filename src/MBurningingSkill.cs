@@ -22,23 +22,23 @@ public class MBurningingSkill : MonsterSkillImpBase
 
         // First normal trigger: capture the damage base and show the bleed icon, but deal no burn
         // damage this round.
-        if (!hasSkillInited && !inHighLight)
+        if (!isHaveUsed && !inHighLight)
         {
-            dmgBase = owner.GetHappenedDmg(EquipSlot.eUnknow);
-            hasSkillInited = true;
+            dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
+            isHaveUsed = true;
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eBleed, 1);
             return true;
         }
         // In highlight mode the base is captured without touching the debuff icon; every later
         // call falls to the else branch and burns.
-        if (inHighLight && !hasSkillInited)
+        if (inHighLight && !isHaveUsed)
         {
-            dmgBase = owner.GetHappenedDmg(EquipSlot.eUnknow);
-            hasSkillInited = true;
+            dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
+            isHaveUsed = true;
         }
         else
         {
-            SetEffect(triggerAttr.effectVal.val);
+            SetEffect(attr.val);
         }
         return true;
     }

@@ -6,7 +6,7 @@ public class MagicBuffAffix : AttributeAffixBase
     protected override void SetEffect(float val)
     {
         // val, not its sign, adds both damage dealt and damage taken.
-        Hero.instance.dmgMagBuff += (int)val;
-        Hero.instance.takeDmgPhyDeuff += (int)val;
+        Hero.GetInstance().dmgMagBuff += (int)val;
+        Hero.GetInstance().takeDmgPhyDeuff += (int)val;
     }
 }

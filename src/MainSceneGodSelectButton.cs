@@ -16,7 +16,7 @@ public class MainSceneGodSelectButton : MonoBehaviour {
 			if (value != null) {
 				iconSprite.spriteName = value.spriteName;
 				// GameData.isCN picks the Chinese name and detail, otherwise the English pair.
-				if (GameData.isCN) {
+				if (GameData.forceChinese) {
 					detailLabel.text = value.name + "\n" + value.detail;
 				} else {
 					detailLabel.text = value.nameEn + "\n" + value.detailEn;

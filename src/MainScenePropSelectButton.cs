@@ -18,7 +18,7 @@ public class MainScenePropSelectButton : MonoBehaviour {
 			attr = value;
 			// Sale buttons need a non-null value; only the selected slot handles null by showing
 			// the "none" sprite.
-			if (type == MainScenePropSelectButtonType.MainScenePropSale) {
+			if (type == MainScenePropSelectButtonType.MainScenePropSelectSale) {
 				propSprite.spriteName = attr.spriteName;
 				detailLabel.text = attr.detail;
 				// The lock shows when the prop is not in the drop pool.
@@ -36,7 +36,7 @@ public class MainScenePropSelectButton : MonoBehaviour {
 	/// Tells the panel which list was clicked, based on the button's type.
 	/// </summary>
 	private void OnClick() {
-		if (type == MainScenePropSelectButtonType.MainScenePropSale) {
+		if (type == MainScenePropSelectButtonType.MainScenePropSelectSale) {
 			propPanel.SelectedSaleButton = this;
 		} else if (type == MainScenePropSelectButtonType.MainScenePropSelected) {
 			propPanel.SelectedBuyedButton = this;

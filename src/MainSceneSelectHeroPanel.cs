@@ -109,7 +109,7 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
                 }
 
                 // 将选择的英雄ID放入缓存.
-                HeroDatabase.SetUserActiveHero(GameData.USER_PLAY_ID, heroAttr.id);
+                HeroDatabase.UpdateConquerCheckPoint(GameData.uuid, heroAttr.id);
             }
         }
     }
@@ -134,8 +134,8 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
         {
             // j walks heroList separately from i, because entries with id 6 or 4 are skipped and
             // never get a button.
-            List<HeroAttrClone> heroList = GameData.HERO_ALL_LIST;
-            int starsNumber = HeroDatabase.GetUserActiveHero(GameData.USER_PLAY_ID);
+            List<HeroAttrClone> heroList = GameData.heroList;
+            int starsNumber = HeroDatabase.GetCurrentActiveHeroId(GameData.uuid);
             int j = 0;
             for (int i = 0; i < heroBase.Length; i++)
             {
@@ -176,7 +176,7 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
         }
         else
         {
-            int userActiveHeroId = HeroDatabase.GetUserActiveHero(GameData.USER_PLAY_ID);
+            int userActiveHeroId = HeroDatabase.GetCurrentActiveHeroId(GameData.uuid);
             for (int i = 0; i < heroBase.Length; i++)
             {
                 // This assumes every button got a heroAttr in the first pass; a coming-soon button

@@ -24,7 +24,7 @@ public class MainViewButton : CommonClickButton
     public void OnShopButtonClick()
     {
         // The shop cannot be opened while a tutorial is running.
-        if (GameData.HAS_TUTORIAL_IN_PROCESS)
+        if (GameData.NewbieGuideLv > 0)
         {
             return;
         }

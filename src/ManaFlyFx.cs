@@ -8,7 +8,7 @@ public class ManaFlyFx : PositionFxBase
         base.EndWork();
         if (isAddMp)
         {
-            Hero hero = Hero.OnlyInstance;
+            Hero hero = Hero.GetInstance();
             // Restores full mana. Unlike the heal effect, this assumes a hero exists.
             hero.AddMPPersent(1);                       
         }

@@ -43,7 +43,7 @@ public class ManaTempleAuxiliary : TempleAuxiliaryBase
 		MpAffix skill = new MpAffix (true);
 		skill.IsMaxValScale = true;
 		skill.SetAffixAttr (attr);
-		skill.SetOwner (Hero.Instance);
-		skill.SetTarget (Hero.Instance);
+		skill.SetOwner (Hero.GetInstance());
+		skill.SetTarget (Hero.GetInstance());
 	}
 }

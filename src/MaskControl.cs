@@ -22,7 +22,7 @@ public class MaskControl : MonoBehaviour
 
     public void Reset()
     {
-        maskMatrix = new bool[GameMacro.ts, GameMacro.tt];
+        maskMatrix = new bool[GameMacro.rows, GameMacro.columns];
         for (int i = 0; i < maskMatrix.GetLength(0); i++)
         {
             for (int j = 0; j < maskMatrix.GetLength(1); j++)
@@ -47,9 +47,9 @@ public class MaskControl : MonoBehaviour
         doneTexture.Apply();
 
         maskTexture.mainTexture = doneTexture;
-        if (GameData.pc != null)
+        if (GameData.curScene != null)
         {
-            AdjustPosition(GameData.pc.gridsType);
+            AdjustPosition(GameData.curScene.gridsType);
         }
         else
         {
@@ -63,7 +63,7 @@ public class MaskControl : MonoBehaviour
     /// <param name="isDisplay"></param>
     public void ResetEx(bool isDisplay = true)
     {
-        maskMatrix = new bool[GameMacro.ts, GameMacro.tt];
+        maskMatrix = new bool[GameMacro.rows, GameMacro.columns];
 
         doneTexture = new Texture2D(ChangeToLowSize(textureWidth), ChangeToLowSize(textureHeight), TextureFormat.ARGB32, false);
         doneTexture.wrapMode = TextureWrapMode.Clamp;
@@ -87,7 +87,7 @@ public class MaskControl : MonoBehaviour
         }
 
         // Unlike Flush, this does not check that battleLayer1 exists.
-        maskTexture.transform.parent = GameData.bas("battleLayer1").transform;
+        maskTexture.transform.parent = GameData.GetSceneElement("battleLayer1").transform;
         maskTexture.transform.localPosition = Vector3.zero;
         AdjustPosition(SceneGridsType.eR5C5);
     }
@@ -96,14 +96,14 @@ public class MaskControl : MonoBehaviour
     {
         maskTexture.mainTexture = doneTexture;
 
-        GameObject battleLayer1 = GameData.bas("battleLayer1");
+        GameObject battleLayer1 = GameData.GetSceneElement("battleLayer1");
         if (battleLayer1 != null)
         {
             maskTexture.transform.parent = battleLayer1.transform;
         }
         
         // Unlike Reset, this needs GameData.pc to be non-null.
-        AdjustPosition(GameData.pc.gridsType);
+        AdjustPosition(GameData.curScene.gridsType);
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ public class MaskControl : MonoBehaviour
 
     private void DrawGrid(int row, int col, Color color)
     {
-        if (row < 0 || col < 0||row>=GameMacro.ts||col>=GameMacro.tt)
+        if (row < 0 || col < 0||row>=GameMacro.rows||col>=GameMacro.columns)
         {
             return;
         }
@@ -151,14 +151,14 @@ public class MaskControl : MonoBehaviour
         int yMin = -textureHeight / 2;
         int yMax = textureHeight / 2;
 
-        Vector3 gridPosition = GridBase.vn(row, col,0);
+        Vector3 gridPosition = GridBase.MatrixFit(row, col,0);
 
         // A cell centred at x=0 and 64 wide starts at (0 + 256 - 32) / 8 = 28. The cast truncates
         // toward zero.
-        int gridX = ChangeToLowSize(gridPosition.x + textureWidth / 2 - GameMacro.tu / 2);
-        int gridY=ChangeToLowSize(gridPosition.y+textureHeight/2-GameMacro.tv/2);
-        int width=ChangeToLowSize(GameMacro.tu);
-        int height=ChangeToLowSize(GameMacro.tv);
+        int gridX = ChangeToLowSize(gridPosition.x + textureWidth / 2 - GameMacro.gridWidth / 2);
+        int gridY=ChangeToLowSize(gridPosition.y+textureHeight/2-GameMacro.gridHeight/2);
+        int width=ChangeToLowSize(GameMacro.gridWidth);
+        int height=ChangeToLowSize(GameMacro.gridHeight);
 
         RectangleDraw(gridX, gridY, width, height, color);
     }
@@ -211,7 +211,7 @@ public class MaskControl : MonoBehaviour
         {
             return;
         }
-        if (row < 0 || col < 0||row>=GameMacro.ts||col>=GameMacro.tt)
+        if (row < 0 || col < 0||row>=GameMacro.rows||col>=GameMacro.columns)
         {
             return;
         }

@@ -30,7 +30,7 @@ public class MaskGrid : GridBase
     }
     public static Vector3 GetMatrixPosTopLeft(int row, int col, int editorLayer)
     {
-        return GetWorldPos(row, col, editorLayer);
+        return MatrixFit(row, col, editorLayer);
     }
     public static MaskGrid GetScriptComponent(GameObject actor)
     {
@@ -45,18 +45,18 @@ public class MaskGrid : GridBase
     {
         int offsetX;
         int offsetY;
-        if (GameData.currentSceneType == SceneType.eMain)
+        if (GameData.curSceneType == SceneType.eMain)
         {
-            offsetX = GameMacro.MAIN_SCENE_OFFSET_X;
-            offsetY = GameMacro.MAIN_SCENE_OFFSET_Y;
+            offsetX = GameMacro.gridLeft;
+            offsetY = GameMacro.gridTop;
         }
         else
         {
-            offsetX = GameMacro.SUB_SCENE_OFFSET_X;
-            offsetY = GameMacro.SUB_SCENE_OFFSET_Y;
+            offsetX = GameMacro.subSceneStartForX;
+            offsetY = GameMacro.subSceneStartForZ;
         }
-        int gridWidth = GameMacro.GRID_WIDTH;
-        float gridHeight = GameMacro.GRID_HIGHT;
+        int gridWidth = GameMacro.gridWidth;
+        float gridHeight = GameMacro.gridHeight;
         // Y grows upward in world space while cells count downward, hence offsetY minus y.
         float col = (offsetY - worldPos.y) / gridHeight;
         int roundCol = Mathf.RoundToInt((offsetY - worldPos.y) / gridHeight);
@@ -110,17 +110,17 @@ public class MaskGrid : GridBase
         {
             torch.SetActive(true);
         }
-        if (bindType == MaskGridBindType.eNone)
+        if (bindType == MaskGridBindType.eUnknow)
         {
             bool isNeedAddToPassedEffect = true;
             // The final cell is never added to passedList.
-            if (matrixPos.Equals(GameData.finalGridPos))
+            if (matrixPos.Equals(GameData.portalPoint))
             {
                 isNeedAddToPassedEffect = false;
             }
             if (isNeedAddToPassedEffect)
             {
-                GameData.passedList.Add(matrixPos);
+                GameData.usableGridList.Add(matrixPos);
             }
         }
         else
@@ -136,7 +136,7 @@ public class MaskGrid : GridBase
     /// </summary>
     public override void OnLeftClick()
     {
-        Hero hero = Hero.GetHeroInScene();
+        Hero hero = Hero.GetInstance();
         if (!isMultiGrid)
         {
             if(hero == null || MonsterBase.isActorIdle == false || Hero.bIsIdelHero == false)
@@ -187,8 +187,8 @@ public class MaskGrid : GridBase
     /// </summary>
     IEnumerator UsingGrid(float waitTime, bool needSoundFx)
     {
-        GridRoundAffixBase.sCurrentOpeningMask = this;
-        GridTurnOverAffixBase.sCurrentOpeningMask = this;
+        GridRoundAffixBase.maskGrid = this;
+        GridTurnOverAffixBase.maskGrid = this;
         yield return new WaitForSeconds(waitTime);
         gameObject.SetActive(false);
         if (torch)
@@ -198,14 +198,14 @@ public class MaskGrid : GridBase
         // Counts one step even when the mask hides something.
         RandomTask.SendStepCount();
 
-        if (bindType != MaskGridBindType.eNone)
+        if (bindType != MaskGridBindType.eUnknow)
         {
             BindObjectAction(needSoundFx, true);
         }
         else
         {
             bool isNeedAddToPassedEffect = true;
-            if (matrixPos.Equals(GameData.finalGridPos))
+            if (matrixPos.Equals(GameData.portalPoint))
             {
                 isNeedAddToPassedEffect = false;
             }
@@ -219,11 +219,11 @@ public class MaskGrid : GridBase
                 Singleton2Mono<AudioManager>.GetInstance().PlayOpenMask();
             }
             // Neighbour cells are only opened for empty cells that are not the final cell.
-            Vector2[] roundGridNums = GridWork.CalculateReboundGridArray((int)matrixPos.x, (int)matrixPos.y, false, false, false);
+            Vector2[] roundGridNums = GridWork.RenovateMatrixSurroundings((int)matrixPos.x, (int)matrixPos.y, false, false, false);
 
             if (isNeedAddToPassedEffect)
             {
-                GameData.passedList.Add(matrixPos);
+                GameData.usableGridList.Add(matrixPos);
                 MaskControl.instance.OpenGrid((int)matrixPos.x, (int)matrixPos.y, roundGridNums);
             }
         }
@@ -243,7 +243,7 @@ public class MaskGrid : GridBase
         }
 
         // These run after the monster step so they see the updated state.
-        GameData.DoAfterOpenGrid();
+        GameData.AutoWork();
 
         GridWork.CheckRoundGridLuckyCount();
     }
@@ -256,11 +256,11 @@ public class MaskGrid : GridBase
     {
         if (!isMultiGrid)
         {
-            foreach (Actor rangeAttacker in GameData.rangeAttackerList)
+            foreach (Actor rangeAttacker in GameData.remoteMonsterList)
             {
                 rangeAttacker.UpdatePropertyLevel2();
             }
-            foreach (Actor rangeAttacker in GameData.rangeAttackerList)
+            foreach (Actor rangeAttacker in GameData.remoteMonsterList)
             {
                 rangeAttacker.UpdatePropertyLevel3();
             }
@@ -299,7 +299,7 @@ public class MaskGrid : GridBase
     /// </summary>
     public void RestoreState()
     {
-        if (!GridWork.CheckRoundGrids((int)matrixPos.x, (int)matrixPos.y))
+        if (!GridWork.IsMonsterSurrounding((int)matrixPos.x, (int)matrixPos.y))
         {
             gridState = preState;
             preState = GridState.eUnknow;
@@ -326,6 +326,28 @@ public class MaskGrid : GridBase
             default:
                 break;
         }
+    }
+
+    /// <summary>
+    /// Removes what the cell holds: the bound object is destroyed and its cell freed.
+    /// </summary>
+    public void Destory()
+    {
+        if (bindObject != null)
+        {
+            Destroy(bindObject);
+            ResetOccupancyGrid(matrixPos, GridOccupancyType.eOccupancyAlone);
+        }
+        RemoveBindInvisibleObject();
+    }
+
+    /// <summary>
+    /// The index of the cell under a position, counted row by row.
+    /// </summary>
+    public static int GetMapIndex(Vector3 pos)
+    {
+        Vector2 matrix = GetMatrixPos(pos);
+        return (int)matrix.x * GameMacro.columns + (int)matrix.y;
     }
 
     public void RemoveBindInvisibleObject()
@@ -389,7 +411,7 @@ public class MaskGrid : GridBase
                     bindType == MaskGridBindType.eSubSceneCommon ||
                     bindType == MaskGridBindType.eSubSceneTurnOver)
                 {
-                    Vector2[] roundGridNums = GridWork.CalculateReboundGridArray((int)matrixPos.x, (int)matrixPos.y, false, false, false);
+                    Vector2[] roundGridNums = GridWork.RenovateMatrixSurroundings((int)matrixPos.x, (int)matrixPos.y, false, false, false);
                     MaskControl.instance.OpenGrid((int)matrixPos.x, (int)matrixPos.y, roundGridNums);
                 }
             }
@@ -398,9 +420,9 @@ public class MaskGrid : GridBase
                 Monster monster = bindObject.GetComponent<Monster>();
                 if (monster != null)
                 {
-                    if (GameData.currentMonsterList.IndexOf(monster) == -1)
+                    if (GameData.visiableMonsterList.IndexOf(monster) == -1)
                     {
-                        GameData.currentMonsterList.Add(monster);
+                        GameData.visiableMonsterList.Add(monster);
                     }
                 }        
             }
@@ -419,9 +441,9 @@ public class MaskGrid : GridBase
                         PlayerPrefs.SetInt("FindWitchBodyCounts", findWitchBodyCounts);
                         if (findWitchBodyCounts >= 3)
                         {
-                            GameData.AddEventConditionAsExternal(QuestEventCondType.eFindWitchBody_GT_3, true);
+                            GameData.SetEvc(QuestEventCondType.eFindWitchBody_GT_3, true);
                             EventManager.CheckEventTriggerByType(QuestEventType.eAwaken);
-                            GameData.AddEventConditionAsExternal(QuestEventCondType.eFindWitchBody_GT_3, false);
+                            GameData.SetEvc(QuestEventCondType.eFindWitchBody_GT_3, false);
                             // Only the local copy is reset; the stored count keeps its value.
                             findWitchBodyCounts = 0;
                         }
@@ -437,7 +459,7 @@ public class MaskGrid : GridBase
     protected void CreateMonsterOrPalaceEx()
     {
         bindObject.SetActive(false);
-        ElementsFactory.InstantiateItem(bindType, this.transform.localPosition, SceneType.eSubCommon);
+        ElementsFactory.GenerateSubSceneGate(bindType, this.transform.localPosition, SceneType.eSubCommon);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class MgAuraOfBossAffix : EventAffixBase
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        boss = GameData.GetBoss();
+        boss = GameData.GetExistedBossMonster();
         Resume();
     }
     

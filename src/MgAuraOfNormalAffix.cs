@@ -36,7 +36,7 @@ public class MgAuraOfNormalAffix : EventAffixBase
         {
             scale = -1;
         }
-        List<Monster> monsterList = GameData.GetMonsterList();
+        List<Monster> monsterList = GameData.GetAllMonsters();
         for (int i = 0; i < monsterList.Count; i++)
         {
             Monster m = monsterList[i];

@@ -8,7 +8,7 @@ public class MoneyFlyFx : PositionFxBase
     protected override void EndWork()
     {
         base.EndWork();
-        hero = Hero.OnlyInstance;
+        hero = Hero.GetInstance();
         // The coin is added on a worker thread, outside Unity's main thread.
         Thread handlerThread = new Thread(new ThreadStart(Call));
         handlerThread.Start();

@@ -12,14 +12,14 @@ public class Monster : MonsterBase
         // list.
         if (rangeMode == AttackRange.eRemote && GameData.baseRemoteMonsterType.IndexOf(monsterType) == -1)
         {
-            MonsterBase.monsterRemoteList.Add(this);
+            MonsterBase.RemoteMonsterList.Add(this);
         }
     }
     protected override void _Dead()
     {   
         // Runs before base._Dead so the disappeared list is updated before the base death
         // handling.
-        if (GameData.GameMode == GameMode.eDownthrow)
+        if (GameData.gameMode == GameMode.eDownthrow)
         {
             DisappearinglScene.RemoveFromDisappearedList(MatrixPos);
         } 
@@ -28,19 +28,19 @@ public class Monster : MonsterBase
         if (rangeMode != AttackRange.eRemote)
         {
             UpdateGrids(true, false, false);
-            GridWork.RefreshAllGridAttribute();
+            GridWork.CheckNeedUpdateGrids();
         }
         else if (rangeMode == AttackRange.eRemote)
         {
             // A ranged monster whose remote-attack spot is not open yet is only queued by position
             // here and its grids are left unchanged.
-            if (GridWork.IsRemoteAttackOpen((int)matrixPos.x, (int)matrixPos.y))
+            if (GridWork.cancelShow((int)matrixPos.x, (int)matrixPos.y))
             {
                 UpdateGrids(false, false, false);
             }
             else
             {
-                GridWork.remoteAttackMonsterPositionList.Add(matrixPos);
+                GridWork.needUpdateGrids.Add(matrixPos);
             }
         }
 
@@ -49,8 +49,8 @@ public class Monster : MonsterBase
         if (monsterLvlType == MonsterLevelType.eBoss && !isBossSubMonster)
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayArenaWin();
-            DiabloScene.SetKilledMatrix(GameData.GetFloorConfigCount() - 1);
-            GameData.inBossScene = true;
+            GameData.MaxPastLevel = GameMacro.levelsPerChapter - 1;
+            GameData.isKilledBoss = true;
         }
         // Clears the cursor state if the dying monster is the one under the pointer.
         if (UICamera.hoveredObject == gameObject)
@@ -61,16 +61,16 @@ public class Monster : MonsterBase
         {
             // The kill-ogre flag is raised only around the trigger check and cleared right after,
             // so only this death can satisfy the condition.
-            GameData.UpdateQuestCond(QuestEventCondType.eKillOgre, true);
+            GameData.SetEvc(QuestEventCondType.eKillOgre, true);
             EventManager.CheckEventTriggerByType(QuestEventType.eOgreChieftain);
-            GameData.UpdateQuestCond(QuestEventCondType.eKillOgre, false);
+            GameData.SetEvc(QuestEventCondType.eKillOgre, false);
         }
         // Same pattern for any kill: the condition holds only while these two triggers are
         // checked.
-        GameData.UpdateQuestCond(QuestEventCondType.eKillMonster, true);
+        GameData.SetEvc(QuestEventCondType.eKillMonster, true);
         EventManager.CheckEventTriggerByType(QuestEventType.eInBloodBath);
         EventManager.CheckEventTriggerByType(QuestEventType.eEscapeFromCage);
-        GameData.UpdateQuestCond(QuestEventCondType.eKillMonster, false);
+        GameData.SetEvc(QuestEventCondType.eKillMonster, false);
         // Counts this session's kills plus the running totals, normal and elite only; the trigger
         // fires each time the sum is a multiple of 50, e.g. 30 + 20 = 50 fires, 51 does not.
         if (((DataStatistics.data.killNormalMonsterCounts + DataStatistics.data.killEliteMonsterCounts + DataStatistics.total.killNormalMonsterCounts + DataStatistics.total.killEliteMonsterCounts) % 50) == 0)
@@ -84,7 +84,7 @@ public class Monster : MonsterBase
         Hero hero = Hero.GetInstance();
         // Clicks are refused with a sound while the hero is missing, this monster's round is
         // unfinished, it is petrified, or clicking is locked globally.
-        if (hero == null || !this.isRoundEnd || GetStateByType(ActorDebuffState.ePetrochemical) || !MonsterBase.c_IsClickable || !Hero.isClickable)
+        if (hero == null || !this.isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.c_IsClickable || !Hero.isClickable)
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             return;
@@ -105,7 +105,7 @@ public class Monster : MonsterBase
             // monster.
             attackActorCount = 0;
             // A ranged monster can be hit if its spot is open or the hero stands in range.
-            bool canRemoteAttack = rangeMode == AttackRange.eRemote && (GridWork.IsRemoteAttackOpen((int)matrixPos.x, (int)matrixPos.y) || hero.IsInRemoteArea());
+            bool canRemoteAttack = rangeMode == AttackRange.eRemote && (GridWork.cancelShow((int)matrixPos.x, (int)matrixPos.y) || hero.IsInRemoteArea());
             // The action order decides whether the hero's damage lands before or after the
             // monster's reaction starts.
             if (actionSeq == ActionSquence.eFirst)
@@ -173,7 +173,7 @@ public class Monster : MonsterBase
             if (!c_DieOperation)
             {
                 MonsterBase.SetClickDelay(this, true);
-                GameData.BeginEnemyAttack();
+                GameData.AutoWork();
             }
         }
     }
@@ -187,7 +187,7 @@ public class Monster : MonsterBase
 
     virtual public void HeroAtkMonster(Actor a)
     {
-        if (!GetStateByType(ActorBehaviorState.eInActive))
+        if (!HasBehaviorState(ActorBehaviorState.eInActive))
         {
             switch (rangeMode)
             {
@@ -209,7 +209,7 @@ public class Monster : MonsterBase
             isAtkRoundEnd = true;
             isRoundEnd = true;
             MonsterBase.SetClickDelay(null, false);
-            GameData.BeginEnemyAttack();
+            GameData.AutoWork();
         }
     }
 
@@ -222,7 +222,7 @@ public class Monster : MonsterBase
             {
                 MonsterBase.SetClickDelay(this, false);
                 HurtActorByDamageData(hero, true);
-                GameData.BeginEnemyAttack();
+                GameData.AutoWork();
                 yield return 0;
                 break;
             }
@@ -235,7 +235,7 @@ public class Monster : MonsterBase
         {
             if (isBeAtkRoundEnd)
             {
-                if (!GetStateByType(ActorBehaviorState.eCanNotHurt))
+                if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
                 {
                     bool HasSpecialAttack = false;
                     for (int i = 0; i < affixList.Count; i++)
@@ -266,7 +266,7 @@ public class Monster : MonsterBase
                 {
                     HurtActorByDamageData(hero, true);
                 }
-                GameData.BeginEnemyAttack();
+                GameData.AutoWork();
                 yield return 0;
                 break;
             }

@@ -24,16 +24,16 @@ public class MonsterActiveSkillBindTemplete : DbObjectBase<MonsterActiveSkillBin
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("monster_id", "=", monsterId.ToString()));
         tripleItemList.Add(new TripleItem("level_type", "=", levelType.ToString()));
-        List<MonsterActiveSkillBindTemplete> templeteList = MonsterActiveSkillBindTemplete.FetchWithTriple(tripleItemList, null, false);
+        List<MonsterActiveSkillBindTemplete> templeteList = MonsterActiveSkillBindTemplete.get_ClassWithSelectCondition(tripleItemList, null, false);
         List<MonsterActiveSkillAttribute> skillAttrList = new List<MonsterActiveSkillAttribute>();
         if (templeteList != null)
         {
             foreach (MonsterActiveSkillBindTemplete templete in templeteList)
             {
-                MonsterActiveSkillTemplete skillTemplete = MonsterActiveSkillTemplete.FetchFirst(templete.skillId, false);
+                MonsterActiveSkillTemplete skillTemplete = MonsterActiveSkillTemplete.getClassWithId(templete.skillId, false);
                 if (skillTemplete != null)
                 {
-                    if (!GameData.isEnCn)
+                    if (!GameData.forceChinese)
                     {
                         skillTemplete.skillName = skillTemplete.skillNameEn;
                         skillTemplete.skillDetail = skillTemplete.skillDetailEn;

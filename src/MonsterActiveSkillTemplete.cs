@@ -30,7 +30,7 @@ public class MonsterActiveSkillTemplete : SkillAttributeBase<MonsterActiveSkillT
 	/// </summary>
 	public void Set2SkillAttr(MonsterActiveSkillAttribute attr){
 		FieldInfo[] fields = attr.GetType().GetFields(BindingFlags.Public|	BindingFlags.NonPublic|BindingFlags.Instance); 
-		CommonUtils.SetFieldValues(fields, null, attr, this);	
+		CommonUtils.CopyFields(fields, null, attr, this);	
 	}
 	
 }

@@ -403,26 +403,26 @@ public class MakeMonstersAffix : RoundAffixBase
             return false;
         }
 
-        if (curCount < maxCount && GameData.availablePos.Count > 0 && !isSuspend && !isDelay)
+        if (curCount < maxCount && GameData.usableGridList.Count > 0 && !isSuspend && !isDelay)
         {
             // The chosen position is removed from availablePos, so two spawns never share a cell.
             // Spawning stops once no positions are left.
-            int index = UnityEngine.Random.Range(0, GameData.availablePos.Count);
-            Vector2 pos = GameData.availablePos[index];
-            GameData.availablePos.RemoveAt(index);
+            int index = UnityEngine.Random.Range(0, GameData.usableGridList.Count);
+            Vector2 pos = GameData.usableGridList[index];
+            GameData.usableGridList.RemoveAt(index);
 
-            MonsterFactory.DoCreateMonseter(39, MaskGrid.MaskValue((int)pos.x, (int)pos.y, -2));
+            MonsterFactory.GalCertainMonsterById(39, MaskGrid.MatrixFit((int)pos.x, (int)pos.y, -2));
             curCount++;
 
             // Spawned monsters are added to whichever monster total is active, the main scene's or
             // the sub-scene's.
-            if (GameData.sceneType == SceneType.eMain)
+            if (GameData.curSceneType == SceneType.eMain)
             {
-                GameData.monsterTotalCount++;
+                MonsterBase.MonsterCount++;
             }
             else
             {
-                SubSceneManager.initMonsterCount++;
+                SubSceneManager._cntSubScene++;
             }
         }
 
@@ -1388,7 +1388,7 @@ public class SkullAffix : EventAffixBase
 
     protected void CheckWork()
     {
-        int count = GameData.GetSkullCount();
+        int count = GameData.GetOpenedGridCount();
         // Only the growth since the last check is applied. Example: affectVal 5, skulls rising
         // from 2 to 3 adds 5 extra damage.
         int players = count - preCount;

@@ -87,7 +87,7 @@ public class ArmorAllMonsterAffix : EventAffixBase
 
     protected void CheckMonsters()
     {
-        List<Monster> monsterList1 = GameData.bullets;
+        List<Monster> monsterList1 = GameData.GetAllMonsters();
         for (int i = 0; i < monsterList1.Count; ++i)
         {
             Monster monster = monsterList1[i];
@@ -203,7 +203,7 @@ public class AtkAuraAffix : EventAffixBase
 
     protected void CheckMonsters()
     {
-        List<Monster> monsterList1 = GameData.bullets;
+        List<Monster> monsterList1 = GameData.GetAllMonsters();
         for (int i = 0; i < monsterList1.Count; ++i)
         {
             Monster monster = monsterList1[i];
@@ -416,17 +416,17 @@ public class BounceExAffix : AttributeAffixBase
 
     public BounceExAffix(bool autoRefresh = false)
     {
-        this.ko = autoRefresh;
+        this.isAutoRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
     {
-        List<Monster> monsters = GameData.bullets;
+        List<Monster> monsters = GameData.GetAllMonsters();
         foreach (Monster monster in monsters)
         {
             // Affix id 15 marks monsters that already carry this thorn armor, so each monster gets
             // it only once; the owner is excluded.
-            if (monster != null && monster.state != ActorState.eDied && monster != (Monster)owner && !monster.isHaveAffix(15))
+            if (monster != null && monster.state != ActorState.eDied && monster != (Monster)owner && !monster.HasAffix(15))
             {
                 MonsterAffixAttribute affixAttr = new MonsterAffixAttribute();
                 affixAttr.type = MonsterAffixType.eThornArmor;
@@ -469,12 +469,12 @@ public class CallerAffix : GridRoundAffixBase
             && maskGrid.bindObject != null
             && maskGrid.bindType == MaskGridBindType.eMonster)
         {
-            List<MaskGrid> maskGrids = GridWork.queryAdjacentMissingGridsByType();
+            List<MaskGrid> maskGrids = GridWork.GetAllUnblockMaskGrids();
             foreach (MaskGrid grid in maskGrids)
             {
                 if (grid.bindObject != null && grid.bindType == MaskGridBindType.eMonster)
                 {
-                    grid.destroyOpenGridForMonsterThrow(true);
+                    grid.OnLeftClickWithMask(true);
                     break;
                 }
             }
@@ -506,7 +506,7 @@ public class CowardiceAffix : RoundAffixBase
         base.SetOwner(actor);
         // The death count at attach time is the baseline, so monsters that died earlier never
         // weaken this owner.
-        preCount = GameData.monsterCountDead;
+        preCount = GameData.currentKilled;
     }
 
     public override bool AutoWork()
@@ -514,10 +514,10 @@ public class CowardiceAffix : RoundAffixBase
         if (!base.AutoWork() || owner == null || owner.state == ActorState.eDied || isSuspend)
             return false;
 
-        int val = GameData.monsterCountDead - preCount;
+        int val = GameData.currentKilled - preCount;
         if (val > 0)
         {
-            preCount = GameData.monsterCountDead;
+            preCount = GameData.currentKilled;
             // Each check with new deaths applies one 10% hp and attack penalty, however many
             // monsters died since the last check.
             SetEffect(0.1f, 0.1f);
@@ -564,7 +564,7 @@ public class CurerAffix : RoundAffixBase
 
     protected void Cure()
     {
-        List<Monster> monsters = GameData.bullets;
+        List<Monster> monsters = GameData.GetAllMonsters();
 
         // With the owner alone the invulnerability is lifted, so the last healer can be killed.
         if (monsters.Count <= 1)
@@ -641,7 +641,7 @@ public class CurseAffix : DiedAffixBase
 
     public static bool SetEffect(int val)
     {
-        Hero hero = Hero.self;
+        Hero hero = Hero.GetInstance();
 
         // Any of these three immunities blocks the curse, and nothing is counted.
         if (hero.hasAntiDebuffState(ActorBuffState.eCurseImmune) || hero.hasAntiDebuffState(ActorBuffState.eAllImmune)
@@ -666,7 +666,7 @@ public class CurseAffix : DiedAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.hp += curseVal;
-        Hero.self.setBuffAttr(attr);
+        Hero.GetInstance().setBuffAttr(attr);
         BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eCurse, overlapCount);
     }
 
@@ -677,7 +677,7 @@ public class CurseAffix : DiedAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.hp += -1 * curseVal;
-        Hero.self.setBuffAttr(attr);
+        Hero.GetInstance().setBuffAttr(attr);
         // Reset runs before the debuff icon update, so the icon is shown with an overlap count of
         // 0.
         Reset();
@@ -716,12 +716,12 @@ public class DeathByGridAffix : EventAffixBase
             return false;
         // The monster dies as soon as none of its four neighbouring grids match, as long as the
         // affix is not suspended.
-        if (target != null && target.state != ActorState.eDied && GridWork.queryFourSideGridsByType(target.MatrixPos).Count == 0
+        if (target != null && target.state != ActorState.eDied && GridWork.GetPointLIRMaskGridByMool(target.MatrixPos).Count == 0
             && !isSuspend)
         {
             // The monster's hp is restored before it dies instantly.
             target.revise(1f);
-            ((Monster)target).immidiatelyDie();
+            ((Monster)target)._Die(ActorState.eDied, false);
         }
         Debug.Log("DeathByGridAffix trigger!");
         return true;
@@ -784,7 +784,7 @@ public class DmgTransferAffix : EventAffixBase
     protected void CheckWork()
     {
         int shareCount = 0;
-        List<Monster> monsterList = GameData.bullets;
+        List<Monster> monsterList = GameData.GetAllMonsters();
         foreach (Monster m in monsterList)
         {
             if (m.isShareHp)
@@ -862,7 +862,7 @@ public class DmgTransferExAffix : CombatBeAttackAffixBase
             totalValue *= 2;
             Debug.Log("total dmg =>" + totalValue);
             List<Monster> monsters = new List<Monster>();
-            List<Monster> monsterList = GameData.bullets;
+            List<Monster> monsterList = GameData.GetAllMonsters();
             foreach(Monster m in monsterList)
             {
                 //不能为辅助血
@@ -913,11 +913,11 @@ public class DodgeDecAffix : GridRoundAffixBase
         {
             // Each grid opened since the last check adds affectVal to the owner's dodge; e.g.
             // three new grids with affectVal 0.05 add 0.15.
-            int forval = GameData.missingGrids.Count - openGridCount;
+            int forval = GameData.openedGridList.Count - openGridCount;
             if (forval > 0)
             {
                 SetEffect(forval * affectVal);
-                openGridCount = GameData.missingGrids.Count;
+                openGridCount = GameData.openedGridList.Count;
             }
         }
 
@@ -940,7 +940,7 @@ public class DodgeRateIncAffix : AttributeAffixBase
 {
     public DodgeRateIncAffix(bool autoRefresh = false)
     {
-        ko = autoRefresh;
+        isAutoRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -949,7 +949,7 @@ public class DodgeRateIncAffix : AttributeAffixBase
         {
             BaseAttribute attr = new BaseAttribute();
             attr.extAttr.dodgeRate = val;
-            target.setBuffAttr(attr, ko);
+            target.setBuffAttr(attr, isAutoRefresh);
             Debug.Log("DodgeRateIncAffix trigger!");
         }
     }
@@ -973,18 +973,18 @@ public class EscapeAffix : RoundAffixBase
         if (owner == null || owner.state == ActorState.eDied
              || !owner.isBeHited || isSuspend)
             return false;
-        List<MaskGrid> missingGrids = GridWork.queryAllMissingGrids();
+        List<MaskGrid> missingGrids = GridWork.GetCatcheMaskGrids(MaskGridBindType.eUnknow);
         if (missingGrids.Count > 0)
         {
-            SkillFxManager.playFreeze(GridBase.indexCreateGridPos((int)owner.MatrixPos.x,
-                (int)owner.MatrixPos.y));
+            SkillFxManager.playFreeze(GridBase.MatrixFit((int)owner.MatrixPos.x,
+                (int)owner.MatrixPos.y, 0));
             int index = UnityEngine.Random.Range(0, missingGrids.Count);
             MaskGrid toGrid = missingGrids[index];
             // The owner is bound to a random missing grid and moved there; leaving and joining are
             // handled at each end so neighbours update.
             toGrid.bindObject = owner.gameObject;
             toGrid.bindType = MaskGridBindType.eMonster;
-            toGrid.closeMissingGrid();
+            toGrid.ChangeGameStateForBlockGrid(GridState.eMask);
             //隐藏掉将消失的怪物，并通知周围的怪物，解缠自身
             owner.gameObject.SetActive(false);
             owner.immidiatelyRevisionAutomOnLeave();
@@ -1032,7 +1032,7 @@ public class EtchAffix : DiedAffixBase
 
     public static bool SetEffect(int val)
     {
-        Hero hero = Hero.self;
+        Hero hero = Hero.GetInstance();
 
         if (hero.hasAntiDebuffState(ActorBuffState.eEtchImmune) || hero.hasAntiDebuffState(ActorBuffState.eAllImmune)
             || hero.hasAntiDebuffState(ActorBuffState.eDebuffAntiByProp))
@@ -1040,7 +1040,7 @@ public class EtchAffix : DiedAffixBase
 
         // Corrosion adds directly to the damage taken from every debuff; etchVal tracks the total
         // so Cleaner can remove it.
-        Hero.self.takeDmgAllDebuff += val;
+        Hero.GetInstance().takeDmgAllDebuff += val;
 
         etchVal += val;
         overlapCount++;
@@ -1053,7 +1053,7 @@ public class EtchAffix : DiedAffixBase
     /// </summary>
     public static void Cleaner()
     {
-        Hero.self.takeDmgAllDebuff += -1 * etchVal;
+        Hero.GetInstance().takeDmgAllDebuff += -1 * etchVal;
         Reset();
         BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eEtch, overlapCount);
     }
@@ -1168,7 +1168,7 @@ public class ExplodeAffix : RoundAffixBase
 
         if (countDown <= 0)
         {
-            Actor hero = Hero.self;
+            Actor hero = Hero.GetInstance();
             if (hero != null)
             {
                 // Explosion damage is the main-hand attack scaled by affectVal, truncated to int;
@@ -1251,12 +1251,12 @@ public class ExplodeExAffix : AttributeAffixBase
 
     protected override void SetEffect(float val)
     {
-        List<Monster> monsters = GameData.bullets;
+        List<Monster> monsters = GameData.GetAllMonsters();
         foreach (Monster monster in monsters)
         {
             // Affix id 21 marks monsters that already explode, so they are not given a second
             // countdown.
-            if (monster != null && monster.state != ActorState.eDied && monster != (Monster)owner && !monster.isHaveAffix(21))
+            if (monster != null && monster.state != ActorState.eDied && monster != (Monster)owner && !monster.HasAffix(21))
             {
                 MonsterAffixAttribute affixAttr = new MonsterAffixAttribute();
                 affixAttr.type = MonsterAffixType.eExplode;
@@ -1298,11 +1298,11 @@ public class Explorer : GridRoundAffixBase
             && maskGrid.bindObject != null
             && maskGrid.bindType == MaskGridBindType.eMonster)
         {
-            List<MaskGrid> maskGrids = GridWork.queryAdjacentMissingGridsByType();
+            List<MaskGrid> maskGrids = GridWork.GetAllUnblockMaskGrids();
             foreach (MaskGrid grid in maskGrids)
             {
                 //创造怪物的表象
-                grid.destroyOpenGridForMonsterThrow(true);
+                grid.OnLeftClickWithMask(true);
                 break;
             }
         }
@@ -1320,7 +1320,7 @@ public class ExtraStrongAffix : AttributeAffixBase
 {
     public ExtraStrongAffix(bool autoRefresh = false)
     {
-        this.ko = autoRefresh;
+        this.isAutoRefresh = autoRefresh;
     }
 
     protected override void SetEffect(float val)
@@ -1331,7 +1331,7 @@ public class ExtraStrongAffix : AttributeAffixBase
             // These rates are fixed at triple hp and double attack; val is not used.
             attr.extAttr.hpRate = 3f;
             attr.extAttr.atkRate = 2f;
-            target.setBuffAttr(attr, ko);
+            target.setBuffAttr(attr, isAutoRefresh);
             Debug.Log("ExtraStrongAffix trigger!");
         }
     }
@@ -1431,7 +1431,7 @@ public class GuardAllMonsterAffix : EventAffixBase
 
     protected void CheckMonsters()
     {
-        List<Monster> monsterList1 = GameData.bullets;
+        List<Monster> monsterList1 = GameData.GetAllMonsters();
         for (int i = 0; i < monsterList1.Count; ++i)
         {
             Monster monster = monsterList1[i];
@@ -1485,7 +1485,7 @@ public class HitRateDecAffix : DiedAffixBase
         // several of these monsters never stack the effect.
         if(refCount == 0)
         {
-            Hero hero = Hero.self;
+            Hero hero = Hero.GetInstance();
             // The penalty is a fraction of the hero's current hit, computed once for the first
             // holder; e.g. affectVal -0.2 with hit 80 gives val -16 shared by every later holder.
             val = affectVal * hero.hit;
@@ -1528,7 +1528,7 @@ public class HitRateDecAffix : DiedAffixBase
 
     protected static void SetEffect(float rate)
     {
-        Hero hero = Hero.self;
+        Hero hero = Hero.GetInstance();
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.hitRate = rate;
         hero.setBuffAttr(attr);
@@ -1622,7 +1622,7 @@ public class HpRestoreLockAffix : EventAffixBase
 
     protected static void SetEffect(bool isEnable)
     {
-        Hero hero = Hero.self;
+        Hero hero = Hero.GetInstance();
         if (hero != null)
         {
             if (!isEnable)

@@ -25,16 +25,16 @@ public class MonsterAffixBindTemplete : DbObjectBase<MonsterAffixBindTemplete> {
         List<TripleItem> tripleList = new List<TripleItem>();
         tripleList.Add(new TripleItem("monster_id", "=", monsterId.ToString()));
         tripleList.Add(new TripleItem("level_type", "=", lvlType.ToString()));
-        List<MonsterAffixBindTemplete> attrList = MonsterAffixBindTemplete.FetchWithTriple(tripleList, null, false);
+        List<MonsterAffixBindTemplete> attrList = MonsterAffixBindTemplete.get_ClassWithSelectCondition(tripleList, null, false);
         List<MonsterAffixAttribute> affixList = new List<MonsterAffixAttribute>();
         if (attrList != null)
         {
             foreach (MonsterAffixBindTemplete attr in attrList)
             {
-                MonsterAffixTemplete templete = MonsterAffixTemplete.FetchFirst(attr.affixId, false);
+                MonsterAffixTemplete templete = MonsterAffixTemplete.getClassWithId(attr.affixId, false);
                 if (templete != null)
                 {
-                    if (!GameData.isEnCn)
+                    if (!GameData.forceChinese)
                     {
                         templete.affixName = templete.affixNameEn;
                         templete.affixDetail = templete.affixDetailEn;

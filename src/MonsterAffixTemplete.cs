@@ -31,7 +31,7 @@ public class MonsterAffixTemplete : DbObjectBase<MonsterAffixTemplete> {
 	/// </summary>
 	public void Set2AffixAttr(MonsterAffixAttribute affix){
 		FieldInfo[] fields = affix.GetType().GetFields(BindingFlags.Public|	BindingFlags.NonPublic|BindingFlags.Instance); 
-		CommonUtils.SetFieldValues(fields, null, affix, this);	
+		CommonUtils.CopyFields(fields, null, affix, this);	
 	}
 
     /// <summary>
@@ -40,13 +40,13 @@ public class MonsterAffixTemplete : DbObjectBase<MonsterAffixTemplete> {
     /// </summary>
     public static List<MonsterAffixAttribute> GetAllAffixList()
     {
-        List<MonsterAffixTemplete> templeteList = MonsterAffixTemplete.FetchAll(false);
+        List<MonsterAffixTemplete> templeteList = MonsterAffixTemplete.getClassArray(false);
         List<MonsterAffixAttribute> affixList = new List<MonsterAffixAttribute>();
         if (templeteList != null)
         {
             foreach (MonsterAffixTemplete templete in templeteList)
             {
-                if (!GameData.isEnCn)
+                if (!GameData.forceChinese)
                 {
                     templete.affixName = templete.affixNameEn;
                     templete.affixDetail = templete.affixDetailEn;
@@ -68,11 +68,11 @@ public class MonsterAffixTemplete : DbObjectBase<MonsterAffixTemplete> {
     {
         List<TripleItem> tripleList = new List<TripleItem>();
         tripleList.Add(new TripleItem("type", "=", type.ToString()));
-        List<MonsterAffixTemplete> templeteList = MonsterAffixTemplete.FetchWithTriple(tripleList, null, false);
+        List<MonsterAffixTemplete> templeteList = MonsterAffixTemplete.get_ClassWithSelectCondition(tripleList, null, false);
         if (templeteList != null && templeteList.Count > 0)
         {
             MonsterAffixTemplete templete = templeteList[0];
-            if (!GameData.isEnCn)
+            if (!GameData.forceChinese)
             {
                 templete.affixName = templete.affixNameEn;
                 templete.affixDetail = templete.affixDetailEn;

@@ -21,7 +21,7 @@ public class MArmorSunderSkill : MonsterSkillImpBase
 {
 	public MArmorSunderSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 		isSkillEnabled = true;
 	}
 	
@@ -38,7 +38,7 @@ public class MArmorSunderSkill : MonsterSkillImpBase
 		{
 			isHaveUsed = true;	
 			
-			SetEffect(attrOwner.val);
+			SetEffect(attr.val);
 
 			SkillFxManager.ShowInMonsterSkillResolve();
 			return true;

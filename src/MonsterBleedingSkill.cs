@@ -23,7 +23,7 @@ public class MBleedingSkill : MonsterSkillImpBase
 
 	public MBleedingSkill()
 	{
-		isSkillEffectItself = true;
+		isTargetSelf = true;
 	}
 	
 	public override bool DoWork()
@@ -52,7 +52,7 @@ public class MBleedingSkill : MonsterSkillImpBase
 		}
 		else
 		{
-			SetEffect(attrOwner.val);
+			SetEffect(attr.val);
 		}
 		
 		return true;

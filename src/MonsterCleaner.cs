@@ -29,7 +29,7 @@ public class MonsterCleaner : AuxiliaryBase
 				
 				isUsed = true;
 				MagicBltUI.DecreaseVal (60);
-				List<Monster> monList = GameData.GetMonsterList ();
+				List<Monster> monList = GameData.GetAllMonsters ();
 				// Every living monster is stunned for one turn unit and pushed back, whether or
 				// not a dart visibly reaches it.
 				for (int i = 0; i < monList.Count; i++) {
@@ -49,7 +49,7 @@ public class MonsterCleaner : AuxiliaryBase
 		// Darts are spread evenly over a full circle; with dartNum 8 and dartStartAngle 90, they
 		// fly at 90, 45, 0, -45 ... degrees. dartNum of zero gives an empty array and no darts.
 		float itv = 360.0f / dartNum;
-		GameObject battle3 = Hero.Instance.battleLayer3;
+		GameObject battle3 = Hero.GetInstance().battleLayer3;
 		GameObject[] darts=new GameObject[dartNum];
 		for (int i = 0; i < dartNum; ++i) {
 			GameObject dartObj = Instantiate (dartBase)as GameObject;

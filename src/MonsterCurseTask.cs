@@ -33,10 +33,10 @@ public class MCurseSkill : MonsterSkillImpBase
     {
         // Fires once per enable cycle, only after triggerTimes reaches 5, so the hp rate is
         // lowered only one time.
-        if (!isEnable && triggerTimes >= 5)
+        if (!isEnable && usedTime >= 5)
         {
             isEnable = true;
-            SetEffect(-1f * triggerAttr.effectVal.val);
+            SetEffect(-1f * attr.val);
         }
     }
 
@@ -47,21 +47,21 @@ public class MCurseSkill : MonsterSkillImpBase
             return false;
         }
 
-        if (!hasSkillInited && !inHighLight)
+        if (!isHaveUsed && !inHighLight)
         {
             // Reset before CheckState so a flag left set by an earlier curse does not block the
             // penalty.
             isEnable = false;
-            hasSkillInited = true;
+            isHaveUsed = true;
 
             CheckState();
 
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eTakeAdvantage, 1);
             return true;
         }
-        if (inHighLight && !hasSkillInited)
+        if (inHighLight && !isHaveUsed)
         {
-            hasSkillInited = true;
+            isHaveUsed = true;
         }
 
         CheckState();
@@ -75,9 +75,9 @@ public class MCurseSkill : MonsterSkillImpBase
 
         // Adds back +val whenever the skill was initialised, even if CheckState never applied the
         // -val penalty.
-        if (hasSkillInited)
+        if (isHaveUsed)
         {
-            SetEffect(triggerAttr.effectVal.val);
+            SetEffect(attr.val);
             isEnable = false;
         }
     }

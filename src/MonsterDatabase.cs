@@ -15,11 +15,11 @@ public class MonsterDatabase
     {
         // Clearing first lets this be called again to reload; Add throws on a duplicate id, so ids
         // in the list must be unique.
-        GameData.MonsterDict.Clear();
+        GameData.monsterMap.Clear();
         List<MonsterAttrClone> list = MonsterAttrClone.GetAllMonsterList();
         foreach (MonsterAttrClone attr in list)
         {
-            GameData.MonsterDict.Add(attr.id, attr);
+            GameData.monsterMap.Add(attr.id, attr);
         }
         return true;
     }
@@ -58,7 +58,7 @@ public class MonsterDatabase
     {
         // Boss entries are keyed by id, so two rows with the same id make Add throw.
         GameData.BossMonsterDict.Clear();
-        List<BossMonsterAttrClone> list = BossMonsterAttrClone.GetAllList();
+        List<BossMonsterAttrClone> list = BossMonsterAttrClone.GetAllMonsterList();
         foreach (BossMonsterAttrClone attr in list)
         {
             GameData.BossMonsterDict.Add(attr.id, attr);
@@ -82,11 +82,11 @@ public class MonsterDatabase
     {
         // This is a list, not a dictionary, so duplicates are kept and order follows the source
         // list.
-        GameData.MonsterAffixAttributeList.Clear();
+        GameData.monsterAffixList.Clear();
         List<MonsterAffixAttribute> affixList = MonsterAffixTemplete.GetAllAffixList();
         foreach (MonsterAffixAttribute attr in affixList)
         {
-            GameData.MonsterAffixAttributeList.Add(attr);
+            GameData.monsterAffixList.Add(attr);
         }
         return true;
     }
@@ -115,7 +115,7 @@ public class MonsterDatabase
     {
         // The id is an int, so formatting it into the SQL cannot break the statement.
         string sqlValue = string.Format("SELECT * FROM monster_book WHERE monster_id = {0}", tarId);
-        SqliteDataReader reader = DbManager.Instance.ExecuteQuery(sqlValue);
+        SqliteDataReader reader = DbManager.GetInstance().ExecuteQuery(sqlValue);
 
         // Any matching row counts as recorded; the row contents are never read.
         if (!reader.HasRows)
@@ -137,7 +137,7 @@ public class MonsterDatabase
         string[] valueArray = { tarId.ToString() };
         // Nothing here checks for an existing entry, so callers check with
         // CheckMonsterIsInMonsterBook first to avoid duplicates.
-        SqliteDataReader reader = DbManager.Instance.Insert("monster_book", nameArray, valueArray);
+        SqliteDataReader reader = DbManager.GetInstance().InsertIntoSpecific("monster_book", nameArray, valueArray);
 
         // Zero affected rows means the insert did not happen.
         if (reader.RecordsAffected == 0)
@@ -152,10 +152,60 @@ public class MonsterDatabase
         }
     }
 
+    /*
+     * 怪物簿中已记录的怪物id
+     */
+    public static List<int> QueryMonsterPatibleList()
+    {
+        List<int> idList = new List<int>();
+        SqliteDataReader reader = DbManager.GetInstance().SelectAll("monster_book");
+        while (reader.Read())
+        {
+            idList.Add(System.Convert.ToInt32(reader["monster_id"]));
+        }
+        reader.Close();
+        return idList;
+    }
+
+    // 本层的怪物：覆盖该层的每条分布记录中已解锁的怪物
+    public static List<MonsterAttrClone> FrontLevelActivatedMonster(int floorNum, bool isCopy)
+    {
+        List<MonsterAttrClone> list = new List<MonsterAttrClone>();
+        List<TripleItem> tripleItemList = new List<TripleItem>();
+        tripleItemList.Add(new TripleItem("floor_min", "<=", floorNum.ToString()));
+        tripleItemList.Add(new TripleItem("floor_max", ">=", floorNum.ToString()));
+        List<MonsterDistributionAttribute> attrs = MonsterDistributionAttribute.get_ClassWithSelectCondition(tripleItemList);
+        if (attrs != null)
+        {
+            foreach (MonsterDistributionAttribute attr in attrs)
+            {
+                foreach (int monsterId in MonsterDistributionSubAttribute.GetMonsterIdList(attr.id, true))
+                {
+                    MonsterAttrClone monster = GetMonsterById(monsterId, isCopy);
+                    if (monster != null)
+                    {
+                        list.Add(monster);
+                    }
+                }
+            }
+        }
+        return list;
+    }
+
+    // 精英怪物的前缀来自monster_elite_affix_templete，其他的来自monster_affix_templete
+    public static List<MonsterAffixAttribute> GetAffixListByType(MonsterAffixAttributeType type)
+    {
+        if (type == MonsterAffixAttributeType.eElite)
+        {
+            return EliteMonsterAffixTemplete.GetAllAffixList();
+        }
+        return MonsterAffixTemplete.GetAllAffixList();
+    }
+
     public static void InitMonsterBookInfoFromDb()
     {
         // The table is opened and closed again at once; no entry is read into memory.
-        SqliteDataReader reader = DbManager.Instance.ReadFullTable("monster_book");
+        SqliteDataReader reader = DbManager.GetInstance().SelectAll("monster_book");
         reader.Close();
     }
 }

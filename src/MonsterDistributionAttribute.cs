@@ -25,12 +25,12 @@ public class MonsterDistributionAttribute : DbObjectBase<MonsterDistributionAttr
 	/// row with an id is kept.
 	/// </summary>
 	public static void GetMonsterDistributionMap(){
-		if (GameData.monsterDistributionDict == null){
-            GameData.monsterDistributionDict = new Dictionary<int, MonsterDistributionAttribute>();
-			List<MonsterDistributionAttribute> proxyAttrList = MonsterDistributionAttribute.FetchAll(false);
+		if (GameData.eliteMonsterAppearList == null){
+            GameData.eliteMonsterAppearList = new Dictionary<int, MonsterDistributionAttribute>();
+			List<MonsterDistributionAttribute> proxyAttrList = MonsterDistributionAttribute.getClassArray(false);
 			foreach (MonsterDistributionAttribute proxy in proxyAttrList){
-				if (proxy != null && !GameData.monsterDistributionDict.ContainsKey(proxy.id)){
-					GameData.monsterDistributionDict[proxy.id] = proxy;
+				if (proxy != null && !GameData.eliteMonsterAppearList.ContainsKey(proxy.id)){
+					GameData.eliteMonsterAppearList[proxy.id] = proxy;
 				}
 			}
 		}
@@ -40,7 +40,7 @@ public class MonsterDistributionAttribute : DbObjectBase<MonsterDistributionAttr
     {
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("id", "=", id.ToString()));
-        List<MonsterDistributionAttribute> attrs = MonsterDistributionAttribute.FetchWithTriple(tripleItemList, null, false);
+        List<MonsterDistributionAttribute> attrs = MonsterDistributionAttribute.get_ClassWithSelectCondition(tripleItemList, null, false);
         if (attrs != null && attrs.Count > 0)
             return attrs[0];
         return null;
@@ -55,7 +55,7 @@ public class MonsterDistributionAttribute : DbObjectBase<MonsterDistributionAttr
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("floor_min", "<=", level.ToString()));
         tripleItemList.Add(new TripleItem("floor_max", ">=", level.ToString()));
-        List<MonsterDistributionAttribute> attrs = MonsterDistributionAttribute.FetchWithTriple(tripleItemList, null, false);
+        List<MonsterDistributionAttribute> attrs = MonsterDistributionAttribute.get_ClassWithSelectCondition(tripleItemList, null, false);
         MonsterDistributionAttribute root = null;
         if (attrs != null && attrs.Count > 0)
         {
@@ -74,13 +74,13 @@ public class MonsterDistributionAttribute : DbObjectBase<MonsterDistributionAttr
             while (root != null)
             {
                 List<int> list = MonsterDistributionSubAttribute.GetMonsterIdList(root.id, true);
-                CommonUtils.AddListItem(totalIdList, list);
+                CommonUtils.AddUnique(totalIdList, list);
                 if (root.subTemplete == 0)
                     break;
                 root = MonsterDistributionAttribute.GetById(root.subTemplete);
             }
             // Cleared only once a row is found; when no row matches, the old monsters stay.
-            GameData.monsterDict.Clear();
+            GameData.mapMonsters.Clear();
             // Removes random ids until the limit is met; for 8 ids and a limit of 5, three are
             // removed. A negative gap removes nothing.
             int diff = totalIdList.Count - limitNum;
@@ -91,9 +91,9 @@ public class MonsterDistributionAttribute : DbObjectBase<MonsterDistributionAttr
             }
             for (int index = 0; index < totalIdList.Count; index++)
             {
-                MonsterAttrClone tempAttr = MonsterDatabase.GetMonsterCloneById(totalIdList[index], true);
+                MonsterAttrClone tempAttr = MonsterDatabase.GetMonsterById(totalIdList[index], true);
                 if (tempAttr != null)
-                    GameData.monsterDict.Add(tempAttr.id, tempAttr);
+                    GameData.mapMonsters.Add(tempAttr.id, tempAttr);
             }
           
         }

@@ -27,7 +27,7 @@ public class MonsterDistributionSubAttribute : DbObjectBase<MonsterDistributionS
         List<TripleItem> tripleItemList = new List<TripleItem>();
         tripleItemList.Add(new TripleItem("main_id", "=", mainId.ToString()));
         tripleItemList.Add(new TripleItem("is_unlock", "=", Convert.ToInt32(isUnlock).ToString()));
-        List<MonsterDistributionSubAttribute> attrs = MonsterDistributionSubAttribute.FetchWithTriple(tripleItemList, null, false);
+        List<MonsterDistributionSubAttribute> attrs = MonsterDistributionSubAttribute.get_ClassWithSelectCondition(tripleItemList, null, false);
         if (attrs != null && attrs.Count > 0)
         {
             foreach (MonsterDistributionSubAttribute attr in attrs)

@@ -41,23 +41,23 @@ public class MEnchantingSkill : SkillBase
     public MEnchantingSkill(MagicType type)
     {
         targetMustBeHuman = true;
-        isPassive = true;
+        isPassiveSkill = true;
         magicType = type;
     }
     public override bool DoWork()
     {
         // Marked as initialised before base.DoWork, so the flag is set even when the base check
         // fails.
-        if(!hasSkillInited)
+        if(!isHaveUsed)
         {
-            hasSkillInited = true;
+            isHaveUsed = true;
         }
         if (!base.DoWork())
         {
             return false;
         }
-        owner.isEnchanting = true;
-        owner.SetAtkStrategy(AttackMode.eMagicAttack, magicType);
+        parentActor.isEnchanting = true;
+        parentActor.SetAtkStrategy(AttackMode.eMagicAttack, magicType);
         return true;
     }
 }

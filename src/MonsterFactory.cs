@@ -94,7 +94,7 @@ public class MonsterFactory : MonoBehaviour
 		MonsterFactory.commonMonsterMaxCount = totalNum / MonsterFactory.commonMonsterList.Count + 1;
 		MonsterFactory.monsterCountRecord.Clear();
 		ArrayList arrayList = new ArrayList();
-		List<BossMonsterAttrClone> bossMonsterListBySceneFloor = MonsterDatabase.GetBossMonsterListBySceneFloor(scene.floor);
+		List<BossMonsterAttrClone> bossMonsterListBySceneFloor = MonsterDatabase.GetBossMonsterByFloorNum(scene.floor);
 		if (bossMonsterListBySceneFloor != null && bossMonsterListBySceneFloor.Count > 0)
 		{
 			MonsterFactory.hasBossMonster = true;
@@ -111,12 +111,12 @@ public class MonsterFactory : MonoBehaviour
 				}
 			}
 			MonsterFactory.GalGeneralMapMonsters(arrayList);
-			GameData.curStepHasBoss = true;
+			GameData.isBossRound = true;
 			// Returning here skips the ordinary monsters; curStepHasBoss also makes
 			// InitRandomGeneralMonsters place nothing for this step.
 			return;
 		}
-		List<MonsterAttrClone> commonMonstersBySceneId = MonsterDatabase.GetCommonMonstersBySceneId(scene.floor);
+		List<MonsterAttrClone> commonMonstersBySceneId = MonsterDatabase.GetEliteMonsterList(scene.floor);
 		for (int j = 0; j < commonMonstersBySceneId.Count; j++)
 		{
 			MonsterAttrClone monsterAttrClone = commonMonstersBySceneId[j];
@@ -202,7 +202,7 @@ public class MonsterFactory : MonoBehaviour
 	/// </summary>
 	public static int InitRandomGeneralMonsters(bool isLittleFellow = false)
 	{
-		if (GameData.curStepHasBoss)
+		if (GameData.isBossRound)
 		{
 			return 0;
 		}
@@ -279,15 +279,15 @@ public class MonsterFactory : MonoBehaviour
 
 	public static void InitRandomGeneralMonstersSizedBySubScene()
 	{
-		MonsterFactory.commonMonstersMaxCount = SubSceneManager.instance.maxCommonMonster;
+		MonsterFactory.commonMonstersMaxCount = SubSceneManager._arenaAttr.maxCommonMonster;
 		// At least 1 and at most maxEliteMonster bonus elites, because the int upper bound is
 		// exclusive.
-		MonsterFactory.randomMonstersMaxCount = UnityEngine.Random.Range(1, SubSceneManager.instance.maxEliteMonster + 1);
+		MonsterFactory.randomMonstersMaxCount = UnityEngine.Random.Range(1, SubSceneManager._arenaAttr.maxEliteMonster + 1);
 	}
 
 	protected static void InitRandomMonsterListByScene()
 	{
-		foreach (MonsterAttrClone monsterAttrClone in SubSceneManager.instance.monsterList)
+		foreach (MonsterAttrClone monsterAttrClone in SubSceneManager._arenaAttr.monsterList)
 		{
 			if (monsterAttrClone != null)
 			{
@@ -368,7 +368,7 @@ public class MonsterFactory : MonoBehaviour
 			num = GameData.curSceneMonster.minLvl;
 		}
 		monsterClone.level = num;
-		int expCurrLevelConfig = MonsterDatabase.GetExpCurrLevelConfig(monsterClone.level);
+		int expCurrLevelConfig = HeroDatabase.GetMaxExpByLevel(monsterClone.level);
 		monsterClone.giveExp = (float)Mathf.RoundToInt(monsterClone.giveExpMulti * (float)expCurrLevelConfig);
 		if (monsterClone.tcId == 0)
 		{
@@ -448,8 +448,8 @@ public class MonsterFactory : MonoBehaviour
 	public static void GalGeneralMapMonsters(ArrayList monsters, bool isClickAppear = true)
 	{
 		List<Vector2> list = new List<Vector2>();
-		list = GridBase.GetInitPosListByOccupancyType(GridOccupancyType.eOccupancyAlone);
-		List<Vector2> initPosListByIgnoreList = GridWork.GetInitPosListByIgnoreList(GameData.curMaskMap);
+		list = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		List<Vector2> initPosListByIgnoreList = GridWork.GetInitPosListByIgnoreList(MaskControl.instance.maskMatrix);
 		for (int i = 0; i < initPosListByIgnoreList.Count; i++)
 		{
 			// Tiles covered by the mask map are removed from the candidates.
@@ -457,7 +457,7 @@ public class MonsterFactory : MonoBehaviour
 		}
 		List<Vector2> list2 = new List<Vector2>();
 		List<Vector2> list3 = new List<Vector2>();
-		GameObject gameObject = GameData.FindGameObject("battleLayer2");
+		GameObject gameObject = GameData.GetSceneElement("battleLayer2");
 		int num = 0;
 		while (num < monsters.Count)
 		{
@@ -472,7 +472,7 @@ public class MonsterFactory : MonoBehaviour
 			{
 				int index2 = UnityEngine.Random.Range(0, list.Count);
 				Vector2 vector2 = list[index2];
-				List<Vector2> around4GridPosListByPos = GameData.GetAround4GridPosListByPos(vector2);
+				List<Vector2> around4GridPosListByPos = GameData.getDoorBaseGrid(vector2);
 				bool flag = true;
 				for (int j = 0; j < around4GridPosListByPos.Count; j++)
 				{
@@ -507,8 +507,8 @@ public class MonsterFactory : MonoBehaviour
 		{
 			BossMonsterAttrClone bossMonsterAttrClone = (BossMonsterAttrClone)monsters[i];
 			// Every boss is placed at the grid centre, so several bosses share one tile.
-			int num = GameMacro.MAX_TILE_NUM_X / 2;
-			int num2 = GameMacro.MAX_TILE_NUM_Y / 2;
+			int num = GameMacro.rows / 2;
+			int num2 = GameMacro.columns / 2;
 			MonsterFactory.GalOneMonster(bossMonsterAttrClone, num, num2, null);
 		}
 	}
@@ -520,7 +520,7 @@ public class MonsterFactory : MonoBehaviour
 	/// </summary>
 	public static Monster GalOneMonster(BossMonsterAttrClone monsterClone, int i, int j, GameObject prefab = null)
 	{
-		GameObject gameObject = GameData.FindGameObject("battleLayer2");
+		GameObject gameObject = GameData.GetSceneElement("battleLayer2");
 		if (prefab == null)
 		{
 			prefab = MonsterFactory.loading.monsterPrefab120;
@@ -531,7 +531,7 @@ public class MonsterFactory : MonoBehaviour
 			gameObject2.SetActive(false);
 			gameObject2.name = "monster_" + i.ToString() + j.ToString();
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = GridBase.GetPositionByXAndY(i, j, -1f);
+			gameObject2.transform.localPosition = GridBase.MatrixFit(i, j, -1f);
 			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
 			Monster monster = Actor.CheckActorType(gameObject2) as Monster;
 			if (monster)
@@ -540,13 +540,13 @@ public class MonsterFactory : MonoBehaviour
 				monster.Init();
 				monsterClone.SetToMonster(monster);
 				monster.GalOccupiedGrids();
-				GameData.monstersInMap.Add(monster);
+				GameData.monsterList.Add(monster);
 				monster.FitPosition();
 				UISprite uISprite = monster.bgComponent;
 				uISprite.gameObject.SetActive(false);
 				if (monster && monster.rangeMode == AttackRange.eRemote)
 				{
-					GameData.remoteMonsterObjects.Add(monster);
+					GameData.remoteMonsterList.Add(monster);
 				}
 				if (monsterClone.monsterLvlType == MonsterLevelType.eBoss)
 				{
@@ -563,7 +563,7 @@ public class MonsterFactory : MonoBehaviour
 					{
 						IronThroneBossMonster ironThroneBossMonster = gameObject2.AddComponent<IronThroneBossMonster>();
 						monster2 = ironThroneBossMonster;
-						GameObject original = Resources.Load<GameObject>(GameData.AppendString("monster_boss_bg_mask"));
+						GameObject original = Resources.Load<GameObject>(GameData.GetBattlePath("monster_boss_bg_mask"));
 						GameObject gameObject3 = UnityEngine.Object.Instantiate(original) as GameObject;
 						gameObject3.name = "monster_" + i.ToString() + j.ToString() + "_bgMask";
 						gameObject3.transform.parent = gameObject.transform;
@@ -595,7 +595,7 @@ public class MonsterFactory : MonoBehaviour
 	/// </summary>
 	public static void GalOneMonster(GameObject layer, MonsterAttrClone monsterClone, int i, int j, bool isClickAppear)
 	{
-		MaskGrid gridObjectByMatrixPos = GridWork.GetGridObjectByMatrixPos(new Vector2((float)i, (float)j));
+		MaskGrid gridObjectByMatrixPos = GridWork.GetMaskGrid(new Vector2((float)i, (float)j));
 		MonsterAttrClone monsterAttrClone = monsterClone;
 		GameObject prefab = MonsterFactory.loading.monsterPrefab;
 		if (prefab != null)
@@ -607,7 +607,7 @@ public class MonsterFactory : MonoBehaviour
 			}
 			gameObject.name = "monster_" + i.ToString() + j.ToString();
 			gameObject.transform.parent = layer.transform;
-			gameObject.transform.localPosition = GridBase.GetPositionByXAndY(i, j, 0f);
+			gameObject.transform.localPosition = GridBase.MatrixFit(i, j, 0f);
 			gameObject.transform.localScale = Vector3.one;
 			Monster monster = Actor.CheckActorType(gameObject) as Monster;
 			if (monster)
@@ -616,10 +616,10 @@ public class MonsterFactory : MonoBehaviour
 				monster.Init();
 				monsterAttrClone.SetToMonster(monster);
 				monster.GalOccupiedGrids();
-				GameData.monstersInMap.Add(monster);
+				GameData.monsterList.Add(monster);
 				if (monster && monster.rangeMode == AttackRange.eRemote)
 				{
-					GameData.remoteMonsterObjects.Add(monster);
+					GameData.remoteMonsterList.Add(monster);
 				}
 				if (gridObjectByMatrixPos != null && isClickAppear)
 				{
@@ -646,14 +646,14 @@ public class MonsterFactory : MonoBehaviour
 				list.Add(monsterAttrClone);
 			}
 		}
-		GameObject parent = GameData.FindGameObject("battleLayer2");
+		GameObject parent = GameData.GetSceneElement("battleLayer2");
 		int index = UnityEngine.Random.Range(0, list.Count);
 		MonsterAttrClone monsterClone = list[index].DeepClone<MonsterAttrClone>();
 		MonsterFactory.SetCommonMonsterLevelAttribute(ref monsterClone);
 		GameObject monsterPrefab = MonsterFactory.loading.monsterPrefab;
 		if (monsterPrefab != null)
 		{
-			Vector2 vector2 = MaskGrid.GetMatrixPosByPos(vector3);
+			Vector2 vector2 = MaskGrid.GetMatrixPos(vector3);
 			GameObject gameObject = UnityEngine.Object.Instantiate(monsterPrefab) as GameObject;
 			gameObject.name = "monster_" + vector2.x.ToString() + vector2.y.ToString();
 			gameObject.transform.parent = parent.transform;
@@ -663,11 +663,11 @@ public class MonsterFactory : MonoBehaviour
 			result = (Actor.CheckActorType(gameObject) as Monster);
 			if (result)
 			{
-				result.MatrixPos = MaskGrid.GetMatrixPosByPos(vector3);
+				result.MatrixPos = MaskGrid.GetMatrixPos(vector3);
 				monsterClone.SetToMonster(result);
 				result.GalOccupiedGrids();
 				MonsterFactory.ActiveSkillCheck(result);
-				GameData.monstersInMap.Add(result);
+				GameData.monsterList.Add(result);
 			}
 		}
 		return result;
@@ -679,13 +679,13 @@ public class MonsterFactory : MonoBehaviour
 	public static Monster GalCertainMonsterById(int id, Vector3 vector3)
 	{
 		Monster result = null;
-		GameObject parent = GameData.FindGameObject("battleLayer2");
+		GameObject parent = GameData.GetSceneElement("battleLayer2");
 		MonsterAttrClone monsterAttrClone = MonsterAttrClone.GetMonsterById(id, true);
 		MonsterFactory.SetCommonMonsterLevelAttribute(ref monsterAttrClone);
 		GameObject monsterPrefab = MonsterFactory.loading.monsterPrefab;
 		if (monsterPrefab != null)
 		{
-			Vector2 vector2 = MaskGrid.GetMatrixPosByPos(vector3);
+			Vector2 vector2 = MaskGrid.GetMatrixPos(vector3);
 			GameObject gameObject = UnityEngine.Object.Instantiate(monsterPrefab) as GameObject;
 			gameObject.name = "monster_" + vector2.x.ToString() + vector2.y.ToString();
 			gameObject.transform.parent = parent.transform;
@@ -698,11 +698,11 @@ public class MonsterFactory : MonoBehaviour
 				{
 					GameData.curLittleFellowMonster.Add(result);
 				}
-				result.MatrixPos = MaskGrid.GetMatrixPosByPos(vector3);
+				result.MatrixPos = MaskGrid.GetMatrixPos(vector3);
 				monsterAttrClone.SetToMonster(result);
 				result.GalOccupiedGrids();
 				MonsterFactory.ActiveSkillCheck(result);
-				GameData.monstersInMap.Add(result);
+				GameData.monsterList.Add(result);
 			}
 		}
 		return result;
@@ -711,7 +711,7 @@ public class MonsterFactory : MonoBehaviour
 	public static Monster GalCertainMonsterByMonsterClone(MonsterAttrClone monsterClone, Vector3 vector3, MonsterSizeType monsterSizeType = MonsterSizeType.eNormal)
 	{
 		Monster result = null;
-		GameObject parent = GameData.FindGameObject("battleLayer2");
+		GameObject parent = GameData.GetSceneElement("battleLayer2");
 		GameObject monsterPrefab = MonsterFactory.loading.monsterPrefab;
 		switch (monsterSizeType)
 		{
@@ -727,7 +727,7 @@ public class MonsterFactory : MonoBehaviour
 		}
 		if (monsterPrefab != null)
 		{
-			Vector2 vector2 = MaskGrid.GetMatrixPosByPos(vector3);
+			Vector2 vector2 = MaskGrid.GetMatrixPos(vector3);
 			GameObject gameObject = UnityEngine.Object.Instantiate(monsterPrefab) as GameObject;
 			gameObject.name = "monster_" + vector2.x.ToString() + vector2.y.ToString();
 			gameObject.transform.parent = parent.transform;
@@ -737,11 +737,11 @@ public class MonsterFactory : MonoBehaviour
 			result = (Actor.CheckActorType(gameObject) as Monster);
 			if (result)
 			{
-				result.MatrixPos = MaskGrid.GetMatrixPosByPos(vector3);
+				result.MatrixPos = MaskGrid.GetMatrixPos(vector3);
 				monsterClone.SetToMonster(result);
 				result.GalOccupiedGrids();
 				MonsterFactory.ActiveSkillCheck(result);
-				GameData.monstersInMap.Add(result);
+				GameData.monsterList.Add(result);
 			}
 		}
 		return result;
@@ -780,7 +780,7 @@ public class MonsterFactory : MonoBehaviour
 			MonsterAttrClone monsterAttrClone = MonsterFactory.commonMonsterList[index].DeepClone<MonsterAttrClone>();
 			MonsterFactory.SetCommonMonsterLevelAttribute(ref monsterAttrClone);
 			monsterAttrClone.SetToMonster(monster);
-			GameData.remoteMonsterObjects.Remove(monster);
+			GameData.remoteMonsterList.Remove(monster);
 			return true;
 		}
 		return false;
@@ -794,7 +794,7 @@ public class MonsterFactory : MonoBehaviour
 			MonsterAttrClone monsterAttrClone = MonsterFactory.remoteMonsterList[index].DeepClone<MonsterAttrClone>();
 			MonsterFactory.SetCommonMonsterLevelAttribute(ref monsterAttrClone);
 			monsterAttrClone.SetToMonster(monster);
-			GameData.remoteMonsterObjects.Add(monster);
+			GameData.remoteMonsterList.Add(monster);
 			return true;
 		}
 		return false;

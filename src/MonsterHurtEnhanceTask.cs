@@ -26,17 +26,17 @@ public class MHurtEnhanceSkill : SkillBase
             return false;
         }
 
-        if (!hasSkillInited && !inHighLight)
+        if (!isHaveUsed && !inHighLight)
         {
-            hasSkillInited = true;
+            isHaveUsed = true;
             // Applied only on the first normal trigger; a highlight init just marks the skill as
             // initialised.
-            SetEffect(-1f * triggerAttr.effectVal.val);
+            SetEffect(-1f * attr.val);
         }
 
-        if (inHighLight && !hasSkillInited)
+        if (inHighLight && !isHaveUsed)
         {
-            hasSkillInited = true;
+            isHaveUsed = true;
         }
 
         return true;
@@ -45,9 +45,9 @@ public class MHurtEnhanceSkill : SkillBase
     public override void EndWork()
     {
         // The revert runs even after a highlight-only init, which never applied the -val.
-        if (hasSkillInited)
+        if (isHaveUsed)
         {
-            SetEffect(triggerAttr.effectVal.val);
+            SetEffect(attr.val);
         }
     }
 

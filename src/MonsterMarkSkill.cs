@@ -16,16 +16,16 @@ public class MonsterMarkSkill : PropSkillBase
         base.DoWork();
         if (gridTarget != null)
         {
-            HelpBehavior.GetInstance().ShowMonsters(GridWork.GetMasks(MaskGridBindType.eMonster));
+            HelpBehavior.GetInstance().ShowMonsters(GridWork.GetCatcheMaskGrids(MaskGridBindType.eMonster));
 
             GameObject sprite = new GameObject("monster_mark");
-            sprite.transform.parent = GameData.FindInRoot("battleLayer1").transform;
+            sprite.transform.parent = GameData.GetSceneElement("battleLayer1").transform;
             GridBase grid = sprite.AddComponent<GridBase>();
             grid.MatrixPos = gridTarget.MatrixPos;
             grid.FitPosition();
             // The marked cell is taken out of the grid item list.
-            GameData.remGridItemList.Remove(grid.MatrixPos);
-            grid.SetBase();
+            GameData.usableGridList.Remove(grid.MatrixPos);
+            grid.SetOccupancyGrid();
 
             UISprite mark = sprite.AddComponent<UISprite>();
             // Uses the item currently being used for both the atlas and the shaded sprite name.
@@ -34,7 +34,7 @@ public class MonsterMarkSkill : PropSkillBase
             mark.depth = 10;
             mark.MakePixelPerfect();
 
-            Object obj = Resources.Load(GameData.AddTail("totem_light"));
+            Object obj = Resources.Load(GameData.GetEffectStr("totem_light"));
             GameObject tmp = Object.Instantiate(obj) as GameObject;
             tmp.transform.parent = sprite.transform;
             tmp.transform.localPosition = new Vector3(0, 7, 0);

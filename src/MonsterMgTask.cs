@@ -37,33 +37,33 @@ public class MMgSkill : SkillBase
             return false;
         }
 
-        if (!hasSkillInited && !inHighLight)
+        if (!isHaveUsed && !inHighLight)
         {
-            hasSkillInited = true;
-            SetEffect(triggerAttr.effectVal.val);
+            isHaveUsed = true;
+            SetEffect(attr.val);
         }
 
-        if (inHighLight && !hasSkillInited)
+        if (inHighLight && !isHaveUsed)
         {
-            hasSkillInited = true;
+            isHaveUsed = true;
         }
 
         return true;
     }
     public override void EndWork()
     {
-        if (hasSkillInited)
+        if (isHaveUsed)
         {
             // Undoes the +val that DoWork applied to the owner, which is the same actor SetEffect
             // buffs.
-            SetEffect(-1f*triggerAttr.effectVal.val);
+            SetEffect(-1f*attr.val);
         }
     }
     protected void SetEffect(float val)
     {
 		BaseAttribute buff = new BaseAttribute();
         buff.extAttr.mgRate = val;
-		owner.SetAttr(buff, true);
+		parentActor.SetAttr(buff, true);
 		Debug.Log("MMgSkill trigger!");
     }
 }

@@ -28,17 +28,17 @@ public class MonsterPassiveSkillBindTemplete : DbObjectBase<MonsterPassiveSkillB
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("monster_id", "=", monsterId.ToString()));
         blist.Add(new TripleItem("level_type", "=", lvlType.ToString()));
-        var bindList = List(blist);
+        var bindList = get_ClassWithSelectCondition(blist);
         List<MonsterPassiveSkillAttribute> resultList = new List<MonsterPassiveSkillAttribute>();
         if (bindList != null) {
             foreach (MonsterPassiveSkillBindTemplete bind in bindList) {
 
                 // A bind whose skill id has no template row is skipped silently.
-                MonsterPassiveSkillTemplete temp = MonsterPassiveSkillTemplete.Get(bind.skillId);
+                MonsterPassiveSkillTemplete temp = MonsterPassiveSkillTemplete.getClassWithId(bind.skillId);
 
                 if (temp != null) {
                     //本地化
-                    if (!GameData.EN) {
+                    if (!GameData.forceChinese) {
                         // The text fields are overwritten on the template object itself, so
                         // anything else holding this instance sees the replaced text.
                         temp.affixName = temp.affixNameEn;

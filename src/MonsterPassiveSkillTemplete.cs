@@ -37,7 +37,7 @@ public class MonsterPassiveSkillTemplete : DbObjectBase<MonsterPassiveSkillTempl
     public void Set2SkillAttr(MonsterPassiveSkillAttribute skill) {
         FieldInfo[] fieldArr = skill.GetType().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
 
-        CommonUtils.SetFieldValueFromObject(fieldArr, null
+        CommonUtils.CopyFields(fieldArr, null
             , skill, this);
     }
 					

@@ -21,6 +21,8 @@ public class MonsterPoisonSkill : MonsterSkillBySkillBase
 public class MPosionSkill : MonsterSkillImpBase
 {
     public bool isTrap = false;
+    // 小于0时结束后不清除已登记的中毒实例
+    public int typeValue;
 
     public MPosionSkill()
     {
@@ -61,46 +63,46 @@ public class MPosionSkill : MonsterSkillImpBase
         {
             // Traps play the sprite's animation while monsters only flash it; displaySprite must
             // be set first or this throws.
-            GameData.PlayWithName(displaySprite.atlas, displaySprite.spriteName);
+            GameData.SetHeroDieOfTrap(displaySprite.atlas, displaySprite.spriteName);
         }
         else
         {
-            GameData.ShineLocalWithName(displaySprite.atlas, displaySprite.spriteName);
+            GameData.SetHeroDie(displaySprite.atlas, displaySprite.spriteName);
         }
         
-        if (!hasSkillInited && !inHighLight)
+        if (!isHaveUsed && !inHighLight)
         {
             // With no owner, as for a trap, the effect value itself is the damage base rather than
             // the owner's dealt damage.
-            if(owner == null)
+            if(parentActor == null)
             {
-                dmgBase = (int)triggerAttr.effectVal.val;
+                dmgBase = (int)attr.val;
             }
             else
             {
-                dmgBase = owner.GetHappenedDmg(EquipSlot.eUnknow);
+                dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
             }
-            hasSkillInited = true;
+            isHaveUsed = true;
             // The debuff icon shows the current stack count.
-            BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, triggerTimes);
+            BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, usedTime);
             return true;
         }
-        if (inHighLight && !hasSkillInited)
+        if (inHighLight && !isHaveUsed)
         {
-            if (owner == null)
+            if (parentActor == null)
             {
-                dmgBase = (int)triggerAttr.effectVal.val;
+                dmgBase = (int)attr.val;
             }
             else
             {
-                dmgBase = owner.GetHappenedDmg(EquipSlot.eUnknow);
+                dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
             }
-            BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, triggerTimes);
-            hasSkillInited = true;
+            BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, usedTime);
+            isHaveUsed = true;
         }
         else
         {
-            SetEffect(triggerAttr.effectVal.val);
+            SetEffect(attr.val);
         }
 
         return true;
@@ -110,7 +112,7 @@ public class MPosionSkill : MonsterSkillImpBase
     {
         // The rate is rounded up before stacking: base 10, rate 0.25, 3 stacks and debuffVal 1
         // give ceil(2.5)*3-1 = 8.
-        int hpVal = Mathf.CeilToInt(dmgBase * rate) * triggerTimes - debuffVal;
+        int hpVal = Mathf.CeilToInt(dmgBase * rate) * usedTime - debuffVal;
         target.DecHpByMagic(hpVal, MagicType.ePoison, false, true);
     }
 
@@ -133,7 +135,7 @@ public class MPosionSkill : MonsterSkillImpBase
         if (skillMap.ContainsKey(MonsterActiveSkillType.ePoison))
         {
             MonsterSkillImpBase skillInst = skillMap[MonsterActiveSkillType.ePoison];
-            skillInst.ForceUninit();
+            skillInst.ClearRound();
         }
     }
 }

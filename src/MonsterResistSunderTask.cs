@@ -30,17 +30,17 @@ public class MResistSunderSkill : SkillBase
             return false;
         }
 
-        if (!hasSkillInited && !inHighLight)
+        if (!isHaveUsed && !inHighLight)
         {
-            hasSkillInited = true;
-            SetEffect(-1f * triggerAttr.effectVal.val);
+            isHaveUsed = true;
+            SetEffect(-1f * attr.val);
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eResistSunder, 1);
             return true;
         }
 
-        if (inHighLight && !hasSkillInited)
+        if (inHighLight && !isHaveUsed)
         {
-            hasSkillInited = true;
+            isHaveUsed = true;
         }
 
         return true;
@@ -51,9 +51,9 @@ public class MResistSunderSkill : SkillBase
         // The icon is cleared before the resist rate is restored.
         BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eResistSunder, 0);
 
-        if (hasSkillInited)
+        if (isHaveUsed)
         {
-            SetEffect(triggerAttr.effectVal.val);
+            SetEffect(attr.val);
         }
     }
 

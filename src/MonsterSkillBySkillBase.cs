@@ -46,7 +46,7 @@ public abstract class MonsterSkillBySkillBase : MonsterSkillBase {
 
         // The trigger count only drops when the roll passes and the trigger state holds; a failed
         // roll keeps the skill alive.
-        if (skill != null && CommonUtils.CheckRate (attr.triggerRate) && CheckTriggerState ()) {
+        if (skill != null && CommonUtils.IsHit (attr.triggerRate) && CheckTriggerState ()) {
             skill.isSummoner = true;
             skill.isNeedUpdatedisplay = false;
             skill.SetSkillAttr (GetSkillAttribute ());

@@ -14,7 +14,7 @@ public class MpRestoreByBeAtkAffix : CombatBeAttackAffixBase
             return false;
         }
         // Restores mp only when the roll passes and an attacker is recorded.
-        if ( CommonUtils.GenerateProbabilityEnabled(attr.triggerRate) && owner.attackActor != null)
+        if ( CommonUtils.IsHit(attr.triggerRate) && owner.attackActor != null)
         {
             owner.AddMp((int)affectVal);
         }

@@ -12,7 +12,7 @@ public class MpRestoreBySkillUsedAffix : EventAffixBase
         // At most one roll succeeds per call, because of the break.
         for (int i = 0; i < owner.skillReleaseStateList.Count; i++)
         {
-            if (owner.skillReleaseStateList[i] == SkillReleaseState.eRelease && CommonUtils.GenerateProbabilityEnabled(attr.triggerRate))
+            if (owner.skillReleaseStateList[i] == SkillReleaseState.eRelease && CommonUtils.IsHit(attr.triggerRate))
             {
                 owner.AddMp((int)affectVal);
                 break;

@@ -164,7 +164,7 @@ public class MutiSpriteAnimation : MonoBehaviour
         }
     }
 
-    public void PlayAtSheetIndex(int index, bool loop)
+    public void PlayAtSheetIndex(int index, bool loop = false)
     {
         // Indexes outside 0 to 2 are ignored, and the current animation keeps running.
         if (index > 2 || index < 0)

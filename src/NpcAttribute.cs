@@ -45,14 +45,14 @@ public class NpcAttribute : DbObjectBase<NpcAttribute>
     /// </summary>
     public static Dictionary<NpcType, NpcAttribute> GetNpcMap()
     {
-        var lst = DbObjectBase<NpcAttribute>.List(false);
+        var lst = DbObjectBase<NpcAttribute>.getClassArray(false);
         var map = new Dictionary<NpcType, NpcAttribute>();
         if (lst != null)
         {
             foreach (NpcAttribute attr in lst)
             {
                 // 本地化
-                if (!GameData.EN)
+                if (!GameData.forceChinese)
                 {
                     // Overwrites name and detail on the loaded row, so later reads of this
                     // instance see the replaced text.
@@ -72,12 +72,12 @@ public class NpcAttribute : DbObjectBase<NpcAttribute>
     {
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("type", "=", type.ToString()));
-        var lst = List(blist);
+        var lst = get_ClassWithSelectCondition(blist);
         if (lst != null && lst.Count > 0)
         {
             var attr = lst[0];
             // 本地化
-            if (!GameData.EN)
+            if (!GameData.forceChinese)
             {
                 attr.name = attr.nameEn;
                 attr.detail = attr.detailEn;

@@ -28,7 +28,7 @@ public class NpcGroupAttribute : DbObjectBase<NpcGroupAttribute>
     {
         var list = new List<TripleItem>();
         list.Add(new TripleItem("main_id", "=", mainId.ToString()));
-        return List(list);
+        return get_ClassWithSelectCondition(list);
     }
 
     // 通过MainId获得NPC组列表

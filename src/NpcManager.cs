@@ -51,7 +51,7 @@ internal class NpcManager {
         // Allowed if the type has never appeared, or the current floor is at least last floor plus
         // intervalMin; e.g. last 3, intervalMin 2 means floor 5 onward.
         if (preAppearMap[attr.type] == 0 || 
-            (GameData.GetCurFloor() - (preAppearMap[attr.type] + attr.intervalMin) >= 0)){
+            (GameData.GetCurrentTask() - (preAppearMap[attr.type] + attr.intervalMin) >= 0)){
             return true;
         }
         return false;
@@ -61,13 +61,13 @@ internal class NpcManager {
     {
         // Each floor past the minimum interval adds 0.4 to the chance; e.g. rate 0.2 at offset 2
         // becomes 1.0, a certain hit.
-        int offset = GameData.GetCurFloor() - (preAppearMap[attr.type] + attr.intervalMin);
+        int offset = GameData.GetCurrentTask() - (preAppearMap[attr.type] + attr.intervalMin);
         if (offset > 0)
         {
             rate += (0.4f * offset);
         }
 
-        return CommonUtils.IsLuckyHappen(rate);
+        return CommonUtils.IsHit(rate);
     }
 
     /// <summary>
@@ -79,7 +79,7 @@ internal class NpcManager {
 
         generatedNpcs = 0;
         generatedShopList.Clear();
-        NpcDistributionAttribute distribution = NpcDistributionAttribute.GetByFloor(GameData.GetCurFloor());
+        NpcDistributionAttribute distribution = NpcDistributionAttribute.GetByFloor(GameData.GetCurrentTask());
         foreach (NpcAttribute attr in distribution.npcList) {
             if(generatedNpcs >= maxNpcs) {
                 break;
@@ -93,7 +93,7 @@ internal class NpcManager {
                 if (GodAttribute.curGod != null && GodAttribute.curGod.isTattooAppearNextFloor)
                 {
                     GodAttribute.curGod.isTattooAppearNextFloor = false;
-                    preAppearMap[attr.type] = GameData.GetCurFloor();
+                    preAppearMap[attr.type] = GameData.GetCurrentTask();
                     forceAppear = true;
                 }
             }
@@ -107,7 +107,7 @@ internal class NpcManager {
             // if no free grid is found later.
             if (forceAppear || (CheckRate(attr.appearRate, attr) && IsCanAppear(attr)))
             {
-                preAppearMap[attr.type] = GameData.GetCurFloor();
+                preAppearMap[attr.type] = GameData.GetCurrentTask();
                 switch (attr.type){
                     case NpcType.eEquipTradeNpc:
                         GenerateTradeNpc(ShopType.eEquipShop);
@@ -138,12 +138,12 @@ internal class NpcManager {
     public static void GenerateTattoo() {
         // Returns without counting toward maxNpcs when there are no free grids or instancing
         // fails.
-        List<Vector2> aloneGridList = GridBase.GetAllUsableLeavedGrids();
-        if (!CommonUtils.IsHasListElement(aloneGridList))
+        List<Vector2> aloneGridList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+        if (!CommonUtils.IsNotEmpty(aloneGridList))
         {
             return;
         }
-        ElementInfo info = HelpBehavior.GenerateInstance(aloneGridList, GameData.GetConfig("tattooist"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+        ElementInfo info = HelpBehavior.GenerateInstance(aloneGridList, GameData.GetBattlePath("tattooist"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
         if (info == null) return;
 
         info.maskGrid.bindType = MaskGridBindType.eNpc;
@@ -156,7 +156,7 @@ internal class NpcManager {
 
         if (GodAttribute.curGod != null)
         {
-            DMSystem.debugText += "Tattoo =>" + GodAttribute.curGod.name + "\n";
+            DMSystem.log += "Tattoo =>" + GodAttribute.curGod.name + "\n";
         }
 
         generatedNpcs++;
@@ -166,12 +166,12 @@ internal class NpcManager {
         // The statistic counts attempts, so it rises even when no grid is available and nothing
         // spawns.
         DataStatistics.data.shopAppearCounts++;
-        List<Vector2> aloneGridList = GridBase.GetAllAroundGrids();
-        if (!CommonUtils.IsHasListElement(aloneGridList))
+        List<Vector2> aloneGridList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+        if (!CommonUtils.IsNotEmpty(aloneGridList))
         {
             return;
         }
-        ElementInfo info = HelpBehavior.GenerateInstance(aloneGridList, GameData.GetConfig("shop"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+        ElementInfo info = HelpBehavior.GenerateInstance(aloneGridList, GameData.GetBattlePath("shop"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
         if (info == null) return;
         info.maskGrid.bindType = MaskGridBindType.eNpc;
 
@@ -180,19 +180,19 @@ internal class NpcManager {
         if (npc) {
             npc.MatrixPos = info.matrixPos;
             npc.type = type;
-            DMSystem.debugText += "Generate Npc: " + type.ToString() + " \n";
+            DMSystem.log += "Generate Npc: " + type.ToString() + " \n";
             generatedNpcs++;
             generatedShopList.Add(type);
         }
     }
 
     public static void GenerateCleaner() {
-        List<Vector2> aloneGridList = GridBase.GetAllUsableLeavedGrids();
-        if (!CommonUtils.IsHasListElement(aloneGridList))
+        List<Vector2> aloneGridList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+        if (!CommonUtils.IsNotEmpty(aloneGridList))
         {
             return;
         }
-        ElementInfo info = HelpBehavior.GenerateInstance(aloneGridList, GameData.GetConfig("cleaner_npc"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+        ElementInfo info = HelpBehavior.GenerateInstance(aloneGridList, GameData.GetBattlePath("cleaner_npc"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
         if (info == null) return;
         info.maskGrid.bindType = MaskGridBindType.eNpc;
 
@@ -201,14 +201,14 @@ internal class NpcManager {
         {
             npc.MatrixPos = info.matrixPos;
         }
-        DMSystem.debugText += "Generate Cleaner \n";
+        DMSystem.log += "Generate Cleaner \n";
         generatedNpcs++;
     }
 
     public static void ForceGenerateTradeNpc() {
         List<ShopType> shopList = new List<ShopType>() { ShopType.eEquipShop, ShopType.ePropShop, ShopType.eSkillShop };
         // 75% chance of one extra shop, picked uniformly from equipment, prop and skill shops.
-        if (CommonUtils.IsLuckyHappen(0.75f)) {
+        if (CommonUtils.IsHit(0.75f)) {
 
             DataStatistics.data.shopAppearCounts++;
             int index = Random.Range(0, shopList.Count);
@@ -216,7 +216,7 @@ internal class NpcManager {
                 
             DataStatistics.data.shopAppearCounts++;
             // Unlike GenerateTradeNpc this does not bind a mask grid or count toward maxNpcs.
-            ElementInfo info = ForceGenerateInstance(GameData.GetConfig("shop"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+            ElementInfo info = ForceGenerateInstance(GameData.GetBattlePath("shop"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 
             if (info == null) return;
 
@@ -229,18 +229,18 @@ internal class NpcManager {
     }
 
     public static ElementInfo ForceGenerateInstance(string prefabName, string parentLayer, GridOccupancyType occupancyType) {
-        List<Vector2> allGrids = GridWork.GetAllCanDoGridList(GameData.maxGridNum);
+        List<Vector2> allGrids = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyNone);
         // Throws if no grid can be acted on, because Random.Range returns 0 for an empty list.
         int index = Random.Range(0, allGrids.Count);
         Vector2 matrixPos = allGrids[index];
 
-        GridBase.SetMatrixOccupancyType(matrixPos, occupancyType);
+        GridBase.SetOccupancyGrid(matrixPos, occupancyType);
         GameObject prefab = Resources.Load(prefabName, typeof(GameObject)) as GameObject;
         GameObject obj = GameObject.Instantiate(prefab) as GameObject;
         // Coordinates are joined without a separator, so (1,12) and (11,2) give the same name.
         obj.name = "dms_element_" + matrixPos.x.ToString() + matrixPos.y.ToString();
         obj.transform.parent = GameObject.Find(parentLayer).transform;
-        obj.transform.localPosition = MaskGrid.matrixPosToPoint((int)matrixPos.x, (int)matrixPos.y);
+        obj.transform.localPosition = MaskGrid.MatrixFit((int)matrixPos.x, (int)matrixPos.y, 0);
         obj.transform.localScale = Vector3.one;
         obj.SetActive(true);
 

@@ -52,7 +52,7 @@ public class PassiveSkillUI : SkillUIBase {
             Hero hero = Hero.GetInstance();
             if (hero == null) return;
 
-            if (GameData.isChineseLanguage)
+            if (GameData.forceChinese)
             {
                 CommonTooltip.Instance.ShowSkillTip(true, hero.passiveSkill.name, hero.passiveSkill.detail, hero.passiveSkill.normalSprite);
             }

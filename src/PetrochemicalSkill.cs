@@ -18,7 +18,7 @@ public class PetrochemicalSkill : PropSkillBase
         if (target != null && target.state != ActorState.eDied && (target as Monster).monsterLvlType != MonsterLevelType.eBoss)
         {
             target.SetAbnormity(ActorDebuffState.ePetrochemical, true);
-            GridWork.UpdateMonsterRange((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
+            GridWork.RenovateMatrixSurroundings((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
 
             Monster monster = target as Monster;
             if (monster != null)
@@ -33,7 +33,7 @@ public class PetrochemicalSkill : PropSkillBase
     public override bool CheckSkillCanEffectMonster(Monster monster)
     {
         // Monsters carrying a key can't be chosen.
-        return (monster != null && monster.state != ActorState.eDied && !GameData.isBossSeedScene &&
+        return (monster != null && monster.state != ActorState.eDied && !GameData.isBossRound &&
             !monster.isHasKey);
     }
 }

@@ -17,8 +17,8 @@ public class PirateMacheteSkill : PropSkillBase
             if (targetMonster.monsterLvlType != MonsterLevelType.eBoss
                 && targetMonster.attrHpPercent != 1)
             {
-                // Dealing attrHpMax as damage is enough to kill from any hp below full.
-                targetMonster.DecHp(targetMonster.attrHpMax, false, false);
+                // Dealing MaxHp as damage is enough to kill from any hp below full.
+                targetMonster.DecHp(targetMonster.MaxHp, false, false);
                 return true;
             }
         }

@@ -75,10 +75,10 @@ public class PlatformWork : MonoBehaviour
         // The temp file keeps the player's old database while the new bundled one replaces it.
         File.Delete(writeTempPath);
         Debug.Log("Read write version");
-        DbManagerEx.CreateDataBase(writePath);
+        DbManagerEx.set_path(writePath);
         BuildInfoAttribute writeInfo = BuildInfoAttribute.GetBuildInfo();
         // The connection is closed before the file is copied or replaced below.
-        DbManagerEx.DbManager.Close();
+        DbManagerEx.getInstance().close_connection();
         if (writeInfo == null)
         {
             Debug.Log("Write Build Info is null!!!");
@@ -92,7 +92,7 @@ public class PlatformWork : MonoBehaviour
         Debug.Log("Read version => " + readVersion);
         // Upgrade only when the bundled version is newer than the one recorded in the writable
         // database; equal or older leaves it alone.
-        if (CommonUtils.VersionCompare(readVersion, writeInfo.buildVer) == VersionStatus.Greater)
+        if (CommonUtils.CompareVersion(readVersion, writeInfo.buildVer) == EquationSign.eGreatThan)
         {
             // The old database is copied aside first, because the next step overwrites writePath
             // with the bundled one.
@@ -106,75 +106,75 @@ public class PlatformWork : MonoBehaviour
                 File.Copy(readPath, writePath, true);
             }
             Debug.Log("Read temp data");
-            DbManagerEx.CreateDataBase(writeTempPath);
+            DbManagerEx.set_path(writeTempPath);
             // All player state is read from the old copy into memory before the connection is
             // closed and reopened on the new file.
-            List<UserHeroAttribute> userHeros = UserHeroAttribute.GetAll(true);
-            List<HeroAttrClone> heroes = HeroAttrClone.GetAll(true);
-            List<HeroAttrClonePlus> heroPlus = HeroAttrClonePlus.GetAll(true);
-            List<UserHeroEquipAttribute> equips = UserHeroEquipAttribute.GetAll(true);
-            List<EquipBindPrefixAttribute> prefix = EquipBindPrefixAttribute.GetAll(true);
-            List<EquipBindSuffixAttribute> suffix = EquipBindSuffixAttribute.GetAll(true);
+            List<UserHeroAttribute> userHeros = UserHeroAttribute.getClassArray(true);
+            List<HeroAttrClone> heroes = HeroAttrClone.getClassArray(true);
+            List<HeroAttrClonePlus> heroPlus = HeroAttrClonePlus.getClassArray(true);
+            List<UserHeroEquipAttribute> equips = UserHeroEquipAttribute.getClassArray(true);
+            List<EquipBindPrefixAttribute> prefix = EquipBindPrefixAttribute.getClassArray(true);
+            List<EquipBindSuffixAttribute> suffix = EquipBindSuffixAttribute.getClassArray(true);
             // Only the top five of the monthly ranking survive the upgrade.
             List<BattleScoresAttribute> rankings = DataFactory.GetRankingPerMonth(5);//读取前五名排名信息
-            List<UserStarsAttribute> stars = UserStarsAttribute.GetAll(true);
-            List<GodAttribute> gods = GodAttribute.GetAll(true);
-            List<HintAttribute> hints = HintAttribute.GetAll(true);
+            List<UserStarsAttribute> stars = UserStarsAttribute.getClassArray(true);
+            List<GodAttribute> gods = GodAttribute.getClassArray(true);
+            List<HintAttribute> hints = HintAttribute.getClassArray(true);
             List<int> monsters = MonsterDatabase.QueryMonsterPatibleList();
-            List<AuxiliaryAttribute> roleWords = AuxiliaryAttribute.GetAll(true);
-            List<EquipBaseAttribute> equipBaseInfo = EquipBaseAttribute.GetAll(true);
-            List<PropAttribute> propBaseInfo = PropAttribute.GetAll(true);
-            UserPlayInfoAttribute userPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.USER_PLAY_ID);
-            UserPropertyAttribute userProperty = UserPropertyAttribute.GetUserProperty(GameData.USER_PLAY_ID);
-            int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.USER_PLAY_ID);
-            DbManagerEx.DbManager.Close();
+            List<AuxiliaryAttribute> roleWords = AuxiliaryAttribute.getClassArray(true);
+            List<EquipBaseAttribute> equipBaseInfo = EquipBaseAttribute.getClassArray(true);
+            List<PropAttribute> propBaseInfo = PropAttribute.getClassArray(true);
+            UserPlayInfoAttribute userPlayInfo = UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid);
+            UserPropertyAttribute userProperty = UserPropertyAttribute.GetUserProperty(GameData.uuid);
+            int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.uuid);
+            DbManagerEx.getInstance().close_connection();
             Debug.Log("Write data");
             // From here every write goes into the new database, so its static data stays and only
             // player progress is put back.
-            DbManagerEx.CreateDataBase(writePath);
-            if (CommonUtils.ObjectIsNotNullAndContainItem(userHeros))
+            DbManagerEx.set_path(writePath);
+            if (CommonUtils.IsNotEmpty(userHeros))
             {
                 foreach (UserHeroAttribute userHero in userHeros)
                 {
                     userHero.SaveOrUpdate();
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(heroes))
+            if (CommonUtils.IsNotEmpty(heroes))
             {
                 foreach (HeroAttrClone hero in heroes)
                 {
                     hero.Change2Unlock(hero.isUnlock);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(heroPlus))
+            if (CommonUtils.IsNotEmpty(heroPlus))
             {
                 foreach (HeroAttrClonePlus hero in heroPlus)
                 {
                     hero.UpdateDataByType();
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(equips))
+            if (CommonUtils.IsNotEmpty(equips))
             {
                 foreach (UserHeroEquipAttribute equip in equips)
                 {
                     equip.SaveOrUpdate();
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(prefix))
+            if (CommonUtils.IsNotEmpty(prefix))
             {
                 foreach (EquipBindPrefixAttribute item in prefix)
                 {
                     item.SaveOrUpdate();
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(suffix))
+            if (CommonUtils.IsNotEmpty(suffix))
             {
                 foreach (EquipBindSuffixAttribute item in suffix)
                 {
                     item.SaveOrUpdate();
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(gods))
+            if (CommonUtils.IsNotEmpty(gods))
             {
                 foreach (GodAttribute item in gods)
                 {
@@ -182,49 +182,49 @@ public class PlatformWork : MonoBehaviour
                     item.Change2Unlock(item.isUnlock);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(rankings))
+            if (CommonUtils.IsNotEmpty(rankings))
             {
                 foreach (BattleScoresAttribute item in rankings)
                 {
-                    DataFactory.ReRankScores(item);
+                    DataFactory.InsertBattleScores(item);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(stars))
+            if (CommonUtils.IsNotEmpty(stars))
             {
                 foreach (UserStarsAttribute star in stars)
                 {
                     UserStarsAttribute.UpdateStarNumsEx(star.mainType, star.subType, star.starNums);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(hints))
+            if (CommonUtils.IsNotEmpty(hints))
             {
                 foreach (HintAttribute hint in hints)
                 {
                     hint.UpdateShowState(hint.isShowed);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(monsters))
+            if (CommonUtils.IsNotEmpty(monsters))
             {
                 foreach (int monsterId in monsters)
                 {
-                    MonsterDatabase.SetIntoMonsterPatible(monsterId);
+                    MonsterDatabase.InsertToMonsterBookTable(monsterId);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(roleWords))
+            if (CommonUtils.IsNotEmpty(roleWords))
             {
                 foreach (AuxiliaryAttribute roleWord in roleWords)
                 {
                     roleWord.Change2Showed(roleWord.isShowed);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(equipBaseInfo))
+            if (CommonUtils.IsNotEmpty(equipBaseInfo))
             {
                 foreach (EquipBaseAttribute item in equipBaseInfo)
                 {
                     item.UpdatePrice(item.price);
                 }
             }
-            if (CommonUtils.ObjectIsNotNullAndContainItem(propBaseInfo))
+            if (CommonUtils.IsNotEmpty(propBaseInfo))
             {
                 foreach (PropAttribute item in propBaseInfo)
                 {
@@ -233,8 +233,8 @@ public class PlatformWork : MonoBehaviour
             }
             if (userPlayInfo != null)
             {
-                UserPlayInfoAttribute.UpdateCurrentLvl(GameData.USER_PLAY_ID, userPlayInfo.curLvl);
-                UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.USER_PLAY_ID, userPlayInfo.curArenaLvl);
+                UserPlayInfoAttribute.UpdateCurrentLvl(GameData.uuid, userPlayInfo.curLvl);
+                UserPlayInfoAttribute.UpdateCurrentArenaLvl(GameData.uuid, userPlayInfo.curArenaLvl);
             }
             if (userProperty != null)
             {
@@ -242,8 +242,8 @@ public class PlatformWork : MonoBehaviour
             }
             // The active hero is written even if the old record was missing, using whatever id the
             // lookup returned.
-            UserActiveHeroAttribute.UpdateUserActiveHero(GameData.USER_PLAY_ID, userActiveHeroId);
-            DbManagerEx.DbManager.Close();
+            UserActiveHeroAttribute.UpdateUserActiveHero(GameData.uuid, userActiveHeroId);
+            DbManagerEx.getInstance().close_connection();
 
             isChecked = true;
         }

@@ -45,7 +45,7 @@ public class PointModifyButtons : CommonClickButton{
 
             hero.UpdateAttrAndUI(false, false, true);
             // Saved after every point so the spend survives a quit.
-            HeroDatabase.Write(hero);
+            HeroDatabase.UpdateHero(hero);
         }
 
         // Closes the panel once points run out, including when the hero had none at click time.

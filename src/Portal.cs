@@ -28,7 +28,7 @@ public class Portal : GridBase
     /// </summary>
     protected override void Start()
     {
-        if (GameData.GetCurrentLevel() == 0)
+        if (GameData.GetCurrentTask() == 0)
         {
             normalDoorAni.gameObject.SetActive(false);
             return;
@@ -68,10 +68,10 @@ public class Portal : GridBase
         {
             int score = DataStatistics.total.CalculateScores();//获取全部统计价值的积累
 
-            Hero.hero.UserEarningAward(score);//给予奖励
+            Hero.GetInstance().UserEarningAward(score);//给予奖励
 
-            BackpackEquipShopPanel.SetRefresh();
-            BackpackPropShopPanel.SetRefresh();
+            BackpackEquipShopPanel.SetRefresh(true);
+            BackpackPropShopPanel.SetRefresh(true);
             Hero.SaveHero(true);
         }
     }
@@ -84,21 +84,21 @@ public class Portal : GridBase
             return;
         }
         // Level 7 ends the run with a message instead of a transition.
-        if (GameData.GetCurrentLevel() == 7)
+        if (GameData.GetCurrentTask() == 7)
         {   //通过大地之门的副本是关卡结束关
             CommonTooltip.Instance.ShowHintTip(true, "提示", "恭喜你完成本次测试", "确定", null, this);
             return;
         }
-        if (GameData.GetCurrentLevel() == 0)
+        if (GameData.GetCurrentTask() == 0)
         {
-            DiabloScene.OpenSceneEx(GameData.GetCurrentLevel() + 1);
+            DiabloScene.StartRandomDungeon(GameData.GetCurrentTask() + 1);
             return;
         }
         if (portalType == DoorType.eExit)
         {
             // A locked exit costs one key unless the floor boss has died. Unlocking only opens the
             // door; a second click is needed to descend.
-            if (isLocked && !GameData.CurrentFloorBossDied)
+            if (isLocked && !GameData.isKilledBoss)
             {
                 if (GameData.KeyCount <= 0)
                 {
@@ -114,16 +114,16 @@ public class Portal : GridBase
             }
             else
             {
-                Hero curHero = Hero.GetHeroInScene();
+                Hero curHero = Hero.GetInstance();
                 if (curHero != null)
                 {
                     LevelInfo levelInfo = new LevelInfo();
-                    levelInfo.levelIndex = GameData.GetCurrentLevel();
+                    levelInfo.levelIndex = GameData.GetCurrentTask();
                     levelInfo.heroLevel = curHero.level;
                     DataStatistics.data.levelInfo.Add(levelInfo);
                 }
                 Singleton2Mono<AudioManager>.GetInstance().PlayDownStare();
-                DiabloScene.OpenSceneEx(GameData.GetCurrentLevel() + 1);
+                DiabloScene.StartRandomDungeon(GameData.GetCurrentTask() + 1);
             }
         }
     }

@@ -17,7 +17,7 @@ public class PortalEyeSkill : PropSkillBase
         {
             return false;
         }
-        if (GameData.isBossSeedScene)
+        if (GameData.isBossRound)
         {
             tips = Localization.Get("ppc_boss");
             return false;

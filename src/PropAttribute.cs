@@ -93,14 +93,14 @@ public class PropAttribute : DbObjectBase<PropAttribute>
     /// </summary>
     public static bool UpdateProp(int propId, bool isInDropPool)
     {
-        var prop = Get(propId);
+        var prop = getClassWithId(propId);
         if (prop == null)
         {
             return false;
         }
 
         prop.isInDropPool = isInDropPool;
-        return prop.Update();
+        return prop.updateInstanceMy();
     }
     
 
@@ -136,7 +136,7 @@ public class PropAttribute : DbObjectBase<PropAttribute>
     public bool UpdatePrice()
     {
         price = Mathf.CeilToInt(price * 1.1f);
-        return this.Update();
+        return this.updateInstanceMy();
     }
 
     /// <summary>
@@ -148,13 +148,13 @@ public class PropAttribute : DbObjectBase<PropAttribute>
 
         var coupList = new List<CoupleItem>();
         coupList.Add(new CoupleItem("price", price.ToString()));
-        this.Update(coupList);
+        this.updateInstanceMy(coupList);
     }
 
     // 通过ID更新Prop
     public static bool UpdatePriceById(int id)
     {
-        var prop = Get(id);
+        var prop = getClassWithId(id);
         if (prop != null)
         {
             return prop.UpdatePrice();
@@ -166,11 +166,11 @@ public class PropAttribute : DbObjectBase<PropAttribute>
     // 复原价格
     public static void ResetAllPrice()
     {
-        var list = List(false);
+        var list = getClassArray(false);
         foreach (PropAttribute prop in list)
         {
             prop.price = prop.basePrice;
-            prop.Update();
+            prop.updateInstanceMy();
         }
     }
     #endregion

@@ -9,9 +9,9 @@ public class PropItem : GridBase{
 
     public static PropAttribute GetPropAttrByType(PropType type)
     {
-        if (GameData.propsMap.ContainsKey(type))
+        if (GameData.propMap.ContainsKey(type))
         {
-            return GameData.propsMap[type];
+            return GameData.propMap[type];
         }
 
         return null;
@@ -39,7 +39,7 @@ public class PropItem : GridBase{
             // Hidden, not destroyed, and its grid becomes walkable again through randomWalkList.
             gameObject.SetActive(false);
 
-            GameData.randomWalkList.Add(matrixPos);
+            GameData.usableGridList.Add(matrixPos);
         }
     }
 

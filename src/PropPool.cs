@@ -8,7 +8,7 @@ public class PropPool  {
     public static List<PropAttribute> GetAllCanDropProps()
     {
         List<PropAttribute> retList = new List<PropAttribute>();
-        foreach(PropAttribute attr in GameData.propsMap.Values)
+        foreach(PropAttribute attr in GameData.propMap.Values)
         {
             if(attr.canDrop && !attr.isInDropPool)
             {
@@ -22,7 +22,7 @@ public class PropPool  {
     public static PropAttribute GetAllDropPropsByRandom()
     {
         List<PropAttribute> retList = new List<PropAttribute>();
-        foreach (PropAttribute attr in GameData.propsMap.Values)
+        foreach (PropAttribute attr in GameData.propMap.Values)
         {
             if (attr.canDrop)
             {
@@ -43,16 +43,16 @@ public class PropPool  {
         float ranProp = Random.Range(0, 1f);
         if ((GameMacro.PROPS_DROP_RATE != 0f && ranProp >= 0 && ranProp <= GameMacro.PROPS_DROP_RATE) || unNormal)
         {
-            if (!unNormal && GameData.cursedProp.propType != PropType.eUnknow)
+            if (!unNormal && GameData.curScene.propType != PropType.eUnknow)
             {
-                return GameData.cursedProp.propType;
+                return GameData.curScene.propType;
             }
             int CalcRatio = 0;
             int LowerLmt = 0;
 
             int number = Random.Range(0, randomRatioAdd + 1);
 
-            foreach (PropAttribute attr in GameData.propsMap.Values)
+            foreach (PropAttribute attr in GameData.propMap.Values)
             {
                 if (attr.canDrop && attr.isInDropPool)
                 {
@@ -80,7 +80,7 @@ public class PropPool  {
         DataStatistics.data.mixSucccessCounts++;
 
         List<PropAttribute> normalList = new List<PropAttribute>();
-        foreach (PropAttribute attr in GameData.propsMap.Values)
+        foreach (PropAttribute attr in GameData.propMap.Values)
         {
             if (attr.canDrop && attr.isInDropPool)
             {
@@ -99,7 +99,7 @@ public class PropPool  {
 
         Hero hero = Hero.GetInstance();
 
-        if (hero == null || GameData.floorConfig.propMax <= propRatioAdd)
+        if (hero == null || GameData.dmsAttribute.propMax <= propRatioAdd)
         {
             return ret;
         }
@@ -127,7 +127,7 @@ public class PropPool  {
 
     protected static void GenerateSinglePropByType(PropType type, string sname = null, bool isUnique = false)
     {
-        PropAttribute prop = GameData.propsMap[type];
+        PropAttribute prop = GameData.propMap[type];
         if(prop == null)
         {
             return;
@@ -137,14 +137,14 @@ public class PropPool  {
 
         string propImage = prop.spriteNameShade;
         // 在所有可用的格子里，找出任意一个格子
-        List<Vector2> allGrids = GridBase.GetAllUsableLeavedGrids();
+        List<Vector2> allGrids = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
         int index = Random.Range(0, allGrids.Count);
         Vector2 matrixPos = allGrids[index];
 
-        MaskGrid grid = GridWork.GetMaskGridByMatrixPos(matrixPos);
+        MaskGrid grid = GridWork.GetMaskGrid(matrixPos);
         if (grid != null)
         {
-            GameObject prefab = Resources.Load<GameObject>(GameData.GetConfig("prop_item"));
+            GameObject prefab = Resources.Load<GameObject>(GameData.GetBattlePath("prop_item"));
             if (prefab != null)
             {
                 prefab.GetComponent<PropItem>().matrixPos = matrixPos;
@@ -164,13 +164,13 @@ public class PropPool  {
                         item.propType = type;
                     }
 
-                    instance.transform.parent = GameData.FindGameObject("battleLayer2").transform;
+                    instance.transform.parent = GameData.GetSceneElement("battleLayer2").transform;
                     instance.transform.localPosition = new Vector3(grid.transform.localPosition.x, grid.transform.localPosition.y, 0);
                     instance.transform.localScale = Vector3.one;
                     instance.SetActive(false);
                     grid.bindObject = instance;
 
-                    GridBase.SetMatrixOccupancyType(matrixPos, GridOccupancyType.eOccupancyAlone);
+                    GridBase.SetOccupancyGrid(matrixPos, GridOccupancyType.eOccupancyAlone);
                 }
             }
         }
@@ -178,7 +178,7 @@ public class PropPool  {
 
     protected static void GenerateSinglePropByType(MaskGrid grid, PropType type, string sname = null, bool isUnique = false)
     {
-        PropAttribute prop = GameData.propsMap[type];
+        PropAttribute prop = GameData.propMap[type];
         if (prop == null)
         {
             return;
@@ -188,7 +188,7 @@ public class PropPool  {
 
         string propImage = prop.spriteNameShade;
 
-        GameObject prefab = Resources.Load<GameObject>(GameData.GetConfig("prop_item"));
+        GameObject prefab = Resources.Load<GameObject>(GameData.GetBattlePath("prop_item"));
         if (prefab != null)
         {
             prefab.GetComponent<PropItem>().matrixPos = grid.MatrixPos;
@@ -208,11 +208,11 @@ public class PropPool  {
                     item.propType = type;
                 }
 
-                instance.transform.parent = GameData.FindGameObject("battleLayer2").transform;
+                instance.transform.parent = GameData.GetSceneElement("battleLayer2").transform;
                 instance.transform.localPosition = grid.transform.localPosition;
                 instance.transform.localScale = Vector3.one;
 
-                GridBase.SetMatrixOccupancyType(grid.MatrixPos, GridOccupancyType.eOccupancyAlone);
+                GridBase.SetOccupancyGrid(grid.MatrixPos, GridOccupancyType.eOccupancyAlone);
             }
         }
     }
@@ -263,7 +263,7 @@ public class PropPool  {
 
     protected static void GenerateSinglePropAtFixedPos(PropType type, string sname = null, bool isUnique = false)
     {
-        PropAttribute prop = GameData.propsMap[type];
+        PropAttribute prop = GameData.propMap[type];
         if (prop == null)
         {
             return;
@@ -274,7 +274,7 @@ public class PropPool  {
         string propImage = prop.spriteNameShade;
         Vector2 matrixPos = new Vector2(2, 4);
 
-        GameObject prefab = Resources.Load<GameObject>(GameData.GetConfig("prop_item"));
+        GameObject prefab = Resources.Load<GameObject>(GameData.GetBattlePath("prop_item"));
         if (prefab != null)
         {
             prefab.GetComponent<PropItem>().matrixPos = matrixPos;
@@ -294,7 +294,7 @@ public class PropPool  {
                     item.propType = type;
                 }
 
-                instance.transform.parent = GameData.FindGameObject("battleLayer2").transform;
+                instance.transform.parent = GameData.GetSceneElement("battleLayer2").transform;
                 instance.transform.localScale = Vector3.one;
                 item.FitPosition();
             }

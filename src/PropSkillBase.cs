@@ -72,7 +72,7 @@ public class PropSkillBase{
         if (isDead){
             EndWork ();
         }
-        GameData.DisplayMonsterObj();
+        GameData.CheckIfHasMonster();
         return isDead;
     }
 
@@ -120,7 +120,7 @@ public class PropSkillBase{
 
     public virtual List<Monster> CheckAvailableMonster(){
         List <Monster> availMonsters = new List <Monster>();
-        foreach(Monster monster in GameData.monsters){
+        foreach(Monster monster in GameData.GetAllMonsters()){
             if (CheckSkillCanEffectMonster(monster)){
                 availMonsters.Add(monster);
             }

@@ -106,10 +106,10 @@ public class PropUI : ObjectBase {
 
        #region 教程模式
         /*设置了教学模式的道具使用判断*/
-        if (GameData.loadScene != SceneType.eTutorial)
+        if (GameData.curSceneType != SceneType.eTutorial)
         {
             // Outside the tutorial, props cannot be used on floor 0 or below, nor without a skill.
-            if (GameData.GetCurFloor() <= 0 || propSkill == null)
+            if (GameData.GetCurrentTask() <= 0 || propSkill == null)
             {
                 return;
             }
@@ -142,14 +142,14 @@ public class PropUI : ObjectBase {
         else if (propSkill.isTargetGrid) {
             currentSkill = propSkill;
             currentObj = this.gameObject;
-            GameData.GetTitle().BeginDirection(TileGrid.GetUsableTileGridList(), "battleLayer0");
+            GameData.GetUiLayerDirSkill().BeginDirection(TileGrid.GetUsableTileGridList(), "battleLayer0");
         }
         else
         {
             List<Monster> monsterList = propSkill.CheckAvailableMonster();
             currentSkill = propSkill;
             currentObj = this.gameObject;
-            GameData.GetTitle().BeginDirection(monsterList, "battleLayer2");
+            GameData.GetUiLayerDirSkill().BeginDirection(monsterList, "battleLayer2");
         }
     }
 
@@ -240,7 +240,7 @@ public class PropUI : ObjectBase {
     /// </summary>
     public static void ClearSelectProp() {
         currentSkill = null;
-        GameData.GetTitle().EndDirection();
+        GameData.GetUiLayerDirSkill().EndDirection();
         currentObj = null;
     }
 

@@ -170,7 +170,7 @@ public class PropUIManager
     public static void RandSetPropPanel(int count = 1)
     {
         List<PropAttribute> list = new List<PropAttribute>();
-        foreach (PropAttribute attr in GameData.propAttrData.Values)
+        foreach (PropAttribute attr in GameData.propMap.Values)
         {
             if (attr.canDrop)
             {

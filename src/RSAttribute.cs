@@ -28,7 +28,7 @@ public class RSAttribute: DbObjectBase<RSAttribute>{
     public static RSAttribute GetById(int id) {
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("id", "=", id.ToString()));
-        var lst = List(blist);
+        var lst = get_ClassWithSelectCondition(blist);
         if (lst != null && lst.Count > 0) {
             return lst[0];
         }

@@ -27,15 +27,15 @@ public class RandomTask
 
     public void RemoveSelf()
     {
-        GameData.randomTasks.Remove(this);
+        GameData.healthList.Remove(this);
     }
 
     public void AddTask()
     {
         // Guards against double registration when Begin is called more than once.
-        if (!GameData.randomTasks.Contains(this))
+        if (!GameData.healthList.Contains(this))
         {
-            GameData.randomTasks.Add(this);
+            GameData.healthList.Add(this);
         }
     }
 
@@ -43,7 +43,7 @@ public class RandomTask
 
     public static void UpdateTips(string tip)
     {
-        Hero hero = Hero.Get();
+        Hero hero = Hero.GetInstance();
         if (hero)
         {
             hero.tipsLabel.text = tip;
@@ -56,9 +56,9 @@ public class RandomTask
     /// </summary>
     public static void SendStepCount()
     {
-        for (int i = 0; i < GameData.randomTasks.Count; ++i)
+        for (int i = 0; i < GameData.healthList.Count; ++i)
         {
-            RandomTask randomTask = GameData.randomTasks[i];
+            RandomTask randomTask = GameData.healthList[i];
             randomTask.OnStepCount();
             // IsDone is checked after every event, so a task that finishes is dropped right after
             // the callback that completed it.
@@ -72,9 +72,9 @@ public class RandomTask
 
     public static void SendMonsterBeDied(MonsterBase monster)
     {
-        for (int i = 0; i < GameData.randomTasks.Count; ++i)
+        for (int i = 0; i < GameData.healthList.Count; ++i)
         {
-            RandomTask randomTask = GameData.randomTasks[i];
+            RandomTask randomTask = GameData.healthList[i];
             randomTask.OnMonsterDied(monster);
             if (randomTask.IsDone())
             {
@@ -86,9 +86,9 @@ public class RandomTask
 
     public static void SendLoadNewLevel()
     {
-        for (int i = 0; i < GameData.randomTasks.Count; ++i)
+        for (int i = 0; i < GameData.healthList.Count; ++i)
         {
-            RandomTask randomTask = GameData.randomTasks[i];
+            RandomTask randomTask = GameData.healthList[i];
             randomTask.OnLoadNewLevel();
             if (randomTask.IsDone())
             {
@@ -100,9 +100,9 @@ public class RandomTask
 
     public static void SendLoadedNewLevel()
     {
-        for (int i = 0; i < GameData.randomTasks.Count; ++i)
+        for (int i = 0; i < GameData.healthList.Count; ++i)
         {
-            RandomTask randomTask = GameData.randomTasks[i];
+            RandomTask randomTask = GameData.healthList[i];
             randomTask.OnLoadedNewLevel();
             if (randomTask.IsDone())
             {

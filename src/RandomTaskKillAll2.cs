@@ -4,15 +4,15 @@ public class RandomTaskKillAll2 : RandomTask
 	{
 		// The skill object is created and targeted at the hero but not stored by this class.
 		KillPalaceSkill palacekill = new KillPalaceSkill();
-		palacekill.SetTarget(Hero.Get());
+		palacekill.SetTarget(Hero.GetInstance());
 
-		UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.requiredKill - GameData.currentKilled));
+		UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.monsterList.Count - GameData.currentKilled));
 		base.Begin();
 	}
 	
 	public override bool IsDone()
 	{
-		if (GameData.currentKilled == GameData.requiredKill)
+		if (GameData.currentKilled == GameData.monsterList.Count)
 			return true;
 		return false;
 	}
@@ -25,7 +25,7 @@ public class RandomTaskKillAll2 : RandomTask
 	{
 		if (!IsDone())
 		{
-            Hero.Get().SubHp(0.5f);
+            Hero.GetInstance().SubHp(0.5f);
 
 			MagicBltUI.DecreaseVal(20);
             CommonTooltip.Instance.ShowToast(Localization.Get("at_task_not_complete_punish"), 3f);
@@ -34,11 +34,11 @@ public class RandomTaskKillAll2 : RandomTask
 
 	public override void OnMonsterDied(MonsterBase monster)
 	{
-		UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.requiredKill - GameData.currentKilled));
+		UpdateTips(string.Format(Localization.Localize("at_left_monster_count"), GameData.monsterList.Count - GameData.currentKilled));
 
 		if (IsDone())
 		{
-			Hero hero = Hero.Get();
+			Hero hero = Hero.GetInstance();
 			hero.AddExp(1F);
 			CommonTooltip.Instance.ShowToast(Localization.Localize ("at_kill_all_monster"), 3f);
 		}

@@ -14,7 +14,7 @@ public class RandomTaskPlant : RandomTask
 	{
         UpdateTips(string.Format(Localization.Localize("at_collect_feather"), saviorNum, totalNum));
         // 随机安放无主角
-        List<Vector2> avaliablePos = GridBase.GetAvaliablePos(GridOccupancyType.eOccupancyAlone);
+        List<Vector2> avaliablePos = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
         // Each placement removes its position, so no two plants share a cell; Random.Range(0, 0)
         // returns 0, so an empty list throws at the indexing.
         for (int i = 0; i < totalNum; ++i)
@@ -22,21 +22,21 @@ public class RandomTaskPlant : RandomTask
             int selPos = UnityEngine.Random.Range(0, avaliablePos.Count);
             Vector2 pickerMatrixPos = avaliablePos[selPos];
             
-            MaskGrid bindBarrierObj = GridWork.GetGridByMatrixPos(pickerMatrixPos);
+            MaskGrid bindBarrierObj = GridWork.GetMaskGrid(pickerMatrixPos);
             // If no grid object exists at the position, the position is left in the list and that
             // plant is skipped, so fewer than totalNum may be placed and the task can never
             // finish.
             if (bindBarrierObj != null)
             {
                 avaliablePos.RemoveAt(selPos);
-                GridBase.SetMatrixPos(pickerMatrixPos, GridOccupancyType.eOccupancyAlone);
+                GridBase.SetOccupancyGrid(pickerMatrixPos, GridOccupancyType.eOccupancyAlone);
 
                 // 放置随机出现道具
-                GameObject pickPrefab = Resources.Load(GameData.UIPrefabDir("plant"), typeof(GameObject)) as GameObject;
+                GameObject pickPrefab = Resources.Load(GameData.GetScriptLocation("plant"), typeof(GameObject)) as GameObject;
 
                 GameObject obj = UnityEngine.Object.Instantiate(pickPrefab) as GameObject;
                 obj.name = "plant_" + pickerMatrixPos.x.ToString() + pickerMatrixPos.y.ToString();
-                obj.transform.parent = GameData.GetTrans("battleLayer2").gameObject.transform;
+                obj.transform.parent = GameData.GetSceneElement("battleLayer2").gameObject.transform;
                 obj.transform.localPosition = new Vector3(bindBarrierObj.transform.localPosition.x, bindBarrierObj.transform.localPosition.y, 0);
                 obj.transform.localScale = Vector3.one;
                 // Spawned hidden and bound to the grid cell as eSavior, so it is revealed through

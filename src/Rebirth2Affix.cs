@@ -18,7 +18,7 @@ public class Rebirth2Affix : DiedAffixBase
         {
             return false;
         }
-        if (owner.state == ActorState.eDied && CommonUtils.GenerateProbabilityEnabled(attr.triggerRate))
+        if (owner.state == ActorState.eDied && CommonUtils.IsHit(attr.triggerRate))
         {
             float val = affectVal/mutiple;
             owner.SetCurHpRate(val);

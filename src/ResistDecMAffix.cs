@@ -11,9 +11,9 @@ public class ResistDecMAffix : LevelLoadAffixBase
         }
         // Overwrites target with each living monster in turn, so target ends up as the last one in
         // the list.
-        for (int i = 0; i < GameData.runningMonster.Count; i++)
+        for (int i = 0; i < GameData.monsterList.Count; i++)
         {
-            target = (Monster)GameData.runningMonster[i];
+            target = (Monster)GameData.monsterList[i];
             if (target != null && target.state != ActorState.eDied)
             {
                 // The value is negated, so a positive affectVal lowers resistance.

@@ -42,8 +42,8 @@ public class ResistTempleAuxiliary : TempleAuxiliaryBase
 		ResistAllAffix skill = new ResistAllAffix (true);
 		skill.IsMaxValScale = true;
 		skill.SetAffixAttr (attr);
-		skill.SetOwner (Hero.Instance);
-		skill.SetTarget (Hero.Instance);
+		skill.SetOwner (Hero.GetInstance());
+		skill.SetTarget (Hero.GetInstance());
 	}
 
 }

@@ -11,13 +11,13 @@ public class RockDebuffAffix : AffixSkillBase
     protected override bool Init()
     {
         // UnInit subtracts the same truncated value.
-        Hero.instance.takeDmgAllDebuff += (int)affectVal;
+        Hero.GetInstance().takeDmgAllDebuff += (int)affectVal;
         return true;
     }
 
     protected override void UnInit()
     {
         base.UnInit();
-        Hero.instance.takeDmgAllDebuff += (int)(-1 * affectVal);
+        Hero.GetInstance().takeDmgAllDebuff += (int)(-1 * affectVal);
     }
 }

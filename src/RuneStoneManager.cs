@@ -13,15 +13,15 @@ class RuneStoneManager : MonoBehaviour
         switch (monster.monsterLvlType)
         {
             case MonsterLevelType.eNormal:
-                rsAttr = RSAttribute.GetById(GameData.progressManager.rsId);
+                rsAttr = RSAttribute.GetById(GameData.curSceneMonster.rsId);
                 break;
             case MonsterLevelType.eElite:
-                rsAttr = RSAttribute.GetById(GameData.progressManager.eliteRsId);
+                rsAttr = RSAttribute.GetById(GameData.curSceneMonster.eliteRsId);
                 break;
             case MonsterLevelType.eBoss:
                 if (!monster.isBossSubMonster)
                 {
-                    rsAttr = RSAttribute.GetById(GameData.progressManager.bossRsId);
+                    rsAttr = RSAttribute.GetById(GameData.curSceneMonster.bossRsId);
                 }
                 break;
         }
@@ -44,7 +44,7 @@ class RuneStoneManager : MonoBehaviour
             // A sum of 0 gives NaN bands, so nothing drops.
             float end = rsAttr.rsChipDropBase * 1f / sum;
 
-            if (CommonUtils.IsInRange(randValue, start, end))
+            if (CommonUtils.InRange(randValue, start, end))
             {
                 type = SceneStarType.eFragment;
             }
@@ -52,7 +52,7 @@ class RuneStoneManager : MonoBehaviour
             {
                 start = end;
                 end = rsAttr.rsCopperDropBase * 1F / sum + start;
-                if (CommonUtils.IsInRange(randValue, start, end))
+                if (CommonUtils.InRange(randValue, start, end))
                 {
                     type = SceneStarType.eCopper;
                     // Subtype is random in 1..4; the upper bound of Random.Range for ints is
@@ -64,7 +64,7 @@ class RuneStoneManager : MonoBehaviour
                     start = end;
                     end = rsAttr.rsSliverDropBase * 1F / sum + start;
 
-                    if (CommonUtils.IsInRange(randValue, start, end))
+                    if (CommonUtils.InRange(randValue, start, end))
                     {
                         type = SceneStarType.eSilver;
                         subType = (SceneStarSubType)UnityEngine.Random.Range(1, 5);
@@ -74,7 +74,7 @@ class RuneStoneManager : MonoBehaviour
                         start = end;
                         end = rsAttr.rsGoldDropBase * 1F / sum + start;
 
-                        if (CommonUtils.IsInRange(randValue, start, end))
+                        if (CommonUtils.InRange(randValue, start, end))
                         {
                             type = SceneStarType.eGold;
                             subType = (SceneStarSubType)UnityEngine.Random.Range(1, 5);
@@ -102,12 +102,12 @@ class RuneStoneManager : MonoBehaviour
         int destY = (int)monster.MatrixPos.y;
         
         // 放置随机出现道具
-        GameObject starPrefab = Resources.Load(GameData.SceneStarPrefabDir("rune_stone"), typeof(GameObject)) as GameObject;
+        GameObject starPrefab = Resources.Load(GameData.GetBattlePath("rune_stone"), typeof(GameObject)) as GameObject;
 
         GameObject obj = UnityEngine.Object.Instantiate(starPrefab) as GameObject;
         obj.name = "runestone_" + destX.ToString() + destY.ToString();
-        obj.transform.parent = GameData.GetTrans("battleLayer2").gameObject.transform;
-        obj.transform.localPosition = GridBase.GetPositionByMatrixPos(destX, destY, 0);
+        obj.transform.parent = GameData.GetSceneElement("battleLayer2").gameObject.transform;
+        obj.transform.localPosition = GridBase.MatrixFit(destX, destY, 0);
         obj.transform.localScale = Vector3.one;
 
         RuneStoneMono runeStoneComp = obj.GetComponent<RuneStoneMono>();
@@ -117,29 +117,29 @@ class RuneStoneManager : MonoBehaviour
         runeStoneComp.subType = subType;
 
         // Marks the monster's cell occupied so nothing else is placed on the stone.
-        GridBase.SetMatrixPos(monster.MatrixPos, GridOccupancyType.eOccupancyAlone);
+        GridBase.SetOccupancyGrid(monster.MatrixPos, GridOccupancyType.eOccupancyAlone);
 
     }
 
     public static void CheckHasSpecialStar()
     {
         // Fragments do not count; only copper, silver or gold stones set eHasRuneStone.
-        if (UserStarsAttribute.GetStarNumsByMainType(GameData.curRoleUID, SceneStarType.eCopper) > 0
-            || UserStarsAttribute.GetStarNumsByMainType(GameData.curRoleUID, SceneStarType.eSilver) > 0
-            || UserStarsAttribute.GetStarNumsByMainType(GameData.curRoleUID, SceneStarType.eGold) > 0
+        if (UserStarsAttribute.GetStarNumsByMainType(GameData.userStarsList, SceneStarType.eCopper) > 0
+            || UserStarsAttribute.GetStarNumsByMainType(GameData.userStarsList, SceneStarType.eSilver) > 0
+            || UserStarsAttribute.GetStarNumsByMainType(GameData.userStarsList, SceneStarType.eGold) > 0
             )
         {
-            GameData.levelStatusInfo[QuestEventCondType.eHasRuneStone] = true;
+            GameData.evcList[QuestEventCondType.eHasRuneStone] = true;
         }
         else
         {
-            GameData.levelStatusInfo[QuestEventCondType.eHasRuneStone] = false;
+            GameData.evcList[QuestEventCondType.eHasRuneStone] = false;
         }
     }
 
     public static void GainStarBySubType(SceneStarType type, SceneStarSubType subType, int num = 1)
     {
-        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.curRoleUID, type, subType);
+        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarsList, type, subType);
         if (starAttr != null)
         {
             starAttr.starNums += num;
@@ -181,7 +181,7 @@ class RuneStoneManager : MonoBehaviour
     {
         // Throws if no record exists for this type and subtype, unlike GainStarBySubType, which
         // skips a null.
-        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.curRoleUID, type, subType);
+        UserStarsAttribute starAttr = UserStarsAttribute.GetStarAttrByType(GameData.userStarsList, type, subType);
         if (starAttr.starNums >= sum)
         {
             starAttr.starNums -= sum;
@@ -205,7 +205,7 @@ class RuneStoneManager : MonoBehaviour
                 for (int k = 1; k < 5; k++)
                 {
                     SceneStarSubType subType = (SceneStarSubType)k;
-                    int canPickNum = UserStarsAttribute.GetStarNumsBySubType(GameData.curRoleUID, type, subType);
+                    int canPickNum = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, type, subType);
                     if (canPickNum > 0)
                     {
                         RandomHolder rh = new RandomHolder();
@@ -237,7 +237,7 @@ class RuneStoneManager : MonoBehaviour
             for (int k = 1; k < 5; k++)
             {
                 SceneStarSubType subType = (SceneStarSubType)k;
-                int canPickNum = UserStarsAttribute.GetStarNumsBySubType(GameData.curRoleUID, type, subType);
+                int canPickNum = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, type, subType);
                 if (canPickNum > 0)
                 {
                     RandomHolder rh = new RandomHolder();

@@ -120,7 +120,7 @@ public class RuneStoneMono : GridBase
         if (isInScene)
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayPickUpRuneStone();
-            RuneStoneManager.AddRuneStone(type, subType, 1);
+            RuneStoneManager.GainStarBySubType(type, subType, 1);
 
             NGUITools.Destroy(base.gameObject);
             EventManager.CheckEventTriggerByType(QuestEventType.eBurningScroll);

@@ -19,7 +19,7 @@ public class ScalpelSkill : PropSkillBase
             {
                 // Forced damage is set before DecHp so the cut applies at once.
                 targetMonster.SetAbnormity(ActorDebuffState.eForceBeHurted, true);
-                targetMonster.DecHp(Mathf.CeilToInt(targetMonster.attrHpMax * attr.effectVal), false, false);
+                targetMonster.DecHp(Mathf.CeilToInt(targetMonster.MaxHp * attr.effectVal), false, false);
                 return true;
             }
         }

@@ -83,13 +83,13 @@ public class SceneAttribute : SceneBaseAttribute<SceneAttribute>{
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("floor_index", "=", index.ToString()));
         blist.Add(new TripleItem("mode", "=", mode.ToString()));
-        var list = List(blist);
+        var list = get_ClassWithSelectCondition(blist);
         if (list != null && list.Count > 0)
         {
             var attr = list[0];
 
             // 本地化
-            if(!GameData.EN)
+            if(!GameData.forceChinese)
             {
                 // Only detail is overwritten with the _en column, and the write goes onto the
                 // returned instance.

@@ -39,14 +39,14 @@ public class SceneBase<T> : Singleton2Mono<T>
     protected virtual Vector2 GetEntryGridPos()
     {
         // Random.Range with ints excludes the upper bound, so row is always in 0..tileCountX-1.
-        int row = Random.Range(0, GameMacro.tileCountX);//列
+        int row = Random.Range(0, GameMacro.rows);//列
         // The column comes from this row's own top and base bounds, so rows may differ in length.
-        int col = Random.Range(GameData.GetGridTopRow(row), GameData.GetGridBaseRow(row)); //行
+        int col = Random.Range(GameData.GetMapGridRowOffset(row), GameData.GetMapGridCols(row)); //行
 
         Vector2 entryMatrixPos = new Vector2(row, col);
 
         // Marks the entry as taken by one occupant so nothing else is placed on it.
-        GridBase.OccupyGridByType(entryMatrixPos, GridOccupancyType.eOccupancyAlone);
+        GridBase.SetOccupancyGrid(entryMatrixPos, GridOccupancyType.eOccupancyAlone);
 
         GameData.entryMatrixPos = entryMatrixPos;
         return entryMatrixPos;
@@ -60,7 +60,7 @@ public class SceneBase<T> : Singleton2Mono<T>
         int col = 0; 
         // The exit must be at least half the map width away on each axis; with tileCountX = 5 this
         // is 2.
-        int minDis = GameMacro.tileCountX / 2;
+        int minDis = GameMacro.rows / 2;
 
         // Entry x greater than minDis leaves room on the low side, so the exit row is picked below
         // it. Otherwise it is picked above, from x + minDis upward.
@@ -70,31 +70,31 @@ public class SceneBase<T> : Singleton2Mono<T>
         }
         else
         {
-            row = Random.Range((int)(entryMatrixPos.x + minDis), GameMacro.tileCountX);
+            row = Random.Range((int)(entryMatrixPos.x + minDis), GameMacro.rows);
         }
         // The same rule applied to the column. The bounds come from the chosen exit row, not the
         // entry row.
         if ((entryMatrixPos.y - minDis) > 0)
         {
-            col = Random.Range(GameData.GetGridTopRow(row), (int)(entryMatrixPos.y - minDis));
+            col = Random.Range(GameData.GetMapGridRowOffset(row), (int)(entryMatrixPos.y - minDis));
         }
         else
         {
-            col = Random.Range((int)(entryMatrixPos.y + minDis), GameData.GetGridBaseRow(row));
+            col = Random.Range((int)(entryMatrixPos.y + minDis), GameData.GetMapGridCols(row));
         }
         // Clamps the result back onto the map when an offset bound runs past the last index.
-        if (row >= GameMacro.tileCountX)
+        if (row >= GameMacro.rows)
         {
-            row = GameMacro.tileCountX - 1;
+            row = GameMacro.rows - 1;
         }
-        if (col >= GameMacro.tileCountZ)
+        if (col >= GameMacro.columns)
         {
-            col = GameMacro.tileCountZ - 1;
+            col = GameMacro.columns - 1;
         }
         Vector2 portalRandomMatrixPos = new Vector2(row, col);
 
-        GridBase.OccupyGridByType(portalRandomMatrixPos, GridOccupancyType.eOccupancyAlone);
-        GameData.portalMatrixPos = portalRandomMatrixPos;
+        GridBase.SetOccupancyGrid(portalRandomMatrixPos, GridOccupancyType.eOccupancyAlone);
+        GameData.portalPoint = portalRandomMatrixPos;
 
         return portalRandomMatrixPos;
     }
@@ -105,11 +105,11 @@ public class SceneBase<T> : Singleton2Mono<T>
     /// </summary>
     protected virtual void SetCurrentRoute(Vector2 entryMatrixPos, Vector2 portalPos)
     {
-        for (int i = 0; i < GameMacro.tileCountX; i++)
+        for (int i = 0; i < GameMacro.rows; i++)
         {
             // Each array is sized by the row's base bound, so an index below the top row still
             // fits.
-            gridList.Add(new bool[GameData.GetGridBaseRow(i)]);
+            gridList.Add(new bool[GameData.GetMapGridCols(i)]);
         }
 
         int row = 0;
@@ -118,7 +118,7 @@ public class SceneBase<T> : Singleton2Mono<T>
         {
             row = (int)portalPos.x;
             col = (int)portalPos.y;
-            GameData.portalMatrixPos = portalPos;
+            GameData.portalPoint = portalPos;
             bool[] p = (bool[])gridList[row];
             p[col] = true;
         }
@@ -136,12 +136,12 @@ public class SceneBase<T> : Singleton2Mono<T>
 
         // Each row of blockDirectionFilterArray is a (row, col) offset from that centre. Offsets
         // that fall off the map are skipped.
-        for (int i = 0; i < GameMacro.blockDirectionFilterArray.GetLength(0); i++)
+        for (int i = 0; i < GameMacro.eightDirections.GetLength(0); i++)
         {
-            int row2 = row + GameMacro.blockDirectionFilterArray[i, 0];
-            int col2 = col + GameMacro.blockDirectionFilterArray[i, 1];
-            if (row2 >= 0 && row2 < GameMacro.tileCountX
-                && col2 >= GameData.GetGridTopRow(row2) && col2 < GameData.GetGridBaseRow(row2))
+            int row2 = row + GameMacro.eightDirections[i, 0];
+            int col2 = col + GameMacro.eightDirections[i, 1];
+            if (row2 >= 0 && row2 < GameMacro.rows
+                && col2 >= GameData.GetMapGridRowOffset(row2) && col2 < GameData.GetMapGridCols(row2))
             {
                 bool[] p2 = (bool[])gridList[row2];
                 p2[col2] = true;
@@ -153,7 +153,7 @@ public class SceneBase<T> : Singleton2Mono<T>
 
     protected virtual void InitMapIconCollection()
     {
-        GameObject collectionObject = Resources.Load(GameData.GetMapCollectionPath(mapNumber)) as GameObject;
+        GameObject collectionObject = Resources.Load(GameData.MapName(mapNumber)) as GameObject;
         mapCollectionData = collectionObject.GetComponent<UIAtlas>();
         mapBg.atlas = mapCollectionData;
         mapBg.spriteName = "map_" + string.Format("{0:D3}", mapNumber) + "_bg";
@@ -161,19 +161,19 @@ public class SceneBase<T> : Singleton2Mono<T>
 
     protected virtual void CreateTile(MaskGrid maskGridCom, GameObject parent, Vector2 matrixPos)
     {
-        if (GameData.IsPracticeMap())
+        if (GameData.curSceneType == SceneType.eTutorial)
         {
             return;
         }
 
-        GameObject portalObject = Resources.Load(GameData.GetABPathByName("portal"), typeof(GameObject)) as GameObject;
+        GameObject portalObject = Resources.Load(GameData.GetBattlePath("portal"), typeof(GameObject)) as GameObject;
         int row = (int)matrixPos.x;
         int col = (int)matrixPos.y;
 
         GameObject portal = Instantiate(portalObject) as GameObject;
         portal.name = "portal_" + row.ToString() + col.ToString();
         portal.transform.parent = parent.transform;
-        portal.transform.localPosition = MaskGrid.ConvertMatrix2Local(row, col);
+        portal.transform.localPosition = MaskGrid.MatrixFit(row, col, 0);
         portal.transform.localScale = Vector3.one;
 
         if (maskGridCom != null)
@@ -190,20 +190,20 @@ public class SceneBase<T> : Singleton2Mono<T>
             portalCom.SetType(DoorType.eExit);
 
             PortalEyeSkill.portal = maskGridCom;
-            GameData.portal = portalCom;
+            GameData.curPortal = portalCom;
         }
     }
 
     protected virtual void CreateGrid(GameObject parent, Vector2 matrixPos)
     {
-        GameObject gridTileObject = Resources.Load(GameData.GetABPathByName("grid"), typeof(GameObject)) as GameObject;
+        GameObject gridTileObject = Resources.Load(GameData.GetBattlePath("grid"), typeof(GameObject)) as GameObject;
         int row = (int)matrixPos.x;
         int col = (int)matrixPos.y;
 
         GameObject gridTile = Instantiate(gridTileObject) as GameObject;
         gridTile.name = "grid_" + row.ToString() + col.ToString();
         gridTile.transform.parent = parent.transform;
-        gridTile.transform.localPosition = MaskGrid.ConvertMatrix2Local(row, col);
+        gridTile.transform.localPosition = MaskGrid.MatrixFit(row, col, 0);
         gridTile.transform.localScale = Vector3.one;
 
         UISprite gridSprite = gridTile.GetComponent<UISprite>();
@@ -232,7 +232,7 @@ public class SceneBase<T> : Singleton2Mono<T>
     {
         Vector2 entryMatrixPos = GetEntryGridPos();
         Vector2 portalMatrixPos = Vector2.zero;
-        if (GameData.IsPracticeMap())
+        if (GameData.curSceneType == SceneType.eTutorial)
         {
             // Practice maps use a fixed exit cell. CreateTile returns early on practice maps, so
             // no portal object is placed there.
@@ -245,24 +245,24 @@ public class SceneBase<T> : Singleton2Mono<T>
 
         SetCurrentRoute(entryMatrixPos, portalMatrixPos);
 
-        GameObject maskObject = Resources.Load(GameData.GetABPathByName("mask_new"), typeof(GameObject)) as GameObject;
-        GameObject mapNode = GameData.GetGameSceneNode("battleLayer0");
-        GameObject maskNode = GameData.GetGameSceneNode("battleLayer1");
-        GameObject portalGridNode = GameData.GetGameSceneNode("battleLayer2");
+        GameObject maskObject = Resources.Load(GameData.GetBattlePath("mask_new"), typeof(GameObject)) as GameObject;
+        GameObject mapNode = GameData.GetSceneElement("battleLayer0");
+        GameObject maskNode = GameData.GetSceneElement("battleLayer1");
+        GameObject portalGridNode = GameData.GetSceneElement("battleLayer2");
 
         entryGrid = null;
 
         List<MaskGrid> list = new List<MaskGrid>();
-        for (int row = 0; row < GameMacro.tileCountX; row++)
+        for (int row = 0; row < GameMacro.rows; row++)
         {
-            for (int col = GameData.GetGridTopRow(row), max = GameData.GetGridBaseRow(row); col < max; col++)
+            for (int col = GameData.GetMapGridRowOffset(row), max = GameData.GetMapGridCols(row); col < max; col++)
             {
                 CreateGrid(mapNode, new Vector2(row, col));
 
                 GameObject mask = Instantiate(maskObject) as GameObject;
                 mask.name = "mask_" + row.ToString() + col.ToString();
                 mask.transform.parent = maskNode.transform;
-                mask.transform.localPosition = MaskGrid.ConvertMatrix2Local(row, col);
+                mask.transform.localPosition = MaskGrid.MatrixFit(row, col, 0);
                 mask.transform.localScale = Vector3.one;
 
                 MaskGrid mgCom = MaskGrid.GetScriptComponent(mask);
@@ -286,13 +286,13 @@ public class SceneBase<T> : Singleton2Mono<T>
                 }
             }
         }
-        GameData.allMaskGrid = list;
+        GameData.maskGridList = list;
         // Only the entry cell starts unblocked. It is also recorded as taken so props are not
         // placed on it.
         if (entryGrid)
         {
             entryGrid.gridState = GridState.eUnblock;
-            entryGrid.UpdateObject();
+            entryGrid.ChangeGameStateForBlockGrid(entryGrid.gridState);
             GameData.allPropsMatrixPos.Add(entryGrid.MatrixPos);
         }
     }
@@ -385,7 +385,7 @@ public class SceneBase<T> : Singleton2Mono<T>
                 {
                     for (int j = 1; j <= 4; ++j)
                     {
-                        RuneStoneManager.AutoUpgradeRuneStone((SceneStarType)i, (SceneStarSubType)j, 1);
+                        RuneStoneManager.GainStarBySubType((SceneStarType)i, (SceneStarSubType)j, 1);
                     }
                 }
             }
@@ -406,30 +406,30 @@ public class SceneBase<T> : Singleton2Mono<T>
         //传送
         if (Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.DownArrow))
         {
-            if (GameData.currentSceneType != SceneType.eMain)
+            if (GameData.curSceneType != SceneType.eMain)
             {
                 GameData.SwitchScene(SceneType.eMain);
             }
-            DiabloScene.StartMap(GameData.GetCurrentMapNumber() + 1);
+            DiabloScene.StartRandomDungeon(GameData.GetCurrentTask() + 1);
         }
 
         if (Input.GetKey(KeyCode.LeftControl) && Input.GetKeyDown(KeyCode.UpArrow))
         {
-            if (GameData.currentSceneType != SceneType.eMain)
+            if (GameData.curSceneType != SceneType.eMain)
             {
                 GameData.SwitchScene(SceneType.eMain);
             }
-            DiabloScene.StartMap(GameData.GetCurrentMapNumber() - 1);
+            DiabloScene.StartRandomDungeon(GameData.GetCurrentTask() - 1);
         }
 
         //地图事件几率
-        if (Input.GetKeyDown(KeyCode.RightArrow) && GameData.gridEvents.Count > 0)
+        if (Input.GetKeyDown(KeyCode.RightArrow) && GameData.eventList.Count > 0)
         {
-            EventAttribute e = GameData.gridEvents[0];
+            EventAttribute e = GameData.eventList[0];
             if (e.triggerRate != 1f)
             {
-                EventDispatcher.InvokeEventLocal(e, 1);
-                GameData.gridEvents.Remove(e);
+                EventDispatcher.ClampEvent(e, 1);
+                GameData.eventList.Remove(e);
             }
         }
 
@@ -474,7 +474,7 @@ public class SceneBase<T> : Singleton2Mono<T>
         // applied.
         if (Input.GetKeyDown(KeyCode.F9))
         {
-            PropPool.AutoUpdatePickProp(propIndex);
+            PropPool.ForceGenerateProp(propIndex);
         }
         if (Input.GetKeyDown(KeyCode.F12))
         {
@@ -484,8 +484,8 @@ public class SceneBase<T> : Singleton2Mono<T>
         // GetKey repeats every frame while A is held, not once per press.
         if (Input.GetKey(KeyCode.A))
         {
-            RuneStoneManager.AutoUpgradeRuneStoneExtend(SceneStarType.eGold, SceneStarSubType.eTypeI, 1);
-            RuneStoneManager.AutoUpgradeRuneStones(1);
+            RuneStoneManager.GainStarBySubType(SceneStarType.eGold, SceneStarSubType.eTypeI, 1);
+            RuneStoneManager.GainStarRandom(1);
         }
 
         ShortcutsTriggers();
@@ -613,7 +613,7 @@ public class SceneBase<T> : Singleton2Mono<T>
 
     protected virtual void OnApplicationQuit()
     {
-        GameData.OnApplicationQuit();
+        GameData.SaveGameData();
     }
 
     protected virtual void OnApplicationFocus()
@@ -621,6 +621,33 @@ public class SceneBase<T> : Singleton2Mono<T>
     }
 
     protected virtual bool IsMapComplete()
+    {
+        return true;
+    }
+
+    /// <summary>
+    /// A sub-scene is a copy of a prefab inside the loaded scene, so its battle layers are its own
+    /// children rather than the first objects of that name.
+    /// </summary>
+    protected void InitSceneLayers()
+    {
+        battleLayer0 = transform.Find("battleLayer0");
+        battleLayer1 = transform.Find("battleLayer1");
+        battleLayer2 = transform.Find("battleLayer2");
+    }
+
+    /// <summary>
+    /// The base scene has no affix skills to start.
+    /// </summary>
+    protected virtual bool InitAffixSkills()
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// The base scene needs no entity beyond its grid.
+    /// </summary>
+    protected virtual bool InitRequiredSceneEntityByType()
     {
         return true;
     }

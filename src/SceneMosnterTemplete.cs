@@ -86,7 +86,7 @@ public class SceneMosnterTemplete : DbObjectBase<SceneMosnterTemplete>
     {
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("scene_floor", "=", index.ToString()));
-        var lst = List(blist);
+        var lst = get_ClassWithSelectCondition(blist);
 
         if (lst != null && lst.Count > 0)
         {
@@ -96,7 +96,7 @@ public class SceneMosnterTemplete : DbObjectBase<SceneMosnterTemplete>
             FieldInfo[] fieldk = sckattr.GetType().GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
             // Only fields whose names exist on both types receive values. For example, hp is on
             // the template but not on the target class shown here.
-            CommonUtils.SetFieldValueFromObject(fieldk, null
+            CommonUtils.CopyFields(fieldk, null
                 , sckattr, btblist);
 
             return sckattr;

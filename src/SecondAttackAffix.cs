@@ -9,7 +9,7 @@ public class SecondAttackAffix : CombatAttackAffixBase
         {
             return false;
         }
-        if (CommonUtils.GenerateProbabilityEnabled(attr.triggerRate))
+        if (CommonUtils.IsHit(attr.triggerRate))
         {
             // The follow-up damage is main-hand damage times affectVal, rounded up: 7 * 0.5 = 3.5
             // gives 4.

@@ -28,7 +28,7 @@ public class ShopGrid : GridBase
                 break;
         }
         // Shops do not update surrounding grids on boss levels.
-        if (!GameData.CurrentLevelIsBoss())
+        if (!GameData.isBossRound)
         {
             UpdateGrids(false, false, false);
         }

@@ -29,7 +29,7 @@ public class ShopItem : MonoBehaviour {
             }
         } else {
             // Indexer: a propType missing from propDict throws.
-            PropAttribute propAttr = GameData.propDict[attr.propType];
+            PropAttribute propAttr = GameData.propMap[attr.propType];
             buyButton.isEnabled = !propAttr.isInDropPool;
         }
     }

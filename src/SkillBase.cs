@@ -39,6 +39,42 @@ public class SkillBase : AutoWorkBase{
     protected int roundTotal;
     // 该技能剩余回合数
     protected int roundLeft;
+    // 冷却剩余回合数
+    protected int coolRoundLeft;
+    // 目标是施放者自身（点击即施放）
+    public bool isTargetSelf;
+    public bool isSkillEffectTeammates;
+    public bool isSkillEnabled;
+    public bool isImmediate;
+    public bool isSelfSkill;
+    public bool isWorkOnce;
+    public bool isWorkInSightOnly;
+    protected bool inSightState;
+    // 只作用于英雄
+    public bool targetMustBeHuman;
+    public bool isStackable;
+    public bool isEffectFromAttr;
+    protected bool isEffectSetted;
+    public bool IsNeedCalcHurt = true;
+    // 已学会（装在技能栏上）
+    public bool isLearned;
+    // 换关时清除
+    public bool isClearByLevel;
+
+    public Actor targetActor {
+        get { return target; }
+        set { target = value; }
+    }
+
+    public Actor parentActor {
+        get { return coder; }
+        set { coder = value; }
+    }
+
+    protected bool isHaveUsed {
+        get { return isUsed; }
+        set { isUsed = value; }
+    }
 
     /// <summary>
     /// Returns false on any null argument. The not-enough-mana sound plays only when isNeedTip is
@@ -54,6 +90,28 @@ public class SkillBase : AutoWorkBase{
             }
         }
         return false;
+    }
+
+    public static bool IsManaEnough (Hero coder, SkillBase skill, bool isNeedTip){
+        return CheckMp(coder, skill, isNeedTip);
+    }
+
+    /// <summary>
+    /// True while the skill cools down after a cast: attr.coolRound rounds, counted by
+    /// UpdateCoolDown once a round.
+    /// </summary>
+    public bool IsCoolDond (){
+        return coolRoundLeft > 0;
+    }
+
+    public void UpdateCoolDown (){
+        if (coolRoundLeft > 0){
+            coolRoundLeft--;
+        }
+    }
+
+    public void ResetCoolDown (){
+        coolRoundLeft = 0;
     }
 
     public virtual bool CheckIsTrigger(Actor actor){
@@ -123,6 +181,9 @@ public class SkillBase : AutoWorkBase{
 
         if (coder && bInit && isNeedUpdatedisplay){
             coder.skillReleaseStateList [stateIdx] = SkillReleaseState.eRelease;
+        }
+        if (bInit && attr != null){
+            coolRoundLeft = attr.coolRound;
         }
 
         Debug.Log ("Skill =>" + attr.skillName);
@@ -207,10 +268,31 @@ public class SkillBase : AutoWorkBase{
         return isUsed;
     }
 
+    public bool CheckIsNotUsed () {
+        return !isUsed;
+    }
+
+    /// <summary>
+    /// Gives the coder's skill slot back its idle state, the reverse of the release mark that
+    /// SetTarget sets.
+    /// </summary>
+    protected void UnRegisterActiveState () {
+        if (coder && isNeedUpdatedisplay && stateIdx < coder.skillReleaseStateList.Count){
+            coder.skillReleaseStateList [stateIdx] = SkillReleaseState.eIdle;
+        }
+    }
+
+    // 技能目标的显示效果，子类实现
+    public virtual void ClearTargetEffect () {
+    }
+
+    public virtual void RefreshAffectedTargetEffect () {
+    }
+
     // 用于Hero
     public virtual List<Monster> CheckAvailableMonster(){
         List <Monster> availMonsters = new List <Monster>();
-        foreach(Monster monster in GameData.monsters){
+        foreach(Monster monster in GameData.GetAllMonsters()){
             if (CheckSkillCanEffectMonster(monster)){
                 availMonsters.Add(monster);
             }

@@ -24,11 +24,11 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayFireball(Actor owner, Actor target)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("fire_ball"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("fire_ball"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
-			Vector3 localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			Vector3 localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.SetActive(false);
 			gameObject2.transform.parent = gameObject.transform;
@@ -48,7 +48,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlaySoloSmoke(MaskGrid maskGrid)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("solo_smoke_ani"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("solo_smoke_ani"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -65,7 +65,7 @@ public class SkillFxManager : MonoBehaviour
 		Vector3 localPosition = Vector3.zero;
 		if (HeroSuckSkill.isInSuckSkill)
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("Bats"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("Bats"));
 			localPosition = new Vector3(-10f, -10f, 0f);
 		}
 		else
@@ -73,11 +73,11 @@ public class SkillFxManager : MonoBehaviour
 			Hero hero = Hero.awb();
 			if (hero.awh())
 			{
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_double"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_double"));
 			}
 			else
 			{
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_single"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_single"));
 			}
 		}
 		GameObject gameObject = Hero.awb().battleLayer3;
@@ -104,12 +104,12 @@ public class SkillFxManager : MonoBehaviour
 		Vector3 localPosition = Vector3.zero;
 		if (HeroSuckSkill.isInSuckSkill)
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("Bats"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("Bats"));
 			localPosition = new Vector3(-10f, -10f, 0f);
 		}
 		else
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("hit_critical"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_critical"));
 		}
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
@@ -135,7 +135,7 @@ public class SkillFxManager : MonoBehaviour
 		Vector3 localPosition = Vector3.zero;
 		if (HeroSuckSkill.isInSuckSkill)
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("Bats"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("Bats"));
 			localPosition = new Vector3(-10f, -10f, 0f);
 		}
 		else
@@ -143,24 +143,24 @@ public class SkillFxManager : MonoBehaviour
 			switch (magicType)
 			{
 			case MagicType.eFire:
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_fm_fire_guai"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_fm_fire_guai"));
 				break;
 			case MagicType.eFrost:
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_fm_ice_guai"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_fm_ice_guai"));
 				break;
 			case MagicType.eThunder:
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_fm_lighting_guai"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_fm_lighting_guai"));
 				break;
 			case MagicType.ePoison:
 			{
 				Hero hero = Hero.awb();
 				if (hero.awh())
 				{
-					original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_double"));
+					original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_double"));
 				}
 				else
 				{
-					original = SkillFxManager.LoadPrefab(GameData.su("hit_normal_single"));
+					original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_single"));
 				}
 				break;
 			}
@@ -186,7 +186,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlaySoulFly(Vector3 startPos, Vector3 endPos, int soul, bool restore)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("add_soul"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("add_soul"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -211,13 +211,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static Vector3 GetFlyTargetPosition(Actor target)
 	{
-		return new Vector3((float)GameMacro.uo, (float)GameMacro.uq, 0f);
+		return new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 	}
 
 
 	public static void PlayManaFly(Vector3 startPos, Vector3 endPos, bool isAdd)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("add_mp"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("add_mp"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -241,7 +241,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayHpFly(Vector3 startPos, Vector3 endPos, bool isAdd)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("add_hp"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("add_hp"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -265,7 +265,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlaySlice(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("x_slicy"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("x_slicy"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -282,18 +282,18 @@ public class SkillFxManager : MonoBehaviour
 		GameObject original = null;
 		if (magicType == MagicType.eThunder)
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("hit_lighting_hero"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_lighting_hero"));
 		}
 		else
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("hit_hero"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_hero"));
 		}
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)(GameMacro.ut + 2), (float)(GameMacro.uu - 5), 0f);
+			gameObject2.transform.localPosition = new Vector3((float)(GameMacro.heroPanelX + 2), (float)(GameMacro.heroPanelY - 5), 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -301,7 +301,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayGomelHit(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_gomel"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_gomel"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -321,14 +321,14 @@ public class SkillFxManager : MonoBehaviour
 			switch (attacker.magicType)
 			{
 			case MagicType.eFire:
-				original = SkillFxManager.LoadPrefab(GameData.st("fireball_ani"));
+				original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("fireball_ani"));
 				break;
 			case MagicType.eFrost:
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_ice_guai"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_ice_guai"));
 				break;
 			case MagicType.ePoison:
 			{
-				original = SkillFxManager.LoadPrefab(GameData.st("fireball_ani"));
+				original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("fireball_ani"));
 				UISprite component = original.GetComponent<UISprite>();
 				if (component)
 				{
@@ -337,7 +337,7 @@ public class SkillFxManager : MonoBehaviour
 				break;
 			}
 			case MagicType.eThunder:
-				original = SkillFxManager.LoadPrefab(GameData.su("hit_lighting_guai"));
+				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_lighting_guai"));
 				break;
 			}
 		}
@@ -346,18 +346,18 @@ public class SkillFxManager : MonoBehaviour
 			switch (attacker.remoteAttackDisplayType)
 			{
 			case MonsterRemotePhysicAttackDisplayType.eAxe:
-				original = SkillFxManager.LoadPrefab(GameData.st("axe_ani"));
+				original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("axe_ani"));
 				break;
 			case MonsterRemotePhysicAttackDisplayType.eMace:
-				original = SkillFxManager.LoadPrefab(GameData.st("bangchui_ani"));
+				original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("bangchui_ani"));
 				break;
 			case MonsterRemotePhysicAttackDisplayType.eArrow:
-				original = SkillFxManager.LoadPrefab(GameData.st("arrow_ani"));
+				original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("arrow_ani"));
 				break;
 			}
 		}
 		GameObject gameObject = Hero.awb().battleLayer3;
-		Vector3 position = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+		Vector3 position = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -404,7 +404,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayFlyKnife(Monster knife)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.st("fly_knife_ani"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("fly_knife_ani"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		Vector3 localPosition = knife.transform.localPosition;
 		if (gameObject != null)
@@ -412,7 +412,7 @@ public class SkillFxManager : MonoBehaviour
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.SetActive(false);
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 			float num = Mathf.Abs(localPosition.x - gameObject2.transform.localPosition.x) / Mathf.Abs(localPosition.y - gameObject2.transform.localPosition.y);
 			bool flag = false;
@@ -450,7 +450,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayMonsterDead(Actor monster)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("monster_dead"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("monster_dead"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -464,7 +464,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayTransfer(Vector3 pos)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("transfer_fx"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("transfer_fx"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -477,7 +477,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayImmuneFont(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_font_IMMUNE"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_font_IMMUNE"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -494,14 +494,14 @@ public class SkillFxManager : MonoBehaviour
 		Vector3 b;
 		if (isHero)
 		{
-			b = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			b = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 		}
 		else
 		{
 			b = position;
 		}
 		Vector3 a = b;
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_font_block"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_font_block"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -517,14 +517,14 @@ public class SkillFxManager : MonoBehaviour
 		Vector3 b;
 		if (isHero)
 		{
-			b = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			b = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 		}
 		else
 		{
 			b = position;
 		}
 		Vector3 a = b;
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("hit_font_miss"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_font_miss"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -537,7 +537,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBoom(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("boom"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("boom"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -550,8 +550,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateSkeleton(Vector3 pos)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("skeleton"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("skeleton"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -565,8 +565,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateTrapWarning(Vector3 pos)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("trap_warming"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("trap_warming"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -580,7 +580,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayPumpkinDead(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("nangua_dead"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("nangua_dead"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -593,7 +593,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBolt()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("bolt"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("bolt"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -607,13 +607,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayHeal()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("heal"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("heal"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)(GameMacro.uu - 15), 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)(GameMacro.heroPanelY - 15), 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -621,8 +621,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateFire(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("fire_ani_" + UnityEngine.Random.Range(1, 3)));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("fire_ani_" + UnityEngine.Random.Range(1, 3)));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -637,7 +637,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlaySheepSmoke(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("sheep_smoke"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("sheep_smoke"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -651,7 +651,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayLevelUp()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("font_level_up"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("font_level_up"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -665,13 +665,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlaySmokePuff()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("smoke_puff"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("smoke_puff"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -679,7 +679,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBushPass(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("chuancong"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("chuancong"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -693,8 +693,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayDownstairLight(Vector3 localPos)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("downstair_light"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("downstair_light"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -710,13 +710,13 @@ public class SkillFxManager : MonoBehaviour
 		GameObject original = null;
 		if (isShop)
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("door_light_shop"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("door_light_shop"));
 		}
 		else
 		{
-			original = SkillFxManager.LoadPrefab(GameData.su("door_light"));
+			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("door_light"));
 		}
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -747,8 +747,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateExit(Vector3 pos)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("exit"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("exit"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -763,13 +763,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlaySilence()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("silence"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("silence"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -777,9 +777,9 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayMoneyFly(Vector3 position, int coin)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("money_animat"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("money_animat"));
 		GameObject fxPanel = BackpackInit.Instance.fxPanel;
-		Vector3 position2 = new Vector3((float)GameMacro.va, (float)GameMacro.vb, 0f);
+		Vector3 position2 = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 		if (fxPanel != null)
 		{
 			GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -802,7 +802,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateOpenBox(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("open_box_fx"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("open_box_fx"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -818,7 +818,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayLossBlood(bool isHero, Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("loss_blood"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("loss_blood"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -829,7 +829,7 @@ public class SkillFxManager : MonoBehaviour
 			}
 			else
 			{
-				localPosition = new Vector3((float)GameMacro.um, (float)GameMacro.un, 0f);
+				localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 			}
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
@@ -841,7 +841,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayPortalDisappear(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("portal_disappear"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("portal_disappear"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -857,7 +857,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayPortalAppear(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("portal_appear"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("portal_appear"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -873,13 +873,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayShield()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shield"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shield"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, -137f, 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, -137f, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -887,7 +887,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBoltHelmet(Monster target)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("bolt_helmet"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("bolt_helmet"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -903,8 +903,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateTempleLight(Temple temple)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("light_temple_elements"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("light_temple_elements"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -943,13 +943,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayShieldBroken()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shield_broken"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shield_broken"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)(GameMacro.uu - 10), 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)(GameMacro.heroPanelY - 10), 0f);
 			gameObject2.transform.localScale = Vector3.one;
 			Singleton2Mono<AudioManager>.GetInstance().PlayShieldBroken(0.2f);
 		}
@@ -958,7 +958,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBloodSmoke(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("bloodsmoke"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("bloodsmoke"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -972,7 +972,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayIceScreen()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("ice_screen"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("ice_screen"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -986,7 +986,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayIceNpc(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("ice_npc"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("ice_npc"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1000,7 +1000,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayCross()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("cross"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("cross"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1014,8 +1014,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateDestroy(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("destroy"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("destroy"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1030,7 +1030,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayDestroyCircle()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("destroy_circle"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("destroy_circle"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1044,7 +1044,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayDestroyLightning(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("destroy_lighting"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("destroy_lighting"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1058,7 +1058,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayHolySword(Monster target)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shengjian"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shengjian"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1077,7 +1077,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBossAppear(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("boss_apear"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("boss_apear"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1093,7 +1093,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBossDisappear(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("boss_diapear"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("boss_diapear"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1109,14 +1109,14 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayMissileSkill(Actor owner, Actor target, int damage, MagicType magicType, bool isInverse)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("skill_mn_1"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_mn_1"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.SetActive(false);
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)GameMacro.uu, 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 			gameObject2.SetActive(true);
 			HeroMissileSkillFx component = gameObject2.GetComponent<HeroMissileSkillFx>();
@@ -1139,13 +1139,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayRelive()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("relive"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("relive"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)(GameMacro.ut + 2), (float)(GameMacro.uu - 5), 0f);
+			gameObject2.transform.localPosition = new Vector3((float)(GameMacro.heroPanelX + 2), (float)(GameMacro.heroPanelY - 5), 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -1153,13 +1153,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayHolyWater()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("holy_water"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("holy_water"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, (float)(GameMacro.uu - 34), 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, (float)(GameMacro.heroPanelY - 34), 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
 	}
@@ -1167,10 +1167,10 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject[] LoadHexagramSkillPrefabs()
 	{
-		GameObject item = SkillFxManager.LoadPrefab(GameData.st("hexagram"));
-		GameObject item2 = SkillFxManager.LoadPrefab(GameData.su("skill_mn_2_hero"));
-		GameObject item3 = SkillFxManager.LoadPrefab(GameData.su("skill_mn_2_Fireball"));
-		GameObject item4 = SkillFxManager.LoadPrefab(GameData.su("skill_mn_2_bigboon"));
+		GameObject item = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("hexagram"));
+		GameObject item2 = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_mn_2_hero"));
+		GameObject item3 = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_mn_2_Fireball"));
+		GameObject item4 = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_mn_2_bigboon"));
 		return new GameObject[]
 		{
 			item,
@@ -1183,13 +1183,13 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateVampireHeroFx()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("skill_xxg_2_hero"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_xxg_2_hero"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.transform.parent = gameObject.transform;
-			gameObject2.transform.localPosition = new Vector3((float)GameMacro.ut, -106f, 0f);
+			gameObject2.transform.localPosition = new Vector3((float)GameMacro.heroPanelX, -106f, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 			return gameObject2;
 		}
@@ -1199,7 +1199,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBatsCloud()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("skill_xxg_2_BatsCloud"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_xxg_2_BatsCloud"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1213,7 +1213,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayPositionFx(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su(""));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr(""));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1227,7 +1227,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayMonsterShield(Monster target)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("shield_guai"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shield_guai"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1241,7 +1241,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayCoinRotate()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.st("coin_rotate"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("coin_rotate"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1255,8 +1255,8 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayCoinLife()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("coin_life"));
-		GameObject gameObject = GameData.bas("battleLayer4");
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("coin_life"));
+		GameObject gameObject = GameData.GetSceneElement("battleLayer4");
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1269,7 +1269,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayForge(Transform trans, bool isTop = true)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("forge"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("forge"));
 		if (trans != null)
 		{
 			GameObject gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1289,7 +1289,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateStunLight(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("yun_light"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("yun_light"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1305,7 +1305,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayRunestoneShine(SceneStarType starType, Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("runestone_shiny_end"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("runestone_shiny_end"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1328,7 +1328,7 @@ public class SkillFxManager : MonoBehaviour
 		{
 			return;
 		}
-		GameObject original = SkillFxManager.LoadPrefab(GameData.su("hit_magic"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_magic"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1346,7 +1346,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateSoulBurn(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.ss("soul_burn"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("soul_burn"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1362,7 +1362,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static GameObject CreateAnimalTrap(Vector3 position)
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.st("animal_trap"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("animal_trap"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{
@@ -1378,7 +1378,7 @@ public class SkillFxManager : MonoBehaviour
 
 	public static void PlayBossEntry()
 	{
-		GameObject original = SkillFxManager.LoadPrefab(GameData.st("boss_entry"));
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("boss_entry"));
 		GameObject gameObject = Hero.awb().battleLayer3;
 		if (gameObject != null)
 		{

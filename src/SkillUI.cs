@@ -128,7 +128,7 @@ public class SkillUI : SkillUIBase {
 
         SkillUI skUI = skillUnitObj.GetComponent<SkillUI>();
         if (skUI != null && skUI.skill != null) {
-            SkillType oriType = ((HeroSkillAttribute)skUI.skill._attribute).skillType;
+            SkillType oriType = ((HeroSkillAttribute)skUI.skill.attr).skillType;
             // Removed from the cache before the slot is cleared, so the equipped count stays in
             // step with the slots.
             s_currNextSkillDict.Remove(oriType);
@@ -157,11 +157,11 @@ public class SkillUI : SkillUIBase {
             SkillUI skUI = skillSlt.GetComponent<SkillUI>();
             skUI.skill = HeroSkillFactory.GenerateByType(skillAttr.skillType);
             if (skUI.skill != null) {
-                skUI.skill.unitIndex = skUI.mUnitIndex;
-                skUI.skill.InitWithAttribute(skillAttr);
-                skUI.skill.InitWithHeroAttribute(Hero.GetInstance());
+                skUI.skill.stateIdx = skUI.mUnitIndex;
+                skUI.skill.SetSkillAttr(skillAttr);
+                skUI.skill.SetCoder(Hero.GetInstance());
                 skUI.skill.isLearned = true;
-                skUI.skill.ownerSkillUI = skUI;
+                skUI.skill.skillUIBase = skUI;
 
                 UIButton skillButton = skillSlt.GetComponent<UIButton>();
                 skillButton.enabled = true;
@@ -214,7 +214,7 @@ public class SkillUI : SkillUIBase {
         }
         // The quest flag turns on at two or more equipped skills; removal turns it off below two.
         if (GetCountOfequippedSkill() >= 2) {
-            GameData.questExtCondition[QuestEventCondType.eLearnedManySkill] = true;
+            GameData.evcList[QuestEventCondType.eLearnedManySkill] = true;
         }
     }
 
@@ -241,7 +241,7 @@ public class SkillUI : SkillUIBase {
             }
         }
         if (GetCountOfequippedSkill() < 2) {
-            GameData.questExtCondition[QuestEventCondType.eLearnedManySkill] = false;
+            GameData.evcList[QuestEventCondType.eLearnedManySkill] = false;
         }
     }
 
@@ -254,7 +254,7 @@ public class SkillUI : SkillUIBase {
             }
         }
         if (GetCountOfequippedSkill() < 2) {
-            GameData.questExtCondition[QuestEventCondType.eLearnedManySkill] = false;
+            GameData.evcList[QuestEventCondType.eLearnedManySkill] = false;
         }
     }
     #region >>校正实例加载后的参数
@@ -272,16 +272,16 @@ public class SkillUI : SkillUIBase {
         // A right click only shows the skill tip and never casts.
         if (Input.GetMouseButtonUp(1)) {
             if (skill != null
-                && skill._attribute != null) {
+                && skill.attr != null) {
                 CommonTooltip.Instance.ShowSkillTip(true,
-                    skill._attribute.skillName,
-                    skill._attribute.skillDetail + "\n[ffb30e]" + skill._attribute.GetSkillCost() + "[-]",
-                    skill._attribute.NormalSprite, false);
+                    skill.attr.skillName,
+                    skill.attr.skillDetail + "\n[ffb30e]" + skill.attr.GetSkillCost() + "[-]",
+                    skill.attr.NormalSprite, false);
             }
             return;
         }
-        if (GameData.nextSceneType != SceneType.eTutorial) {
-            if (GameData.GetCurrentFloor() <= 0) {
+        if (GameData.curSceneType != SceneType.eTutorial) {
+            if (GameData.GetCurrentTask() <= 0) {
                 return;
             }
         }
@@ -299,7 +299,7 @@ public class SkillUI : SkillUIBase {
         }
         hero.skillReleaseStateList[this.mUnitIndex] = SkillReleaseState.eWaitForSetTarget;
 
-        if (skill.isImmediatelyTaken) {
+        if (skill.isTargetSelf) {
             if (!skill.IsCoolDond()) 
             {
                 SkillUIBase.actionObj = skill.target;
@@ -308,24 +308,24 @@ public class SkillUI : SkillUIBase {
                     skill.SetTarget( hero );
                     mSelectedSkillType = SkillType.eUnknow;
                 }
-                GameData.ShowPrincessTips();
+                GameData.CheckIfHasMonster();
             }
         } else {
             // Clicking the skill that is already selected cancels targeting; clicking any other
             // one starts targeting.
             if (mSelectedSkillType ==
-                            ((HeroSkillAttribute)skill._attribute).skillType)
+                            ((HeroSkillAttribute)skill.attr).skillType)
             {
                 CancelSelectAllMonster();
                 hero.skillReleaseStateList[mUnitIndex] = SkillReleaseState.eIdle;
             }
             else
             {
-                List<Monster> candidateMonsters = skill.GetTargetCandidates();
+                List<Monster> candidateMonsters = skill.CheckAvailableMonster();
 
-                mSelectedSkillType = ((HeroSkillAttribute)skill._attribute).skillType;
+                mSelectedSkillType = ((HeroSkillAttribute)skill.attr).skillType;
                 s_skillUIInst = this;
-                GameData.GetCtrlMgr().BeginDirection(candidateMonsters, "battleLayer2");
+                GameData.GetUiLayerDirSkill().BeginDirection(candidateMonsters, "battleLayer2");
             }
         }
     }
@@ -352,8 +352,8 @@ public class SkillUI : SkillUIBase {
         // skillShortcutKey starts from 1
         --skillShortcutKey;
         foreach (SkillBase skillBase in s_currNextSkillDict.Values) {
-            if (skillBase.unitIndex == skillShortcutKey) {
-                SkillUI skillUnit = (SkillUI)skillBase.ownerSkillUI;
+            if (skillBase.stateIdx == skillShortcutKey) {
+                SkillUI skillUnit = (SkillUI)skillBase.skillUIBase;
                 skillUnit.OnClick();
             }
         }
@@ -364,7 +364,7 @@ public class SkillUI : SkillUIBase {
 
         s_skillUIInst = null;
 
-        GameData.GetCtrlMgr().EndDirection();
+        GameData.GetUiLayerDirSkill().EndDirection();
     }
 
     public static bool TapOnMonster( Monster monster ) {
@@ -374,7 +374,7 @@ public class SkillUI : SkillUIBase {
         }
         // Returns true after cancelling when a skill is selected and the target is sheep-cursed;
         // no cast happens.
-        if (monster.IsInDebuffState( ActorDebuffState.eSheep ) 
+        if (monster.HasDebuffState( ActorDebuffState.eSheep ) 
             && mSelectedSkillType != SkillType.eUnknow) {
             CancelSelectAllMonster();
             return true;
@@ -386,7 +386,7 @@ public class SkillUI : SkillUIBase {
             // result does not mean cast.
             if (s_skillUIInst.skill.CheckIsTrigger(monster)) {
                 s_skillUIInst.skill.SetTarget(monster);
-                GameData.ShowPrincessTips();
+                GameData.CheckIfHasMonster();
                 CancelSelectAllMonster();
                 bCast = false;
             } else {
@@ -409,7 +409,7 @@ public class SkillUI : SkillUIBase {
             if (skillObj != null && skillObj.activeSelf) {
                 SkillUI skUI = skillObj.GetComponent<SkillUI>();
                 if (skUI != null && skUI.skill != null) {
-                    HeroSkillAttribute attr = (HeroSkillAttribute)skUI.skill._attribute;
+                    HeroSkillAttribute attr = (HeroSkillAttribute)skUI.skill.attr;
                     if (attr != null) {
                         // The comma is placed by slot index, not by items written, so skipped
                         // slots can lead to a leading comma.

@@ -39,11 +39,11 @@ public class SkillUIBase : UIBase {
     // Update is called once per frame
     void Update() {
         Hero hero = Hero.GetInstance();
-        if (skill != null && skill._attribute != null
+        if (skill != null && skill.attr != null
             && hero != null) {
             // Runs every frame: the button is enabled only while the hero's MP covers the skill's
             // cost.
-            if (hero.mp >= skill._attribute.mpCost) {
+            if (hero.mp >= skill.attr.mpCost) {
                 imageButton.isEnabled = true;
             } else {
                 imageButton.isEnabled = false;

@@ -9,13 +9,13 @@ public class SkillUITooltip : MonoBehaviour {
 		// Only right clicks open the tip. Slots without a skill ignore them.
 		if (Input.GetMouseButtonUp(1))
 		{
-			if(skillUI.skill == null || skillUI.skill.skillBase == null)
+			if(skillUI.skill == null || skillUI.skill.attr == null)
 			{
 				return;
 			}
 			else
 			{
-				CommonTooltip.Instance.ShowSkillTip(true, skillUI.skill.skillBase.skillName, skillUI.skill.skillBase.skillDetail + "\n[ffb30e]" + skillUI.skill.skillBase.GetSkillCost() + "[-]", skillUI.skill.skillBase.normalSprite);			}
+				CommonTooltip.Instance.ShowSkillTip(true, skillUI.skill.attr.skillName, skillUI.skill.attr.skillDetail + "\n[ffb30e]" + skillUI.skill.attr.GetSkillCost() + "[-]", skillUI.skill.attr.normalSprite);			}
 		}
 	}
 	

@@ -19,10 +19,10 @@ public class SleepExSkill : PropSkillBase
 		if (!base.CheckIsTrigger(ref tips)) {
 			return false;
 		}
-		if (GameData.Boss) {
+		if (GameData.isBossRound) {
 			return false;
 		}
-		if (GameData.SurroundMonsters().Count <= 0) {
+		if (GameData.GetMonsterListWithoutPetrochemical().Count <= 0) {
 			tips = Localization.Get("ppc_no_monster");
 			return false;
 		}
@@ -32,7 +32,7 @@ public class SleepExSkill : PropSkillBase
 	public override bool DoWork ()
 	{
 		base.DoWork ();
-		List<Monster> monsters = GameData.SurroundMonsters();
+		List<Monster> monsters = GameData.GetMonsterListWithoutPetrochemical();
 		Monster monster = null;
 		SkillBaseAttribute attr = null;
 		// Dead or null entries are skipped; with no live monsters nothing is applied.
@@ -49,8 +49,8 @@ public class SleepExSkill : PropSkillBase
 
 			root.isEffectFromAttr = true;
 			root.IsNeedCalcHurt = false;
-			root.UpdateSkillAttribute(attr);
-			root.UpdateOwner(Hero.Instance);
+			root.SetSkillAttr(attr);
+			root.SetCoder(Hero.GetInstance());
 			root.SetTarget(monster);
 		}
 		return true;

@@ -33,7 +33,7 @@ public class SleepSkill : MultiTargetsSkillBase{
         }
         Monster monster = target as Monster;
         // The sleeping monster's grid is made passable.
-        GridWork.SetGridPassable ((int) monster.matrixPos.x, (int) monster.matrixPos.y, true, false, true);
+        GridWork.RenovateMatrixSurroundings((int) monster.matrixPos.x, (int) monster.matrixPos.y, true, false, true);
         monster.SetBehaviorState (ActorDebuffState.eSleep, true);
         return true;
     }
@@ -45,7 +45,7 @@ public class SleepSkill : MultiTargetsSkillBase{
 
         // Only close-range monsters get their grid blocked again on waking.
         if (monster.rangeMode == AttackRange.eClose){
-            GridWork.SetGridPassable ((int) monster.matrixPos.x, (int) monster.matrixPos.y, true, true, false);
+            GridWork.RenovateMatrixSurroundings((int) monster.matrixPos.x, (int) monster.matrixPos.y, true, true, false);
         }
     }
 }

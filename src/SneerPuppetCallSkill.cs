@@ -12,13 +12,13 @@ public class SneerPuppetCallSkill : PropSkillBase
 		base.DoWork ();
 		// Random.Range with int bounds excludes the upper bound, so index is valid only while
 		// PropPositions is non-empty.
-		int index = Random.Range(0, GameData.PropPositions.Count);
-		Vector2 pos = GameData.PropPositions[index];
-		Actor npc = Puppet.CreateSnearNpc(MaskGrid.GridMatrixPosToWorld((int)pos.x, (int)pos.y, -2));
-		Hero.Instance.AddPuppet(ref npc);
+		int index = Random.Range(0, GameData.usableGridList.Count);
+		Vector2 pos = GameData.usableGridList[index];
+		Actor npc = Puppet.CreateSnearNpc(MaskGrid.MatrixFit((int)pos.x, (int)pos.y, -2));
+		Hero.GetInstance().AddPuppet(ref npc);
 		npc.PuppetSpawn();
 		// The chosen free position is removed so it cannot be picked again.
-		GameData.PropPositions.Remove(pos);
+		GameData.usableGridList.Remove(pos);
 		return true;
 	}
 }

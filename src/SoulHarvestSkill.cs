@@ -10,7 +10,7 @@ public class SoulHarvestSkill : PropSkillBase
 	{
 		base.DoWork ();
 		// Boss floors and dead targets leave the target untouched and return false.
-		if (target != null && target.state != ActorState.eDied && !GameData.Boss) {
+		if (target != null && target.state != ActorState.eDied && !GameData.isBossRound) {
 			target.UpdateActorState(ActorState.eDied, true);
 			// The effect value is truncated to int before it is added.
 			MagicBltUI.IncreaseVal((int)attr.effectVal);

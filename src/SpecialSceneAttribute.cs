@@ -33,14 +33,14 @@ public class SpecialSceneAttribute : DbObjectBase<SpecialSceneAttribute>
     // 加载所有SpecialScene
     public static Dictionary<SpecialSceneType, SpecialSceneAttribute> GetSpecialSceneMap()
     {
-        var lst = DbObjectBase<SpecialSceneAttribute>.List(false);
+        var lst = DbObjectBase<SpecialSceneAttribute>.getClassArray(false);
         var map = new Dictionary<SpecialSceneType, SpecialSceneAttribute>();
         if (lst != null)
         {
             foreach (SpecialSceneAttribute attr in lst)
             {
                 // 本地化
-                if (!GameData.EN)
+                if (!GameData.forceChinese)
                 {
                     attr.name = attr.nameEn;
                     attr.detail = attr.detailEn;
@@ -61,13 +61,13 @@ public class SpecialSceneAttribute : DbObjectBase<SpecialSceneAttribute>
     {
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("type", "=", type.ToString()));
-        var lst = List(blist);
+        var lst = get_ClassWithSelectCondition(blist);
         if (lst != null && lst.Count > 0)
         {
             var attr = lst[0];
 
             // 本地化
-            if (!GameData.EN)
+            if (!GameData.forceChinese)
             {
                 attr.name = attr.nameEn;
                 attr.detail = attr.detailEn;

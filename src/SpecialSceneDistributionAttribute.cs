@@ -30,7 +30,7 @@ public class SpecialSceneDistributionAttribute : DbObjectBase<SpecialSceneDistri
         var blist = new List<TripleItem>();
         blist.Add(new TripleItem("min_floor", "<=", index.ToString()));
         blist.Add(new TripleItem("max_floor", ">=", index.ToString()));
-        var lst = List(blist);
+        var lst = get_ClassWithSelectCondition(blist);
         if (lst != null && lst.Count > 0)
         {
             var attr = lst[0];

@@ -24,7 +24,7 @@ public class SpecialSceneGroupAttribute : DbObjectBase<SpecialSceneGroupAttribut
     {
         var list = new List<TripleItem>();
         list.Add(new TripleItem("main_id", "=", mainId.ToString()));
-        return List(list);
+        return get_ClassWithSelectCondition(list);
     }
 
     // 通过MainId获得列表

@@ -13,7 +13,7 @@ class SpecialSceneManager {
 	public static void InitPreMap() {
 		if(preAppearMap == null) {
 			preAppearMap = new Dictionary<int, bool>();
-			List<SpecialSceneDistributionAttribute> list = SpecialSceneDistributionAttribute.GetInstanceList(false);
+			List<SpecialSceneDistributionAttribute> list = SpecialSceneDistributionAttribute.getClassArray(false);
 			if(list != null) {
 				foreach(SpecialSceneDistributionAttribute item in list) {
 					// Add throws if two entries share the same id.
@@ -41,8 +41,8 @@ class SpecialSceneManager {
 	public static bool PreGenerate(bool isSubScene = false) {
 		curSpecialScene = null;
 		SpecialSceneManager.InitPreMap();
-		SpecialSceneDistributionAttribute distributionAttr = SpecialSceneDistributionAttribute.GetByFloor(GameData.CurDungeonLevel);
-		if (distributionAttr != null && CommonUtils.IsPercentage(distributionAttr.appearRate)
+		SpecialSceneDistributionAttribute distributionAttr = SpecialSceneDistributionAttribute.GetByFloor(GameData.GetCurrentTask());
+		if (distributionAttr != null && CommonUtils.IsHit(distributionAttr.appearRate)
 		    && distributionAttr.sceneList != null && distributionAttr.sceneList.Count > 0)
 		{
 			int index = Random.Range(0, distributionAttr.sceneList.Count);
@@ -52,10 +52,10 @@ class SpecialSceneManager {
 			if(!preAppearMap[distributionAttr.id] && GenerateWork()) {
 				if(!isSubScene) {
 					preAppearMap[distributionAttr.id] = true;
-					DMSystem.debug += "Special Scene =>"+curSpecialScene.name+"\n";
+					DMSystem.log += "Special Scene =>"+curSpecialScene.name+"\n";
 					return true;
 				} else {
-					DMSystem.debug += "Special Scene for Sub =>"+curSpecialScene.name+"\n";
+					DMSystem.log += "Special Scene for Sub =>"+curSpecialScene.name+"\n";
 				}
 			}
 			else {
@@ -99,8 +99,8 @@ class SpecialSceneManager {
 	/// Places up to maxNum traps on distinct free cells; fewer are placed when the cells run out.
 	/// </summary>
 	protected static bool GenerateTrapByType(TrapType type) {
-		List<Vector2> safeGridsList = GridBase.GetGridsByOccupancyType(GridOccupancyType.eOccupancyAlone);
-		if (!CommonUtils.HasItem(safeGridsList)) {
+		List<Vector2> safeGridsList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		if (!CommonUtils.IsNotEmpty(safeGridsList)) {
 			return false;
 		}
 		int randomIndex = 0;
@@ -109,7 +109,7 @@ class SpecialSceneManager {
 		for (int i = 0; i < curSpecialScene.maxNum && safeGridsList.Count > 0; i++) {
 			randomIndex = Random.Range(0, safeGridsList.Count);
 			matrixPos = safeGridsList[randomIndex];
-			maskGrid = GridWork.GetMaskGridAt(matrixPos);
+			maskGrid = GridWork.GetMaskGrid(matrixPos);
 			HelpBehavior.InitGridBind(maskGrid, MaskGridBindType.eTrap, InteractivePool.GenerateTrap(matrixPos, type, false));
 			// Removing the used cell stops two objects from landing on the same grid.
 			safeGridsList.RemoveAt(randomIndex);
@@ -117,8 +117,8 @@ class SpecialSceneManager {
 		return true;
 	}
 	protected static bool GenerateAuxiliaryByType(AuxiliaryType type) {
-		List<Vector2> safeGridsList = GridBase.GetGridsByOccupancyType(GridOccupancyType.eOccupancyAlone);
-		if (!CommonUtils.HasItem(safeGridsList)) {
+		List<Vector2> safeGridsList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		if (!CommonUtils.IsNotEmpty(safeGridsList)) {
 			return false;
 		}
 		int randomIndex = 0;
@@ -127,7 +127,7 @@ class SpecialSceneManager {
 		for (int i = 0; i < curSpecialScene.maxNum && safeGridsList.Count > 0; i++) {
 			randomIndex = Random.Range(0, safeGridsList.Count);
 			matrixPos = safeGridsList[randomIndex];
-			maskGrid = GridWork.GetMaskGridAt(matrixPos);
+			maskGrid = GridWork.GetMaskGrid(matrixPos);
 			HelpBehavior.InitGridBind(maskGrid, MaskGridBindType.eAuxiliary, InteractivePool.GenerateAuxiliary(matrixPos, type, false));
 			safeGridsList.RemoveAt(randomIndex);
 		}
@@ -137,8 +137,8 @@ class SpecialSceneManager {
 	/// Adds exactly one etch cleaner, on a cell taken from a fresh query.
 	/// </summary>
 	protected static void GenerateEtch() {
-		List<Vector2> safeGridsList = GridBase.GetGridsByOccupancyType(GridOccupancyType.eOccupancyAlone);
-		if (!CommonUtils.HasItem(safeGridsList)) {
+		List<Vector2> safeGridsList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		if (!CommonUtils.IsNotEmpty(safeGridsList)) {
 			return;
 		}
 		int randomIndex = 0;
@@ -146,7 +146,7 @@ class SpecialSceneManager {
 		MaskGrid maskGrid = null;
 		randomIndex = Random.Range(0, safeGridsList.Count);
 		matrixPos = safeGridsList[randomIndex];
-		maskGrid = GridWork.GetMaskGridAt(matrixPos);
+		maskGrid = GridWork.GetMaskGrid(matrixPos);
 		HelpBehavior.InitGridBind(maskGrid, MaskGridBindType.eAuxiliary, InteractivePool.GenerateAuxiliary(matrixPos, AuxiliaryType.eEtchCleaner, false));
 		safeGridsList.RemoveAt(randomIndex);
 	}
@@ -166,10 +166,10 @@ class SpecialSceneManager {
 	protected static void GenerateWitch() {
 		// Replaces the whole spawner with the single generated monster, or leaves it empty when
 		// that is null.
-		GameData.CurrentSpawner.Clear();
-		MonsterAttrClone attrClone = MonsterDatabase.GenerateEffectMonster(50, true);
+		GameData.mapMonsters.Clear();
+		MonsterAttrClone attrClone = MonsterDatabase.GetMonsterById(50, true);
 		if(attrClone != null) {
-			GameData.CurrentSpawner.Add(attrClone.id, attrClone);
+			GameData.mapMonsters.Add(attrClone.id, attrClone);
 		}
 	}
 	protected static void GenerateDisappearing() {
@@ -178,8 +178,8 @@ class SpecialSceneManager {
 		attr.round = 999;
 		attr.mpCost = 0;
 		DisappearingSpecialScene root = new DisappearingSpecialScene();
-		root.UpdateSkillAttribute(attr);
-		root.UpdateOwner(Hero.Instance);
-		root.SetTarget(Hero.Instance);
+		root.SetSkillAttr(attr);
+		root.SetCoder(Hero.GetInstance());
+		root.SetTarget(Hero.GetInstance());
 	}
 }

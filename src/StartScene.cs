@@ -26,7 +26,7 @@ public class StartScene : MonoBehaviour {
 			// On the last logo the fade-out is skipped when InitStartClick is set, which leaves it
 			// visible under the loading screen.
 			if(i == logos.Length - 1) {
-				if(!GameData.InitStartClick) {
+				if(!GameData.IsCartoonShowed) {
 					logos[i].PlayReverse();
 					yield return new WaitForSeconds(logos[i].duration);
 				}
@@ -35,7 +35,7 @@ public class StartScene : MonoBehaviour {
 			logos[i].PlayReverse();
 			yield return new WaitForSeconds(logos[i].duration);
 		}
-		if (GameData.InitStartClick) {
+		if (GameData.IsCartoonShowed) {
             CommonTooltip.Instance.ShowLoading("game_logo", true, false);
 		} else {
 			yield return Application.LoadLevelAsync("cartoon");

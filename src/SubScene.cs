@@ -13,17 +13,17 @@ public class SubScene : SceneBase<SubScene> {
     protected override void InitGrids() {
         Vector2 entryGridPos = GetEntryGridPos();
 
-        SetEntryExitGridPos( entryGridPos, Vector2.zero );
+        SetCurrentRoute( entryGridPos, Vector2.zero );
 
         //生成地图
         GameObject mask_item =
-            Resources.Load( GameData.GetPrefabPath( "mask_new" ), typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetBattlePath( "mask_new" ), typeof( GameObject ) ) as GameObject;
 
         GameObject grid_item =
-            Resources.Load( GameData.GetPrefabPath( "grid" ), typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetBattlePath( "grid" ), typeof( GameObject ) ) as GameObject;
 
         GameObject portal_item =
-            Resources.Load( GameData.GetPrefabPath( "portal" ), typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetBattlePath( "portal" ), typeof( GameObject ) ) as GameObject;
         GameObject battleLayer0Obj = battleLayer0.gameObject;
         GameObject battleLayer1Obj = battleLayer1.gameObject;
         GameObject battleLayer2Obj = battleLayer2.gameObject;
@@ -35,13 +35,13 @@ public class SubScene : SceneBase<SubScene> {
         List<MaskGrid> maskList = new List<MaskGrid>();
 
         //生成普通地块
-        for (int i = 0; i < GameMacro.rowCount; i++) {
-            for (int j = GameData.GetRowStartCol( i ), jEnd = GameData.GetRowEndCol( i ); j < jEnd; j++) {
+        for (int i = 0; i < GameMacro.rows; i++) {
+            for (int j = GameData.GetMapGridRowOffset( i ), jEnd = GameData.GetMapGridCols( i ); j < jEnd; j++) {
                 GameObject gridObj =
                     Instantiate(grid_item) as GameObject;
                 gridObj.name = "grid_" + i.ToString() + j.ToString();
                 gridObj.transform.parent = battleLayer0Obj.transform;
-                gridObj.transform.localPosition = MaskGrid.GetPositionByMatrixPos(i, j);
+                gridObj.transform.localPosition = MaskGrid.MatrixFit(i, j, 0);
                 gridObj.transform.localScale = Vector3.one;
 
                 UISprite sprite4Grid = gridObj.GetComponent<UISprite>();
@@ -72,10 +72,10 @@ public class SubScene : SceneBase<SubScene> {
                     Instantiate(mask_item) as GameObject;
                 maskObj.name = "mask_" + i.ToString() + j.ToString();
                 maskObj.transform.parent = battleLayer1Obj.transform;
-                maskObj.transform.localPosition = MaskGrid.GetPositionByMatrixPos( i, j );
+                maskObj.transform.localPosition = MaskGrid.MatrixFit( i, j, 0);
                 maskObj.transform.localScale = Vector3.one;
 
-                MaskGrid maskGrid = MaskGrid.GetXHComponent( maskObj );
+                MaskGrid maskGrid = MaskGrid.GetScriptComponent( maskObj );
                 // Added even if null, so maskList keeps one entry per tile in row-major order.
                 maskList.Add( maskGrid );
                 if (maskGrid) {
@@ -85,9 +85,9 @@ public class SubScene : SceneBase<SubScene> {
                     // effect.
                     if ((int) entryGridPos.x == i && (int) entryGridPos.y == j) {
                         entryGrid = maskGrid;
-                        ElementsFactory.SpawnMapFx( 
+                        ElementsFactory.GenerateSubSceneGate( 
                             MaskGridBindType.eMainScene, //通过点击小方块遮罩，显示出隐藏的传送门按钮
-                            MaskGrid.GetPositionByMatrixPos( i, j ), SceneType.eSubCommon);
+                            MaskGrid.MatrixFit( i, j, 0), SceneType.eSubCommon);
                     }
                 }
             }
@@ -95,10 +95,10 @@ public class SubScene : SceneBase<SubScene> {
 
         // Published before the entry tile is unmasked, so later steps in Start see the full mask
         // list.
-        GameData.maskList = maskList;
+        GameData.maskGridList = maskList;
         if (entryGrid) {
             entryGrid.gridState = GridState.eUnblock;
-            entryGrid.RefreshMask();
+            entryGrid.ChangeGameStateForBlockGrid(entryGrid.gridState);
         }
     }
 
@@ -114,11 +114,11 @@ public class SubScene : SceneBase<SubScene> {
         base.Start();
         // Context and matrix are reset before InitGrids, because grid positions and row ranges
         // depend on them.
-        GridWork.InitContext();
+        GridWork.Initialize();
 
-        GameMacro.SetMatrix( 5, 5 );
-        GridBase.SetMatrixCornerPos();
-        GameData.ResetMapRow();
+        GameMacro.SetGridSize( 5, 5 );
+        GridBase.ResetOccupancyMaskGrids();
+        GameData.InitIsSkullInfo();
         MaskControl.instance.ResetEx( true );
 
         InitSceneLayers();
@@ -127,21 +127,21 @@ public class SubScene : SceneBase<SubScene> {
 
         // The spawned monster count sets _cntSubScene, which IsCurrCond and IsEnterNextFloor
         // compare against.
-        SubSceneManager._cntSubScene = MonsterFactory.SpawnMonsters( false );
+        SubSceneManager._cntSubScene = MonsterFactory.InitRandomGeneralMonsters( false );
 
         //生成其他“物体”，比如邓恩的钥匙
         SpecialSceneManager.PreGenerate( true );
 
         //在此生成神明和冒险家
-        ElementsFactory.SpawnMonsterPortal( GameData.userInfo.godProb, true );
-        ElementsFactory.SpawnMonsterPortal( true );
+        ElementsFactory.GenerateGod( GameData.dmsAttribute.godProb, true );
+        ElementsFactory.GenerateEventNpc( true );
 
-        DMSystem.WriteCsv();
+        Debug.Log( DMSystem.log );
 
         // Runs after all entities are spawned, starting from the entry tile that was unmasked in
         // InitGrids.
-        GridWork.PerformBodyWrapTheAllMaskAction( entryGrid );
-        GameData.questExtCondition[QuestEventCondType.eIsDisplayByEnter] = true;
+        entryGrid.UpdateGrids();
+        GameData.evcList[QuestEventCondType.eIsDisplayByEnter] = true;
         EventManager.CheckEnterEventTrigger(true);
     }
 
@@ -159,13 +159,13 @@ public class SubScene : SceneBase<SubScene> {
     /// </summary>
     public static bool EnterTurnOverScene( float percent ) {
 
-        if (!CommonUtils.DefProb( percent )) {
+        if (!CommonUtils.IsHit( percent )) {
             return false;
         }
         DataStatistics.data.gameAppearCounts++;
         //从开始翻转的地方在当前场景中载入翻转界面
         GameObject turnOverUI =
-            Resources.Load( GameData.GetPanelPrefabPath( "turnover_panel" ) ) as GameObject;
+            Resources.Load( GameData.GetScriptLocation( "turnover_panel" ) ) as GameObject;
         GameObject instance =
             Instantiate(turnOverUI) as GameObject;
         instance.name = "turn_over_game";
@@ -183,25 +183,32 @@ public class SubScene : SceneBase<SubScene> {
     /// </summary>
     public static bool EnterTurnOverScene() {
         GameObject mainPrefab =
-            Resources.Load( GameData.GetScenePrefabPath( "sub_scene" ) , typeof( GameObject ) ) as GameObject;
+            Resources.Load( GameData.GetRootLocation( "sub_scene" ) , typeof( GameObject ) ) as GameObject;
         if (mainPrefab != null) {
             GameObject canvasRoot = GameObject.Find( "UI Root" );
             if (canvasRoot != null) {
-                GameData.canvasRoot = canvasRoot;
+                GameData.curSceneObject = canvasRoot;
                 canvasRoot.SetActive( false );
                 // Clears the screen to black while the UI root is hidden, before the scene switch.
                 GL.Clear( true, true, Color.black );
-                if (!GameData.IsSceneLoaded( SceneType.eSubCommon )) {
+                if (!GameData.HasSceneInfo( SceneType.eSubCommon )) {
                     var instance = Instantiate( mainPrefab ) as GameObject;
-                    GameData.AddLoadedScene( SceneType.eSubCommon, instance );
+                    GameData.RecordSceneInfo( SceneType.eSubCommon, instance );
                 } else {
-                    GameData.GetLoadedScene( SceneType.eSubCommon ).scene.SetActive( true );
+                    GameData.GetSceneInfo( SceneType.eSubCommon ).scene.SetActive( true );
                 }
-                GameData.LoadScene( SceneType.eSubCommon );
+                GameData.SwitchScene( SceneType.eSubCommon );
                 return true;
             }
         }
         return false;
+    }
+
+    /// <summary>
+    /// The turn-over round is over and the hero's floor shows again.
+    /// </summary>
+    public static void ShowHeroScene() {
+        GameData.turnOverFlag = false;
     }
 
     #endregion
@@ -222,7 +229,7 @@ public class SubScene : SceneBase<SubScene> {
                     isUpdated = true;
                     //show bonus
                     List<BonusAttribute> bonusList =
-                        GameData.GetBonusItemListOfFloor();
+                        GameData.GetInitBonusList();
                     CommonTooltip.Instance.ShowDungeonReward( true, bonusList );
                 }
             }
@@ -236,7 +243,7 @@ public class SubScene : SceneBase<SubScene> {
     public static bool IsEnterNextFloor() {
         // True only when the non-special count minus unlooted items is exactly zero; a negative
         // result also reads false.
-        return (SubSceneManager._cntSubScene - SubSceneManager._cntSpecialSubScene - GameData.GetUnLootedItemCount()) == 0;
+        return (SubSceneManager._cntSubScene - SubSceneManager._cntSpecialSubScene - GameData.bonusNum) == 0;
     }
     #endregion
 
@@ -263,7 +270,7 @@ public class SubSceneManager {
         // dictionary.
         if (_subSceneProbDict == null) {
             _subSceneProbDict = new Dictionary<int, bool>();
-            List<SubSceneAttribute> subSceneAttrList = DbObjectBase<SubSceneAttribute>.GetObjectList( false );
+            List<SubSceneAttribute> subSceneAttrList = DbObjectBase<SubSceneAttribute>.getClassArray( false );
             if (subSceneAttrList != null) {
                 foreach (SubSceneAttribute subSceneAttr in subSceneAttrList) {
                     _subSceneProbDict.Add( subSceneAttr.id, false );
@@ -287,7 +294,7 @@ public class SubSceneManager {
         _cntSubScene = 0;
         _cntSpecialSubScene = 0;
         SubSceneAttribute subSceneAttr =
-            SubSceneAttribute.GetTypeListByFloor( GameData.GetCurrentFloor() );
+            SubSceneAttribute.GetTypeListByFloor( GameData.GetCurrentTask() );
         if (subSceneAttr != null) {
             // Indexed directly, so an id absent from the dictionary throws KeyNotFoundException.
             if (_subSceneProbDict[subSceneAttr.id]) {
@@ -296,7 +303,7 @@ public class SubSceneManager {
             SubSceneType subType = SubSceneType.eUnknow;
             // When the main-rate roll fails, a random entry from subTypeList is used; an empty
             // list means no side area.
-            if (!CommonUtils.DefProb( subSceneAttr.mainRate )) {
+            if (!CommonUtils.IsHit( subSceneAttr.mainRate )) {
                 List<SubSceneType> subTypeList = subSceneAttr.subTypeList;
                 if (subTypeList != null && subTypeList.Count > 0) {
                     int index = UnityEngine.Random.Range( 0,subTypeList.Count );
@@ -320,7 +327,7 @@ public class SubSceneManager {
     }
 
     protected static UnityEngine.GameObject GenerateCurSubSceneMainEntity( SubSceneType subType ) {
-        List<Vector2> optionalMatrixPosList = GridBase.GetOptionalMatrixPosList();
+        List<Vector2> optionalMatrixPosList = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
         // Returns null when there is no free tile, and the caller then leaves the id unused.
         if (!CommonUtils.IsNotEmpty<Vector2>(optionalMatrixPosList)) {
             return null;
@@ -330,24 +337,24 @@ public class SubSceneManager {
         MaskGridBindType bindType = MaskGridBindType.eUnknow;
         switch (subType) {
             case SubSceneType.eCommon:
-                prefabPath = GameData.GetPrefabPath( "sub_scene_entry" );
+                prefabPath = GameData.GetBattlePath( "sub_scene_entry" );
                 bindType = MaskGridBindType.eSubSceneCommon;
                 break;
             case SubSceneType.eCarnival:
-                prefabPath = GameData.GetPrefabPath( "carnival_scene_entry" );
+                prefabPath = GameData.GetBattlePath( "carnival_scene_entry" );
                 bindType = MaskGridBindType.eSubSceneCarnival;
                 break;
             case SubSceneType.eTurnOver:
-                prefabPath = GameData.GetPrefabPath( "turnover_scene_entry" );
+                prefabPath = GameData.GetBattlePath( "turnover_scene_entry" );
                 bindType = MaskGridBindType.eSubSceneTurnOver;
                 break;
             case SubSceneType.eArena:
-                prefabPath = GameData.GetPrefabPath( "arena_scene_entry" );
+                prefabPath = GameData.GetBattlePath( "arena_scene_entry" );
                 bindType = MaskGridBindType.eSubSceneArena;
                 _arenaAttr = 
                     ArenaAttribute.
                         GetArenaAttrByLvl(
-                            UserPlayInfoAttribute.GetUserPlayInfoByUserId( GameData.velocity ).curArenaLvl );
+                            UserPlayInfoAttribute.GetUserPlayInfoByUserId( GameData.uuid ).curArenaLvl );
                 break;
         }
         ElementInfo eleInfo = HelpBehavior.GenerateInstance(
@@ -356,7 +363,7 @@ public class SubSceneManager {
             );
         if (eleInfo != null) {
             eleInfo.maskGrid.bindType = bindType;
-            DMSystem.DMStr += "Generate Sub Scene : " + subType.ToString() + "\n";
+            DMSystem.log += "Generate Sub Scene : " + subType.ToString() + "\n";
             return eleInfo.objInst;
         }
         return null;

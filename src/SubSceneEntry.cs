@@ -81,7 +81,7 @@ public class SubSceneEntry : MonoBehaviour
         else if (CheckIsHasKey())
         {
             yield return new WaitForSeconds(1.0f);
-            SubScene.OpenSubScene();
+            SubScene.EnterTurnOverScene();
             this.hasEnter = true;
             if (bindObect != null)
             {
@@ -103,13 +103,13 @@ public class SubSceneEntry : MonoBehaviour
         else if (CheckIsHasKey())
         {
             yield return new WaitForSeconds(1.0f);
-            EventAttribute attribute = GameData.AddEventConditionAsExternal(QuestEventType.eArenaOnce);
+            EventAttribute attribute = GameData.GetEvent(QuestEventType.eArenaOnce);
             // The arena event is reused on its first repeat; otherwise a fresh default event is
             // dispatched.
             if (attribute != null && attribute.isAppearedOnce == 1)
             {
                 attribute.isAppearedOnce++;
-                attribute.RestLayerStatus();
+                attribute.updateInstanceMy();
             }
             else
             {
@@ -120,7 +120,7 @@ public class SubSceneEntry : MonoBehaviour
                 attribute.isInSubScene = false;
                 attribute.isRandom = false;
             }
-            EventDispatcher.DispatchEvent(attribute, 1);
+            EventDispatcher.ClampEvent(attribute, 1);
             this.hasEnter = true;
         }
     }
@@ -136,27 +136,27 @@ public class SubSceneEntry : MonoBehaviour
         if (CheckIsHasKey())
         {
             yield return new WaitForSeconds(1.0f);
-            var scene_carnival = Resources.Load(GameData.GetScenePath("carnival_scene"), typeof(GameObject)) as GameObject;
+            var scene_carnival = Resources.Load(GameData.GetRootLocation("carnival_scene"), typeof(GameObject)) as GameObject;
             if (scene_carnival != null)
             {
                 GameObject diablo_scene = GameObject.Find("UI Root");
                 if (diablo_scene != null)
                 {
-                    GameData.diabloScene = diablo_scene;
+                    GameData.curSceneObject = diablo_scene;
                     diablo_scene.SetActive(false);
                     // The screen is cleared to black so the hidden main UI is not left drawn.
                     GL.Clear(true, true,Color.black);
 
-                    if (!GameData.CheckSubSceneIsCreated(SceneType.eSubCarnival))
+                    if (!GameData.HasSceneInfo(SceneType.eSubCarnival))
                     {
                         GameObject scene = GameObject.Instantiate(scene_carnival) as GameObject;
-                        GameData.SetCarnivalScene(SceneType.eSubCarnival, scene);
+                        GameData.RecordSceneInfo(SceneType.eSubCarnival, scene);
                     }
                     else
                     {
-                        GameData.GetCarnivalScene(SceneType.eSubCarnival).scene.SetActive(true);
+                        GameData.GetSceneInfo(SceneType.eSubCarnival).scene.SetActive(true);
                     }
-                    GameData.SetCurrentScene(SceneType.eSubCarnival);
+                    GameData.SwitchScene(SceneType.eSubCarnival);
                     GameData.isHasOpenCarnivalGate = true;
                     NGUITools.Destroy(bindObect);
                 }
@@ -173,7 +173,7 @@ public class SubSceneEntry : MonoBehaviour
         {
             return;
         }
-        var scene_turnover_panel = Resources.Load(GameData.GetPanelPath("turnover_panel")) as GameObject;
+        var scene_turnover_panel = Resources.Load(GameData.GetScriptLocation("turnover_panel")) as GameObject;
         GameObject turnover_panel = GameObject.Instantiate(scene_turnover_panel) as GameObject;
         turnover_panel.name = "turn_over_game";
         turnover_panel.transform.parent = BattlePage.battlePage.root.transform;

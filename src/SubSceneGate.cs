@@ -14,8 +14,8 @@ public class SubSceneGate : MonoBehaviour
     {
         if (!isOpened)
         {
-            if ((GameData.currentSceneType == SceneType.eSubCommon && SubScene.CheckCurrentSubSceneIsCleared()) ||
-                (GameData.currentSceneType == SceneType.eSubArena && ArenaScene.CheckCurrentSubSceneIsCleared()))
+            if ((GameData.curSceneType == SceneType.eSubCommon && SubScene.IsEnterNextFloor()) ||
+                (GameData.curSceneType == SceneType.eSubArena && ArenaScene.IsAllEnd()))
             {
                 isOpened = true;
                 spriteAni.PlayAtSheetIndex(0);
@@ -29,8 +29,8 @@ public class SubSceneGate : MonoBehaviour
 
     public void OnMainSceneGateClick()
     {
-        if ((GameData.currentSceneType == SceneType.eSubCommon && !SubScene.CheckCurrentSubSceneIsCleared()) ||
-            (GameData.currentSceneType == SceneType.eSubArena && !ArenaScene.CheckCurrentSubSceneIsCleared()))
+        if ((GameData.curSceneType == SceneType.eSubCommon && !SubScene.IsEnterNextFloor()) ||
+            (GameData.curSceneType == SceneType.eSubArena && !ArenaScene.IsAllEnd()))
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             CommonTooltip.Instance.ShowToast(Localization.Get("at_must_kill_all_monster"), 3f);
@@ -38,9 +38,9 @@ public class SubSceneGate : MonoBehaviour
         }
         // The main scene is deactivated and reactivated around the scene switch, so its disable
         // and enable handlers run.
-        GameData.diabloScene.SetActive(false);
-        GameData.SetCurrentScene(SceneType.eMain);
-        GameData.diabloScene.SetActive(true);
+        GameData.curSceneObject.SetActive(false);
+        GameData.SwitchScene(SceneType.eMain);
+        GameData.curSceneObject.SetActive(true);
         SubSceneEntry.curEntry.spriteAni.PlayAtSheetIndex(1);
     }
 }

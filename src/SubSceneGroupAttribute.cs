@@ -22,7 +22,7 @@ public class SubSceneGroupAttribute : DbObjectBase<SubSceneGroupAttribute>
         var list = new List<TripleItem>();
         list.Add(new TripleItem("main_id", "=", mainId.ToString()));
         
-        var attrList =  List(list);
+        var attrList =  get_ClassWithSelectCondition(list);
         if (attrList != null)
         {
             var typeList = new List<SubSceneType>();

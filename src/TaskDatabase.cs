@@ -19,7 +19,7 @@ public class TaskDatabase
 		// The values are sent as strings in the same order as the column names above.
 		string[] value = { hero.userHeroId.ToString(), attr.id.ToString(), attr.completeRate.ToString() };
 
-		SqliteDataReader reader = DbManager.Instance.Insert("user_hero_secret", col, value);
+		SqliteDataReader reader = DbManager.GetInstance().InsertIntoSpecific("user_hero_secret", col, value);
 		if (reader.RecordsAffected > 0)
 		{
 			reader.Close();
@@ -39,7 +39,7 @@ public class TaskDatabase
 
 		// The row is chosen by its own id (userSecretId), not by hero and secret id, so that field
 		// must already be set.
-		SqliteDataReader reader = DbManager.Instance.Update("user_hero_secret", col, value, "id", attr.userSecretId.ToString());
+		SqliteDataReader reader = DbManager.GetInstance().UpdateInto("user_hero_secret", col, value, "id", attr.userSecretId.ToString());
 		if (reader.RecordsAffected > 0)
 		{
 			reader.Close();

@@ -18,7 +18,7 @@ public class Temple : GridBase
         int[] keys = new int[GameData.templeAttributeContainer.Keys.Count];
         GameData.templeAttributeContainer.Keys.CopyTo(keys, 0);
         TempleType templeType = (TempleType)Enum.Parse(typeof(TempleType), tempTypeId.ToString());
-        if (templeType == TempleType.eRandom)
+        if (templeType == TempleType.eUnknow)
         {
             index = UnityEngine.Random.Range(0, keys.Length);
         }
@@ -48,12 +48,12 @@ public class Temple : GridBase
             sprite.color = Color.gray;
             NGUITools.Destroy(fxObj);
             Singleton2Mono<AudioManager>.GetInstance().PlayTemplePalaceSound();
-            Hero hero = Hero.GetHeroInScene();
+            Hero hero = Hero.GetInstance();
             TempleSkillBase templeSkill = TempleSkillBase.GenerateTempleSkillByAttrbute(templeAttr);
             if (templeSkill != null)
             {
                 templeSkill.SetTarget(hero);
-                GameData.passedList.Add(matrixPos);
+                GameData.usableGridList.Add(matrixPos);
             }
         }
     }

@@ -7,7 +7,7 @@ public class TempleSkillArmor : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// SetEffect adds +1 and DisableEffect adds -1, so the two calls must stay paired to return
 		// to the base rate.
@@ -16,7 +16,7 @@ public class TempleSkillArmor : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.armorRate = -1f;
 		hero.RefreshAttr(attr, true);

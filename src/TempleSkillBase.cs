@@ -10,7 +10,7 @@ public class TempleSkillBase : SkillBase
 		IsNeedCalcHurt = false;
 		this.type = attr.type;
 		TempleSkillAttribute skillAttr = new TempleSkillAttribute(attr);
-		UpdateSkillAttribute(skillAttr);
+		SetSkillAttr(skillAttr);
 	}
 	protected override bool Init() 
 	{

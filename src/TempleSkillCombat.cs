@@ -6,7 +6,7 @@ public class TempleSkillCombat : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// Kept balanced by the -1 in DisableEffect.
 		attr.extAttr.atkRate = 1f;
@@ -14,7 +14,7 @@ public class TempleSkillCombat : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.atkRate = -1f;
 		hero.RefreshAttr(attr, true);

@@ -7,7 +7,7 @@ public class TempleSkillFire : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// Kept balanced by the -1 in DisableEffect.
 		attr.extAttr.resistRate = 1f;
@@ -15,7 +15,7 @@ public class TempleSkillFire : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -1f;
 		hero.RefreshAttr(attr, true);

@@ -7,7 +7,7 @@ public class TempleSkillFrost : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// Shares resistRate with the other resist buffs and is balanced by the -1 below.
 		attr.extAttr.resistRate = 1f;
@@ -15,7 +15,7 @@ public class TempleSkillFrost : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -1f;
 		hero.RefreshAttr(attr, true);

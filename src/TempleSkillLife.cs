@@ -6,7 +6,7 @@ public class TempleSkillLife : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		// This is a one-time restore, so there is nothing to revert in DisableEffect.
 		hero.ResumeBloodPropValue();
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_life"), 3f);

@@ -7,7 +7,7 @@ public class TempleSkillMagic : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		// This is a one-time restore, so there is nothing to revert in DisableEffect.
 		hero.ResumeManaPropValue();
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_magic"), 3f);

@@ -7,7 +7,7 @@ public class TempleSkillMoney : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// Kept balanced by the -1 in DisableEffect.
 		attr.extAttr.coinRate = 1f;
@@ -16,7 +16,7 @@ public class TempleSkillMoney : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.coinRate = -1f;
 		hero.RefreshAttr(attr, true);

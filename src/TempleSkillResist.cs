@@ -7,7 +7,7 @@ public class TempleSkillResist : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// Half of the other resist buffs; DisableEffect must subtract the same 0.5.
 		attr.extAttr.resistRate = 0.5f;
@@ -16,7 +16,7 @@ public class TempleSkillResist : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -0.5f;
 		hero.RefreshAttr(attr, true);

@@ -7,7 +7,7 @@ public class TempleSkillRune : TempleSkillBase
 	}
 	public override void SetEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		// Adds 100 to mf and DisableEffect subtracts the same 100.
 		attr.extAttr.mf = 100;
@@ -16,7 +16,7 @@ public class TempleSkillRune : TempleSkillBase
 	}
 	public override void DisableEffect ()
 	{
-		Hero hero = (Hero)owner;
+		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.mf = -100;
 		hero.RefreshAttr(attr, true);

@@ -36,7 +36,7 @@ public class TerrainAttribute : DbObjectBase<TerrainAttribute>
     // 加载所有Terrain
     public static Dictionary<TerrainType, TerrainAttribute> GetTerrainMap()
     {
-        var lst = DbObjectBase<TerrainAttribute>.List(false);
+        var lst = DbObjectBase<TerrainAttribute>.getClassArray(false);
         var map = new Dictionary<TerrainType, TerrainAttribute>();
         if (lst != null)
         {

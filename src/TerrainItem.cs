@@ -19,7 +19,7 @@ class TerrainItem : GridBase
 
     public override void OnRightClick()
     {
-        CommonTooltip.Instance.ShowBattleItem(true, Localization.Get("bt_terrain"), Localization.Get("bt_terrain_detail"), sprite.atlas, sprite.spriteName);
+        CommonTooltip.Instance.ShowBattleItem(true, Localization.Get("bt_terrain"), Localization.Get("bt_terrain_detail"), sprite.atlas, sprite.spriteName, null, null, false);
     }
 
     protected override void Start()

@@ -38,7 +38,7 @@ public class TileGrid : GridBase
 
         // Positions in GameData.ps that have no tile object are skipped, so the result can be
         // shorter than the list, or empty.
-        foreach(Vector2 v in GameData.ps)
+        foreach(Vector2 v in GameData.usableGridList)
         {
             TileGrid tile = TileGrid.FindTileGrid(v);
 

@@ -76,7 +76,7 @@ public class TombStone : GridBase
         if (hero != null && BackpackSlot.IsEquipExist(equip) && !hero.awu(equip))
         {
             //特殊处理,保持Id不变
-            int userEquipId = EquipDatabase.nh(hero.userHeroId,equip);
+            int userEquipId = EquipDatabase.AddItem(hero.userHeroId,equip);
 
             equip.userEquipId = userEquipId;
             equip.owner = hero;

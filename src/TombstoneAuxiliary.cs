@@ -23,7 +23,7 @@ public class TombstoneAuxiliary : AuxiliaryBase
 		if (!isUsed) {
 			isUsed = true;
 			// Even odds of raising the magic level cap by 2 or applying a curse effect of -2.
-			if (CommonUtils.GetRandom (0.5f)) {
+			if (CommonUtils.IsHit (0.5f)) {
 				MagicBltUI.IncMaxLvl (2);
 			} else {
 				CurseAffix.SetEffect (-2);

@@ -13,11 +13,11 @@ public class TransferExSkill : PropSkillBase
 	/// </summary>
 	public override bool CheckIsTrigger (ref string tips)
 	{
-		List<Monster> monsters = GameData.SurroundMonsters();
+		List<Monster> monsters = GameData.GetMonsterListWithoutPetrochemical();
 		if (!base.CheckIsTrigger(ref tips)) {
 			return false;
 		}
-		if (GameData.Boss) {
+		if (GameData.isBossRound) {
 			tips = Localization.Get("ppc_boss");
 			return false;
 		}
@@ -25,7 +25,7 @@ public class TransferExSkill : PropSkillBase
 			tips = Localization.Get("ppc_no_monster");
 			return false;
 		}
-		if (monsters.Count >= GameData.PropPositions.Count) {
+		if (monsters.Count >= GameData.usableGridList.Count) {
 			tips = Localization.Get("ppc_transfer_prop");
 			return false;
 		}
@@ -34,30 +34,30 @@ public class TransferExSkill : PropSkillBase
 	public override bool DoWork ()
 	{
 		base.DoWork ();
-		List<Monster> monsters = GameData.SurroundMonsters();
+		List<Monster> monsters = GameData.GetMonsterListWithoutPetrochemical();
 		// Each move takes one free position and gives back the monster's old one, so the free
 		// count stays the same.
 		foreach(Monster m in monsters) {
-			if (m != null && m.state != ActorState.eDied && !GameData.Boss) {
-				int index = Random.Range(0, GameData.PropPositions.Count);
-				Vector2 matrixPos = GameData.PropPositions[index];
-				GameData.PropPositions.Remove(matrixPos);
-				GameData.PropPositions.Add(m.MatrixPos);
+			if (m != null && m.state != ActorState.eDied && !GameData.isBossRound) {
+				int index = Random.Range(0, GameData.usableGridList.Count);
+				Vector2 matrixPos = GameData.usableGridList[index];
+				GameData.usableGridList.Remove(matrixPos);
+				GameData.usableGridList.Add(m.MatrixPos);
 				// The name uses the destination coordinates before MatrixPos is updated, e.g.
 				// (3,12) gives "monster_312".
 				m.gameObject.name = "monster_"+((int)matrixPos.x)+((int)matrixPos.y);
 				// The old cell is marked before the move and the new cell after it, so both sides
 				// are updated.
-				GridWork.MarkMaskGrid((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, false, false);
+				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, false, false);
 				SkillFxManager.GenerateTransferStart(m.transform.localPosition);
 				m.MatrixPos = matrixPos;
 				m.FitPosition();
-				GridWork.MarkMaskGrid((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
+				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
 				SkillFxManager.GenerateTransferEnd(m.transform.localPosition);
 			}
 		}
 		// Marks are cleared once, after all monsters have moved.
-		GridWork.ClearMarkGrids();
+		GridWork.CheckNeedUpdateGrids();
 		return true;
 	}
 }

@@ -7,7 +7,7 @@ public class TransferPalaceFx : FxWorkBase
         base.EndWork();
         NGUITools.Destroy(gameObject);
 
-        int curLevel = GameData.bah();
+        int curLevel = GameData.GetCurrentTask();
         int enderLevel = 4 + curLevel;
 
         // Caps the jump at milestone floors 20 and 50, e.g. floor 18 goes to 20, not 22.
@@ -21,6 +21,6 @@ public class TransferPalaceFx : FxWorkBase
         }
 
 
-        DiabloScene.xl(enderLevel);
+        DiabloScene.StartRandomDungeon(enderLevel);
     }
 }

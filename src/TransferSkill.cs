@@ -12,7 +12,7 @@ public class TransferSkill : PropSkillBase
 		if (!base.CheckIsTrigger(ref tips)) {
 			return false;
 		}
-		if (GameData.Boss) {
+		if (GameData.isBossRound) {
 			tips = Localization.Get("ppc_boss");
 			return false;
 		}
@@ -25,23 +25,23 @@ public class TransferSkill : PropSkillBase
 			Monster m = (Monster)target;
 			if (m.monsterLvlType != MonsterLevelType.eBoss) {
 				// A boss target is never moved; it falls through to return false.
-				int index = Random.Range(0, GameData.PropPositions.Count);
-				Vector2 matrixPos = GameData.PropPositions[index];
-				GameData.PropPositions.Remove(matrixPos);
-				GameData.PropPositions.Add(m.MatrixPos);
+				int index = Random.Range(0, GameData.usableGridList.Count);
+				Vector2 matrixPos = GameData.usableGridList[index];
+				GameData.usableGridList.Remove(matrixPos);
+				GameData.usableGridList.Add(m.MatrixPos);
 				m.gameObject.name = "monster_"+((int)matrixPos.x)+((int)matrixPos.y);
 				// The old cell is marked while MatrixPos still holds the old position.
-				GridWork.MarkMaskGrid((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, false, false);
+				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, false, false);
 				SkillFxManager.GenerateTransferStart(m.transform.localPosition);
 				m.MatrixPos = matrixPos;
 				m.FitPosition();
 				SkillFxManager.GenerateTransferEnd(m.transform.localPosition);
-				GridWork.MarkMaskGrid((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
+				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
 				return true;
 			}
 		}
 		// Reached only when nothing was moved; the successful path returns before this point.
-		GridWork.ClearMarkGrids();
+		GridWork.CheckNeedUpdateGrids();
 		return false;
 	}
 }

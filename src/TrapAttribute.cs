@@ -36,14 +36,14 @@ public class TrapAttribute : DbObjectBase<TrapAttribute>
     // 加载所有Trap
     public static Dictionary<TrapType, TrapAttribute> GetTrapMap()
     {
-        var lst = DbObjectBase<TrapAttribute>.List(false);
+        var lst = DbObjectBase<TrapAttribute>.getClassArray(false);
         var map = new Dictionary<TrapType, TrapAttribute>();
         if(lst != null)
         {
             foreach (TrapAttribute attr in lst)
             {
                 // 本地化
-                if (!GameData.EN)
+                if (!GameData.forceChinese)
                 {
                     attr.name = attr.nameEn;
                     attr.detail = attr.detailEn;

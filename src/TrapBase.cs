@@ -25,14 +25,14 @@ public class TrapBase : GridBase
         // fail.
         if (type != 0)
         {
-            trapAttr = GameData.rm[type];
+            trapAttr = GameData.trapMap[type];
         }
 
         // The statistics below count only when the hero is alive at trigger time, so traps set off
         // after death do not change the score.
         UpdateGrids(false, false, false);
 
-        GameData.sm(trapSprite.atlas, trapSprite.spriteName);
+        GameData.SetHeroDieOfTrap(trapSprite.atlas, trapSprite.spriteName);
 
         //玩家触发陷阱
         if (Hero.awb().state != ActorState.eDied)
@@ -40,7 +40,7 @@ public class TrapBase : GridBase
             //统计
             DataStatistics.data.trapCounts++;
             // Each trap triggered lowers the trap score by twice the value from bah().
-            DataStatistics.data.trapScores += -2 * GameData.bah();
+            DataStatistics.data.trapScores += -2 * GameData.GetCurrentTask();
         }
     }
 

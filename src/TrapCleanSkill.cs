@@ -18,8 +18,8 @@ public class TrapCleanSkill : PropSkillBase
 	/// Clears at most count traps in list order; a count of zero or less clears none.
 	/// </summary>
 	public static void CleanTraps(int count) {
-		List<MaskGrid> list = GridWork.GetMaskGridsByBindType(MaskGridBindType.eTrap);
-		if(CommonUtils.HasItem(list)) {
+		List<MaskGrid> list = GridWork.GetCatcheMaskGrids(MaskGridBindType.eTrap);
+		if(CommonUtils.IsNotEmpty(list)) {
 			MaskGrid grid;
 			for(int i = 0; i < list.Count; i++) {
 				if(i >= count) break;
@@ -28,7 +28,7 @@ public class TrapCleanSkill : PropSkillBase
 				grid.bindObject = null;
 				grid.bindType = MaskGridBindType.eUnknow;
 				grid.gameObject.SetActive(false);
-				MaskControl.instance.OpenGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y);
+				MaskControl.instance.OpenGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y, new Vector2[] { });
 				SkillFxManager.GenerateTrapClean(grid.transform.localPosition);
 				InteractivePool.GenerateTerrain(grid.MatrixPos, TerrainType.eChasm, true);
 			}

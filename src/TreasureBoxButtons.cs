@@ -10,7 +10,7 @@ public class TreasureBoxButtons : MonoBehaviour
     {
         Debug.Log("click grid item");
 
-        Hero hero = Hero.GetHero();
+        Hero hero = Hero.GetInstance();
         if (type == 0)
         {
             //判断该装备是否要穿
@@ -23,7 +23,7 @@ public class TreasureBoxButtons : MonoBehaviour
             else if (hero.itemList.Contains(null))
             {
                 //先创建装备实例，并加入玩家装备列表;
-                int equipID = EquipDatabase.InsertEquip(hero.userHeroId, equipAttr);
+                int equipID = EquipDatabase.AddItem(hero.userHeroId, equipAttr);
                 equipAttr.userEquipId = equipID;
                 equipAttr.owner = hero;
                 hero.AddItem(equipAttr);
@@ -52,7 +52,7 @@ public class TreasureBoxButtons : MonoBehaviour
             Singleton2Mono<AudioManager>.GetInstance().PlayWearing();
         }
 
-        GameData.userProperty.Update(null, null);//保存;
+        GameData.curUserProp.updateInstanceMy(null, null);//保存;
 
         if(alertView.mTreasureBoxScript.attr.equipList.Count == 0 
             && alertView.mTreasureBoxScript.attr.coinNum == 0 

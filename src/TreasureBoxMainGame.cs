@@ -51,9 +51,9 @@ public class TreasureBoxMainGame : GridBase
 
             // The position is recorded once so TileGrid.GetUsableTileGridList can find the tile
             // under the coins later.
-            if(GameData.ps.IndexOf(MatrixPos) == -1)
+            if(GameData.usableGridList.IndexOf(MatrixPos) == -1)
             {
-                GameData.ps.Add(MatrixPos);
+                GameData.usableGridList.Add(MatrixPos);
             }
         }
         else
@@ -62,11 +62,11 @@ public class TreasureBoxMainGame : GridBase
              
             if (attr.isAdvanceBox == true)
             {
-                obj = Resources.Load(GameData.st("gold_box_ani")) as GameObject;
+                obj = Resources.Load(GameData.GetAnimationStr("gold_box_ani")) as GameObject;
             }
             else
             {
-                obj = Resources.Load(GameData.st("box_ani")) as GameObject;
+                obj = Resources.Load(GameData.GetAnimationStr("box_ani")) as GameObject;
             }
 
             //宝箱动画
@@ -111,7 +111,7 @@ public class TreasureBoxMainGame : GridBase
             {
                 NGUITools.Destroy(gameObject);
 
-                if(GameData.re == true)
+                if(GameData.isKilledBoss == true)
                 {
                     treasureBox.SetActive(false);
                 }

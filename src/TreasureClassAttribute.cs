@@ -24,7 +24,7 @@ public class TCItem : DbObjectBase<TCItem>
     {
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("tc_id", "=", tcId.ToString()));
-        List<TCItem> result = ReadList(where);
+        List<TCItem> result = get_ClassWithSelectCondition(where);
 
         // Always returns a list, empty when the read returns null, so callers can iterate without
         // a null check.
@@ -85,14 +85,14 @@ public class TreasureClassAttribute : DbObjectBase<TreasureClassAttribute>
     /// </summary>
     public static TreasureClassAttribute GetTcById(int id)
     {
-        TreasureClassAttribute attr = ReadSingle(id);
+        TreasureClassAttribute attr = getClassWithId(id);
         if (attr != null)
         {
             attr.itemList = TCItem.GetItemListByTcId(attr.id);
 
             // The English columns overwrite the default ones, so later readers only ever use
             // tcName and tcDetail.
-            if (!GameData.isChinese)
+            if (!GameData.forceChinese)
             {
                 attr.tcName = attr.tcNameEn;
                 attr.tcDetail = attr.tcDetailEn;

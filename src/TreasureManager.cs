@@ -45,7 +45,7 @@ public class TreasureManager : MonoBehaviour {
             dropMagicNums = 0; 
         } 
          
-        TreasureClassAttribute tc = DataFactory.GetTreasureClassTable(tcId); 
+        TreasureClassAttribute tc = DataFactory.GetTreasureClassById(tcId); 
         if(tc != null) { 
             // A sub-table inherits the parent's pick count and quality modifiers, overwriting its
             // own values on the shared table object.
@@ -177,7 +177,7 @@ public class TreasureManager : MonoBehaviour {
     /// <returns>成功生成返回true， 否则返回false</returns> 
     protected static bool DropEquip(TreasureClassAttribute tc, TCItem tcItem, int monLevel, TreasureBoxAttr boxAttr) { 
         // Deep clone so quality and affix changes do not alter the shared equipment table entry.
-        EquipAttribute equipInfo = (EquipAttribute)((EquipAttribute)(GameData.equipTable[tcItem.itemId])).DeepClone();
+        EquipAttribute equipInfo = (EquipAttribute)((EquipAttribute)(GameData.equipTypeMap[tcItem.itemId])).DeepClone();
         
         equipInfo.minDEF = equipInfo.maxDEF = equipInfo.GetDEF();
          
@@ -198,7 +198,7 @@ public class TreasureManager : MonoBehaviour {
         float magicBase = baseMagic * (1 - tc.magicBase / 1024f); 
 
         //计算随机性
-        Hero hero = Hero.Get();
+        Hero hero = Hero.GetInstance();
         float standardDev = 0;
         float qualityStandardDev = 0;
 
@@ -232,7 +232,7 @@ public class TreasureManager : MonoBehaviour {
         // it falls back to rare, which bypasses both the rare duplicate check and the
         // one-rare-per-pass limit.
         if(uniqueBase < 128 && !dropEquipRecordList.Contains(uniqueKeyStr)) {
-            EquipAttribute cacheAttr = EquipDatabase.GetEquipData(equipInfo.id);
+            EquipAttribute cacheAttr = EquipBaseAttribute.GetEquipAttributeById(equipInfo.id);
             //只有当前怪物等级大于武器限制等级才能掉落下一级品质
             if(monLevel > cacheAttr.qualityLevel) {
                 // The database entry itself is used rather than the clone, and its preset affixes
@@ -267,10 +267,10 @@ public class TreasureManager : MonoBehaviour {
         } 
          
         if(flag) {
-            // Magic-attack equipment without an element gets one from eIce through eKungfu
+            // Magic-attack equipment without an element gets one from eFire through eThunder
             // inclusive; int Random.Range excludes its max, hence +1.
-            if(equipInfo.attackMode == AttackMode.eMagicAttack && equipInfo.magicType == MagicType.eNone) {
-                equipInfo.magicType = (MagicType )UnityEngine.Random.Range((int)MagicType.eIce, ((int)MagicType.eKungfu) + 1);
+            if(equipInfo.attackMode == AttackMode.eMagicAttack && equipInfo.magicType == MagicType.eUnknow) {
+                equipInfo.magicType = (MagicType )UnityEngine.Random.Range((int)MagicType.eFire, ((int)MagicType.eThunder) + 1);
             }
             
             boxAttr.equipList.Add(equipInfo);
@@ -317,8 +317,8 @@ public class TreasureManager : MonoBehaviour {
 
         aveLvl = aveLvl > maxLvlRight ? maxLvlRight : aveLvl;
         // 获取随机出的词缀列表
-        List<EquipPrefixAttribute> prefixList = EquipDatabase.GetRandomPrefixList(aveLvl, equipInfo);
-        List<EquipSuffixAttribute> suffixList = EquipDatabase.GetRandomSuffixList(aveLvl, equipInfo);
+        List<EquipPrefixAttribute> prefixList = EquipDatabase.GetPrefixListFromTempleteFor(aveLvl, equipInfo);
+        List<EquipSuffixAttribute> suffixList = EquipDatabase.GetSuffixListFromTempleteFor(aveLvl, equipInfo);
         // 如果是魔法，随机选择词缀
         if (equipInfo.quality == EquipQuality.eMagic) {
             SetEquipMagicName(ref equipInfo, prefixList, suffixList);
@@ -541,8 +541,8 @@ public class TreasureManager : MonoBehaviour {
             CalculateEquipName(ref attr, monLevel);
         }
         
-        if (attr.attackMode == AttackMode.eMagicAttack && attr.magicType == MagicType.eNone) {
-            attr.magicType = (MagicType)UnityEngine.Random.Range((int)MagicType.eIce, ((int)MagicType.eKungfu) + 1);
+        if (attr.attackMode == AttackMode.eMagicAttack && attr.magicType == MagicType.eUnknow) {
+            attr.magicType = (MagicType)UnityEngine.Random.Range((int)MagicType.eFire, ((int)MagicType.eThunder) + 1);
         }
     }
 
@@ -552,11 +552,11 @@ public class TreasureManager : MonoBehaviour {
     /// <param name="quality"></param>
     public static List<EquipAttribute> GetAllEquipList(EquipQuality quality) {
         List<EquipAttribute> equipList = new List<EquipAttribute>();
-        foreach (EquipAttribute tmpAttr in GameData.equipSetList) {
+        foreach (EquipAttribute tmpAttr in GameData.curEquipList) {
             // Clone each set entry so quality conversion does not alter GameData.equipSetList.
             EquipAttribute newAttr = (EquipAttribute)tmpAttr.DeepClone();
             // Reads sceneMonsterAttribute without a null check, unlike GetRandomList.
-            TurnToEquipByQuality(ref newAttr, quality, GameData.sceneMonsterAttribute.maxLvl);
+            TurnToEquipByQuality(ref newAttr, quality, GameData.curSceneMonster.maxLvl);
 
             equipList.Add(newAttr);
         }
@@ -573,12 +573,12 @@ public class TreasureManager : MonoBehaviour {
         List<EquipAttribute> retList = new List<EquipAttribute>();
         // Level 2 is used when no scene monster attribute has been set.
         int tmpMin = 2;
-        if(GameData.sceneMonsterAttribute!=null)
+        if(GameData.curSceneMonster!=null)
         {
-            tmpMin = GameData.sceneMonsterAttribute.maxLvl;
+            tmpMin = GameData.curSceneMonster.maxLvl;
         }
         List<EquipAttribute> allList = new List<EquipAttribute>();
-        allList.AddRange(GameData.equipSetList);
+        allList.AddRange(GameData.curEquipList);
         // Randomly removing count-quantity entries leaves quantity survivors in their original
         // order; if quantity is at least the count, all are kept.
         int tmpQuan = allList.Count - quantity;

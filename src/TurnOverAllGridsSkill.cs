@@ -13,7 +13,7 @@ public class TurnOverAllGridsSkill : PropSkillBase
 			return false;
 		}
 		// Refused when there are no empty grids left to turn over.
-		if (GameData.EmptyGrids.Count <= 0) {
+		if (GameData.usableGridList.Count <= 0) {
 			tips = Localization.Get("ppc_turnover_all");
 			return false;
 		}

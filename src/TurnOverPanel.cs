@@ -91,7 +91,7 @@ public class TurnOverPanel : MonoBehaviour {
 		}
 
 		//实例化所有单位
-		GameObject cardModel = Resources.Load(GameData.GetModelResourcePath("turnover_card")) as GameObject;
+		GameObject cardModel = Resources.Load(GameData.GetScriptLocation("turnover_card")) as GameObject;
 		for(int i = 0; i < temNameList.Count; i++) {
 			if (temNameList [i] == null) {
 				continue;
@@ -134,8 +134,8 @@ public class TurnOverPanel : MonoBehaviour {
 		if(completePair == pair) {
 			started = false;
 			CommonTooltip.Instance.ShowToast(string.Format(Localization.Localize("at_complete_turn_game"), rewardCoins), 3);
-			GameData.userProperty.goldCoins += rewardCoins;
-			GameData.userProperty.ToDb(null, null);
+			GameData.curUserProp.goldCoins += rewardCoins;
+			GameData.curUserProp.updateInstanceMy(null, null);
 			ClosePanel();
 		}
 	}

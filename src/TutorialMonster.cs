@@ -21,7 +21,7 @@ public class TutorialMonster : Monster {
 	{
 		base.OnLeftClick ();
 		// Flag cleared first, so only the first click in a tutorial scene advances the step.
-		if(GameData.gameSceneType == SceneType.eTutorial && addTutorialIndexWhenClose) {
+		if(GameData.curSceneType == SceneType.eTutorial && addTutorialIndexWhenClose) {
 			addTutorialIndexWhenClose = false;
 			TutorialTip.GetInstance().TutorialStepIndex++;
 		}

@@ -20,13 +20,13 @@ public class TutorialPortal : GridBase {
 		// The first click spends a key to unlock, the next click advances the tutorial; without a
 		// key it stays locked.
 		if(isLocked) {
-			if(GameData.equipKeyAmount <= 0) {
+			if(GameData.KeyCount <= 0) {
 				Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_not_enough_key"), 3);
 				return;
 			}
 
-			GameData.equipKeyAmount--;
+			GameData.KeyCount--;
 			normalDoorAni.enabled = true;
 			SkillFxManager.PlayUnlockPortalFx(transform.localPosition);
 			isLocked = false;

@@ -16,10 +16,10 @@ public class TutorialScene : SceneBase<TutorialScene> {
 		base.Start();
 
 		// Set first; tutorial objects check this scene type before advancing steps.
-		GameData.gameSceneType = SceneType.eTutorial;
+		GameData.curSceneType = SceneType.eTutorial;
 
 		//重置地图
-		GameMacro.SetMapMaxIndex(5,5);
+		GameMacro.SetGridSize(5,5);
 
 		CommonTooltip.Instance.ClearAll();
 
@@ -31,18 +31,18 @@ public class TutorialScene : SceneBase<TutorialScene> {
 
 		MaskControl.instance.Reset();
 		entryMask.gridState = GridState.eUnblock;
-		entryMask.Init();
+		entryMask.ChangeGameStateForBlockGrid(entryMask.gridState);
 
-		GameData.InitScene();
+		GameData.InitIsSkullInfo();
 
 		// Fresh scene settings with table ids of 1; maxLvl is left at its default.
-		GameData.sceneMonsterAttribute = new SceneMonsterAttribute();
-		GameData.sceneMonsterAttribute.tcId = 1;
-		GameData.sceneMonsterAttribute.eliteTcId = 1;
-		GameData.sceneMonsterAttribute.rsId = 1;
+		GameData.curSceneMonster = new SceneMonsterAttribute();
+		GameData.curSceneMonster.tcId = 1;
+		GameData.curSceneMonster.eliteTcId = 1;
+		GameData.curSceneMonster.rsId = 1;
 
 		PropUIManager.InitPropsPanel();
-		PropUIManager.AddProp(DbObjectBase<PropAttribute>.LoadById(13, false), 0);
+		PropUIManager.AddProp(DbObjectBase<PropAttribute>.getClassWithId(13, false), 0);
 		MagicBltUI.IncreaseValToMax();
 		// Lets the tutorial battle item advance the step again in this run.
 		TutorialBattleItem.isFirstShow = true;

@@ -144,7 +144,7 @@ public class TutorialTip : MonoBehaviour
 
     public void OnTutorialOverBtnClick()
     {
-        if (GameData.avm)
+        if (GameData.isGuideFinished)
         {
             BackpackInit.Instance.Close(false);
             Loading.QuitAll();
@@ -155,14 +155,14 @@ public class TutorialTip : MonoBehaviour
             Hero.ho(false);
             MainScene.MainSceneHeroDataInit();
             DiabloScene.isFirstEnterScene = true;
-            int heroID = HeroDatabase.nl(GameData.pa);
-            HeroAttrClone attr = HeroDatabase.azk(heroID);
-            DataFactory.ayk();
-            HeroDatabase.nl(attr);
+            int heroID = HeroDatabase.GetCurrentActiveHeroId(GameData.uuid);
+            HeroAttrClone attr = HeroDatabase.GetHeroWithHeroId(heroID);
+            DataFactory.ResetProps();
+            HeroDatabase.AddHero(attr);
             // Marked before the scene change so a later tutorial exit takes the short path.
-            GameData.avm = true;
-            GameData.qy = SceneType.eMain;
-            DiabloScene.xl(1);
+            GameData.isGuideFinished = true;
+            GameData.curSceneType = SceneType.eMain;
+            DiabloScene.StartRandomDungeon(1);
         }
     }
 
@@ -194,7 +194,7 @@ public class TutorialTip : MonoBehaviour
     public void OnFirstMaskClick()
     {
         // Clicks the mask grid cell at (1, 4) on the user's behalf, then advances one step.
-        MaskGrid mask = MaskGrid.bbo(1, 4);
+        MaskGrid mask = MaskGrid.GetMaskGridAtPos(1, 4);
         mask.OnLeftClick();
         OnNextBtnClick();
     }

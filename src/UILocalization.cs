@@ -7,7 +7,7 @@ public class UILocalization : MonoBehaviour {
     /// Uses Chinese text when GameData.isUseChina is set, otherwise English.
     /// </summary>
     void Awake() {
-        if (GameData.isUseChina) {
+        if (GameData.forceChinese) {
             DoRestore(GetDataPath(UILocalizationType.eChinese, true));
         } else {
             DoRestore(GetDataPath(UILocalizationType.eEnglish, true));

@@ -13,8 +13,15 @@ public class UserDatabase : DbObjectBase<UserDatabase>
 		return JalravikUserAttribute.Login(username, password);
 	}
 
+    // Saves the user's property row (gold and token coins) held in GameData.curUserProp.
+    public static void SaveDatabase() {
+        if (GameData.curUserProp != null) {
+            GameData.curUserProp.updateInstanceMy(null, null);
+        }
+    }
+
     public static void Logout() {
         // Logging out drops the user table, so the stored login is gone until the next login.
-        DbManager.Instance.DropTableUser();
+        DbManager.GetInstance().DropTableUser();
     }
 }

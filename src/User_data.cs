@@ -15,7 +15,7 @@ public class UserActiveHeroAttribute : DbObjectBase<UserActiveHeroAttribute>
     /// </summary>
     public static bool ResetUserActiveHero()
     {
-        return UpdateUserActiveHero(GameData.userId, 5);
+        return UpdateUserActiveHero(GameData.uuid, 5);
     }
 
     /// <summary>
@@ -25,7 +25,7 @@ public class UserActiveHeroAttribute : DbObjectBase<UserActiveHeroAttribute>
     {
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("jalravik_id", "=", jalravikId));
-        var result = ReadList(where);
+        var result = get_ClassWithSelectCondition(where);
         if (result != null)
         {
             if (result.Count > 0)
@@ -48,7 +48,7 @@ public class UserActiveHeroAttribute : DbObjectBase<UserActiveHeroAttribute>
         List<CoupleItem> whereList = new List<CoupleItem>();
         whereList.Add(new CoupleItem("jalravik_id", userId));
 
-        return Update(null, setList, whereList);
+        return updateInstance(null, setList, whereList);
     }
 }
 
@@ -79,7 +79,7 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
     {
         int tempId = hero.id;
         FieldInfo[] allFields = hero.GetType().GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance);
-        CommonUtils.CopyAttrContent(allFields, null, hero, this);
+        CommonUtils.CopyFields(allFields, null, hero, this);
         hero.userHeroId = id;
         hero.id = tempId;
     }
@@ -92,7 +92,7 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
     {
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("user_id", "=", userId.ToString()));
-        List<UserHeroAttribute> result = ReadList(where);
+        List<UserHeroAttribute> result = get_ClassWithSelectCondition(where);
         List<HeroAttrClone> newResult = new List<HeroAttrClone>();
         if (result != null)
         {
@@ -118,7 +118,7 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("user_id", "=", userId.ToString()));
         where.Add(new TripleItem("base_hero_id", "=", activeHeroId.ToString()));
-        List<UserHeroAttribute> result = ReadList(where);
+        List<UserHeroAttribute> result = get_ClassWithSelectCondition(where);
 
         if (result != null)
         {
@@ -143,16 +143,16 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
     {
         UserHeroAttribute heroAttr = new UserHeroAttribute();
         FieldInfo[] allFields = heroAttr.GetType().GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance);
-        CommonUtils.CopyAttrContent(allFields, null, heroAttr, hero);
+        CommonUtils.CopyFields(allFields, null, heroAttr, hero);
         heroAttr.userId = userId;
         heroAttr.baseHeroId = hero.id;
 
         int newRowId = 0;
-        if(heroAttr.Add())
+        if(heroAttr.updateInstance())
         {
             // last_insert_rowid belongs to the connection, so it must be read straight after Add,
             // before any other insert.
-            var result = ReadCustom("SELECT last_insert_rowid() as id FROM " + TableName());
+            var result = get_ClassWithSelectSql("SELECT last_insert_rowid() as id FROM " + get_tableName());
             if (result != null)
             {
                 if (result.Count > 0)
@@ -186,7 +186,7 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
         userHero.mf = hero.aux.extAttr.mf;
         userHero.storageSlotNums = hero.storageSlotNums;
 
-        return userHero.Update(null, null);
+        return userHero.updateInstanceMy(null, null);
     }
 }
 
@@ -219,7 +219,7 @@ public class UserHeroEquipAttribute : DbObjectBase<UserHeroEquipAttribute>
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("user_hero_id", "=", userHeroId.ToString()));
 
-        List<UserHeroEquipAttribute> result = ReadList(where);
+        List<UserHeroEquipAttribute> result = get_ClassWithSelectCondition(where);
 
         List<EquipAttribute> newResult = new List<EquipAttribute>();
         if(result != null)
@@ -251,16 +251,16 @@ public class UserHeroEquipAttribute : DbObjectBase<UserHeroEquipAttribute>
     {
         UserHeroEquipAttribute equipAttr = new UserHeroEquipAttribute();
         FieldInfo[] allFields = equipAttr.GetType().GetFields(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance);
-        CommonUtils.CopyAttrContent(allFields, null, equipAttr, equip);
+        CommonUtils.CopyFields(allFields, null, equipAttr, equip);
         equipAttr.userHeroId = userHeroId;
         equipAttr.equipId = equip.id;
         // Only maxDEF is stored; on load it becomes both bounds.
         equipAttr.def = equip.maxDEF;
 
         int newRowId = 0;
-        if (equipAttr.Add())
+        if (equipAttr.updateInstance())
         {
-            var result = ReadCustom("SELECT last_insert_rowid() as id FROM user_hero_equip");
+            var result = get_ClassWithSelectSql("SELECT last_insert_rowid() as id FROM user_hero_equip");
             if (result != null)
             {
                 if (result.Count > 0)
@@ -291,9 +291,9 @@ public class UserPlayInfoAttribute : DbObjectBase<UserPlayInfoAttribute>
     {
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("user_id", "=", userId));
-        List<UserPlayInfoAttribute> result = ReadList(where);
+        List<UserPlayInfoAttribute> result = get_ClassWithSelectCondition(where);
         // Only the first row is used.
-        if(CommonUtils.IsValidRef(result))
+        if(CommonUtils.IsNotEmpty(result))
         {
             UserPlayInfoAttribute item = result[0];
 
@@ -318,7 +318,7 @@ public class UserPlayInfoAttribute : DbObjectBase<UserPlayInfoAttribute>
         setList.Add(new CoupleItem("current_level", curLvl.ToString()));
         List<CoupleItem> whereList = new List<CoupleItem>();
         whereList.Add(new CoupleItem("user_id", userId));
-        return Update(null, setList, whereList);
+        return updateInstance(null, setList, whereList);
     }
 
     public static bool UpdateCurrentArenaLvl(string userId, int curLvl)
@@ -329,7 +329,7 @@ public class UserPlayInfoAttribute : DbObjectBase<UserPlayInfoAttribute>
         List<CoupleItem> whereList = new List<CoupleItem>();
         whereList.Add(new CoupleItem("user_id", userId));
 
-        return Update(null, setList, whereList);
+        return updateInstance(null, setList, whereList);
     }
 }
 
@@ -354,7 +354,7 @@ public class UserPropertyAttribute : DbObjectBase<UserPropertyAttribute>
     {
         List<TripleItem> where = new List<TripleItem>();
         where.Add(new TripleItem("user_id", "=", jalravikId));
-        var result = ReadList(where);
+        var result = get_ClassWithSelectCondition(where);
         if (result != null)
         {
             if (result.Count > 0)
@@ -376,9 +376,9 @@ public class UserPropertyAttribute : DbObjectBase<UserPropertyAttribute>
         setList.Add(new CoupleItem("gold_coins", goldCoins.ToString()));
 
         List<CoupleItem> whereList = new List<CoupleItem>();
-        whereList.Add(new CoupleItem("user_id", GameData.userId));
+        whereList.Add(new CoupleItem("user_id", GameData.uuid));
 
-        return Update(null, setList, whereList);
+        return updateInstance(null, setList, whereList);
     }
 }
 
@@ -398,8 +398,8 @@ public class UserStarsAttribute : DbObjectBase<UserStarsAttribute>
     public static List<UserStarsAttribute> GetByUserId(string userId)
     {
         List<TripleItem> where = new List<TripleItem>();
-        where.Add(new TripleItem("user_id", "=", GameData.userId));
-        var result = ReadList(where);
+        where.Add(new TripleItem("user_id", "=", GameData.uuid));
+        var result = get_ClassWithSelectCondition(where);
         if (result != null)
         {
             if (result.Count > 0)
@@ -424,8 +424,8 @@ public class UserStarsAttribute : DbObjectBase<UserStarsAttribute>
 
         List<CoupleItem> setList = new List<CoupleItem>();
         setList.Add(new CoupleItem("star_nums", starNums.ToString()));
-        base.Update(setList, null);
-        RuneStoneManager.InitRunestoneAttribute();
+        base.updateInstanceMy(setList, null);
+        RuneStoneManager.CheckHasSpecialStar();
     }
 
     public static UserStarsAttribute GetStarAttrByType(List<UserStarsAttribute> list, SceneStarType mainType, SceneStarSubType subType)
@@ -483,15 +483,15 @@ public class UserStarsAttribute : DbObjectBase<UserStarsAttribute>
     public static int GetAllStarNums()
     {
         return
-            GetStarNumsByMainType(GameData.userStarsInfo, SceneStarType.eCopper) +
-            GetStarNumsByMainType(GameData.userStarsInfo, SceneStarType.eSilver) +
-            GetStarNumsByMainType(GameData.userStarsInfo, SceneStarType.eGold);
+            GetStarNumsByMainType(GameData.userStarsList, SceneStarType.eCopper) +
+            GetStarNumsByMainType(GameData.userStarsList, SceneStarType.eSilver) +
+            GetStarNumsByMainType(GameData.userStarsList, SceneStarType.eGold);
     }
 
     public static bool UpdateStarNumsEx(SceneStarType mainType, SceneStarSubType subType, int nums)
     {
         List<CoupleItem> whereList = new List<CoupleItem>();
-        whereList.Add(new CoupleItem("user_id", GameData.userId));
+        whereList.Add(new CoupleItem("user_id", GameData.uuid));
         whereList.Add(new CoupleItem("star_main_type", mainType.ToString()));
         whereList.Add(new CoupleItem("star_sub_type", subType.ToString()));
 
@@ -503,7 +503,7 @@ public class UserStarsAttribute : DbObjectBase<UserStarsAttribute>
         List<CoupleItem> updateList = new List<CoupleItem>();
         updateList.Add(new CoupleItem("star_nums", nums.ToString()));
 
-        return Update(null, updateList, whereList);
+        return updateInstance(null, updateList, whereList);
     }
 
     /// <summary>
@@ -519,14 +519,14 @@ public class UserStarsAttribute : DbObjectBase<UserStarsAttribute>
                 // Assumes the main types after eCopper and the sub types after eStarSub1 are
                 // numbered one after another.
                 SceneStarType mainType = SceneStarType.eCopper + i - 1;
-                SceneStarSubType subType = SceneStarSubType.eStarSub1 + j;
+                SceneStarSubType subType = SceneStarSubType.eTypeI + j;
 
                 UpdateStarNumsEx(mainType, subType, counts);
             }
         }
-        if (CommonUtils.IsValidRef(GameData.userStarsInfo))
+        if (CommonUtils.IsNotEmpty(GameData.userStarsList))
         {
-            foreach (UserStarsAttribute item in GameData.userStarsInfo)
+            foreach (UserStarsAttribute item in GameData.userStarsList)
             {
                 item.starNums = counts;
             }

@@ -43,10 +43,10 @@ public class VenomTrap : TrapBase
 
         rootSkill.SetSprite(trapSprite);
 
-        rootSkill.zm(skillAttr);
+        rootSkill.SetSkillAttr(skillAttr);
 
         // No caster actor is set.
-        rootSkill.zm((Actor)null);
+        rootSkill.SetCoder((Actor)null);
 
         rootSkill.SetTarget(Hero.awb());
 

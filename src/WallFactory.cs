@@ -57,7 +57,7 @@ public class WallFactory
             GameObject torch = SkillFxManager.azw(position);
             torch.SetActive(false);
 
-            MaskGrid mask = GridWork.bbm(matrix);
+            MaskGrid mask = GridWork.GetMaskGrid(matrix);
             if (mask)
             {
                 mask.torch = torch;
@@ -133,15 +133,15 @@ public class WallFactory
 
         // Top and bottom edges run along the columns (tt), while left and right edges run along
         // the rows (ts).
-        List<int> columnPosWithColIndex = GenerateColumn(GameMacro.tt);
+        List<int> columnPosWithColIndex = GenerateColumn(GameMacro.columns);
 
-        List<int> columnPosWithRowIndex = GenerateColumn(GameMacro.ts);
+        List<int> columnPosWithRowIndex = GenerateColumn(GameMacro.rows);
 
-        for (int i = 0; i < GameMacro.tt; ++i)
+        for (int i = 0; i < GameMacro.columns; ++i)
         {
             // Top walls sit one row above the grid (row -1) and are moved 5 units outward. Each
             // other edge uses its own outward offset.
-            GameObject wallTop = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(-1, i, 0) + new Vector3(0, 5, 0));
+            GameObject wallTop = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(-1, i, 0) + new Vector3(0, 5, 0));
             SetWallSprite(wallTop);
             topList.Add(wallTop);
 
@@ -155,9 +155,9 @@ public class WallFactory
                 DisplayMask(wallTop, false);
         }
 
-        for (int i = 0; i < GameMacro.tt; ++i)
+        for (int i = 0; i < GameMacro.columns; ++i)
         {
-            GameObject wallBottom = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(GameMacro.ts, i, 0) + new Vector3(0, -5, 0));
+            GameObject wallBottom = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(GameMacro.rows, i, 0) + new Vector3(0, -5, 0));
             // The bottom, left and right walls reuse the top-wall prefab turned 180, 90 and -90
             // degrees about z.
             wallBottom.transform.Rotate(new Vector3(0, 0, 180));
@@ -172,9 +172,9 @@ public class WallFactory
             if (withMask == false)
                 DisplayMask(wallBottom, false);
         }
-        for (int i = 0; i < GameMacro.ts; ++i)
+        for (int i = 0; i < GameMacro.rows; ++i)
         {
-            GameObject wallLeft = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(i, -1, 0) + new Vector3(-5, 0, 0));
+            GameObject wallLeft = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(i, -1, 0) + new Vector3(-5, 0, 0));
             wallLeft.transform.Rotate(new Vector3(0, 0, 90));
             SetWallSprite(wallLeft);
             leftList.Add(wallLeft);
@@ -188,9 +188,9 @@ public class WallFactory
                 DisplayMask(wallLeft, false);
         }
 
-        for (int i = 0; i < GameMacro.ts; ++i)
+        for (int i = 0; i < GameMacro.rows; ++i)
         {
-            GameObject wallRight = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(i, GameMacro.tt, 0) + new Vector3(5, 0, 0));
+            GameObject wallRight = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(i, GameMacro.columns, 0) + new Vector3(5, 0, 0));
             wallRight.transform.Rotate(new Vector3(0, 0, -90));
             SetWallSprite(wallRight);
             rightList.Add(wallRight);
@@ -209,7 +209,7 @@ public class WallFactory
 
         //生成四个拐角
         //leftTop
-        wall = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(-1, -1, 0) + new Vector3(-5, 5, 0));
+        wall = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(-1, -1, 0) + new Vector3(-5, 5, 0));
         uiSprite = SetBg(wall, "corner_01");
         SetMask(wall, uiSprite);
         leftTop = wall;
@@ -217,7 +217,7 @@ public class WallFactory
             DisplayMask(wall, false);
 
         //rightTop
-        wall = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(-1, GameMacro.tt, 0) + new Vector3(5, 5, 0));
+        wall = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(-1, GameMacro.columns, 0) + new Vector3(5, 5, 0));
         uiSprite = SetBg(wall, "corner_01");
         SetMask(wall, uiSprite);
         wall.transform.Rotate(new Vector3(0, 0, -90));
@@ -225,7 +225,7 @@ public class WallFactory
         if (withMask == false)
             DisplayMask(wall, false);
         //leftBottom
-        wall = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(GameMacro.ts, -1, 0) + new Vector3(-5, -5, 0));
+        wall = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(GameMacro.rows, -1, 0) + new Vector3(-5, -5, 0));
         uiSprite = SetBg(wall, "corner_01");
         SetMask(wall, uiSprite);
         wall.transform.Rotate(new Vector3(0, 0, 90));
@@ -234,7 +234,7 @@ public class WallFactory
             DisplayMask(wall, false);
 
         //rightBottom
-        wall = GenerateInst(GameData.sr("wall"), "battleLayer0", MaskGrid.vx(GameMacro.ts, GameMacro.tt, 0) + new Vector3(5, -5, 0));
+        wall = GenerateInst(GameData.GetBattlePath("wall"), "battleLayer0", MaskGrid.MatrixFit(GameMacro.rows, GameMacro.columns, 0) + new Vector3(5, -5, 0));
         uiSprite = SetBg(wall, "corner_01");
         SetMask(wall, uiSprite);
         wall.transform.Rotate(new Vector3(0, 0, 180));
@@ -250,25 +250,25 @@ public class WallFactory
     {
         //最外层墙壁增加mask
         //left
-        if (matrixPos.y == 0 && matrixPos.x <= GameMacro.ts - 1)
+        if (matrixPos.y == 0 && matrixPos.x <= GameMacro.rows - 1)
         {
             GameObject wall = leftList[(int)matrixPos.x];
             DisplayMask(wall, false);
         }
         //right
-        if (matrixPos.y == GameMacro.tt - 1 && matrixPos.x <= GameMacro.ts - 1)
+        if (matrixPos.y == GameMacro.columns - 1 && matrixPos.x <= GameMacro.rows - 1)
         {
             GameObject wall = rightList[(int)matrixPos.x];
             DisplayMask(wall, false);
         }
         //top
-        if (matrixPos.x == 0 && matrixPos.y <= GameMacro.tt - 1)
+        if (matrixPos.x == 0 && matrixPos.y <= GameMacro.columns - 1)
         {
             GameObject wall = topList[(int)matrixPos.y];
             DisplayMask(wall, false);
         }
         //bottom
-        if (matrixPos.x == GameMacro.ts - 1 && matrixPos.y <= GameMacro.tt - 1)
+        if (matrixPos.x == GameMacro.rows - 1 && matrixPos.y <= GameMacro.columns - 1)
         {
             GameObject wall = bottomList[(int)matrixPos.y];
             DisplayMask(wall, false);
@@ -281,19 +281,19 @@ public class WallFactory
             DisplayMask(wall, false);
         }
         //rightTop
-        if (matrixPos.y == GameMacro.tt - 1 && matrixPos.x == 0)
+        if (matrixPos.y == GameMacro.columns - 1 && matrixPos.x == 0)
         {
             GameObject wall = rightTop;
             DisplayMask(wall, false);
         }
         //leftBottom
-        if (matrixPos.y == 0 && matrixPos.x == GameMacro.ts - 1)
+        if (matrixPos.y == 0 && matrixPos.x == GameMacro.rows - 1)
         {
             GameObject wall = leftBottom;
             DisplayMask(wall, false);
         }
         //rightBottom
-        if (matrixPos.y == GameMacro.tt - 1 && matrixPos.x == GameMacro.ts - 1)
+        if (matrixPos.y == GameMacro.columns - 1 && matrixPos.x == GameMacro.rows - 1)
         {
             GameObject wall = rightBottom;
             DisplayMask(wall, false);
@@ -307,7 +307,7 @@ public class WallFactory
         int wallNum = 6;
 
         //元素装载图层
-        GameObject parent = GameData.bas("battleLayer0");
+        GameObject parent = GameData.GetSceneElement("battleLayer0");
 
         if (parent)
         {

@@ -106,7 +106,7 @@ public class Xml2Sqlite {
 	}
 
 	protected static void CleanDBTable(string tableName) {
-		DbManager.mi().mr(tableName);
+		DbManager.GetInstance().DeleteAll(tableName);
 	}
 
 
@@ -145,7 +145,7 @@ public class Xml2Sqlite {
 				values[j] = prop.GetValue(c).ToString();
 			}
 
-			Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.mi().mk(tableName, fields, values);
+			Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().InsertIntoSpecific(tableName, fields, values);
 			if (sqReader.RecordsAffected > 0) {
 				sqReader.Close();
 			}
@@ -214,7 +214,7 @@ public class Xml2Sqlite {
 			values[i] = colList[i - 1].InnerText.ToString();
 		}
 
-		Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.mi().mk(tableName, fields, values);
+		Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().InsertIntoSpecific(tableName, fields, values);
 		if (sqReader.RecordsAffected > 0) {
 			sqReader.Close();
 		}

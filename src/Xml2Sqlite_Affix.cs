@@ -137,7 +137,7 @@ public class Xml2Sqlite_Affix {
     }
 
     protected static void CleanDBTable(string tableName) {
-        DbManager.mi().mr(tableName);
+        DbManager.GetInstance().DeleteAll(tableName);
     }
 
     /// <summary>
@@ -170,7 +170,7 @@ public class Xml2Sqlite_Affix {
             j++;
         }
 
-        Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.mi().mk(tableName, fields, values);
+        Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().InsertIntoSpecific(tableName, fields, values);
         if (sqReader.RecordsAffected > 0) {
             sqReader.Close();
         }
@@ -201,7 +201,7 @@ public class Xml2Sqlite_Affix {
                 j++;
             }
 
-            Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.mi().mk(tableName, fields, values);
+            Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().InsertIntoSpecific(tableName, fields, values);
             if (sqReader.RecordsAffected > 0) {
                 sqReader.Close();
             }

@@ -175,7 +175,7 @@ public partial class Xml2Sqlite_Tc {
     }
 
     protected static void CleanDBTable(string tableName) {
-        DbManager.mi().mr(tableName);
+        DbManager.GetInstance().DeleteAll(tableName);
     }
 
     protected static void InsertToDB(string tableName, TcRowAttribute row) {
@@ -203,7 +203,7 @@ public partial class Xml2Sqlite_Tc {
         // name_en in the database is always a copy of name, because the XML has no English name.
         values[j] = c.name;
 
-        Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.mi().mk(tableName, fields, values);
+        Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().InsertIntoSpecific(tableName, fields, values);
         if (sqReader.RecordsAffected > 0) {
             sqReader.Close();
         }
@@ -245,7 +245,7 @@ public partial class Xml2Sqlite_Tc {
 				fields[3] = "item_prob";
 				values[3] = c.item_prob.ToString();
 
-				Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.mi().mk(tableName, fields, values);
+				Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().InsertIntoSpecific(tableName, fields, values);
 				if (sqReader.RecordsAffected > 0) {
 					sqReader.Close();
 				}

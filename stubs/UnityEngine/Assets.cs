@@ -9,6 +9,10 @@ namespace UnityEngine
         public string text { get; internal set; } = "";
     }
 
+    public class ScriptableObject : Object
+    {
+    }
+
     public enum TextureFormat
     {
         Alpha8 = 1,

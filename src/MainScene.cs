@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// The root of the main scene: shows the main panel, or the hero panel after a run, and starts a
+/// dungeon from the hero panel's start button.
+/// </summary>
+public class MainScene : MonoBehaviour
+{
+    // Set when a run ends, so that the next main scene opens on the hero panel.
+    public static bool firstToSelectHeroView = false;
+
+    public UIPanel mainPanel;
+    public MainSceneSelectHeroPanel heroSelectPanel;
+    public MainScenePropPanel propPanel;
+    public MainSceneAboutUs aboutUsPanel;
+
+    void Start()
+    {
+        Singleton2Mono<AudioManager>.GetInstance().PlayMainBg();
+        MainSceneHeroDataInit();
+        DismissAllPanel();
+        if (firstToSelectHeroView)
+        {
+            firstToSelectHeroView = false;
+            ShowHeroSelectPanel();
+        }
+        else
+        {
+            mainPanel.gameObject.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// Loads the heroes that the hero panel lists.
+    /// </summary>
+    public static void MainSceneHeroDataInit()
+    {
+        HeroDatabase.LoadAllHeroesFromDatabase();
+    }
+
+    public void DismissAllPanel()
+    {
+        mainPanel.gameObject.SetActive(false);
+        heroSelectPanel.gameObject.SetActive(false);
+        propPanel.gameObject.SetActive(false);
+        aboutUsPanel.gameObject.SetActive(false);
+    }
+
+    public void ShowHeroSelectPanel()
+    {
+        DismissAllPanel();
+        heroSelectPanel.gameObject.SetActive(true);
+        heroSelectPanel.Init();
+    }
+
+    /// <summary>
+    /// The start button of the hero panel: the tutorial the first time; else a new run of the
+    /// chosen hero from floor 1, made as the end of the tutorial makes one.
+    /// </summary>
+    public void OnStartBtnClick()
+    {
+        if (!GameData.IsForceShwoedTutorialScene)
+        {
+            GameData.IsForceShwoedTutorialScene = true;
+            CommonTooltip.Instance.ShowLoading("diablo_tutorial", true, true);
+            return;
+        }
+        DiabloScene.isFirstEnterScene = true;
+        HeroAttrClone attr = HeroDatabase.GetHeroWithHeroId(HeroDatabase.GetCurrentActiveHeroId(GameData.uuid));
+        DataFactory.ResetProps();
+        HeroDatabase.AddHero(attr);
+        DiabloScene.StartRandomDungeon(1);
+    }
+}
