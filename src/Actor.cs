@@ -72,8 +72,8 @@ public class Actor : GridBase
 
     protected int                reservedArmor;
     protected int                lastArmor;
-    protected int                curArmor;
-    protected int                maxArmor;
+    public    int                curArmor;
+    public    int                maxArmor;
     protected int                dmg;
     protected int                atkDmg;
     protected int                dealtDmg;
@@ -593,7 +593,7 @@ public class Actor : GridBase
         for (int i = 0; i < diedAffixList.Count; ++i)
         {
             DiedAffixBase affix = (DiedAffixBase)diedAffixList[i];
-            if (affix != null && affix.kq)
+            if (affix != null && affix.isRebirth)
             {
                 affix.AutoWork();
                 return;
@@ -1641,7 +1641,7 @@ public class Actor : GridBase
             Monster target = GameData.GetMonsterWithHpRestoreLockAffix();
             if (target)
             {
-                SkillFxManager.of(new Vector3(GameMacro.heroPanelX, GameMacro.heroPanelY, 0), target.transform.localPosition);
+                SkillFxManager.PlayHpFly(new Vector3(GameMacro.heroPanelX, GameMacro.heroPanelY, 0), target.transform.localPosition, false);
             }
         }
     }
@@ -1718,7 +1718,7 @@ public class Actor : GridBase
 		}
 
         // The first argument is true for anything that is not a Hero.
-        SkillFxManager.og((base.GetType() != typeof(Hero)),base.transform.localPosition);
+        SkillFxManager.PlayLossBlood((base.GetType() != typeof(Hero)),base.transform.localPosition);
 
 		// This re-checks death so that state turns to eDied as soon as HP reaches 0.
 		__nca358758f6d27e6cf4527293 ();
@@ -1772,7 +1772,7 @@ public class Actor : GridBase
             Monster target = GameData.GetMonsterWithMpRestoreLockAffix((MonsterBase)null);
             if (target)
             {
-                SkillFxManager.oe(SkillFxManager.oe(this), target.transform.localPosition, false);
+                SkillFxManager.PlayManaFly(SkillFxManager.GetFlyTargetPosition(this), target.transform.localPosition, false);
             }
 		}
 	}
@@ -2140,4 +2140,444 @@ public class Actor : GridBase
     {
 
     }
+
+    #region 状态（行为、增益、减益）
+    public void SetBehaviorState(ActorBehaviorState state)
+    {
+        gl(state);
+    }
+
+    public void SetBehaviorState(ActorBuffState state)
+    {
+        gl(state);
+    }
+
+    public void SetBehaviorState(ActorDebuffState state, bool isShowIcon = true)
+    {
+        gl(state, isShowIcon);
+    }
+
+    public void ResetBehaviorState(ActorBehaviorState state)
+    {
+        gn(state);
+    }
+
+    public void ResetBehaviorState(ActorBuffState state)
+    {
+        gn(state);
+    }
+
+    public void ResetBehaviorState(ActorDebuffState state)
+    {
+        gl(state);
+    }
+
+    public bool HasBehaviorState(ActorBehaviorState state)
+    {
+        return avt(state);
+    }
+
+    public bool HasBehaviorState(ActorBuffState state)
+    {
+        return avu(state);
+    }
+
+    public bool HasBehaviorState(ActorDebuffState state)
+    {
+        return avv(state);
+    }
+
+    // 显示或隐藏减益图标
+    public void SetStateWith(bool isShow, ActorDebuffState state)
+    {
+        gn(isShow, state);
+    }
+
+    public bool ActorHasBuff()
+    {
+        return blockList.Count > 0;
+    }
+
+    public bool ActorCantRevive()
+    {
+        return avt(ActorBehaviorState.eHpCanNotBeRestored);
+    }
+
+    public void UpdateActorState(ActorState state, bool canUpdate)
+    {
+        __n084fed08b978af4d7d196a74(state, canUpdate);
+    }
+
+    /// <summary>
+    /// Counts the active (non-passive) skills still running on this actor.
+    /// </summary>
+    public int ActiveSkillCount()
+    {
+        int count = 0;
+        for (int i = 0; i < autoworkList.Count; ++i)
+        {
+            SkillBase skill = autoworkList[i] as SkillBase;
+            if (skill != null && !skill.isPassiveSkill && skill.CheckIsActive())
+            {
+                count++;
+            }
+        }
+        return count;
+    }
+
+    public void RemoveSkillUI()
+    {
+        if (SkillUIBase.actionObj == this)
+        {
+            SkillUIBase.actionObj = null;
+        }
+    }
+
+    public bool CheckAlive()
+    {
+        return gq();
+    }
+
+    public bool AutoWork()
+    {
+        return __n8f11b05da785e43e713d0377();
+    }
+
+    public static Actor GetActorComponent(GameObject obj)
+    {
+        return gl(obj);
+    }
+
+    // 重新初始化（子类重载）
+    public void Init()
+    {
+        __nf94d7226f46fe9ddfec9f135();
+    }
+
+    // 离开或回到自动工作列表
+    public void immidiatelyRevisionAutomOnLeave()
+    {
+        GameData.RemoveFromAutoList(this);
+    }
+
+    public void immidiatelyRevisionAutomOnJoin()
+    {
+        GameData.AddToAutoList(this);
+    }
+
+    // 远程攻击者在格子翻开后的两步更新，由怪物实现
+    public virtual void UpdatePropertyLevel2()
+    {
+    }
+
+    public virtual void UpdatePropertyLevel3()
+    {
+    }
+
+    // 角色类型位：英雄为1
+    public int TypeBitMask
+    {
+        get { return (this is Hero) ? 1 : 0; }
+    }
+    #endregion
+
+    #region 属性
+    public int hp
+    {
+        get { return auh; }
+        set { auh = value; }
+    }
+
+    public int mp
+    {
+        get { return aun; }
+    }
+
+    public float attrHpPercent
+    {
+        get { return aui; }
+    }
+
+    public int attrHpMax
+    {
+        get { return auj; }
+    }
+
+    public int mpMaxVal
+    {
+        get { return auo; }
+    }
+
+    public int strength
+    {
+        get { return aul; }
+    }
+
+    public int dex
+    {
+        get { return aup; }
+    }
+
+    public int intelligence
+    {
+        get { return auq; }
+    }
+
+    public float hit
+    {
+        get { return aur; }
+    }
+
+    // 本次攻击造成的伤害
+    public int LastAttackDmg
+    {
+        get { return auu; }
+    }
+
+    // 本次受到的伤害
+    public int LastHurtDmg
+    {
+        get { return auv; }
+    }
+
+    // 当前（最终）属性
+    public ActorAttribute curState
+    {
+        get { return et; }
+    }
+
+    // 附加属性（装备直加属性和词缀）
+    public BaseAttribute ExtAttr
+    {
+        get { return ey; }
+    }
+
+    // 装备的总属性
+    public EquipAttribute TotalAttr
+    {
+        get { return ew; }
+    }
+
+    // 主手攻击力（不掷暴击）
+    public int atk
+    {
+        get
+        {
+            __nffe679bb831c95b67dc17819(EquipSlot.eMainHand, false);
+            return et.damage;
+        }
+    }
+
+    // 身上可被吸走的金币
+    protected int coinAmount;
+    public int CoinAmount
+    {
+        get { return coinAmount; }
+    }
+
+    public void DropCoin(int amount, bool isToGround, bool isShow)
+    {
+        coinAmount -= amount;
+        CommonUtils.ClampMin(ref coinAmount, 0);
+    }
+
+    public EquipAttribute GetAttrValueByAction(AttrOperateAction action)
+    {
+        return __nd4ea3fc5537ce615543ea44f(action);
+    }
+
+    public void UpdateAttrAndUI(bool init, bool needAddEnhance, bool autoClear = false)
+    {
+        __ne7cf46a078fed4fafd0b5e3a(init, needAddEnhance, autoClear);
+    }
+
+    public void AddAttribute(BaseAttribute attr, bool isRefresh)
+    {
+        gl(attr, isRefresh);
+    }
+
+    public void SetExtAttr(BaseAttribute attr)
+    {
+        gn(attr);
+    }
+
+    public void ProcessRemoveAttr(BaseAttribute attr)
+    {
+        if (attr != null)
+        {
+            ey.SubVal(attr, false);
+            __ne7cf46a078fed4fafd0b5e3a(false, false);
+        }
+    }
+
+    public void SetArmorRate(float rate)
+    {
+        eu.extAttr.armorRate = rate;
+        et.extAttr.armorRate = rate;
+    }
+
+    public void SetArmorByKeyRule()
+    {
+        __n01ba4719c80b6fe911b091a7();
+    }
+
+    public void SetResistByKeyRule()
+    {
+        et.extAttr.resistRate = baseAttr.extAttr.resistRate + ey.extAttr.resistRate;
+    }
+
+    public void InitHpByKeyRule()
+    {
+        __ne7cf46a078fed4fafd0b5e3a(true, true);
+    }
+    #endregion
+
+    #region 生命与魔法
+    public void RestoreHp(int hp, bool allowOverHp = true)
+    {
+        gl(hp, allowOverHp);
+    }
+
+    public void RestoreHp(float rate)
+    {
+        gt(rate);
+    }
+
+    public void RestoreHp(float rate, int addHp)
+    {
+        gl(rate, addHp);
+    }
+
+    public void RestoreMp(int mp)
+    {
+        gz(mp);
+    }
+
+    public void RestoreMp(float rate)
+    {
+        gw(rate);
+    }
+
+    public void RestoreMp(float rate, int addMp)
+    {
+        gz(Mathf.CeilToInt(eu.GetFullMp() * rate + addMp));
+    }
+
+    public void ReduceMp(int mp)
+    {
+        hc(mp);
+    }
+
+    public void DecreaseHP(int hp)
+    {
+        gx(hp);
+    }
+
+    // 按生命上限的比例减少生命
+    public void DecreaseHP(float rate)
+    {
+        gn(rate);
+    }
+
+    // 直接减少生命，不计护甲和免疫
+    public bool DecreaseHP(int hp, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        return __n2f0fd1e89b8de1d57292742e(hp, isHelpHandAtk, isFirstAtk);
+    }
+
+    // 按当前生命的比例减少生命，最少保留limitHp
+    public int setHpByRate(float rate, int limitHp)
+    {
+        return gs(rate, limitHp);
+    }
+
+    public void Revive(float hpRate = 1f)
+    {
+        gs(hpRate);
+    }
+
+    public bool TakeMagicDamage(Actor attacker, int dmg, MagicType magicType, EquipSlot slot, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        return __n4a64a107f0cb32536e5bce6c(attacker, dmg, magicType, slot, isHelpHandAtk, isFirstAtk);
+    }
+
+    public bool TakeMagicDamage(int dmg, MagicType magicType, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        return __n4a64a107f0cb32536e5bce6c(dmg, magicType, isHelpHandAtk, isFirstAtk);
+    }
+
+    public bool TakeAttackDamage(Actor attacker, int dmg, EquipSlot slot, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        return __n83891d7fe85c33e52c8b4e58(attacker, dmg, slot, isHelpHandAtk, isFirstAtk);
+    }
+
+    public bool TakeAttackDamage(int dmg, bool isHelpHandAtk, bool isFirstAtk)
+    {
+        return __n83891d7fe85c33e52c8b4e58(dmg, isHelpHandAtk, isFirstAtk);
+    }
+
+    public void showUIFloatString(string content, Color color)
+    {
+        gl(content, color);
+    }
+    #endregion
+
+    #region 攻击
+    // 本角色攻击目标
+    public bool HurtActorByDamageData(Actor target, bool isCounted = true)
+    {
+        return __n9d1e0e2d9459d06523ad13e2(target, isCounted);
+    }
+
+    public bool isHaveSecondWeapon()
+    {
+        return avx();
+    }
+
+    // 金币的增减，只有英雄持有金币
+    public virtual bool ChangeGoldCoins(int coins)
+    {
+        return false;
+    }
+
+    public int GetDamage(EquipSlot slot)
+    {
+        return gl(slot);
+    }
+
+    public int GetDamage()
+    {
+        return gl(EquipSlot.eUnknow);
+    }
+
+    public void SetMagicDmgAndType(AttackMode mode, MagicType type)
+    {
+        gl(mode, type);
+    }
+
+    public void ResetMagicDmgAndType()
+    {
+        gl();
+    }
+
+    // 按武器槽设置攻击方式与魔法类型
+    public void AppendDmgScale(EquipSlot slot)
+    {
+        __n7c2f2290b282a9630f38a244(slot);
+    }
+
+    // 装备变化前，恢复临时改变的攻击方式
+    public void ResetDescision()
+    {
+        gl();
+    }
+
+    // 跳过本轮：结束攻击与被攻击
+    public void PassRound(int atkRound, int beAtkRound)
+    {
+        isRoundEnd = true;
+        isAtkRoundEnd = atkRound > 0;
+        isBeAtkRoundEnd = beAtkRound > 0;
+    }
+    #endregion
 }

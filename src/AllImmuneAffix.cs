@@ -10,12 +10,12 @@ public class AllImmuneAffix : AttributeAffixBase
     }
     protected override bool Init()
     {
-        owner.AddBuffState(ActorBuffState.eAllImmune);
+        owner.SetBehaviorState(ActorBuffState.eAllImmune);
         return true;
     }
 
     protected override void UnInit()
     {
-        owner.RemoveBuffState(ActorBuffState.eAllImmune);
+        owner.ResetBehaviorState(ActorBuffState.eAllImmune);
     }
 }

@@ -44,7 +44,7 @@ public class AltarAuxiliary : TempleAuxiliaryBase
 		// Only acts when an altar was activated; restores the hero by reliveRate, returns to the
 		// recorded gate, then clears the pending revive so it fires once.
 		if (reliveLevel > 0) {
-			Hero.GetInstance().RestoreState (reliveRate);
+			Hero.GetInstance().Revive (reliveRate);
 			DiabloScene.StartRandomDungeon(reliveLevel);
 			CommonTooltip.Instance.ShowToast ("at_relive_from_aux", 3f);
 			reliveLevel = 0;

@@ -23,8 +23,8 @@ public class AngerAffix : RoundAffixBase
                 totalVal += (int)affectVal;
                 // Passes the same value as extra hp and as extra damage.
                 SetEffect( (int)affectVal, (int)affectVal);
-                owner.AddBuffState(ActorBuffState.eAtkUp);
-                owner.AddBuffState(ActorBuffState.eHpUp);
+                owner.SetBehaviorState(ActorBuffState.eAtkUp);
+                owner.SetBehaviorState(ActorBuffState.eHpUp);
             }
             else
             {
@@ -46,8 +46,8 @@ public class AngerAffix : RoundAffixBase
         base.Suspend();
         // Strips the whole accumulated bonus and its buff icons.
         SetEffect(-1 * totalVal, -1 * totalVal);
-        owner.RemoveBuffState(ActorBuffState.eAtkUp);
-        owner.RemoveBuffState(ActorBuffState.eHpUp);
+        owner.ResetBehaviorState(ActorBuffState.eAtkUp);
+        owner.ResetBehaviorState(ActorBuffState.eHpUp);
         totalVal = 0;
         isUsed = false;
     }

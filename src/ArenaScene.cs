@@ -143,7 +143,7 @@ public class ArenaScene : SceneBase<ArenaScene>
         switch (curLvl)
         {
             case 1:
-                Hero.GetInstance().AlterGold(400);
+                Hero.GetInstance().ChangeGoldCoins(400);
                 break;
             case 2:
                 PickRandomRS(SceneStarType.eCopper, 1);
@@ -182,7 +182,7 @@ public class ArenaScene : SceneBase<ArenaScene>
     public static void PayDeposit(int deposit)
     {
         // The flag is set only when AlterGold returns true.
-        if (Hero.GetInstance().AlterGold(-1 * deposit))
+        if (Hero.GetInstance().ChangeGoldCoins(-1 * deposit))
         {
             isPayDeposit = true;
         }

@@ -12,7 +12,7 @@ public class ArmorSunderRateAffix : CombatBeAttackAffixBase
         // target is the attacker; the sunder wipes its armour for its next armour check.
         if (CommonUtils.IsHit(affectVal))
         {
-            target.SetDebuffState(ActorDebuffState.eArmorSunderCall, true);
+            target.SetBehaviorState(ActorDebuffState.eArmorSunderCall, true);
             Debug.Log("ArmorSunderRateAffix trigger!");
         }
         return true;

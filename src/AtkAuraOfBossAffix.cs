@@ -71,17 +71,17 @@ public class AtkAuraOfBossAffix : EventAffixBase
         BaseAttribute eff = new BaseAttribute();
         eff.extAttr.atkRate = rate;
 
-        monster.ProcessAddAttr(eff, true);
+        monster.AddAttribute(eff, true);
 
         // A positive rate shows the attack-up marker and a negative one clears it, so Suspend
         // removes the icon.
         if (rate > 0)
         {
-            monster.AddExAttrState(ActorBuffState.eAtkUp);
+            monster.SetBehaviorState(ActorBuffState.eAtkUp);
         }
         else
         {
-            monster.RemoveExAttrState(ActorBuffState.eAtkUp);
+            monster.ResetBehaviorState(ActorBuffState.eAtkUp);
         }
     }
 }

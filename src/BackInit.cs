@@ -24,12 +24,12 @@ public class BackInit : MonoBehaviour
     public static void RefreshAttribute()
     {
         Hero hero = Hero.GetInstance();
-        EquipAttribute totalAttr = hero.GetTotalAttr(AttrOperateAction.eGetAll);
+        EquipAttribute totalAttr = hero.GetAttrValueByAction(AttrOperateAction.eGetAll);
 
         // Both sides of the range use the same call, so the label shows one value twice.
         SetLabelText("hero_label_attack",
-            hero.GetSlotAttack(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll) + "---" +
-            hero.GetSlotAttack(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll));
+            hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll) + "---" +
+            hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll));
         SetLabelText("hero_label_armor", totalAttr.minDEF.ToString());
         // Adding string.Empty turns the number into text.
         SetLabelText("hero_label_str", totalAttr.strength + string.Empty);

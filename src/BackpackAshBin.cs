@@ -32,7 +32,7 @@ public class BackpackAshBin : MonoBehaviour
         if (isSale)
         {
             // The price is read before slot.attr is cleared, so it must come first.
-            hero.AddGold(slot.attr.GetPrice());
+            hero.ChangeGoldCoins(slot.attr.GetPrice());
             hero.itemList[slot.itemPosition] = null;
             // Removed from the database while slot.attr still points at the item.
             EquipDatabase.EquipItems(hero, slot.attr);

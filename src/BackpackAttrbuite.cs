@@ -14,7 +14,7 @@ public class BackpackAttrbuite : MonoBehaviour
 	{
         // Totals from every source are read once here and shared by all the percentage and
         // attribute cases below.
-        EquipAttribute heroExtAttr = hero.GetExtraAttrByOperateAction(AttrOperateAction.eGetAll);
+        EquipAttribute heroExtAttr = hero.GetAttrValueByAction(AttrOperateAction.eGetAll);
 		switch (type)
 		{
             case BackpackAttrType.eArmor:
@@ -111,7 +111,7 @@ public class BackpackAttrbuite : MonoBehaviour
             case BackpackAttrType.eNextLv:
                 // Shows the experience still needed, not the total, so 1200 needed and 900 held
                 // shows 300.
-                label.text = (hero.nextLevelExp - hero.exp).ToString();
+                label.text = (hero.levelUpExp - hero.exp).ToString();
             break;
 
             case BackpackAttrType.eLuck:

@@ -52,12 +52,12 @@ public class BackpackButtons : CommonClickButton
         {
             // The check for a full prop bag comes before the roll, so no equipment is consumed
             // when there is no room for the result.
-            if (PropUIManager.GetTotalPropNum() >= GameMacro.MAX_PROP_BOX)
+            if (PropUIManager.GetPropPanelCount() >= GameMacro.MAX_PROP_BOX)
             {
                 CommonTooltip.Instance.ShowToast(Localization.Localize("at_prop_full"), 3);
                 return;
             }
-            PropType type = PropPool.GetRandomType(backpack.furnaceEquipPanel.furanceRate);
+            PropType type = PropPool.GetPropNoCurse(backpack.furnaceEquipPanel.furanceRate);
             // A roll of eNone is a failure, yet the equipment is still destroyed.
             if (type == PropType.eUnknow)//fail
             {
@@ -75,7 +75,7 @@ public class BackpackButtons : CommonClickButton
                 // the next attempt.
                 if (backpack.furnaceEquipPanel.HasToken)
                 {
-                    hero.UseTokenCoin(-1);
+                    hero.AddTokenCoins(-1);
                     backpack.furnaceEquipPanel.HasToken = false;
                 }
 
@@ -91,7 +91,7 @@ public class BackpackButtons : CommonClickButton
                 backpack.furnaceEquipPanel.CalculateFuranceRate();
 
                 Singleton2Mono<AudioManager>.GetInstance().PlayFuranceSucceed();
-                SkillFxManager.CreateCommonEffect(backpack.furnaceEquipPanel.transform, true);
+                SkillFxManager.PlayForge(backpack.furnaceEquipPanel.transform, true);
             }
         }
     }

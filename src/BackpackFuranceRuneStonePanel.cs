@@ -242,7 +242,7 @@ public class BackpackFuranceRuneStonePanel : MonoBehaviour
 
         if (smallType == SceneStarType.eCopper)
         {
-            if (!Hero.GetInstance().ModifyCoins(-100))
+            if (!Hero.GetInstance().ChangeGoldCoins(-100))
             {
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_no_enough_money"), 3f);
                 return;
@@ -250,7 +250,7 @@ public class BackpackFuranceRuneStonePanel : MonoBehaviour
         }
         else if (smallType == SceneStarType.eSilver)
         {
-            if (!Hero.GetInstance().ModifyCoins(-200))
+            if (!Hero.GetInstance().ChangeGoldCoins(-200))
             {
                 CommonTooltip.Instance.ShowToast(Localization.Get("at_no_enough_money"), 3f);
                 return;

@@ -371,7 +371,7 @@ public class BackpackItemSlot : BackpackSlot
         //商店界面
         else if (backpack.type == BackpackType.eEquipShop || backpack.type == BackpackType.ePropShop) {
             // Selling adds gold, removes the item from both the list and the database, then saves.
-            hero.AddGold(attr.GetPrice());
+            hero.ChangeGoldCoins(attr.GetPrice());
             hero.itemList[itemPosition] = null;
             EquipDatabase.EquipItems(hero, attr);
             GameData.curUserProp.updateInstanceMy();

@@ -118,7 +118,7 @@ public class BackpackPropShopPanel : MonoBehaviour {
 			Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
 			return;
 		}
-		if ( PropUIManager.SetProp( SelectSale.propAttr, 0 ) ) {
+		if ( PropUIManager.SetPropPanel( SelectSale.propAttr, 0 ) ) {
 			GameData.curUserProp.goldCoins -= SelectSale.propAttr.price;
 			GameData.curUserProp.updateInstanceMy();
 			BackpackInit.Instance.RefreshAttrbuite();
@@ -150,7 +150,7 @@ public class BackpackPropShopPanel : MonoBehaviour {
 	public void OnBuyPropClick() {
 		if ( this.SelectSale != null ) {
 			if ( GameData.curUserProp.goldCoins >= this.SelectSale.propAttr.price ) {
-				if ( PropUIManager.SetProp( SelectSale.propAttr, 0 ) ) {
+				if ( PropUIManager.SetPropPanel( SelectSale.propAttr, 0 ) ) {
 					// Saving eUnknow marks the bought offer as sold, so it stays empty after a
 					// reload. This is skipped in guide mode, where offers are never persisted.
 					if ( GameData.NewbieGuideLv <= 0 ) {

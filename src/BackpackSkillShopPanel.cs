@@ -78,7 +78,7 @@ public class BackpackSkillShopPanel : MonoBehaviour {
 		// entries.
 		for ( int i = list.Count - 1; i >= 0; i -- ) {
 			var attr = list[i];
-			if ( SkillUI.ContainsSkill( attr.skillType ) ) {
+			if ( SkillUI.IsMatchThisSkillUI( attr.skillType ) ) {
 				list.Remove(attr);
 			}
 		}
@@ -103,14 +103,14 @@ public class BackpackSkillShopPanel : MonoBehaviour {
 	public void OnBuyPropClick() {
 		if ( this.SelectSale != null ) {
 			if ( this.SelectSale.Attr.IsCanBeLearned() ) {
-				GameObject go = SkillUI.GetSkillUIOb();
+				GameObject go = SkillUI.GetNullSlot();
 				// The null check on GetSkillUIOb stands for a free skill slot; gold is charged
 				// only after it passes.
 				if ( go != null ) {//先获取节点表是否有ui
-					// AddGold with a negative amount takes the cost and returns false when gold is
+					// ChangeGoldCoins with a negative amount takes the cost and returns false when gold is
 					// short.
-					if ( Hero.GetInstance().AddGold( -this.SelectSale.Attr.learnCost ) ) {
-						SkillUI.AddSkill( this.SelectSale.Attr, false );
+					if ( Hero.GetInstance().ChangeGoldCoins( -this.SelectSale.Attr.learnCost ) ) {
+						SkillUI.EquipSkillOnNullSlot( this.SelectSale.Attr, false );
 						this.SelectSale.Attr = null;
 						this.SelectSale = null;
 					} else {

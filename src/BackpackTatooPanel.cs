@@ -172,7 +172,7 @@ public class BackpackTatooPanel : MonoBehaviour {
 			// CheckIsCanUpgrade decides; the red and white counts are only for display.
 			if(buffAttr.CheckIsCanUpgrade())
 			{
-				Hero.GetInstance().LearnGodSkill(godAttr,true);
+				Hero.GetInstance().AddGodAttr(godAttr,true);
 				if(buffAttr.rsList != null)
 				{
 					for(int i=0;i<buffAttr.rsList.Count;i++)

@@ -144,7 +144,7 @@ public class BallistaAuxiliary : AuxiliaryBase
 		if (monList.Count > 0) {
 			foreach (var mon in monList) {
 				// The forced-hurt debuff is set before each hit so BeHurted applies the damage.
-				mon.SetDebuffState (ActorDebuffState.eForceBeHurted, true);
+				mon.SetBehaviorState (ActorDebuffState.eForceBeHurted, true);
 				mon.BeHurted (	GameData.tempBullet.hp);
 			}
 		}

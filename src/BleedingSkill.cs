@@ -37,7 +37,7 @@ public class BleedingSkill : MultiTargetsSkillBase{
         target.ResetBehaviorState (ActorDebuffState.eBleed);
     }
     protected void SetEffect(int dmg){
-        target.MinusHp (dmg, false, false);
+        target.DecreaseHP (dmg, false, false);
     }
     protected override bool Init () {
         if (!base.Init ()) {

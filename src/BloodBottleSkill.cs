@@ -11,7 +11,7 @@ public class BloodBottleSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        owner.Cure((int)attr.effectVal);
+        owner.RestoreHp((int)attr.effectVal);
         return true;
     }
 }

@@ -25,7 +25,7 @@ public class BloodItem : GridBase
 	
 	protected override void Start ()
 	{
-		SkillFxManager.PlayBloodPickAni (transform.localPosition);
+		SkillFxManager.PlayBloodSmoke (transform.localPosition);
 		UpdateGrids (false, false, false);
 	}
 	
@@ -39,9 +39,9 @@ public class BloodItem : GridBase
 			Monster mon = GameData.GetMonsterWithHpRestoreLockAffix ();
 			// With no monster the blood flies to a fixed hero point, otherwise to the monster.
 			if (null == mon) {
-				SkillFxManager.PlayBloodFlyAni (transform.localPosition, new Vector3 (GameMacro.heroPanelX, GameMacro.heroPanelY, 0), true);
+				SkillFxManager.PlayHpFly (transform.localPosition, new Vector3 (GameMacro.heroPanelX, GameMacro.heroPanelY, 0), true);
 			} else {
-				SkillFxManager.PlayBloodFlyAni (transform.localPosition, mon.transform.localPosition, false);
+				SkillFxManager.PlayHpFly (transform.localPosition, mon.transform.localPosition, false);
 			}
 			GameData.usableGridList.Add (matrixPos);
 		}

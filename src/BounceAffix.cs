@@ -10,10 +10,10 @@ public class BounceAffix : CombatBeAttackAffixBase
             return false;
         }
         // Like BounceSkill, but only affectVal of the damage goes back: 7 at 0.5 gives 4.
-        int dmg = Mathf.CeilToInt(owner.dmgSource * affectVal);
+        int dmg = Mathf.CeilToInt(owner.LastHurtDmg * affectVal);
         if (dmg > 0)
         {
-            target.Harm(owner, dmg, EquipSlot.eMainHand);
+            target.TakeAttackDamage(owner, dmg, EquipSlot.eMainHand, false, true);
         }
         Debug.Log("BounceAffix trigger!");
         return true;

@@ -17,11 +17,11 @@ public class BurningSkill : MultiTargetsSkillBase{
         // application does no damage that round; a refresh re-reads it and deals damage. For
         // example, val 0.5 with atk 30 gives 15 fire damage.
         if (!isUsed && !isUsedByOther){
-            dmgBase = coder.GetAtk (EquipSlot.eMainHand);
+            dmgBase = coder.GetDamage (EquipSlot.eMainHand);
             isUsed = true;
         }
         else if (!isUsed && isUsedByOther){
-            dmgBase = coder.GetAtk (EquipSlot.eMainHand);
+            dmgBase = coder.GetDamage (EquipSlot.eMainHand);
             isUsed = true;
             SetEffect ((int) (attr.val * dmgBase));
         }
@@ -34,6 +34,6 @@ public class BurningSkill : MultiTargetsSkillBase{
     }
 
 	protected void SetEffect(int dmg){
-		target.MinusHp (dmg, MagicType.eFire, false, true);
+		target.TakeMagicDamage (dmg, MagicType.eFire, false, true);
 	}
 }

@@ -16,7 +16,7 @@ public class CarnivalBombItem : GridBase
 
 	public override void OnLeftClick ()
 	{
-		SkillFxManager.PlayBombFlyAni (transform.localPosition);
+		SkillFxManager.PlayBoom (transform.localPosition);
 		ResetOccupancyGrid ();
 		// Destroy is deferred to the end of the frame, so the loop below still runs.
 		NGUITools.Destroy (gameObject);

@@ -9,7 +9,7 @@ public class CarnivalCoinItem : GridBase
 		// Hidden first so a second click on the same coin cannot count it again.
 		gameObject.SetActive (false);
 		if (Hero.GetInstance()) {
-			SkillFxManager.PlayCoinFlyAni (transform.localPosition, num);
+			SkillFxManager.PlayMoneyFly (transform.localPosition, num);
 			Singleton2Mono<AudioManager>.GetInstance ().PlayPickBox ();
 			CarnivalScene.coinsCount--;
 		}

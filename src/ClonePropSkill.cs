@@ -18,7 +18,7 @@ public class ClonePropSkill : PropSkillBase
             return false;
         }
         // Needs at least one usable item besides this one, or there would be nothing to copy.
-        if (PropUIManager.GetUsablePropNum() - 1 <= 0)
+        if (PropUIManager.GetPropPanelCount() - 1 <= 0)
         {
             tips = Localization.Get("ppc_clone_prop");
             return false;
@@ -33,7 +33,7 @@ public class ClonePropSkill : PropSkillBase
         List<GameObject> validPropList = new List<GameObject>();
         GameObject cloneProp = null;
 
-        foreach (GameObject prop in PropUIManager.propObjs)
+        foreach (GameObject prop in PropUIManager.propPanelList)
         {
             if (prop != null && prop.activeSelf)
             {

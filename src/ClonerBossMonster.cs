@@ -142,7 +142,7 @@ public partial class ClonerBossMonster : Monster
 				{
 					if (item != null && item != this)
 					{
-						item.SetState(ActorState.eDied, false);
+						item.UpdateActorState(ActorState.eDied, false);
 					}
 				}
 			}
@@ -159,9 +159,9 @@ public partial class ClonerBossMonster : Monster
 			{
 				// This throws if the label holds text that is not an integer.
 				int curValue = int.Parse(hpComponent.text);
-				if (curValue != curAttribute.hp)
+				if (curValue != curState.hp)
 				{
-					hpComponent.text = curAttribute.hp.ToString();
+					hpComponent.text = curState.hp.ToString();
 				}
 			}
 
@@ -194,7 +194,7 @@ public partial class ClonerBossMonster : Monster
 		// that immunity once the hero can act again.
 		if (CommonUtils.IsHit(.5f))
 		{
-			SetBuffState(ActorBuffState.eAllImmune);
+			SetBehaviorState(ActorBuffState.eAllImmune);
 		}
 
         return base.OnTookDamage(fromActor);
@@ -322,10 +322,10 @@ public partial class ClonerBossMonster : Monster
     {
 		// Only the main boss splits. The threshold is lowered before the coroutine starts, so one
 		// drop in health triggers at most one split per call.
-		if (HpRate < clonerBossHpRate && isBossSubMonster == false)
+		if (attrHpPercent < clonerBossHpRate && isBossSubMonster == false)
         {
             clonerBossHpRate -= .25f;
-			if (HpRate <= .25f)
+			if (attrHpPercent <= .25f)
             {
                 // 分裂最后一个子树
                 StartCoroutine(LastSplitSelf());
@@ -385,10 +385,10 @@ public partial class ClonerBossMonster : Monster
 			yield return 0;
 		}
 
-        ResetBuffState(ActorBuffState.eAllImmune);
+        ResetBehaviorState(ActorBuffState.eAllImmune);
 
-        SkillUI.CloseAtkPhase();
-        SkillUI.CloseSelfAdderPhase();
+        SkillUI.CancelSelectAllMonster();
+        SkillUI.ClearSkillEffect();
 
         curMonsterIndex = 0;
 
@@ -445,9 +445,9 @@ public partial class ClonerBossMonster : Monster
     {
 		while (isValid)
 		{
-			if (Hero.canHeroAct && MonsterBase.hasTriggerNext)
+			if (Hero.bIsIdelHero && MonsterBase.hasTriggerNext)
 			{
-				ResetBuffState(ActorBuffState.eAllImmune);
+				ResetBehaviorState(ActorBuffState.eAllImmune);
 				yield return 0;
 			}
 			else

@@ -11,7 +11,7 @@ public class CoinIncByKillAffix : CombatAttackAffixBase
         }
         if (target.state == ActorState.eDied)
         {
-            owner.AddCoin((int)affectVal);
+            owner.ChangeGoldCoins((int)affectVal);
             Debug.Log("CoinIncByKillAffix trigger!");
         }
         return true;

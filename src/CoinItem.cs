@@ -23,7 +23,7 @@ public class CoinItem : ObjectBase
 		{
 			GameData.curUserProp.updateInstanceMy(null, null);
 
-			SkillFxManager.ShowGuldFx
+			SkillFxManager.PlayMoneyFly
 				(transform.localPosition, num);
 			
 			Singleton2Mono<AudioManager>.GetInstance().PlayPickBox();

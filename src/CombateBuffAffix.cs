@@ -14,7 +14,7 @@ public class CombateBuffAffix : GridRoundPhyDmgAffix
         {
             return false;
         }
-        Hero.GetInstance().AddPowerState(1);
+        Hero.GetInstance().AddDmgRate(1);
         return true;
     }
 }

@@ -164,7 +164,7 @@ public class CommonTooltipButtons : CommonClickButton
                 
                 // Assumes an empty position exists, which the itemList.Contains(null) check above
                 // ensures.
-                int index = hero.GetAHeroBackPackEmptyPosition(newEquip);                
+                int index = hero.AddEquipmentToBackpack(newEquip);                
 				BackpackInit.Instance.itemSlotList[index].attr = newEquip;
 				BackpackInit.Instance.itemSlotList[index].RefreshSlotByEquipAttr(true, null);
 	

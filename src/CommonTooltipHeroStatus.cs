@@ -114,9 +114,9 @@ public class CommonTooltipHeroStatus : CommonTooltipPanelBase
         this.Select = null;
         Hero hero = Hero.GetInstance();
         detailLabel.text = null;
-        EquipAttribute equipAttribute = hero.GetAttribute(AttrOperateAction.eGetBase);
-        EquipAttribute equipAttribute2 = hero.GetAttribute(AttrOperateAction.eGetEnhance);
-        EquipAttribute equipAttribute3 = hero.GetAttribute(AttrOperateAction.eGetAll);
+        EquipAttribute equipAttribute = hero.GetAttrValueByAction(AttrOperateAction.eGetBase);
+        EquipAttribute equipAttribute2 = hero.GetAttrValueByAction(AttrOperateAction.eGetEnhance);
+        EquipAttribute equipAttribute3 = hero.GetAttrValueByAction(AttrOperateAction.eGetAll);
         hpLabel.text = ((Actor)hero).curState.hp + "/" + ((Actor)hero).baseAttr.GetFullHp();
         mpLabel.text = ((Actor)hero).curState.magic + "/" + ((Actor)hero).baseAttr.GetFullMp();
         armorLabel.text = hero.curArmor + "/" + hero.maxArmor;
@@ -147,7 +147,7 @@ public class CommonTooltipHeroStatus : CommonTooltipPanelBase
         {
             mainHandTypeLabel.text = ((equipAttribute4.attackMode != AttackMode.ePhysicalAttack) ? Localization.Get("cm_attack_magic") : Localization.Get("cm_attack_physic"));
             mainHandTypeLabel.text += ((equipAttribute4.attackRange != AttackRange.eClose) ? Localization.Get("cm_attack_remote") : Localization.Get("cm_attack_close"));
-            mainHandNumberLabel.text = string.Format("{0}(+{1})", hero.GetHandDamage(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase), hero.GetHandDamage(EquipSlot.eMainHand, true, AttrOperateAction.eGetEnhance));
+            mainHandNumberLabel.text = string.Format("{0}(+{1})", hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase), hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetEnhance));
         }
         // Index 8 is read as the off hand. It counts only when it is an eOffensive item. Otherwise
         // the off hand shows "0(+0)" and only the main-hand hit rate is shown.
@@ -156,7 +156,7 @@ public class CommonTooltipHeroStatus : CommonTooltipPanelBase
         {
             helpHandTypeLabel.text = ((equipAttribute5.attackMode != AttackMode.ePhysicalAttack) ? Localization.Get("cm_attack_magic") : Localization.Get("cm_attack_physic"));
             helpHandTypeLabel.text += ((equipAttribute5.attackRange != AttackRange.eClose) ? Localization.Get("cm_attack_remote") : Localization.Get("cm_attack_close"));
-            helpHandNumberLabel.text = string.Format("{0}(+{1})", hero.GetHandDamage(EquipSlot.eHelpHand, true, AttrOperateAction.eGetBase), hero.GetHandDamage(EquipSlot.eHelpHand, true, AttrOperateAction.eGetEnhance));
+            helpHandNumberLabel.text = string.Format("{0}(+{1})", hero.CalcAtkRangeByEquipSlot(EquipSlot.eHelpHand, true, AttrOperateAction.eGetBase), hero.CalcAtkRangeByEquipSlot(EquipSlot.eHelpHand, true, AttrOperateAction.eGetEnhance));
             hitLabel.text = string.Format("{0:0%}/{1:0%}", equipAttribute3.extAttr.hitRate, equipAttribute3.extAttr.helpHandHitRate);
         }
         else

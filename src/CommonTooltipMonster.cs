@@ -78,14 +78,14 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
 
                 avatarSprite.spriteName = value.monsterAvatarName;
                 monsterTypeSprite.spriteName = MonsterBase.getMonsterType(value.monsterLvlType, value.monsterType);
-                attackLabel.text = value.getAttack().ToString();
-                hpLabel.text = value.MaxHp.ToString();
-                armorLabel.text = value.totalAttr.extAttr.armor.ToString();
+                attackLabel.text = value.GetDamage().ToString();
+                hpLabel.text = value.attrHpMax.ToString();
+                armorLabel.text = value.curState.extAttr.armor.ToString();
                 // The "0%" format multiplies by 100 and rounds, so a ratio of 0.125 shows as
                 // "13%".
                 hitLabel.text = string.Format("{0:0%}", value.monsterHitRatio);
                 dodgeLabel.text = string.Format("{0:0%}", value.monsterDodgeRatio);
-                regisitLabel.text = string.Format("{0:0%}", value.totalAttr.extAttr.resistRate);
+                regisitLabel.text = string.Format("{0:0%}", value.curState.extAttr.resistRate);
 
                 List<CommonTooltipMonsterSkillAttribute> skillList = value.getSkillList();
                 for (int i = 0; i < skillList.Count; i++)

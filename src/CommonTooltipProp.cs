@@ -49,7 +49,7 @@ public class CommonTooltipProp : CommonTooltipPanelBase
 
     public void OnThrowBtnClick()
     {
-        GameObject go = PropUIManager.ThrowOneProp(mIndex);
+        GameObject go = PropUIManager.GetPropPanel(mIndex);
         if (go != null)
         {
             go.SetActive(false);

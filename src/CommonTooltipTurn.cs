@@ -28,7 +28,7 @@ public class CommonTooltipTurn : MonoBehaviour
         Hero hero = Hero.GetInstance();
         Debug.Log("Blood");
         // Both handlers hide the prop, clear the selection and count one use.
-        hero.RecoverHP(propUI.propAttr.transferHP);
+        hero.RestoreHp(propUI.propAttr.transferHP);
         this.propUI.gameObject.SetActive(false);
         PropUI.ClearSelectProp();
         DataStatistics.data.usedProps++;
@@ -38,7 +38,7 @@ public class CommonTooltipTurn : MonoBehaviour
     {
         Hero hero = Hero.GetInstance();
         Debug.Log("Magic");
-        hero.RecoverMP(propUI.propAttr.transferMP);
+        hero.RestoreMp(propUI.propAttr.transferMP);
         this.propUI.gameObject.SetActive(false);
         PropUI.ClearSelectProp();
         DataStatistics.data.usedProps++;

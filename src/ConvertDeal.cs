@@ -11,13 +11,13 @@ public class ConvertDeal : ObjectBase {
             // Button 0 turns the prop into HP and button 1 into MP; either hides the prop button
             // and counts a use. Button 2 cancels.
             Debug.Log("Blood");
-            hero.Effect(prop.propAttr.transferHP);
+            hero.RestoreHp(prop.propAttr.transferHP);
             prop.gameObject.SetActive(false);
             DataStatistics.data.usedProps += 1;
         }
         else if(btn.index == 1){
             Debug.Log("Magic");
-            hero.EffectMp(prop.propAttr.transferMP);
+            hero.RestoreMp(prop.propAttr.transferMP);
             prop.gameObject.SetActive(false);
             DataStatistics.data.usedProps += 1;
         }

@@ -12,7 +12,7 @@ public class CriticalCallAffix : CombatBeforeAttackAffixBase
         // The buff makes the next hit critical and is used up by it, as the critical call prop does.
         if (CommonUtils.IsHit(attr.triggerRate))
         {
-            owner.SetBuffer(ActorBuffState.eCriticalCall);
+            owner.SetBehaviorState(ActorBuffState.eCriticalCall);
             Debug.Log("CriticalCallAffix trigger!");
         }
         return true;

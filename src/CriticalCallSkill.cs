@@ -13,8 +13,8 @@ public class CriticalCallSkill : PropSkillBase
     {
         base.DoWork();
 
-        owner.SetBuffer(ActorBuffState.eHitCall);
-        owner.SetBuffer(ActorBuffState.eCriticalCall);
+        owner.SetBehaviorState(ActorBuffState.eHitCall);
+        owner.SetBehaviorState(ActorBuffState.eCriticalCall);
 
         BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 1);
 

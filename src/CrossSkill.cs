@@ -28,7 +28,7 @@ public class CrossSkill : PropSkillBase
             root.SetCoder(Hero.GetInstance());
             root.SetTarget(target);
 
-            SkillFxManager.PlayCrossSkill();
+            SkillFxManager.PlayCross();
             return true;
         }
         return false;

@@ -11,7 +11,7 @@ public class CureBuffAffix : AffixSkillBase
     protected override bool Init()
     {
         base.Init();
-        Hero.GetInstance().AddBuffState(ActorBuffState.eRestoreHpBySoul);
+        Hero.GetInstance().SetBehaviorState(ActorBuffState.eRestoreHpBySoul);
         // Lowers the max level by 30, and UnInit adds the 30 back.
         MagicBltUI.IncMaxLvl(-30);
         return true;
@@ -20,7 +20,7 @@ public class CureBuffAffix : AffixSkillBase
     protected override void UnInit()
     {
         base.UnInit();
-        Hero.GetInstance().RemoveBuffState(ActorBuffState.eRestoreHpBySoul);
+        Hero.GetInstance().ResetBehaviorState(ActorBuffState.eRestoreHpBySoul);
         MagicBltUI.IncMaxLvl(30);
     }
 }

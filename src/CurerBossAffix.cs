@@ -32,7 +32,7 @@ public class CurerBossAffix : RoundAffixBase
     {
         if (boss != null)
         {
-            boss.Heal(affectVal);
+            boss.RestoreHp(affectVal);
         }
     }
 }

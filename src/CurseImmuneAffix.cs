@@ -11,13 +11,13 @@ public class CurseImmuneAffix : AffixSkillBase
     protected override bool Init()
     {
         // Removed again with RemoveBuffState in UnInit.
-        target.AddBuffState(ActorBuffState.eCurseImmune);
+        target.SetBehaviorState(ActorBuffState.eCurseImmune);
         return true;
     }
 
     protected override void UnInit()
     {
         base.UnInit();
-        target.RemoveBuffState(ActorBuffState.eCurseImmune);
+        target.ResetBehaviorState(ActorBuffState.eCurseImmune);
     }
 }

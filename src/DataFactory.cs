@@ -189,8 +189,8 @@ public partial class DataFactory
 			}
 			if(p.isInDropPool){
 				// Adds each drop-pool prop's weight to the pool total; calling this again keeps
-				// adding to wz.
-				PropPool.wz += p.dropBase;
+				// adding to randomRatioAdd.
+				PropPool.randomRatioAdd += p.dropBase;
 			}
 			// The first prop of each type wins; later duplicates and unknown types are skipped.
 			if(!GameData.propMap.ContainsKey(p.type) && (p.type != PropType.eUnknow))
@@ -371,7 +371,6 @@ public partial class DataFactory
 	//当前层的场景与怪物配置，并按场景设置格子尺寸
 	public static SceneAttribute GetCurLevelDataInfo(int floorNum, bool isNearbyLevel){
 		GameData.curScene = GetSceneAttribute (floorNum, GameData.sceneMode);
-		GameData.curScene = GameData.curScene;
 		GameData.curSceneMonster = MonsterDatabase.GetSceneMonsterByFloorNum (floorNum, false);
 		InitGridsSize ();
 		return GameData.curScene;

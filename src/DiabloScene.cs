@@ -206,7 +206,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 		if (GameData.showSkillSoonFx)
 		{
 			GameData.showSkillSoonFx = false;
-			SkillFxManager.PlaySkillSoonFx(GridBase.MatrixFit((int)GameData.skillPos.x, (int)GameData.skillPos.y, 0f));
+			SkillFxManager.PlayPositionFx(GridBase.MatrixFit((int)GameData.skillPos.x, (int)GameData.skillPos.y, 0f));
 		}
 		if (this.entryGrid != null)
 		{

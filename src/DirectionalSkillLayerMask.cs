@@ -9,6 +9,6 @@ public class DirectionalSkillLayerMask : MonoBehaviour {
 	void OnClick()
 	{
         PropUI.ClearSelectProp();
-        SkillUI.ReturnAllSkillToNotDirectional();
+        SkillUI.CancelSelectAllMonster();
 	}
 }

@@ -49,7 +49,7 @@ public class DisappearingSpecialScene : SkillBase
 		if(GameData.usableGridList.Count <= 0)
 		{
 			GameData.OpenSpecialDoor();
-			targetActor.HurtWith(1f);
+			targetActor.DecreaseHP(1f);
 
 			return false;
 		}

@@ -76,7 +76,7 @@ public class DisappearinglScene : SkillBase
 		{
 			GameData.OpenSpecialDoor();
 			// A 1f hurt on the target ends the hazard along with the door opening.
-			targetActor.HurtWith(1f);
+			targetActor.DecreaseHP(1f);
 
 			return false;
 		}

@@ -57,6 +57,10 @@ public class DMSystem
     public static MaskGrid randomItemMaskGrid = null;
     public static int deRandomKey = 0;
     public static int deRandomItem = 0;
+    //上次出现神的层数, 两次出现神之间至少相隔的层数
+    public static int le = 0;
+    public static int lf = 2;
+    public static int isHalfLife = 0;
     protected static DecideLevel heroCurLevel;
     protected static DecideLevel sceneCurLevel;
     protected static float fixed_value = 0f;
@@ -78,7 +82,7 @@ public class DMSystem
 		int hpWeight = DMSWeightAttribute.weightMap[DMSWeightType.eHpRate].CalculateWeight(heroObj.hp);
 		int mpWeight = DMSWeightAttribute.weightMap[DMSWeightType.eMagic].CalculateWeight(heroObj.mp);
 		int mbWeight = DMSWeightAttribute.weightMap[DMSWeightType.eMb].CalculateWeight(MagicBltUI.GetMbLevel());
-        int propWeight = DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(PropUIManager.GetNumber());
+        int propWeight = DMSWeightAttribute.weightMap[DMSWeightType.eProp].CalculateWeight(PropUIManager.GetPropPanelCount());
         int equipCount = 0;
         // Item and equip slots are pooled into one count before weighting.
         for (int i = 0; i < heroObj.itemList.Count; i++)
@@ -635,7 +639,7 @@ public class DMSystem
             return;
 
         log = string.Empty;
-        PropPool.m_FixedNumber = 0;
+        PropPool.propRatioAdd = 0;
 		// This is reset here because GenerateEvent adds to it later in this call.
 		deRandomKey= 0;
 		

@@ -79,13 +79,13 @@ public class DungeonRewardButton : UISelectButton
         switch (Attr.type)
         {
             case BonusType.eHp:
-                Hero.GetInstance().RecoverHP(Attr.val);
+                Hero.GetInstance().RestoreHp(Attr.val);
                 break;
             case BonusType.eMp:
-                Hero.GetInstance().RecoverMP(Attr.val);
+                Hero.GetInstance().RestoreMp(Attr.val);
                 break;
             case BonusType.eCoin:
-                Hero.GetInstance().AddCoin(Attr.val);
+                Hero.GetInstance().ChangeGoldCoins(Attr.val);
                 break;
             case BonusType.eEquipShop:
                 BackpackInit.Instance.Show(BackpackType.eEquipShop, true);

@@ -205,6 +205,21 @@ public class ElementsFactory
 		}
 	}
 	
+	//宝箱: a box on a free cell, filled from the floor's treasure class
+	public static void GenerateTreasureBox ()
+	{
+		List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+		if (!CommonUtils.IsNotEmpty (temp))
+			return;
+		
+		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("treasure_box_in_main_game"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+		if (ele != null) {
+			TreasureBoxMainGame box = ele.objInst.GetComponent<TreasureBoxMainGame>();
+			box.MatrixPos = ele.matrixPos;
+			TreasureManager.GenerateTreasure(GameData.GetCurrentTask(), GameData.curSceneMonster.tcId, box.attr);
+		}
+	}
+	
 	//NPC - Event
 	public static void GenerateEventNpc (bool proven = false)
 	{

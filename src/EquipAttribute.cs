@@ -387,7 +387,7 @@ public class EquipAttribute : BaseAttribute
 			
 			if ( isRefresh ) 
 			{
-				owner.ResetAttr( false );
+				owner.UpdateAttrAndUI( false, true );
 			}
 		}
 	}
@@ -442,7 +442,7 @@ public class EquipAttribute : BaseAttribute
 			
 			if ( isRefresh ) 
 			{
-				owner.ResetAttr( false );
+				owner.UpdateAttrAndUI( false, true );
 			}
 		}
 	}
@@ -875,7 +875,7 @@ public class EquipAttribute : BaseAttribute
 	/// </summary>
 	public bool IsfitRequire(Hero hero)
 	{
-		EquipAttribute totalAttributeHero = hero.LoadEquipAttr(AttrOperateAction.eGetAll);
+		EquipAttribute totalAttributeHero = hero.GetAttrValueByAction(AttrOperateAction.eGetAll);
 		if(requiredLevel > hero.level 
 			|| requiredStrength > totalAttributeHero.strength
 			|| requiredIntelligence > totalAttributeHero.intelligence

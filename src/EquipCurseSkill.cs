@@ -11,7 +11,7 @@ public class EquipCurseSkill : MultiTargetsSkillBase{
     protected void SetEffect(float rate) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.resistRate = rate;
-        target.SetExtAttr(attribute, true);
+        target.AddAttribute(attribute, true);
     }
 
     public override bool DoWork(){

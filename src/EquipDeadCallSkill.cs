@@ -13,20 +13,20 @@ public class EquipDeadCallSkill : MultiTargetsSkillBase{
     protected override bool Init () {
         if (!isUsed) {
             // For example, val 1.5 with atk 7 gives 11 damage.
-            int val = Mathf.CeilToInt(attr.val * coder.actorAttribute.atk);
-            coder.SetMaxEquip(EquipSlot.eMainHand);
+            int val = Mathf.CeilToInt(attr.val * coder.atk);
+            coder.AppendDmgScale(EquipSlot.eMainHand);
             if (coder.attackMode == AttackMode.ePhysicalAttack){
-                target.MinusHp(coder, val, EquipSlot.eMainHand, false, true);
+                target.TakeAttackDamage(coder, val, EquipSlot.eMainHand, false, true);
             }
             else if (coder.attackMode == AttackMode.eMagicAttack){
-                target.MinusHp(coder, val, coder.magicType, EquipSlot.eMainHand, false, true);
+                target.TakeMagicDamage(coder, val, coder.magicType, EquipSlot.eMainHand, false, true);
             }
 
             // After a kill, the skill retargets onto the puppet before base Init, so the rounds
             // and autowork entry belong to the puppet.
             if (target.state == ActorState.eDied && !isSummoner){
                 InitPuppet ();
-                puppet.DeadbodyEffect ();
+                puppet.InitHpByKeyRule ();
                 target = puppet;
                 if (!base.Init ()) {
                     return false;

@@ -12,7 +12,7 @@ public class EquipDefendSkill : SkillBase{
     protected void SetEffect(float rate) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.mgRate = rate;
-        target.SetExtAttr(attribute, true);
+        target.AddAttribute(attribute, true);
     }
 
     public override bool DoWork(){

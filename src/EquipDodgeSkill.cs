@@ -12,7 +12,7 @@ public class EquipDodgeSkill : SkillBase{
     protected void SetEffect(float rate) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.dodgeRate = rate;
-        target.SetExtAttr(attribute, true);
+        target.AddAttribute(attribute, true);
     }
 
     public override bool DoWork(){

@@ -23,7 +23,7 @@ public class EquipHptoMpSkill : SkillBase{
     public override bool DoWork () {
         Hero hero = (Hero) target;
         if (hero != null) {
-            hero.RecoverMp (attr.val, 0);
+            hero.RestoreMp (attr.val, 0);
             isUsed = true;
         }
         return base.DoWork ();

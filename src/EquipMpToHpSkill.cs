@@ -23,7 +23,7 @@ public class EquipMpToHpSkill : SkillBase{
     public override bool DoWork () {
         Hero hero = (Hero) target;
         if (hero != null) {
-            hero.RecoverHp (attr.val, 0);
+            hero.RestoreHp (attr.val, 0);
             isUsed = true;
             AutoWork ();
         }

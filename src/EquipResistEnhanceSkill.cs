@@ -12,7 +12,7 @@ public class EquipResistEnhanceSkill : SkillBase{
     protected void SetEffect(float rate) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.resistRate = rate;
-        target.SetExtAttr(attribute, true);
+        target.AddAttribute(attribute, true);
     }
 
     public override bool DoWork(){

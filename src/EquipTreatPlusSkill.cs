@@ -19,7 +19,7 @@ public class EquipTreatPlusSkill:SkillBase
         var hero = (Hero)this.target;
         if (this.isHaveUsed == false && hero != null)
         {
-            this.target.RestoreMagicColumn(this.attr.val, 5);
+            this.target.RestoreMp(this.attr.val, 5);
 
             this.isHaveUsed = true;
             return true;
@@ -31,7 +31,7 @@ public class EquipTreatPlusSkill:SkillBase
         }
         if (hero != null)
         {
-            hero.RestoreMagicColumnByRate(0.05f);
+            hero.RestoreMp(0.05f);
             this.isHaveUsed = true;
         }
         return true;

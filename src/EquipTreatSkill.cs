@@ -18,7 +18,7 @@ public class EquipTreatSkill:SkillBase
     {        
         if (this.target != null)
         {
-            this.target.RestoreMagicColumn(this.attr.val,10);   
+            this.target.RestoreMp(this.attr.val,10);   
             this.isHaveUsed = true;
             // The sound plays only when a target exists.
             Singleton2Mono<AudioManager>.GetInstance().PlayMp2Hp();

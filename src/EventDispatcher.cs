@@ -205,14 +205,14 @@ class EventDispatcher : Singleton2Mono<EventDispatcher>
         if (Hero.GetInstance() != null)
         {
             //for character status
-            EquipAttribute attr = Hero.GetInstance().OperateAttr(AttrOperateAction.eGetAll);
+            EquipAttribute attr = Hero.GetInstance().GetAttrValueByAction(AttrOperateAction.eGetAll);
             DialogueLua.SetVariable("Stamina", attr.stamina);
             DialogueLua.SetVariable("Intelligence", attr.intelligence);
             DialogueLua.SetVariable("Strength", attr.strength);
             DialogueLua.SetVariable("Dex", attr.dex);
             DialogueLua.SetVariable("Coins", GameData.curUserProp.goldCoins);
             DialogueLua.SetVariable("HeroType", Hero.GetInstance().heroType.ToString());
-            DialogueLua.SetVariable("PropCount", PropUIManager.GetPropCount());
+            DialogueLua.SetVariable("PropCount", PropUIManager.GetPropPanelCount());
             DialogueLua.SetVariable("IsLevelCleared", KillAllMonsterTask.isCompleted);
 
             if (SubSceneManager._arenaAttr != null)

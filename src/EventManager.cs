@@ -221,7 +221,7 @@ class EventManager : EventAffixBase
     {
         UnityEngine.Object pf = (UnityEngine.Object)Resources.Load(GameData.GetBattlePath("Player"), typeof(GameObject)) as GameObject;
 
-        GameObject playerObj = (GameObject)Instantiate(pf) as GameObject;
+        GameObject playerObj = (GameObject)UnityEngine.Object.Instantiate(pf) as GameObject;
         playerObj.name = "Player";
     }
     #endregion

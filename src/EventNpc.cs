@@ -30,7 +30,7 @@ public class EventNpc : GridBase
 		yield return new WaitForSeconds (0.2f);
 		// Waits frame by frame until monsters are initialised and the hero has entered the scene.
 		for (;;) {
-			if (MonsterBase.isInited && Hero.isEnterScene) {
+			if (MonsterBase.isInited && Hero.isInitCompleted) {
 				break;
 			}
 			yield return 1;

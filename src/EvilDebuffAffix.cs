@@ -11,7 +11,7 @@ public class EvilDebuffAffix : AffixSkillBase
     protected override bool Init()
     {
         // Also records the current god's name for the hero.
-        Hero.GetInstance().AddMp(1f);
+        Hero.GetInstance().RestoreMp(1f);
         GameData.SetHeroDieOfGod(GodAttribute.curGod.name);
 
         return true;

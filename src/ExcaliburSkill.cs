@@ -18,8 +18,8 @@ public class ExcaliburSkill : PropSkillBase
             Monster targetMonster = target as Monster;
             if (targetMonster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                targetMonster.SetAbnormity(ActorDebuffState.eForceBeHurted, true);
-                SkillFxManager.PlayExcaliburSkill(targetMonster);
+                targetMonster.SetBehaviorState(ActorDebuffState.eForceBeHurted, true);
+                SkillFxManager.PlayHolySword(targetMonster);
                 return true;
             }
         }

@@ -22,13 +22,13 @@ public class ExchangeHpRateSkill : PropSkillBase
 
             if(subHpP < 0)
             {
-                owner.DecHp(-subHpP);
-                target.IncreaseHp(-subHpP, 1);
+                owner.DecreaseHP(-subHpP);
+                target.RestoreHp(-subHpP, 1);
             }
             else if(subHpP > 0)
             {
-                owner.IncreaseHp( subHpP, 1);
-                target.DecHp(subHpP);
+                owner.RestoreHp( subHpP, 1);
+                target.DecreaseHP(subHpP);
             }
             return true;
         }

@@ -40,7 +40,7 @@ public class FireBallTest : MonoBehaviour
             NGUITools.Destroy(gameObject);
             // Damage is applied after the destroy call, which is deferred to the end of the frame,
             // so the monster still gets hit.
-            monster.UnderAttack(hero, 5, MagicType.eFire, EquipSlot.eMainHand, true, true);
+            monster.TakeMagicDamage(hero, 5, MagicType.eFire, EquipSlot.eMainHand, true, true);
         }
         else
         {

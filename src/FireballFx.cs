@@ -21,10 +21,10 @@ public class FireballFx : FxWorkBase
     /// </summary>
     public void OnMoveToEnd()
     {
-        int dmg = Hero.GetInstance().GetWeaponAtk(EquipSlot.eMainHand) + Hero.GetInstance().BaseAttri.intelligence;
+        int dmg = Hero.GetInstance().GetDamage(EquipSlot.eMainHand) + Hero.GetInstance().baseAttr.intelligence;
         // Target must be set before arrival, or this call throws.
-        target.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
-        target.UnderAttack(dmg, MagicType.eFire, false, true);
+        target.SetBehaviorState(ActorDebuffState.eForceBeHurted, true);
+        target.TakeMagicDamage(dmg, MagicType.eFire, false, true);
         isEnd = true;
     }
 }

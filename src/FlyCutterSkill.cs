@@ -17,7 +17,7 @@ public class FlyCutterSkill : PropSkillBase
             Monster targetMonster = target as Monster;
             if (targetMonster.rangeMode == AttackRange.eRemote && targetMonster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                SkillFxManager.PlayFlyCutter(targetMonster);
+                SkillFxManager.PlayFlyKnife(targetMonster);
                 return true;
             }
         }

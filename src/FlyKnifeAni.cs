@@ -17,10 +17,10 @@ public class FlyKnifeAni : MonoBehaviour
     }
     public void OnMoveToEnd()
     {
-        // Deals the monster's full MaxHP as a displayed hit, after forcing the hurt state. The
+        // Deals the monster's full attrHpMax as a displayed hit, after forcing the hurt state. The
         // monster must be assigned before the move ends.
-        monster.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
-        monster.UnderAttackShow(monster.MaxHp, false, false);
+        monster.SetBehaviorState(ActorDebuffState.eForceBeHurted, true);
+        monster.UnderAttackShow(monster.attrHpMax, false, false);
         if (endClip != null)
         {
             AudioManager.GetInstance().PlaySoundFx(endClip, 1f, false);

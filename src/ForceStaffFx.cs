@@ -58,7 +58,7 @@ public class ForceStaffFx : MonoBehaviour
         {
             Monster monster = mMonsterList[index];
             int dmg = dmgList[index - 1];
-            monster.UnderAttack(dmg, MagicType.eFire, false, true);
+            monster.TakeMagicDamage(dmg, MagicType.eFire, false, true);
         }
         // Jumps to the next pair straight away. Only the last hop waits 0.2 s before the effect is
         // removed.

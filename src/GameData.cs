@@ -277,7 +277,7 @@ public class GameData
     public static void IncreaseDiedCount()
     {
         int count = GetDiedCount();
-        DataFactory.UpdateField("died_count", count + 1);
+        DataFactory.SetProperty("died_count", count + 1);
     }
 
     /// <summary>
@@ -485,12 +485,12 @@ public class GameData
         DataFactory.InitCharacteristicsElement();
         DataFactory.InitHeroElement();
 		
-		EquipDatabase.LoadEquipsIntoDB ();
-		HeroDatabase.LoadHeroesIntoDB();
-		MonsterDatabase.LoadMonstersIntoDB();
-		MonsterDatabase.LoadMonsterAffixesIntoDB();
-		MonsterDatabase.LoadMonsterEliteAppearRatesIntoDB();
-		MonsterDatabase.LoadMonsterNormalAppearRatesIntoDB();
+		EquipDatabase.LoadEquipAttribute ();
+		HeroDatabase.LoadAllHeroesFromDatabase();
+		MonsterDatabase.CacheAllMonsters();
+		MonsterDatabase.CacheMonsterAffixAttribute();
+		MonsterDatabase.CacheAllEliteMonsters();
+		MonsterDistributionAttribute.GetMonsterDistributionMap();
     }
 
     /// <summary>
@@ -1277,7 +1277,7 @@ public class GameData
 
         UserDatabase.SaveDatabase();
 
-        DbManagerEx.GetInstance().Commit();
+        DbManagerEx.getInstance().Commit();
     }
 
     /// <summary>
@@ -1290,7 +1290,7 @@ public class GameData
             return;
 
         //保存英雄数据
-        HeroDatabase.SaveValue(Hero.GetInstance());
+        HeroDatabase.UpdateHero(Hero.GetInstance());
         //保存当前数据
         if (Hero.GetInstance().state != ActorState.eDied)
         {
@@ -1573,7 +1573,7 @@ public class GameData
     public static List<Vector2> globalBlockGrids = new List<Vector2>();
     public static List<int> enableGridPools = new List<int>();
     public static BaseAttribute tempBullet = new BaseAttribute();
-    public static MonsterAttrClone gameInitModData = null;
+    public static ActorAttribute gameInitModData = null;
     public static float diffcultyRate = 1f;
     public static int curNecAppLevel = 0;
     public static int g_FixedMonsterCount = 0;

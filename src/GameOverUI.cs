@@ -284,7 +284,7 @@ public class GameOverUI : CommonTooltipPanelBase {
 
         // Coins are granted only once the count-up ends, using the full total rather than the
         // displayed steps.
-        hero.AddUserCoins(oTotal);
+        hero.ChangeGoldCoins(oTotal);
         //更新人物数据
         GameData.curUserProp.updateInstanceMy();
         // Unlocks OnGameOverBtnClick.

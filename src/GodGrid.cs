@@ -43,7 +43,7 @@ public class GodGrid : GridBase
 			CommonTooltip.Instance.ShowToast (string.Format (Localization.Get ("at_have_give_up_god"), GodAttribute.curGod.name), 3f);
 			Singleton2Mono<AudioManager>.instance.PlayThunder ();
 		}
-		hero.GiveUpGod (god, true);
+		hero.AddGodAttr (god, true);
 		used = true;
 
 		sprite.spriteName = "god_mini_light";

@@ -23,7 +23,7 @@ public class GreatShieldSkill : PropSkillBase
         root.SetCoder(owner);
         root.SetTarget(target);
 
-        SkillFxManager.PlayGreatShieldSkill();
+        SkillFxManager.PlayShield();
 
         return true;
     }

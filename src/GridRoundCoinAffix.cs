@@ -16,7 +16,7 @@ public class GridRoundCoinAffix : GridRoundAffixBase
         }
         if (!isSuspend)
         {
-            owner.AddCoin((int)affectVal);
+            owner.ChangeGoldCoins((int)affectVal);
             Debug.Log("GridRoundCoinAffix trigger!");
         }
         return true;

@@ -17,7 +17,7 @@ public class GridRoundHRateAffix : GridRoundAffixBase
         if (!isSuspend)
         {
             // A float is a rate of the life, as in HpIncRateByKillAffix.
-            owner.AddHp(affectVal);
+            owner.RestoreHp(affectVal);
             Debug.Log("GridRoundHRateAffix trigger!");
         }
         return true;

@@ -16,7 +16,7 @@ public class GridRoundMpAffix : GridRoundAffixBase
         }
         if (!isSuspend)
         {
-            owner.AddMp((int)affectVal);
+            owner.RestoreMp((int)affectVal);
             Debug.Log("GridRoundMpAffix trigger!");
         }
         return true;

@@ -22,8 +22,8 @@ public class GridRoundPhyDmgAffix : GridRoundAffixBase
 		if (monList.Count > 0 && !isSuspend) {
 			int index = Random.Range (0, monList.Count);
 			Monster mon = monList [index];
-			mon.SetDebuffState (ActorDebuffState.eForceBeHurted, true);
-			curDmg = Mathf.CeilToInt (Hero.GetInstance().GetEquipDamage (EquipSlot.eMainHand) * affectVal);
+			mon.SetBehaviorState (ActorDebuffState.eForceBeHurted, true);
+			curDmg = Mathf.CeilToInt (Hero.GetInstance().GetDamage (EquipSlot.eMainHand) * affectVal);
 			mon.BeHurted (curDmg);
 		}
 		Debug.Log ("GridRoundPhyDmgAffix trigger!");

@@ -22,10 +22,10 @@ public class GridRoundThunderAtkAffix : GridTurnOverAffixBase
 		if (monList.Count > 0 && !isSuspend) {
 			int index = Random.Range (0, monList.Count);
 			Monster mon = monList [index];
-			mon.SetDebuffState (ActorDebuffState.eForceBeHurted, true);
+			mon.SetBehaviorState (ActorDebuffState.eForceBeHurted, true);
 			// Damage is main-hand damage times affectVal, rounded up; 10 damage at rate 1.5 gives
 			// 15.
-			int dmg = Mathf.CeilToInt (Hero.GetInstance().GetEquipDamage (EquipSlot.eMainHand) * affectVal);
+			int dmg = Mathf.CeilToInt (Hero.GetInstance().GetDamage (EquipSlot.eMainHand) * affectVal);
 			mon.BeHurted (dmg, MagicType.eThunder, false, true);
 		}
 		Debug.Log ("GridRoundPhyDmgAffix trigger!");

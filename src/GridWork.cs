@@ -353,7 +353,7 @@ public class GridWork
 
                 // While the hero is invisible every grid in range is forced open, ignoring open,
                 // mask and preState.
-                if (h!=null && h.HasBuffState(ActorBuffState.eInvisible))
+                if (h!=null && h.HasBehaviorState(ActorBuffState.eInvisible))
                 {
                     grid.gridState = GridState.eUnblock;
                     grid.ChangeGameStateForBlockGrid(GridState.eUnblock);

@@ -6,13 +6,13 @@ public class HelmetFx : FxWorkBase
     {
         base.EndWork();
         // Damage is still applied this frame, because NGUITools.Destroy is deferred. Only a
-        // Monster target is hit, for half its MaxHP.
+        // Monster target is hit, for half its attrHpMax.
         NGUITools.Destroy(gameObject);
         Monster monster = Target as Monster;
         if (monster != null)
         {
-            monster.SetDebuffState(ActorDebuffState.eForceBeHurted, true);
-            monster.UnderAttack((int)(monster.MaxHp * 0.5f), MagicType.eThunder, false, false);
+            monster.SetBehaviorState(ActorDebuffState.eForceBeHurted, true);
+            monster.TakeMagicDamage((int)(monster.attrHpMax * 0.5f), MagicType.eThunder, false, false);
         }
     }
 }

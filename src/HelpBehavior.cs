@@ -56,7 +56,7 @@ class HelpBehavior : MonoBehaviour
                 hero.RestoreHp(1f);
             }
 
-            hero.RefreshAttributes();
+            hero.UpdateAttrAndUI(false, true);
             hero.RefreshSkillState();
         }
     }
@@ -128,7 +128,7 @@ class HelpBehavior : MonoBehaviour
             // monster, so the state can change partway through the loop.
             if (remoteMon != null && !remoteMon.HasBehaviorState(ActorBehaviorState.eInActive) && !remoteMon.HasDebuffState(ActorDebuffState.ePetrochemical)
                 && !remoteMon.HasBehaviorState(ActorBehaviorState.eBanAttack)
-                && !Hero.GetInstance().HasBuffState(ActorBuffState.eInvisible) && remoteMon != exceptTarget)
+                && !Hero.GetInstance().HasBehaviorState(ActorBuffState.eInvisible) && remoteMon != exceptTarget)
             {
                 StartCoroutine(remoteMon.AttackHero(Hero.GetInstance()));
                 yield return new WaitForSeconds(delay);
@@ -167,7 +167,7 @@ class HelpBehavior : MonoBehaviour
         List<MaskGrid> gridGroup = GridWork.GetCatcheMaskGrids(MaskGridBindType.eTrap);
         foreach (MaskGrid grid in gridGroup)
         {
-            GameObject fxIns = SkillFxManager.GenerateTrapFx(grid.transform.localPosition);
+            GameObject fxIns = SkillFxManager.CreateTrapWarning(grid.transform.localPosition);
             // Effects go into clearObjs so they are removed together with the grid's other
             // objects.
             grid.clearObjs.Add(fxIns);
@@ -191,7 +191,7 @@ class HelpBehavior : MonoBehaviour
         {
             if (grid.bindType == MaskGridBindType.eTrap)
             {
-                GameObject fxIns = SkillFxManager.GenerateTrapFx(grid.transform.localPosition);
+                GameObject fxIns = SkillFxManager.CreateTrapWarning(grid.transform.localPosition);
                 grid.clearObjs.Add(fxIns);
             }
         }
@@ -213,7 +213,7 @@ class HelpBehavior : MonoBehaviour
             MaskGrid grid = GridWork.GetMaskGrid(pos);
             if (grid != null && grid.bindType == MaskGridBindType.eTrap)
             {
-                GameObject fxIns = SkillFxManager.GenerateTrapFx(grid.transform.localPosition);
+                GameObject fxIns = SkillFxManager.CreateTrapWarning(grid.transform.localPosition);
                 grid.clearObjs.Add(fxIns);
             }
         }
@@ -234,7 +234,7 @@ class HelpBehavior : MonoBehaviour
         {
             if (grid != null)
             {
-                GameObject fxIns = SkillFxManager.GenerateTrapFx(grid.transform.localPosition);
+                GameObject fxIns = SkillFxManager.CreateTrapWarning(grid.transform.localPosition);
                 grid.clearObjs.Add(fxIns);
             }
         }
@@ -290,7 +290,7 @@ class HelpBehavior : MonoBehaviour
         yield return new WaitForSeconds(delay);
 
         // 爆炸效果中间
-        SkillFxManager.GenerateBombFx(localPos);
+        SkillFxManager.PlayBoom(localPos);
 
         // Each bombRange row is an (x, y) offset from the blast centre; cells that fall outside
         // the board give a null grid and are skipped.

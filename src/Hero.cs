@@ -243,7 +243,7 @@ public class Hero : Actor
         }
         // Clamp derived rates into their allowed ranges after the base setup has filled them in.
         this.et = (ActorAttribute)this.hj(this.et);
-        SkillUI.ym();
+        SkillUI.Initialize();
         PassiveSkillUI.CheckPassiveSkill();
     }
 
@@ -372,7 +372,7 @@ public class Hero : Actor
                 this.et.magic = Mathf.CeilToInt((float)this.et.magic * this.stashInfo.mpRate);
             }
             MagicBltUI.IncreaseVal(this.stashInfo.soulVal);
-            this.fh = this.stashInfo.curArmor;
+            this.curArmor = this.stashInfo.curArmor;
             this.exp = this.stashInfo.exp;
             this.dmgAllBuff = this.stashInfo.dmgAllBuff;
             this.dmgPhyBuff = this.stashInfo.dmgPhyBuff;
@@ -432,7 +432,7 @@ public class Hero : Actor
                 if (typeTemp != null && typeTemp.Length > 0)
                 {
                     PropType type = (PropType)((int)Enum.Parse(typeof(PropType), typeTemp));
-                    PropUIManager.xd(PropItem.GetPropAttrByType(type), int.Parse(countArr[i]));
+                    PropUIManager.SetPropPanel(PropItem.GetPropAttrByType(type), int.Parse(countArr[i]));
                 }
             }
         }
@@ -454,14 +454,14 @@ public class Hero : Actor
                     if (typeTemp != null && typeTemp.Length > 0)
                     {
                         var type = (SkillType)((int)Enum.Parse(typeof(SkillType), typeTemp));
-                        SkillUI.yl(HeroSkillTemplete.GetSkillByType(type), true);
+                        SkillUI.EquipSkillOnNullSlot(HeroSkillTemplete.GetSkillByType(type), true);
                     }
                 }
             }
         }
         else
         {
-            SkillUI.yo();
+            SkillUI.EquipDefaultSkill();
         }
     }
 
@@ -561,7 +561,7 @@ public class Hero : Actor
             this.hpLabel.text = strHp;
             this.hpBar.value = 1f * this.et.hp / this.eu.GetFullHp();
         }
-        string strArmor = this.fh.ToString();
+        string strArmor = this.curArmor.ToString();
         if (this.armorLabel.text != strArmor)
         {
             this.armorLabel.text = strArmor;
@@ -639,7 +639,7 @@ public class Hero : Actor
     private void ResetHeroProgress()
     {
         DataFactory.ResetHeroEquips();
-        PropPool.wz = 0;
+        PropPool.randomRatioAdd = 0;
         this.ir();
         this.level = 1;
         this.exp = 0;
@@ -734,9 +734,9 @@ public class Hero : Actor
             GameData.IncreaseDiedCount();
             this.reliveTokenCoin *= 2;
             hv();
-            SkillUI.yr();
-            SkillUI.yq();
-            SkillFxManager.oq();
+            SkillUI.CancelSelectAllMonster();
+            SkillUI.RefreshSkillBarStatus();
+            SkillFxManager.PlayRelive();
             return true;
         }
         Debug.Log("No enough token coin");
@@ -954,7 +954,7 @@ public class Hero : Actor
                     break;
                 }
             }
-            SkillFxManager.oe(list2, list3);
+            SkillFxManager.PlayForceStaff(list2, list3);
         }
     }
 
@@ -1079,39 +1079,39 @@ public class Hero : Actor
                 DebugInfo.SetLoseInfo("Hero Lose:" + damage + ", MG :" + mgValue, true);
                 if (attacker == null)
                 {
-                    SkillFxManager.oe(MagicType.eUnknow);
+                    SkillFxManager.PlayHeroHit(MagicType.eUnknow);
                 }
                 else
                 {
-                    SkillFxManager.oe(attacker.magicType);
+                    SkillFxManager.PlayHeroHit(attacker.magicType);
                 }
                 break;
             case BeAttackStatusType.eMagicalHit:
                 DebugInfo.SetLoseInfo("Hero Lose:" + damage + ", Magic Attack", true);
                 if (attacker == null)
                 {
-                    SkillFxManager.oe(MagicType.eUnknow);
+                    SkillFxManager.PlayHeroHit(MagicType.eUnknow);
                 }
                 else
                 {
-                    SkillFxManager.oe(attacker.magicType);
+                    SkillFxManager.PlayHeroHit(attacker.magicType);
                 }
                 break;
             case BeAttackStatusType.eDodge:
                 DebugInfo.SetLoseInfo("Hero Dodge", true);
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackHeroMiss();
-                SkillFxManager.of(true, Vector3.zero);
+                SkillFxManager.PlayMissFont(true, Vector3.zero);
                 break;
             case BeAttackStatusType.eBlock:
                 DebugInfo.SetLoseInfo("Hero Block", true);
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
-                SkillFxManager.oe(true, Vector3.zero);
+                SkillFxManager.PlayBlockFont(true, Vector3.zero);
                 this.__n77adfc95029e73b173f60e55();
                 break;
             case BeAttackStatusType.eImmune:
                 DebugInfo.SetLoseInfo("Hero Immuned", true);
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
-                SkillFxManager.oe(true, Vector3.zero);
+                SkillFxManager.PlayBlockFont(true, Vector3.zero);
                 this.__n77adfc95029e73b173f60e55();
                 break;
             // Armour absorption shows the absorbed amount as floating text at the armour label's
@@ -1125,7 +1125,7 @@ public class Hero : Actor
                     {
                         isCritical = attacker.auw.isCritical;
                     }
-                    this.fp.Enqueue(new InfoShowObject(pos, damage.ToString(), Color.white, false, isCritical));
+                    this.infoQueue.Enqueue(new InfoShowObject(pos, damage.ToString(), Color.white, false, isCritical));
                     Singleton2Mono<AudioManager>.GetInstance().PlayAttackShield();
                     break;
                 }
@@ -1923,11 +1923,11 @@ public class Hero : Actor
         stashObj.exp = this.exp;
         stashObj.hpRate = this.aui;
         stashObj.mpRate = this.aum;
-        stashObj.propTypeStr = PropUIManager.bbw();
-        stashObj.propLeftCountStr = PropUIManager.xe();
-        stashObj.learnedSkillTypeStr = SkillUI.bck();
+        stashObj.propTypeStr = PropUIManager.GetNowPropAttrStr();
+        stashObj.propLeftCountStr = PropUIManager.GetNowPropAttrCountStr();
+        stashObj.learnedSkillTypeStr = SkillUI.GetSkillsCSV();
         stashObj.soulVal = MagicBltUI.MagicVal();
-        stashObj.curArmor = this.fh;
+        stashObj.curArmor = this.curArmor;
         stashObj.dmgAllBuff = this.dmgAllBuff;
         stashObj.dmgPhyBuff = this.dmgPhyBuff;
         stashObj.dmgMagBuff = this.dmgMagBuff;
@@ -2180,7 +2180,7 @@ public class Hero : Actor
             for (int i = list.Count - 1; i >= 0; i--)
             {
                 HeroSkillAttribute heroSkillAttribute = list[i];
-                if (SkillUI.yl(heroSkillAttribute.skillType))
+                if (SkillUI.IsMatchThisSkillUI(heroSkillAttribute.skillType))
                 {
                     list.Remove(heroSkillAttribute);
                 }
@@ -2192,7 +2192,7 @@ public class Hero : Actor
             for (int i = 0; i < count; i++)
             {
                 int index = UnityEngine.Random.Range(0, list.Count);
-                SkillUI.yl(list[index], flag);
+                SkillUI.EquipSkillOnNullSlot(list[index], flag);
                 list.RemoveAt(index);
                 if (list.Count <= 0)
                 {
@@ -2204,27 +2204,27 @@ public class Hero : Actor
 
     public void awx(int count = 1)
     {
-        SkillUI.bcl(count);
+        SkillUI.RandomRemoveSlotSkills(count);
     }
 
     public void ip()
     {
-        SkillUI.yp();
+        SkillUI.RemoveAllSlotSkills();
     }
 
     public void hu(int count = 1)
     {
-        PropUIManager.bbz(count);
+        PropUIManager.RandSetPropPanel(count);
     }
 
     public void hv(int count = 1)
     {
-        PropUIManager.xe(count);
+        PropUIManager.RandLosePropPanel(count);
     }
 
     public void iq()
     {
-        PropUIManager.bby();
+        PropUIManager.ClearAllProp();
     }
 
     /// <summary>
@@ -2313,6 +2313,427 @@ public class Hero : Actor
 
     public override bool __n8f11b05da785e43e713d0377()
     {
+        SkillUI.UpdateSkillDelay();
         return base.__n8f11b05da785e43e713d0377();
     }
+
+    #region 状态标志
+    // 英雄空闲（本轮攻击已结束，可以行动）
+    public static bool bIsIdelHero
+    {
+        get { return Hero.hf; }
+        set { Hero.hf = value; }
+    }
+
+    public static bool isInitCompleted = false;
+    public static bool isMoveEnabled = true;
+    public static bool physicalAttackEnable = true;
+
+    // 副手持有进攻装备（双持）
+    protected bool fo;
+
+    public int tokenNum
+    {
+        get { return avd; }
+    }
+
+    public int levelStartExp
+    {
+        get { return ave; }
+    }
+
+    public int levelUpExp
+    {
+        get { return avf; }
+    }
+
+    public float GetExpProgress()
+    {
+        return awd();
+    }
+
+    public bool HasUsedRelive()
+    {
+        // The relive price starts at 2 and doubles after each revive.
+        return reliveTokenCoin > 2;
+    }
+
+    public bool IsUnLock()
+    {
+        return level >= unlockLvl;
+    }
+
+    public bool IsInRemoteArea()
+    {
+        return awi();
+    }
+
+    public int GetLearnedSkillCount()
+    {
+        return hn();
+    }
+
+    public int GetStaminaOfBlood()
+    {
+        return awk();
+    }
+    #endregion
+
+    #region 回合
+    public static void BeginRound()
+    {
+        Hero.hf = true;
+    }
+
+    public static void InitHeroFight()
+    {
+        Hero hero = Hero.awb();
+        if (hero != null)
+        {
+            hero.attackActorCount = 0;
+            hero.isRoundEnd = true;
+        }
+        Hero.hf = true;
+    }
+
+    public static void CheckIfNeedTriggerNext()
+    {
+        Hero.ie();
+    }
+
+    // 被攻击者回应攻击者：承受其一次攻击
+    public void OnAttackResponsing(Actor attacker, bool isCounted)
+    {
+        attacker.HurtActorByDamageData(this, isCounted);
+    }
+    #endregion
+
+    #region 经验与等级
+    public void AddExp(int gainedExp)
+    {
+        hn(gainedExp);
+    }
+
+    // 按本级所需经验的比例增加经验
+    public void AddExp(float rate)
+    {
+        hn(Mathf.CeilToInt(rate * (avf - ave)));
+    }
+
+    /// <summary>
+    /// Raises the level by one: awj() attribute points and one genius point, new stats and exp
+    /// bounds, and one more skill bar slot where the level unlocks it.
+    /// </summary>
+    public void ChangeLevel()
+    {
+        if (level >= lvlMax)
+        {
+            return;
+        }
+        level++;
+        attrPoints += awj();
+        geniusPoints++;
+        __ne7cf46a078fed4fafd0b5e3a(false, true);
+        SkillUI.RefreshSkillBarStatus();
+        SkillFxManager.PlayLevelUp();
+    }
+
+    public void GetSkillPoint()
+    {
+        geniusPoints++;
+    }
+
+    public void InitCurrentAttr()
+    {
+        hz();
+        ib();
+    }
+
+    /// <summary>
+    /// Gives back every attribute point spent: the base stats return to the hero's template and
+    /// the difference goes back into attrPoints.
+    /// </summary>
+    public static void ClearPointForFree()
+    {
+        Hero hero = Hero.awb();
+        if (hero == null)
+        {
+            return;
+        }
+        for (int i = 0; i < GameData.heroList.Count; i++)
+        {
+            HeroAttrClone clone = GameData.heroList[i];
+            if (clone.id == hero.id)
+            {
+                hero.InitCurrentAttr();
+                hero.attrPoints += hero.baseAttr.strength - clone.strength + hero.baseAttr.dex - clone.dex
+                    + hero.baseAttr.intelligence - clone.intelligence + hero.baseAttr.stamina - clone.stamina;
+                hero.baseAttr.strength = clone.strength;
+                hero.baseAttr.dex = clone.dex;
+                hero.baseAttr.intelligence = clone.intelligence;
+                hero.baseAttr.stamina = clone.stamina;
+                hero.UpdateAttrAndUI(false, false, true);
+                HeroDatabase.UpdateHero(hero);
+                break;
+            }
+        }
+    }
+
+    public void EnableUIEffect()
+    {
+        hw();
+    }
+
+    public void AddHeroHpWithFx()
+    {
+        hw();
+    }
+    #endregion
+
+    #region 属性显示
+    public int CalcAtkRangeByEquipSlot(EquipSlot slot, bool useMax, AttrOperateAction action = AttrOperateAction.eGetAll)
+    {
+        return hj(slot, useMax, action);
+    }
+
+    public float GetDexHitDetail(int points)
+    {
+        return awm(points);
+    }
+
+    public float GetDexRiskDetail(int points)
+    {
+        return hs(points);
+    }
+
+    public float GetIntelligenceRiskDetail(int points)
+    {
+        return ht(points);
+    }
+
+    public int GetStrengthDetail(int points)
+    {
+        return awt(points);
+    }
+
+    public int GetDexDetail(int points)
+    {
+        return awn(points);
+    }
+
+    public int GetIntelligenceDetail(int points)
+    {
+        return awv(points);
+    }
+
+    public static float GetHitRateByDexLevel(int dex)
+    {
+        return Hero.hj(dex);
+    }
+
+    public static float GetDodgeRateByDexLevel(int dex)
+    {
+        return Hero.hq(dex);
+    }
+
+    public static float GetResistRateByIntelligenceLevel(int intelligence)
+    {
+        return Hero.hr(intelligence);
+    }
+
+    public static int[,] GetBigGuangQuan(HeroType type)
+    {
+        return Hero.hj(type);
+    }
+    #endregion
+
+    #region 金币、装备与道具
+    public override bool ChangeGoldCoins(int coins)
+    {
+        return awp(coins);
+    }
+
+    public bool AddTokenCoins(int tokens)
+    {
+        return awq(tokens);
+    }
+
+    public void AddDmgRate(int dmg)
+    {
+        dmgAllBuff += dmg;
+    }
+
+    public void UserEarningAward(int score)
+    {
+        awp(score);
+    }
+
+    public int AddEquipmentToBackpack(EquipAttribute equip)
+    {
+        return hj(equip);
+    }
+
+    public bool WearEquip(EquipAttribute equip)
+    {
+        return awu(equip);
+    }
+
+    public void ChangeEquipWeapon(bool useBackup)
+    {
+        hj(useBackup);
+    }
+
+    public void AlterMagicArray(int count)
+    {
+        MagicBltUI.IncMaxLvl(count);
+    }
+
+    public void Repair()
+    {
+        avp();
+    }
+
+    public void PickProp(SceneStarType starType, SceneStarSubType subType, int count = 1)
+    {
+        hj(starType, subType, count);
+    }
+
+    // 拾取装备：能穿上就穿上，否则放进背包
+    public void PickProp(EquipAttribute equip)
+    {
+        if (!awu(equip))
+        {
+            hj(equip);
+        }
+    }
+
+    public void PickProp(PropAttribute prop, bool isAdd)
+    {
+        if (isAdd)
+        {
+            PropUIManager.SetPropPanel(prop, 1);
+        }
+    }
+
+    public void SetAttrByKeyRule(ref Actor summon)
+    {
+        hj(ref summon);
+    }
+
+    public void AddGodAttr(GodAttribute god, bool skipExtraDebuff)
+    {
+        hj(god, skipExtraDebuff);
+    }
+
+    public void ResetGodSatiSkillList()
+    {
+        ik();
+    }
+
+    // 根据天赋列表重新生成天赋词缀
+    public void RefreshGeniusInfo()
+    {
+        for (int i = 0; i < geniusAffixSkillList.Count; i++)
+        {
+            ((AffixSkillBase)geniusAffixSkillList[i]).RemoveTarget();
+        }
+        geniusAffixSkillList.Clear();
+        for (int i = 0; i < geniusList.Count; i++)
+        {
+            GeniusAttribute genius = (GeniusAttribute)geniusList[i];
+            AffixSkillBase affix = GeniusAffixFactory.GenerateByType(genius.affixType);
+            if (affix != null)
+            {
+                affix.SetAffixAttr(genius.GetAffixAttr());
+                affix.SetOwner(this);
+                affix.SetTarget(this);
+                geniusAffixSkillList.Add(affix);
+            }
+        }
+    }
+
+    public void RefreshSkillState()
+    {
+        for (int i = 0; i < skillReleaseStateList.Count; i++)
+        {
+            skillReleaseStateList[i] = SkillReleaseState.eIdle;
+        }
+        SkillUI.RefreshSkillBarStatus();
+    }
+
+    public bool TryReborn()
+    {
+        return awg();
+    }
+    #endregion
+
+    #region 存档与重开
+    public void SaveCurrentData()
+    {
+        ih();
+    }
+
+    public static void ClearCurrentData()
+    {
+        Hero.ii();
+    }
+
+    public static void SaveHero(bool isStash)
+    {
+        Hero hero = Hero.awb();
+        if (hero != null)
+        {
+            HeroDatabase.UpdateHero(hero);
+            if (isStash)
+            {
+                hero.ih();
+            }
+        }
+    }
+
+    public void OnGameOver()
+    {
+        hs();
+    }
+
+    public void ResetState()
+    {
+        ResetHeroProgress();
+    }
+
+    public void CreateNewGame()
+    {
+        hu();
+    }
+
+    public static void CreateNewHeroAndMission()
+    {
+        Hero.iu();
+    }
+
+    public static void DestroyHeroAndMission(bool gotoMain)
+    {
+        Hero.ho(gotoMain);
+    }
+
+    // 确认退出：保存本局并回到主场景
+    public static void ShowAddHp(bool gotoMain)
+    {
+        Hero hero = Hero.awb();
+        if (hero != null)
+        {
+            hero.ih();
+        }
+        Loading.QuitAll();
+        if (gotoMain)
+        {
+            Loading.GotoMainScene();
+        }
+    }
+
+    public static void ReplayCurrentFloor()
+    {
+        Loading.ResetScene();
+    }
+    #endregion
 }

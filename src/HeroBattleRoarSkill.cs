@@ -22,7 +22,7 @@ public class HeroBattleRoarSkill : SkillBase
         deltaAttr.extAttr.hpRate = hpRate;
         deltaAttr.extAttr.armorRate = armorRate;
         
-        hero.SetAttribute(deltaAttr, true);            
+        hero.AddAttribute(deltaAttr, true);            
     }
 
     public override bool DoWork()

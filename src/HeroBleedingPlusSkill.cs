@@ -101,17 +101,17 @@ public class HeroBleedingPlusSkill : SkillBase
                 var deltaAttr = new BaseAttribute();                
                 deltaAttr.extAttr.dmgExtra = deltaPlus;
                 
-                monster.SetAttribute(deltaAttr, true);                
+                monster.AddAttribute(deltaAttr, true);                
                 
-                // AddState without the extra flag only when the delta equals the stored bonus, as
-                // in the EndWork call.
+                // The debuff is removed only when the delta equals the stored bonus, as in the
+                // EndWork call.
                 if(deltaPlus == this.hurtExtraPlus)
                 {
-                    monster.AddState(ActorDebuffState.eAtkDown);
+                    monster.ResetBehaviorState(ActorDebuffState.eAtkDown);
                 }
                 else
                 {
-                    monster.AddState(ActorDebuffState.eAtkDown, true);
+                    monster.SetBehaviorState(ActorDebuffState.eAtkDown, true);
                 }
             }
         }
@@ -123,7 +123,7 @@ public class HeroBleedingPlusSkill : SkillBase
         
         deltaAttr.extAttr.dmgExtra = deltaPlus;
 
-        monster.SetAttribute(deltaAttr, true);           
-        monster.AddState(ActorDebuffState.eAtkDown, true);
+        monster.AddAttribute(deltaAttr, true);           
+        monster.SetBehaviorState(ActorDebuffState.eAtkDown, true);
     }
 }

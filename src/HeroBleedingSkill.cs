@@ -36,7 +36,7 @@ public class HeroBleedingSkill : MultiTargetsSkillBase
     {
         // Damage is the ceiling of main-hand elemental durability times rate, e.g. 10 x 0.17 gives
         // 2.
-        int finalHarm = Mathf.CeilToInt(this.parentActor.GetElementalDurability(EquipSlot.eMainHand) * rate);
-        this.target.Harm(this.parentActor, finalHarm, EquipSlot.eMainHand);
+        int finalHarm = Mathf.CeilToInt(this.parentActor.GetDamage(EquipSlot.eMainHand) * rate);
+        this.target.TakeAttackDamage(this.parentActor, finalHarm, EquipSlot.eMainHand, false, true);
     } 
 }

@@ -45,8 +45,8 @@ public class HeroBloodSacrificeSkill : SkillBase
         if(this.isHaveUsed == false)
         {
             this.isHaveUsed = true;
-            // Called with a float, unlike the other AddState calls that take a state enum.
-            this.parentActor.AddState(0.070f);//增对2.0
+            // The sacrifice costs 7% of the maximum HP.
+            this.parentActor.DecreaseHP(0.070f);//增对2.0
             // +50% attack rate, which EndWork removes with the matching -0.5.
             this.SetEffect(0.5f);
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eSacrifice,1);
@@ -73,6 +73,6 @@ public class HeroBloodSacrificeSkill : SkillBase
     {
         var deltaAttr = new BaseAttribute();
         deltaAttr.extAttr.atkRate = rate;
-        this.target.SetAttribute(deltaAttr, true);
+        this.target.AddAttribute(deltaAttr, true);
     } 
 }

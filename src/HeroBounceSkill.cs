@@ -15,7 +15,7 @@ public class BounceSkill : CombatBeAttackAffixBase
         {
             return false;
         }
-        this.target.Harm(this.owner, this.owner.dmgSource, EquipSlot.eMainHand);
+        this.target.TakeAttackDamage(this.owner, this.owner.LastHurtDmg, EquipSlot.eMainHand, false, true);
         Debug.Log("Bounce trigger!");
         return true;
     }

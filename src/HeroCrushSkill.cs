@@ -71,6 +71,6 @@ public class HeroCrushSkill : SkillBase
         var deltaAttr = new BaseAttribute();
         deltaAttr.extAttr.atkRate = rate;
         // Adds 100% attack rate to the owner, not the target.
-        this.parentActor.SetAttribute(deltaAttr, true);
+        this.parentActor.AddAttribute(deltaAttr, true);
     } 
 }

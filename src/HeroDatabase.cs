@@ -184,7 +184,7 @@ public class HeroDatabase
 			}
 			else
 			{
-				hero.AddItem( itemAttribute );
+				hero.AddEquipmentToBackpack( itemAttribute );
 			}
 		}
 		return true;

@@ -17,7 +17,7 @@ public class HeroDmg2HpSkill : SkillBase
             return false;
         }
         // The state is set in Init and removed in EndWork without checking isWorked.
-        this.parentActor.AddState(ActorBuffState.eDmg2Hp);
+        this.parentActor.SetBehaviorState(ActorBuffState.eDmg2Hp);
 		BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDmg2Hp,1);
         return true;
     }
@@ -33,7 +33,7 @@ public class HeroDmg2HpSkill : SkillBase
 
     public override void EndWork()
     {
-        this.parentActor.DelState(ActorBuffState.eDmg2Hp);
+        this.parentActor.ResetBehaviorState(ActorBuffState.eDmg2Hp);
 		BuffManagerBase.GetInstance().setBuff(ActorBuffState.eDmg2Hp,0);
     }
 }

@@ -49,6 +49,6 @@ public class HeroDodgeSkill : SkillBase
 	{
 		BaseAttribute deltaAttr = new BaseAttribute();
         deltaAttr.extAttr.dodgeRate = val;
-        this.target.SetAttribute(deltaAttr,true);
+        this.target.AddAttribute(deltaAttr,true);
 	}
 }

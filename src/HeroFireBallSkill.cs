@@ -19,7 +19,7 @@ public class HeroFireBallSkill : SkillBase
         base.SetTarget(actor);
         if(this.CheckWork() == true && this.isHaveUsed == false)
         {
-            SkillFxManager.NormalAttackFX(this.parentActor, this.target);
+            SkillFxManager.PlayFireball(this.parentActor, this.target);
         }
     }   
 }

@@ -39,7 +39,7 @@ public class HeroFireRainSkill : SkillBase
 
 		// Undead is set here and cleared only in EndWork, so every successful Init must be matched
 		// by an EndWork.
-		parentActor.SetStateWith(ActorBuffState.eUndead);
+		parentActor.SetBehaviorState(ActorBuffState.eUndead);
 		
 		SetEffect();
 
@@ -63,7 +63,7 @@ public class HeroFireRainSkill : SkillBase
         if (battleLayer3 != null)
         {
             // Indexes 0 to 3 are read, so the effect array must hold at least four prefabs.
-            GameObject[] skillFxs = SkillFxManager.GetSkillFxs();
+            GameObject[] skillFxs = SkillFxManager.LoadHexagramSkillPrefabs();
             //load skill ui
             GameObject skillUi1 = UnityEngine.Object.Instantiate(skillFxs[0]) as GameObject;
             skillUi1.transform.parent = battleLayer3.transform;
@@ -146,7 +146,7 @@ public class HeroFireRainSkill : SkillBase
 
             // Damage is the ceiling of 30% of atk plus the main-hand physical attack. For example,
             // atk 25 gives 8, and with a weapon value of 10 the total is 18.
-            int damage = Mathf.CeilToInt(parentActor.atk * 0.3f) + parentActor.GetPhysicalAttackValue(EquipSlot.eMainHand); 
+            int damage = Mathf.CeilToInt(parentActor.atk * 0.3f) + parentActor.GetDamage(EquipSlot.eMainHand); 
             // The monster list is fetched again after the delays, so monsters spawned or killed
             // during the animation are taken into account.
             List<Monster> monsterList = GameData.GetAllMonsters();
@@ -155,7 +155,7 @@ public class HeroFireRainSkill : SkillBase
                 Monster m = monsterList[id];
                 if (m != null && m.state != ActorState.eDied)
                 {
-                    m.HurtWith(damage, MagicType.eFire, false, true);
+                    m.TakeMagicDamage(damage, MagicType.eFire, false, true);
                 }
             }
         }
@@ -220,6 +220,6 @@ public class HeroFireRainSkill : SkillBase
 	
 	public override void EndWork()
 	{ 		
-		parentActor.RvmStateWith(ActorBuffState.eUndead);
+		parentActor.ResetBehaviorState(ActorBuffState.eUndead);
 	}
 }

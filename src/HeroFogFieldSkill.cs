@@ -44,6 +44,6 @@ public class HeroFogFieldSkill : SkillBase
 		yield return null;
 		
 		// The returned monster is not null-checked, so a monster must exist when this runs.
-		GameData.GetNecareMonster().HurtWith(500);
+		GameData.GetNecareMonster().DecreaseHP(500);
 	}
 }

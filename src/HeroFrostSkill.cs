@@ -32,9 +32,8 @@ public class HeroFrostSkill : MultiTargetsSkillBase
 		// The target must be a Monster; any other actor makes this cast null.
 		Monster monster = targetActor as Monster;
 
-		// Stun is passed false while frost is passed true; both calls use different argument
-		// orders of SetStateWith.
-		monster.SetStateWith(ActorDebuffState.eStun,false);
+		// The stun is set without its icon, and the frost icon is shown instead.
+		monster.SetBehaviorState(ActorDebuffState.eStun,false);
 		monster.SetStateWith(true,ActorDebuffState.eFrost);
 
 		return true;
@@ -46,7 +45,7 @@ public class HeroFrostSkill : MultiTargetsSkillBase
 
 		Monster monster = targetActor as Monster;
 
-		monster.SetStateWith(ActorDebuffState.eStun);
+		monster.ResetBehaviorState(ActorDebuffState.eStun);
 		monster.SetStateWith(false,ActorDebuffState.eFrost);
 	}
 }

@@ -30,9 +30,9 @@ public class HeroHealSkill : SkillBase
 		{
 			// For example, hpMax 200 and stamina 5 give ceil(20 + 10), so 30 HP. SetHp is given
 			// the amount to add.
-			int healValue = Mathf.CeilToInt(targetActor.hpMax * 0.1f + targetActor.GetAttrValueByAction(AttrOperateAction.eGetAll).stamina * 2f);
-			targetActor.SetHp(healValue);
-			SkillFxManager.ShowInHeroSkillHeal();
+			int healValue = Mathf.CeilToInt(targetActor.attrHpMax * 0.1f + targetActor.GetAttrValueByAction(AttrOperateAction.eGetAll).stamina * 2f);
+			targetActor.RestoreHp(healValue);
+			SkillFxManager.PlayHeal();
 
 			isHaveUsed = true;
 		}

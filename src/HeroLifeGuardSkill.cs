@@ -57,7 +57,7 @@ public class HeroLifeGuardSkill : SkillBase
 		SetEffect(armorRate);
 
 		int hpValue = 3 * GameData.openedGridList.Count;
-		parentActor.SetHp(hpValue);
+		parentActor.RestoreHp(hpValue);
 
 		Debug.Log("LifeGuard restore hp =>" + hpValue.ToString());
 
@@ -81,6 +81,6 @@ public class HeroLifeGuardSkill : SkillBase
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.armorRate = rate;
 
-		parentActor.SetAttrByKeyRule(attr,true);
+		parentActor.AddAttribute(attr,true);
 	}
 }

@@ -38,7 +38,7 @@ public class HeroLifeRestoreByRateSkill : LevelLoadAffixBase
 	{
         yield return new WaitForSeconds(0.5f);
 
-        this.target.RestoreHpByRate(this.affectVal * killCount);
+        this.target.RestoreHp(this.affectVal * killCount);
 
 		killCount = 0;
 		yield return 0;		

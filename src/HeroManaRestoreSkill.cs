@@ -16,7 +16,7 @@ public class HeroManaRestoreSkill : CombatAttackAffixBase
 		{
 			// Grants a single magic point only for a killed boss or elite, at the affectVal hit
 			// chance.
-			this.owner.RestoreMagicPoint(1);
+			this.owner.RestoreMp(1);
 		}
 		
 		Debug.Log("HeroManaRestoreSkill trigger!");

@@ -56,7 +56,7 @@ public class HeroMissileSkill : SkillBase
 	{
 		// The damage is fixed at launch, at 30% of main-hand physical attack rounded up. For
 		// example, 17 gives 6.
-		int damage = Mathf.CeilToInt(0.3f * parentActor.GetPhysicalAttackValue(EquipSlot.eMainHand));
+		int damage = Mathf.CeilToInt(0.3f * parentActor.GetDamage(EquipSlot.eMainHand));
 		int throwTimes = 3 + GameData.GetCustomMissileTimes();	
 		// The list is taken once. A monster that dies mid-volley is skipped, and that shot is lost
 		// with no wait.
@@ -79,7 +79,7 @@ public class HeroMissileSkill : SkillBase
 					
 					yield return new WaitForSeconds(0.2f);
 					
-					SkillFxManager.ShowInHeroSkillMissile(parentActor, monsterToHurt, damage, magicType, isArrow);
+					SkillFxManager.PlayMissileSkill(parentActor, monsterToHurt, damage, magicType, isArrow);
 				}
 			}                
 		}		

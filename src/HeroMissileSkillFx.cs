@@ -26,7 +26,7 @@ public class HeroMissileSkillFx : FxWorkBase
         // removal, likely so the particles can fade out.
         if (Target.CheckAlive())
         {
-            Target.UnderAttack(Owner, damage, magicType, EquipSlot.eUnknow, false, true);
+            Target.TakeMagicDamage(Owner, damage, magicType, EquipSlot.eUnknow, false, true);
         }
         StartCoroutine(DestroySelf());
     }

@@ -15,8 +15,8 @@ public class HeroSheepSkill : MultiTargetsSkillBase
 		// The actor is cast to Monster without a check, so a non-monster actor throws here.
 		if(((Monster)actor).monsterLvlType == MonsterLevelType.eBoss
 		  || ((Monster)actor).monsterLvlType == MonsterLevelType.eElite
-		  || ((Monster)actor).CheckStateIsOnWith(ActorDebuffState.eSheep)
-		  || ((Monster)actor).CheckStateIsOnWith(ActorBuffState.eAllImmune)
+		  || ((Monster)actor).HasBehaviorState(ActorDebuffState.eSheep)
+		  || ((Monster)actor).HasBehaviorState(ActorBuffState.eAllImmune)
 		  || GameData.NewbieGuideLv > 0)
 		{
 			return false;
@@ -57,11 +57,11 @@ public class HeroSheepSkill : MultiTargetsSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.atkRate = -0.5f;
 		
-		targetActor.SetAttrByKeyRule(attr, true);
-		targetActor.HurtWith(0.5F);
+		targetActor.AddAttribute(attr, true);
+		targetActor.DecreaseHP(0.5F);
 		targetActor.SetArmorRate(1f);
 
-		targetActor.SetStateWith(ActorDebuffState.eSheep, true);
+		targetActor.SetBehaviorState(ActorDebuffState.eSheep, true);
 		targetActor.SetArmorByKeyRule();
 		targetActor.SetResistByKeyRule();
 
@@ -74,7 +74,7 @@ public class HeroSheepSkill : MultiTargetsSkillBase
 			m.avatarComponent.spriteName = "monster_sheep";
 		}
 
-		SkillFxManager.ShowInHeroSkillSheep(targetActor.transform.localPosition);
+		SkillFxManager.PlaySheepSmoke(targetActor.transform.localPosition);
 	}
 
 	public override bool CheckSkillCanEffectMonster(Monster monster)

@@ -20,7 +20,7 @@ public class HeroSkillAttribute : SkillBaseAttribute {
     public bool IsCanBeLearned()
     {
         // Reads the hero's current totals each call, so the answer follows equipment changes.
-        EquipAttribute attr = Hero.GetInstance().OperateAttr(AttrOperateAction.eGetAll);
+        EquipAttribute attr = Hero.GetInstance().GetAttrValueByAction(AttrOperateAction.eGetAll);
         if (attr.stamina >= reqStamina && attr.strength >= reqStrength && attr.dex >= reqDex && attr.intelligence >= reqIntelligence)
             return true;
         return false;
@@ -32,7 +32,7 @@ public class HeroSkillAttribute : SkillBaseAttribute {
     /// </summary>
     public string GetDisplayDetail()
     {
-        EquipAttribute attr = Hero.GetInstance().OperateAttr(AttrOperateAction.eGetAll);
+        EquipAttribute attr = Hero.GetInstance().GetAttrValueByAction(AttrOperateAction.eGetAll);
         // Each requirement line stays empty when the stat is met, so the red block can be empty
         // and adds nothing visible.
         string requireStr = string.Empty;

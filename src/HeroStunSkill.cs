@@ -31,7 +31,7 @@ public class HeroStunSkill : MultiTargetsSkillBase
 		// The target must be a Monster; other actors make this cast null.
 		Monster monster = targetActor as Monster;
 
-		monster.SetStateWith(ActorDebuffState.eStun, true);
+		monster.SetBehaviorState(ActorDebuffState.eStun, true);
 		isHaveUsed = true;
 
 		return true;
@@ -43,7 +43,7 @@ public class HeroStunSkill : MultiTargetsSkillBase
 		
 		Monster monster = targetActor as Monster;
 
-		monster.SetStateWith(ActorDebuffState.eStun);
+		monster.ResetBehaviorState(ActorDebuffState.eStun);
 	}	
 	
 }

@@ -46,15 +46,15 @@ public class HeroSuckSkill : SkillBase
 			BuffManagerBase.GetInstance().setBuff(ActorBuffState.eSuckAttack,1);
 		}
 
-		parentActor.SetStateWith(ActorBuffState.eHitCall);
+		parentActor.SetBehaviorState(ActorBuffState.eHitCall);
 
 		if(parentActor.beAttackActor != null)
 		{
 			// Rounded up, and only positive values heal. For example, 2.1 gives 3 HP.
-			int curCheckIntervalHurt = Mathf.CeilToInt((float)parentActor.hpCurTime);
+			int curCheckIntervalHurt = Mathf.CeilToInt((float)parentActor.LastAttackDmg);
 			if(curCheckIntervalHurt > 0)
 			{
-				parentActor.SetHp(curCheckIntervalHurt);
+				parentActor.RestoreHp(curCheckIntervalHurt);
 			}
 		}
 

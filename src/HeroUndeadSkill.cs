@@ -21,7 +21,7 @@ public class HeroUndeadSkill : SkillBase
             return false;
         }
 
-		parentActor.SetStateWith(ActorBuffState.eUndead);
+		parentActor.SetBehaviorState(ActorBuffState.eUndead);
 
 		BuffManagerBase.GetInstance().setBuff(ActorBuffState.eUndead,1);
 
@@ -55,7 +55,7 @@ public class HeroUndeadSkill : SkillBase
 			if (monster != null && monster.state != ActorState.eDied)
 			{
 				// For example, atk 25 gives 8 fire damage to each monster.
-				monster.HurtWith(Mathf.CeilToInt(parentActor.atk * 0.3f), MagicType.eFire, false, true);
+				monster.TakeMagicDamage(Mathf.CeilToInt(parentActor.atk * 0.3f), MagicType.eFire, false, true);
 			}
 		}
 	}
@@ -64,6 +64,6 @@ public class HeroUndeadSkill : SkillBase
 	{   
 		BuffManagerBase.GetInstance().setBuff(ActorBuffState.eUndead,0);
 
-		parentActor.RvmStateWith(ActorBuffState.eUndead);
+		parentActor.ResetBehaviorState(ActorBuffState.eUndead);
 	}
 }

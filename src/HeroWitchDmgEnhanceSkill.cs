@@ -14,7 +14,7 @@ public class HeroWitchDmgEnhanceSkill : AttributeAffixBase
 
     protected override bool Init()
     {
-        this.owner.AddState(ActorBuffState.eWitchDmgEnhance);
+        this.owner.SetBehaviorState(ActorBuffState.eWitchDmgEnhance);
         HeroWitchDmgEnhanceSkill.enhanceRate = this.affectVal;
         return true;
     }
@@ -25,7 +25,7 @@ public class HeroWitchDmgEnhanceSkill : AttributeAffixBase
     /// </summary>
     protected override void UnInit()
     {
-        this.owner.DelState(ActorBuffState.eWitchDmgEnhance);
+        this.owner.ResetBehaviorState(ActorBuffState.eWitchDmgEnhance);
         // The static enhanceRate is left at its last value here.
         this.owner.attrAffixList.Remove(this);
     }

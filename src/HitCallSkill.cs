@@ -11,7 +11,7 @@ public class HitCallSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        owner.SetBuffer(ActorBuffState.eHitCall);
+        owner.SetBehaviorState(ActorBuffState.eHitCall);
         BuffManagerBase.GetInstance().setBuff(ActorBuffState.eHitCall, 1);
         return true;
     }

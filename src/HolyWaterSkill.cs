@@ -32,7 +32,7 @@ public class HolyWaterSkill : PropSkillBase
             WeakenAffix.Cleaner();
             MPosionSkill.ForceUninit();
 
-            SkillFxManager.PlayHolyWaterSkill();
+            SkillFxManager.PlayHolyWater();
             return true;
         }
         return false;

@@ -35,7 +35,7 @@ public class HorrorHelmetSkill : PropSkillBase
             if (monster != null && monster.state != ActorState.eDied &&
                 monster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                SkillFxManager.PlayHorrorHelmetSkill(monster);
+                SkillFxManager.PlayBoltHelmet(monster);
             }
         }
         return true;

@@ -15,15 +15,15 @@ public class HpFlyFx : PositionFxBase
             {
                 // Below full health the hero heals by a percentage. At full health the hero gets
                 // flat hp through an attribute bonus instead.
-                if (hero.HPPersent < 1f)
+                if (hero.attrHpPercent < 1f)
                 {
-                    hero.AddHPPersent(BloodItem.GetVal(true));//百分比回血
+                    hero.RestoreHp(BloodItem.GetVal(true));//百分比回血
                 }
                 else
                 {
                     BaseAttribute attri = new BaseAttribute();
                     attri.hp = BloodItem.GetVal(false);//直接增加血量
-                    hero.SetDebuffState(attri, true);
+                    hero.AddAttribute(attri, true);
                 }
             }
         }

@@ -12,7 +12,7 @@ public class HpIncRateByKillAffix : CombatAttackAffixBase
         // Only a kill that passes the trigger roll heals; affectVal is added without truncation.
         if (target.state == ActorState.eDied && CommonUtils.IsHit(attr.triggerRate))
         {
-            owner.AddHp(affectVal);
+            owner.RestoreHp(affectVal);
         }
         return true;
     }

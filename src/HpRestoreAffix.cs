@@ -35,7 +35,7 @@ class HpRestoreAffix : LevelLoadAffixBase
     {
         // The heal lands half a second later, on a coroutine run by the target.
         yield return new WaitForSeconds(0.5f);
-        target.AddHp((int)affectVal);
+        target.RestoreHp((int)affectVal);
         yield return 0;
     }
 }

@@ -13,7 +13,7 @@ public class HpRestoreByKillAffix : CombatAttackAffixBase
         // fraction is dropped.
         if (target.state == ActorState.eDied && CommonUtils.IsHit(attr.triggerRate))
         {
-            owner.AddHp((int)affectVal);
+            owner.RestoreHp((int)affectVal);
         }
         return true;
     }

@@ -15,7 +15,7 @@ public class HpRestoreBySkillUsedAffix : RoundAffixBase
         {
             if (owner.skillReleaseStateList[i] == SkillReleaseState.eRelease && !isSuspend)
             {
-                owner.AddHp(affectVal);
+                owner.RestoreHp(affectVal);
                 break;
             }
         }

@@ -18,9 +18,9 @@ public class HpRestoreExAffix : CombatAttackAffixBase
         }
         // Needs owner hp at or below 0.15, a dead target, and no earlier use; after that, isUsed
         // blocks it until reset.
-        if (owner.curHp <= 0.15f && target.state == ActorState.eDied && !isUsed)
+        if (owner.attrHpPercent <= 0.15f && target.state == ActorState.eDied && !isUsed)
         {
-            owner.AddHp(0.5f);
+            owner.RestoreHp(0.5f);
             isUsed = true;
         }
         return true;

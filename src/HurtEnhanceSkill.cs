@@ -28,7 +28,7 @@ public class HurtEnhanceSkill : SkillBase{
     protected void SetEffect(float val) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.mgRate = val;
-        target.SetExtAttr (attribute, true);
+        target.AddAttribute (attribute, true);
         Debug.Log ("HurtEnhanceSkill trigger!");
     }
 }

@@ -31,7 +31,7 @@ public class IceCrystalSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        SkillFxManager.PlayIceCrystalSkill();
+        SkillFxManager.PlayIceScreen();
 
         Hero hero = Hero.GetInstance();
         // Runs on the hero, so the delayed freeze stops if the hero object is disabled.

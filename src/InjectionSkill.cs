@@ -13,7 +13,7 @@ public class InjectionSkill : PropSkillBase
         base.DoWork();
         if (target != null && target.state != ActorState.eDied)
         {
-            target.Cure(10);
+            target.RestoreHp(10);
             target.RestoreMp(1);
             return true;
         }

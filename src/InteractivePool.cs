@@ -30,12 +30,12 @@ public class InteractivePool
         {
             return;
         }
-        MaskGrid maskGrid = GridWork.GetMaskGridAt(matrixPos);
+        MaskGrid maskGrid = GridWork.GetMaskGrid(matrixPos);
         if (maskGrid == null)
         {
             return;
         }
-        if (CommonUtils.GenerateProbabilityEnabled(GameData.dmsAttribute.trapProb))
+        if (CommonUtils.IsHit(GameData.dmsAttribute.trapProb))
         {
             TrapType trapType = PickType(curAttr.mainTrapType, curAttr.mainTrapRate, curAttr.subTrapTypeList);
             if (trapType != TrapType.eUnknow)
@@ -43,7 +43,7 @@ public class InteractivePool
                 HelpBehavior.InitGridBind(maskGrid, MaskGridBindType.eTrap, GenerateTrap(matrixPos, trapType, false));
             }
         }
-        else if (CommonUtils.GenerateProbabilityEnabled(GameData.dmsAttribute.terrainProb))
+        else if (CommonUtils.IsHit(GameData.dmsAttribute.terrainProb))
         {
             TerrainType terrainType = PickType(curAttr.mainTerrainType, curAttr.mainTerrainRate, curAttr.subTerrainTypeList);
             if (terrainType != TerrainType.eUnknow)
@@ -51,7 +51,7 @@ public class InteractivePool
                 HelpBehavior.InitGridBind(maskGrid, MaskGridBindType.eTerrain, GenerateTerrain(matrixPos, terrainType, false));
             }
         }
-        else if (CommonUtils.GenerateProbabilityEnabled(GameData.dmsAttribute.auxiliaryProb))
+        else if (CommonUtils.IsHit(GameData.dmsAttribute.auxiliaryProb))
         {
             AuxiliaryType auxType = PickType(curAttr.mainAuxiliaryType, curAttr.mainAuxiliaryRate, curAttr.subAuxiliaryTypeList);
             if (auxType == AuxiliaryType.eAltar && curAltarCount > 0)
@@ -70,7 +70,7 @@ public class InteractivePool
     /// </summary>
     protected static T PickType<T>(T mainType, float mainRate, List<T> subList)
     {
-        if (CommonUtils.GenerateProbabilityEnabled(mainRate) || subList == null || subList.Count == 0)
+        if (CommonUtils.IsHit(mainRate) || subList == null || subList.Count == 0)
         {
             return mainType;
         }

@@ -14,8 +14,8 @@ public class InvisibleSkill : PropSkillBase
     {
         base.DoWork();
 
-        target.SetBuffer(ActorBuffState.eInvisible);
-        SkillFxManager.PlayInvisibleSkill();
+        target.SetBehaviorState(ActorBuffState.eInvisible);
+        SkillFxManager.PlaySmokePuff();
 
         foreach (Monster monster in GameData.monsterList)
         {
@@ -32,7 +32,7 @@ public class InvisibleSkill : PropSkillBase
     /// </summary>
     public static void UnInit(Actor target)
     {
-        target.UnSetBuffer(ActorBuffState.eInvisible);
+        target.ResetBehaviorState(ActorBuffState.eInvisible);
         foreach (Monster monster in GameData.monsterList)
         {
             if (monster != null && monster.state != ActorState.eDied && monster.rangeMode == AttackRange.eClose)

@@ -94,7 +94,7 @@ public class IronThroneBossMonster : Monster {
         }
 
         // The boss starts petrified. It wakes once a minion is petrified again in OnBeDamaged.
-        SetDebuffState(ActorDebuffState.ePetrochemical, true);
+        SetBehaviorState(ActorDebuffState.ePetrochemical, true);
 
         StartCoroutine(AddSubMonsterNextToBossMonster());
 
@@ -136,7 +136,7 @@ public class IronThroneBossMonster : Monster {
     {
 		if (CommonUtils.IsHit(.5f))
 		{
-			SetBuffState(ActorBuffState.eAllImmune);
+			SetBehaviorState(ActorBuffState.eAllImmune);
 		}
 
         return base.OnTookDamage(fromActor);
@@ -157,10 +157,10 @@ public class IronThroneBossMonster : Monster {
             // A resettable minion below 50% health turns back to stone, and this wakes the boss.
             // While the boss is awake, every living minion at or above 50% becomes immune and
             // blocks everything.
-            if (item != this && item.isPetrochemicalCanReset && item.HpRate < .5f)
+            if (item != this && item.isPetrochemicalCanReset && item.attrHpPercent < .5f)
             {
-                item.SetDebuffState(ActorDebuffState.ePetrochemical, true);
-                SetDebuffState(ActorDebuffState.ePetrochemical);
+                item.SetBehaviorState(ActorDebuffState.ePetrochemical, true);
+                SetBehaviorState(ActorDebuffState.ePetrochemical);
                 isAwake = true;
 
                 MonsterBase.hasTmpActMonsterNum = 0;
@@ -171,10 +171,10 @@ public class IronThroneBossMonster : Monster {
         {
             foreach (Monster item in GameData.visiableMonsterList)
             {
-                if (item != this && item.state != ActorState.eDied && item.HpRate >= .5f)
+                if (item != this && item.state != ActorState.eDied && item.attrHpPercent >= .5f)
                 {
-                    item.SetBuffState(ActorBuffState.eAllImmune);
-                    item.SetBuffState(ActorBuffState.eBlockAll);
+                    item.SetBehaviorState(ActorBuffState.eAllImmune);
+                    item.SetBehaviorState(ActorBuffState.eBlockAll);
                 }
             }
         }
@@ -182,18 +182,18 @@ public class IronThroneBossMonster : Monster {
         // Each 25% health the boss loses since the last check petrifies it again. Resettable
         // minions then wake and have their health restored. Example: going from 1.0 to 0.7
         // triggers this and stores 0.7, and the next trigger comes at 0.45 or below.
-        if (curHpRate - HpRate >= .25f)
+        if (curHpRate - attrHpPercent >= .25f)
         {
-            curHpRate = HpRate;
+            curHpRate = attrHpPercent;
 
-            SetDebuffState(ActorDebuffState.ePetrochemical, true);
+            SetBehaviorState(ActorDebuffState.ePetrochemical, true);
             foreach (Monster item in GameData.visiableMonsterList)
             {
                 if (item != this && item.state != ActorState.eDied && item.isPetrochemicalCanReset)
                 {
-                    item.ResetBuffState(ActorBuffState.eAllImmune);
-                    item.ResetBuffState(ActorBuffState.eBlockAll);
-                    item.SetDebuffState(ActorDebuffState.ePetrochemical);
+                    item.ResetBehaviorState(ActorBuffState.eAllImmune);
+                    item.ResetBehaviorState(ActorBuffState.eBlockAll);
+                    item.SetBehaviorState(ActorDebuffState.ePetrochemical);
                     item.ResetHpAsBlood();
                 }
             }
@@ -256,7 +256,7 @@ public class IronThroneBossMonster : Monster {
 			// A minion petrified by a quest condition stays stone for good, because OnBeDamaged
 			// only revives minions whose petrification can be reset.
 			dbMonster.isPetrochemicalCanReset = false;
-			dbMonster.SetDebuffState(ActorDebuffState.ePetrochemical, true);
+			dbMonster.SetBehaviorState(ActorDebuffState.ePetrochemical, true);
 			return true;
 		}
 		
@@ -279,7 +279,7 @@ public class IronThroneBossMonster : Monster {
 		{
 			if (item != null && item != this)
 			{
-				item.SetState(ActorState.eDied, false);
+				item.UpdateActorState(ActorState.eDied, false);
 			}
 		}
 
@@ -386,9 +386,9 @@ public class IronThroneBossMonster : Monster {
     {
         while(isClearState)
         {
-			if (Hero.canHeroAct && MonsterBase.hasTriggerNext)
+			if (Hero.bIsIdelHero && MonsterBase.hasTriggerNext)
 			{
-				ResetBuffState(ActorBuffState.eAllImmune);
+				ResetBehaviorState(ActorBuffState.eAllImmune);
 				yield return 0;
 			}
 			else

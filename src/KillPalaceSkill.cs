@@ -14,8 +14,7 @@ public class KillPalaceSkill : SkillBase
         SkillBaseAttribute attr = new SkillBaseAttribute();
         attr.round = 99999;
         attr.skillName = "KillPalaceSkill";
-        // Init runs inside the constructor, so on the first successful base.Init the buff is
-        // already applied.
+        // The attribute is set in the constructor, so the skill is ready for its first SetTarget.
         SetSkillAttr(attr);
     }
 
@@ -39,9 +38,9 @@ public class KillPalaceSkill : SkillBase
         {
             // targetMustBeHuman is set to true in the constructor, so this deactivation branch
             // never runs for this class.
-            if (target.GetTargetMonsterCount() == 0 && !targetMustBeHuman && target.state != ActorState.eDied)
+            if (target.ActiveSkillCount() == 0 && !targetMustBeHuman && target.state != ActorState.eDied)
             {
-                target.SetState(ActorBehaviorState.eInActive);
+                target.ResetBehaviorState(ActorBehaviorState.eInActive);
             }
 
             UnRegisterActiveState();
@@ -65,7 +64,7 @@ public class KillPalaceSkill : SkillBase
         Hero hero = target as Hero;
         BaseAttribute value = new BaseAttribute();
         value.extAttr.atkRate = 0.2f;
-        hero.SetAttr(value, true);
+        hero.AddAttribute(value, true);
     }
 
     public void DisableEffect()
@@ -74,6 +73,6 @@ public class KillPalaceSkill : SkillBase
         BaseAttribute value = new BaseAttribute();
         // Must mirror the +0.2 in SetEffect or the hero's attack rate drifts with each use.
         value.extAttr.atkRate = -0.2f;
-        hero.SetAttr(value, true);
+        hero.AddAttribute(value, true);
     }
 }

@@ -15,7 +15,7 @@ public class LightPunishFx : FxWorkBase
         if (hero)
         {
             // A value of 1.0 restores full HP, with no animation.
-            hero.AddHPPersentWithoutAni(1.0f);
+            hero.RestoreHp(1.0f);
         }
     }
 }

@@ -32,7 +32,7 @@ public class LuckyCoinSkill : PropSkillBase
     public override bool DoWork()
     {
         base.DoWork();
-        SkillFxManager.PlayLuckyCoinSkill();
+        SkillFxManager.PlayCoinRotate();
         return true;
     }
 }

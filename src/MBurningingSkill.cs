@@ -24,7 +24,7 @@ public class MBurningingSkill : MonsterSkillImpBase
         // damage this round.
         if (!isHaveUsed && !inHighLight)
         {
-            dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
+            dmgBase = parentActor.LastAttackDmg;
             isHaveUsed = true;
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eBleed, 1);
             return true;
@@ -33,7 +33,7 @@ public class MBurningingSkill : MonsterSkillImpBase
         // call falls to the else branch and burns.
         if (inHighLight && !isHaveUsed)
         {
-            dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
+            dmgBase = parentActor.LastAttackDmg;
             isHaveUsed = true;
         }
         else
@@ -47,7 +47,7 @@ public class MBurningingSkill : MonsterSkillImpBase
     {
         // CeilToInt rounds any fraction up, so a damage base of 7 at rate 0.3 (2.1) burns for 3.
         int hpVal = Mathf.CeilToInt(dmgBase * rate);
-        target.DecHpByMagic(hpVal, MagicType.eFire, false, true);
+        target.TakeMagicDamage(hpVal, MagicType.eFire, false, true);
     }
 
     public override void EndWork()

@@ -10,7 +10,7 @@ public class ManaFlyFx : PositionFxBase
         {
             Hero hero = Hero.GetInstance();
             // Restores full mana. Unlike the heal effect, this assumes a hero exists.
-            hero.AddMPPersent(1);                       
+            hero.RestoreMp(1f);                       
         }
     }
 }

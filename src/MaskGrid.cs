@@ -168,7 +168,7 @@ public class MaskGrid : GridBase
         {
             hero.isCrushBlockGrid = false;
             this.isMultiGrid = true;    //Modify 8 point open at same time
-            SkillFxManager.InvokeSkillFx(this.transform.localPosition);
+            SkillFxManager.PlayBoom(this.transform.localPosition);
             waitTime = 0.21f;
             needSoundFx = false;
         }
@@ -211,7 +211,7 @@ public class MaskGrid : GridBase
             }
             else
             {
-                SkillFxManager.InvokeSkillFx(this);
+                SkillFxManager.PlaySoloSmoke(this);
             }
 
             if (needSoundFx)

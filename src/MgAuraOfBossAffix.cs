@@ -56,6 +56,6 @@ public class MgAuraOfBossAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = rate;
-        monster.AddAttr(attr, true);
+        monster.AddAttribute(attr, true);
     }
 }

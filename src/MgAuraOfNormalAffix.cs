@@ -72,6 +72,6 @@ public class MgAuraOfNormalAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.mgRate = rate;
-        monster.AddAttr(attr, true);
+        monster.AddAttribute(attr, true);
     }
 }

@@ -28,7 +28,7 @@ public class MgSkill : SkillBase {
     protected void SetEffect(float val) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.mgRate = val;
-        coder.SetExtAttr (attribute, true);
+        coder.AddAttribute (attribute, true);
         Debug.Log ("MgSkill trigger!");
     }
 }

@@ -16,6 +16,6 @@ public class MoneyFlyFx : PositionFxBase
 
     void Call()
     {
-        hero.AddCoin(coinNum);
+        hero.ChangeGoldCoins(coinNum);
     }
 }

@@ -84,7 +84,7 @@ public class Monster : MonsterBase
         Hero hero = Hero.GetInstance();
         // Clicks are refused with a sound while the hero is missing, this monster's round is
         // unfinished, it is petrified, or clicking is locked globally.
-        if (hero == null || !this.isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.c_IsClickable || !Hero.isClickable)
+        if (hero == null || !this.isRoundEnd || HasDebuffState(ActorDebuffState.ePetrochemical) || !MonsterBase.c_IsClickable || !Hero.isMoveEnabled)
         {
             Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
             return;
@@ -95,11 +95,11 @@ public class Monster : MonsterBase
             _Die(ActorState.eDied, false);
             return;
         }
-        if (hero.GetBuffByType(ActorBuffState.eInvisible)) // 隐身状态
+        if (hero.HasBehaviorState(ActorBuffState.eInvisible)) // 隐身状态
         {
             InvisibleSkill.UnInit(hero);
         }
-        if (state != ActorState.eDied && SkillUI.GetCurrentIsMagicAttack(this) && PropUI.SetMonster(this))
+        if (state != ActorState.eDied && SkillUI.TapOnMonster(this) && PropUI.SetMonster(this))
         {
             // Reset per click; the attack helpers raise it to 1 when the hero can reach the
             // monster.
@@ -252,13 +252,13 @@ public class Monster : MonsterBase
                     // A special-attack affix fires a second shot 0.1 seconds after the first.
                     if (HasSpecialAttack)
                     {
-                        SkillFxManager.PlayTower1Shot1HitNoCharacterSkill(this, hero, true);
+                        SkillFxManager.PlayRemoteMonsterAttack(this, hero, true);
                         yield return new WaitForSeconds(0.1f);
-                        SkillFxManager.PlayTower1Shot1HitNoCharacterSkill(this, hero, false);
+                        SkillFxManager.PlayRemoteMonsterAttack(this, hero, false);
                     }
                     else
                     {
-                        SkillFxManager.PlayTower1Shot1HitNoCharacterSkill(this, hero, true);
+                        SkillFxManager.PlayRemoteMonsterAttack(this, hero, true);
                     }
                     
                 }
@@ -286,7 +286,7 @@ public class Monster : MonsterBase
     public override void OnCursorOn()
     {
         // The magic cursor shows whenever a prop or skill is selected.
-        if (PropUI.GetCurrentSkill() == null && SkillUI.GetCurrentSkill() == null)
+        if (PropUI.GetCurrentSkill() == null && SkillUI.GetSelectedSkill() == null)
         {
             CustomCursor.Instance.Type = CustomCursorType.eAttack;
         }

@@ -109,7 +109,7 @@ public class HurtAuraAffix : EventAffixBase
         BaseAttribute eff = new BaseAttribute();
         eff.extAttr.atkRate = rate;
 
-        monster.ProcessAddAttr(eff, true);
+        monster.AddAttribute(eff, true);
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ public class LifeAuraAffix : EventAffixBase
                     SetEffect(monster, -1 * affectVal);
                     // The eHpUp marker is removed together with the rate, so the icon and the stat
                     // stay paired.
-                    monster.RemoveExAttrState(ActorBuffState.eHpUp);
+                    monster.ResetBehaviorState(ActorBuffState.eHpUp);
                 }
             }
             Reset();
@@ -206,7 +206,7 @@ public class LifeAuraAffix : EventAffixBase
                 && monsterList.IndexOf(monster) == -1)
             {
                 SetEffect(monster, affectVal);
-                monster.AddExAttrState(ActorBuffState.eHpUp);
+                monster.SetBehaviorState(ActorBuffState.eHpUp);
                 monsterList.Add(monster);
             }
         }
@@ -224,7 +224,7 @@ public class LifeAuraAffix : EventAffixBase
         BaseAttribute eff = new BaseAttribute();
         eff.extAttr.hpRate = rate;
 
-        monster.ProcessAddAttr(eff, true);
+        monster.AddAttribute(eff, true);
     }
 
     public static void Reset()
@@ -312,7 +312,7 @@ public class MagicBuringAffix : CombatAttackAffixBase
 
         // The owner cannot deal normal hits. Its damage arrives only through the direct DecreaseHP
         // below.
-        owner.AddExAttrState(ActorBehaviorState.eCanNotHurt);
+        owner.SetBehaviorState(ActorBehaviorState.eCanNotHurt);
     }
 
     public override bool AutoWork()
@@ -326,7 +326,7 @@ public class MagicBuringAffix : CombatAttackAffixBase
         // either way.
         if (target.TypeBitMask > 0)
         {
-            SkillFxManager.CreateSkillFx(SkillFxManager.GetSkillFxName((Actor)(target as Hero), SkillFxManager.BLOOD_FULL), owner.transform.localPosition);
+            SkillFxManager.PlayLossBlood(true, owner.transform.localPosition);
         }
         target.DecreaseHP(((Monster)owner).GetDamage());
 
@@ -337,7 +337,7 @@ public class MagicBuringAffix : CombatAttackAffixBase
     {
         base.UnInit();
 
-        owner.RemoveExAttrState(ActorBehaviorState.eCanNotHurt);
+        owner.ResetBehaviorState(ActorBehaviorState.eCanNotHurt);
     }
 }
 
@@ -355,7 +355,7 @@ public class MagicBurningExAffix : CombatAttackAffixBase
 
         if (target.TypeBitMask > 0)
         {
-            SkillFxManager.CreateSkillFx(SkillFxManager.GetSkillFxName((Actor)(target as Hero), SkillFxManager.BLOOD_FULL), owner.transform.localPosition);
+            SkillFxManager.PlayLossBlood(true, owner.transform.localPosition);
         }
         // affectVal is truncated to a whole number of HP. For example, 7.9 removes 7.
         target.DecreaseHP((int)affectVal);
@@ -373,14 +373,14 @@ public class MagicalImmuneAffix : AttributeAffixBase
 
     protected override bool Init()
     {
-        owner.AddExAttrState(ActorBuffState.eMagicalImmune);
+        owner.SetBehaviorState(ActorBuffState.eMagicalImmune);
 
         return true;
     }
 
     protected override void UnInit()
     {
-        owner.RemoveExAttrState(ActorBuffState.eMagicalImmune);
+        owner.ResetBehaviorState(ActorBuffState.eMagicalImmune);
     }
 }
 
@@ -598,7 +598,7 @@ public class MgAuraAffix : EventAffixBase
         BaseAttribute eff = new BaseAttribute();
         eff.extAttr.mgRate = rate;
 
-        monster.ProcessAddAttr(eff, true);
+        monster.AddAttribute(eff, true);
     }
 
     public static void Reset()
@@ -675,7 +675,7 @@ public class MgSunderAffix : EventAffixBase
         BaseAttribute eff = new BaseAttribute();
         eff.extAttr.mgRate = rate;
 
-        hero.ProcessAddAttr(eff, true);
+        hero.AddAttribute(eff, true);
     }
 
     public static void Reset()
@@ -740,11 +740,11 @@ public class MpRestoreLockAffix : EventAffixBase
         {
             if (!isEnable)
             {
-                hero.AddExAttrState(ActorBehaviorState.eMpCanNotBeRestored);
+                hero.SetBehaviorState(ActorBehaviorState.eMpCanNotBeRestored);
             }
             else
             {
-                hero.RemoveExAttrState(ActorBehaviorState.eMpCanNotBeRestored);
+                hero.ResetBehaviorState(ActorBehaviorState.eMpCanNotBeRestored);
             }
         }
     }
@@ -803,12 +803,12 @@ public class NecromancerAffix : DiedAffixBase
         BaseAttribute attr = new BaseAttribute();
         // Each monster gains HP equal to its own max HP and extra damage equal to its own current
         // damage. Example: max HP 80 and damage 12 give +80 HP and +12 damage.
-        attr.hp = monster.MaxHp;
+        attr.hp = monster.attrHpMax;
         attr.extAttr.dmgExtra = monster.GetDamage();
-        monster.ProcessAddAttr(attr, true);
+        monster.AddAttribute(attr, true);
 
-        monster.AddExAttrState(ActorBuffState.eAtkUp);
-        monster.AddExAttrState(ActorBuffState.eHpUp);
+        monster.SetBehaviorState(ActorBuffState.eAtkUp);
+        monster.SetBehaviorState(ActorBuffState.eHpUp);
     }
 }
 
@@ -821,14 +821,14 @@ public class PhysicalImmuneAffix : AttributeAffixBase
 
     protected override bool Init()
     {
-        owner.AddExAttrState(ActorBuffState.ePhysicalImmune);
+        owner.SetBehaviorState(ActorBuffState.ePhysicalImmune);
 
         return true;
     }
 
     protected override void UnInit()
     {
-        owner.RemoveExAttrState(ActorBuffState.ePhysicalImmune);
+        owner.ResetBehaviorState(ActorBuffState.ePhysicalImmune);
     }
 }
 
@@ -841,14 +841,14 @@ public class PoisonImmuneAffix : AttributeAffixBase
 
     protected override bool Init()
     {
-        owner.AddExAttrState(ActorBuffState.ePoisonImmune);
+        owner.SetBehaviorState(ActorBuffState.ePoisonImmune);
 
         return true;
     }
 
     protected override void UnInit()
     {
-        owner.RemoveExAttrState(ActorBuffState.ePoisonImmune);
+        owner.ResetBehaviorState(ActorBuffState.ePoisonImmune);
     }
 }
 
@@ -869,7 +869,7 @@ public class PowerAttackAffix : AttributeAffixBase
 
             BaseAttribute eff = new BaseAttribute();
             eff.extAttr.atkRate = atkRate;
-            monster.ProcessAddAttr(eff, isAutoRefresh);
+            monster.AddAttribute(eff, isAutoRefresh);
 
             BaseAttribute noEff = new BaseAttribute();
             noEff.extAttr.armorRate = armorRate;
@@ -909,7 +909,7 @@ public class RebirthAffix : DiedAffixBase
         {
             // Restores the owner by affectVal through LifeDrink, then UnInit, so a monster revives
             // only once.
-            owner.LifeDrink(affectVal);
+            owner.Revive(affectVal);
             Debug.Log("Rebirth => back to life");
             UnInit();
         }
@@ -1039,7 +1039,7 @@ public class ResistAuraAffix : EventAffixBase
         BaseAttribute eff = new BaseAttribute();
         eff.extAttr.resistRate = rate;
 
-        monster.ProcessAddAttr(eff, true);
+        monster.AddAttribute(eff, true);
     }
 
     public static void Reset()
@@ -1062,7 +1062,7 @@ public class ResistMAffix : AttributeAffixBase
         {
             BaseAttribute eff = new BaseAttribute();
             eff.extAttr.resistRate = val;
-            target.ProcessAddAttr(eff, isAutoRefresh);
+            target.AddAttribute(eff, isAutoRefresh);
 
             Debug.Log("ResistMAffix trigger!");
         }
@@ -1128,7 +1128,7 @@ public class ResistSunderAffix : EventAffixBase
             eff.extAttr.resistRate = val;
 
 
-            hero.ProcessAddAttr(eff, true);
+            hero.AddAttribute(eff, true);
 
             Debug.Log("ResistSunderAffix trigger!");
         }
@@ -1190,14 +1190,14 @@ public class ShareHpAffix : EventAffixBase
         // Once every monster in the list shares HP there is nobody left to take the damage, so the
         // owner is made hurtable again. eForceBeHurted is never removed here, so after it is set
         // once the owner stays hurtable on every later check.
-        if(monsters.Count - count <= 0 || owner.HasExAttrState(ActorDebuffState.eForceBeHurted))
+        if(monsters.Count - count <= 0 || owner.HasBehaviorState(ActorDebuffState.eForceBeHurted))
         {
-            owner.AddExAttrState(ActorDebuffState.eForceBeHurted);
-            owner.RemoveExAttrState(ActorBehaviorState.eCanNotBeHurted);
+            owner.SetBehaviorState(ActorDebuffState.eForceBeHurted);
+            owner.ResetBehaviorState(ActorBehaviorState.eCanNotBeHurted);
         }
         else
         {
-            owner.AddExAttrState(ActorBehaviorState.eCanNotBeHurted);
+            owner.SetBehaviorState(ActorBehaviorState.eCanNotBeHurted);
         }
     }
 
@@ -1214,8 +1214,8 @@ public class ShareHpAffix : EventAffixBase
     {
         base.Suspend();
         // A suspended owner is forced hurtable and loses its immunity.
-        owner.AddExAttrState(ActorDebuffState.eForceBeHurted);
-        owner.RemoveExAttrState(ActorBehaviorState.eCanNotBeHurted);
+        owner.SetBehaviorState(ActorDebuffState.eForceBeHurted);
+        owner.ResetBehaviorState(ActorBehaviorState.eCanNotBeHurted);
     }
 
     protected override void UnInit()
@@ -1240,14 +1240,14 @@ public class ShareHpExAffix : CombatBeAttackAffixBase
         }
 
         List<Monster> monsters = GameData.GetAllMonsters();
-        if (owner.HasExAttrState(ActorBehaviorState.eCanNotBeHurted) && owner.isBeHited)
+        if (owner.HasBehaviorState(ActorBehaviorState.eCanNotBeHurted) && owner.isBeHited)
         {
             // LastHurtDmg can be zero or less while the owner is immune. In that case the
             // attacker's main-hand plus off-hand attack is used as the amount to pass on.
             int totalDmg = owner.LastHurtDmg;
             if (totalDmg <= 0)
             {
-                totalDmg = target.CalculateAttAck(EquipSlot.eMainHand) + target.CalculateAttAck(EquipSlot.eHelpHand);
+                totalDmg = target.GetDamage(EquipSlot.eMainHand) + target.GetDamage(EquipSlot.eHelpHand);
             }
 
             Debug.Log("total dmg =>" + totalDmg.ToString());
@@ -1268,11 +1268,11 @@ public class ShareHpExAffix : CombatBeAttackAffixBase
                 {
                     if (target.attackMode == AttackMode.eMagicAttack)
                     {
-                        monster.BeMagicAttacked(target, avgDmg, target.magicType, EquipSlot.eMainHand, false, true);
+                        monster.TakeMagicDamage(target, avgDmg, target.magicType, EquipSlot.eMainHand, false, true);
                     }
                     else
                     {
-                        monster.BePhysicalAttacked(target, avgDmg, EquipSlot.eMainHand, false, true);
+                        monster.TakeAttackDamage(target, avgDmg, EquipSlot.eMainHand, false, true);
                     }
                 }
             }
@@ -1306,7 +1306,7 @@ public class SkillLockAffix : EventAffixBase
         base.Resume();
         
         refCount++;
-        SkillUIBase.SetEnable(false);
+        SkillUIBase.SetEnableState(false);
         BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eSlience, refCount);
         // Skill effects already on screen are hidden when the lock starts.
         SkillFxManager.HideAllSkillFx();
@@ -1321,7 +1321,7 @@ public class SkillLockAffix : EventAffixBase
         refCount--;
         if (refCount <= 0)
         {
-            SkillUIBase.SetEnable(true);
+            SkillUIBase.SetEnableState(true);
         }
 
         isUsed = false;
@@ -1344,12 +1344,12 @@ public class SkillLockAffix : EventAffixBase
         refCount = count;
         if (refCount > 0)
         {
-            SkillUIBase.SetEnable(false);
+            SkillUIBase.SetEnableState(false);
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eSlience, refCount);
         }
         else
         {
-            SkillUIBase.SetEnable(true);
+            SkillUIBase.SetEnableState(true);
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eSlience, 0);
         }
     }
@@ -1396,7 +1396,7 @@ public class SkullAffix : EventAffixBase
         if (players > 0)
         {
             SetEffect((int)affectVal * players);
-            owner.AddExAttrState(ActorBuffState.eAtkUp);   
+            owner.SetBehaviorState(ActorBuffState.eAtkUp);   
             preCount = count;
         }
     }
@@ -1417,7 +1417,7 @@ public class SkullAffix : EventAffixBase
         // Removes affectVal times preCount and resets the tracking, so a later Resume starts again
         // from zero.
         SetEffect((int)affectVal * preCount * -1);
-        owner.RemoveExAttrState(ActorBuffState.eAtkUp);
+        owner.ResetBehaviorState(ActorBuffState.eAtkUp);
         preCount = 0;
 
         isUsed = false;
@@ -1427,7 +1427,7 @@ public class SkullAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.dmgExtra = extraDmg;
-        owner.ProcessAddAttr(attr, true);
+        owner.AddAttribute(attr, true);
     }
 }
 
@@ -1448,11 +1448,11 @@ public class SpecialAttackAffix : CombatAttackAffixBase
         {
             // The extra hit uses the owner's own damage, with eUnknow as the slot. The two bool
             // flags match the other extra hits in this file.
-            target.BeMagicAttacked(owner, owner.CalculateMagicDamage(), owner.magicType, EquipSlot.eUnknow, false, true);
+            target.TakeMagicDamage(owner, owner.GetDamage(), owner.magicType, EquipSlot.eUnknow, false, true);
         }
         else
         {
-            target.BePhysicalAttacked(owner, owner.CalculatePhysicalDamage(), EquipSlot.eUnknow, false, true);
+            target.TakeAttackDamage(owner, owner.GetDamage(), EquipSlot.eUnknow, false, true);
         }
 
         return true;
@@ -1501,7 +1501,7 @@ public class SuckBloodAffix : CombatAttackAffixBase
         int rate = Mathf.CeilToInt(owner.LastAttackDmg * affectVal);
         if (rate > 0)
         {
-            owner.LifeDrink(rate, false);
+            owner.RestoreHp(rate, false);
         }
 
         Debug.Log(owner.actorName + " Suckblood hp " + rate.ToString());
@@ -1577,7 +1577,7 @@ public class TakeAdvantageAffix : EventAffixBase
             // Example: HpRate 0.55 gives ceil(5.5) = 6. From 10 that is a difference of 4, so 4
             // times affectVal extra damage is added. Healing back produces a negative difference
             // that takes damage away.
-            int lvl = Mathf.CeilToInt(hero.HpRate * 10);
+            int lvl = Mathf.CeilToInt(hero.attrHpPercent * 10);
             int lvlDiff = currentLvl - lvl;
             if (lvlDiff != 0)
             {
@@ -1617,18 +1617,18 @@ public class TakeAdvantageAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.dmgExtra = extraDmg;
-        owner.ProcessAddAttr(attr, true);
+        owner.AddAttribute(attr, true);
 
         Hero hero = Hero.GetInstance();
         // The attack-up marker stays while the hero is at or below 90% HP, even when this change
         // lowers the damage.
-        if (extraDmg > 0 || hero.HpRate <= 0.9f)
+        if (extraDmg > 0 || hero.attrHpPercent <= 0.9f)
         {
-            owner.AddExAttrState(ActorBuffState.eAtkUp);
+            owner.SetBehaviorState(ActorBuffState.eAtkUp);
         }
         else
         {
-            owner.RemoveExAttrState(ActorBuffState.eAtkUp);
+            owner.ResetBehaviorState(ActorBuffState.eAtkUp);
         }
     }
 }
@@ -1641,7 +1641,7 @@ public class UnblockAffix : AttributeAffixBase
     protected override bool Init()
     {
         // The unblock state is added here and there is no matching removal in this class.
-        target.AddExAttrState(ActorBehaviorState.eUnblock);
+        target.SetBehaviorState(ActorBehaviorState.eUnblock);
         return true;
     }
 }
@@ -1675,7 +1675,7 @@ public class WeakenAffix : DiedAffixBase
     {
         Hero hero = Hero.GetInstance();
         // Any of the three immunity states cancels the weaken, and nothing is counted.
-        if(hero.HasExAttrState(ActorBuffState.eWeakenImmune) || hero.HasExAttrState(ActorBuffState.eAllImmune) || hero.HasExAttrState(ActorBuffState.eDebuffAntiByProp))
+        if(hero.HasBehaviorState(ActorBuffState.eWeakenImmune) || hero.HasBehaviorState(ActorBuffState.eAllImmune) || hero.HasBehaviorState(ActorBuffState.eDebuffAntiByProp))
         { return false; }
 
         // weakenVal keeps the running total so Cleaner can take back exactly what was added.

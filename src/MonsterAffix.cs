@@ -75,7 +75,7 @@ public class ArmorAllMonsterAffix : EventAffixBase
                     // The bonus is undone with the same affectVal it was granted with, so all
                     // holders are expected to share one value.
                     SetEffect(monster, -1 * affectVal);
-                    monster.removeBuffState(ActorBuffState.eDefUp);
+                    monster.ResetBehaviorState(ActorBuffState.eDefUp);
                 }
             }
             // Reset clears the list and forces refCount to 0, so the count can never stay negative
@@ -96,7 +96,7 @@ public class ArmorAllMonsterAffix : EventAffixBase
             if (monster != null && monster.state != ActorState.eDied && monsterList.IndexOf(monster) == -1)
             {
                 SetEffect(monster, affectVal);
-                monster.setBuffState(ActorBuffState.eDefUp);
+                monster.SetBehaviorState(ActorBuffState.eDefUp);
                 monsterList.Add(monster);
             }
         }
@@ -193,7 +193,7 @@ public class AtkAuraAffix : EventAffixBase
                     // icon only once refCount has reached 0, and it is decremented before this
                     // loop.
                     SetEffect(monster, -1 * affectVal);
-                    monster.removeBuffState(ActorBuffState.eDefUp);
+                    monster.ResetBehaviorState(ActorBuffState.eDefUp);
                 }
             }
             Reset();
@@ -225,16 +225,16 @@ public class AtkAuraAffix : EventAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.atkRate = rate;
-        monster.setBuffAttr(attr);
+        monster.SetExtAttr(attr);
         // A positive rate always shows the icon; a negative one hides it only when no holder is
         // left.
         if (rate > 0f)
         {
-            monster.setBuffState(ActorBuffState.eAtkUp);
+            monster.SetBehaviorState(ActorBuffState.eAtkUp);
         }
         else if (refCount == 0)
         {
-            monster.removeBuffState(ActorBuffState.eAtkUp);
+            monster.ResetBehaviorState(ActorBuffState.eAtkUp);
         }
     }
 
@@ -384,17 +384,17 @@ public class AtkAuraExAffix : EventAffixBase
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.dmgExtra = extraDmg;
 
-        monster.setBuffAttr(attr);
+        monster.SetExtAttr(attr);
 
         // The attack-up icon stays while more than one holder remains, even when this call lowers
         // the bonus.
         if (extraDmg > 0 || monsterList.Count > 1)
         {
-            monster.setBuffState(ActorBuffState.eAtkUp);
+            monster.SetBehaviorState(ActorBuffState.eAtkUp);
         }
         else
         {
-            monster.removeBuffState(ActorBuffState.eAtkUp);
+            monster.ResetBehaviorState(ActorBuffState.eAtkUp);
         }
     }
 
@@ -530,8 +530,8 @@ public class CowardiceAffix : RoundAffixBase
         owner.setHpByRate(hpRate, 1);
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.atkRate = -atkRate;
-        owner.setBuffAttr(attr);
-        owner.setDebuffState(ActorDebuffState.eAtkDown);
+        owner.SetExtAttr(attr);
+        owner.SetBehaviorState(ActorDebuffState.eAtkDown);
     }
 }
 
@@ -548,7 +548,7 @@ public class CurerAffix : RoundAffixBase
     public override void SetOwner(Actor actor)
     {
         base.SetOwner(actor);
-        owner.setBehaviorState(ActorBehaviorState.eCanNotHurt);
+        owner.SetBehaviorState(ActorBehaviorState.eCanNotHurt);
     }
 
     public override bool AutoWork()
@@ -556,7 +556,7 @@ public class CurerAffix : RoundAffixBase
         if (!base.AutoWork())
             return false;
 
-        if (!isSuspend && !owner.hasBehaviorState(ActorBehaviorState.eInActive))
+        if (!isSuspend && !owner.HasBehaviorState(ActorBehaviorState.eInActive))
             Cure();
 
         return true;
@@ -569,11 +569,11 @@ public class CurerAffix : RoundAffixBase
         // With the owner alone the invulnerability is lifted, so the last healer can be killed.
         if (monsters.Count <= 1)
         {
-            owner.removeBehaviorState(ActorBehaviorState.eCanNotHurt);
+            owner.ResetBehaviorState(ActorBehaviorState.eCanNotHurt);
             return;
         }
 
-        owner.setBehaviorState(ActorBehaviorState.eCanNotHurt);
+        owner.SetBehaviorState(ActorBehaviorState.eCanNotHurt);
 
         int index = UnityEngine.Random.Range(0, monsters.Count);
         Monster target = monsters[index];
@@ -583,17 +583,17 @@ public class CurerAffix : RoundAffixBase
         {
             // A monster below full hp is healed; one already at full hp gets the amount as a
             // permanent hp buff instead.
-            if (target.hpMaxRate < 1f)
+            if (target.attrHpPercent < 1f)
             {
-                target.revise(((Monster)owner).hpAdd);
+                target.RestoreHp(((Monster)owner).hpAdd);
             }
             else
             {
                 BaseAttribute attr = new BaseAttribute();
                 attr.hp = ((Monster)owner).hpAdd;
-                target.setBuffAttr(attr);
+                target.SetExtAttr(attr);
                 target.showUIFloatString(attr.hp.ToString(), Color.green);
-                target.setBuffState(ActorBuffState.eHpUp);
+                target.SetBehaviorState(ActorBuffState.eHpUp);
             }
         }
         else
@@ -605,7 +605,7 @@ public class CurerAffix : RoundAffixBase
     protected override void UnInit()
     {
         base.UnInit();
-        owner.removeBehaviorState(ActorBehaviorState.eCanNotHurt);
+        owner.ResetBehaviorState(ActorBehaviorState.eCanNotHurt);
     }
 }
 
@@ -644,13 +644,13 @@ public class CurseAffix : DiedAffixBase
         Hero hero = Hero.GetInstance();
 
         // Any of these three immunities blocks the curse, and nothing is counted.
-        if (hero.hasAntiDebuffState(ActorBuffState.eCurseImmune) || hero.hasAntiDebuffState(ActorBuffState.eAllImmune)
-            || hero.hasAntiDebuffState(ActorBuffState.eDebuffAntiByProp))
+        if (hero.HasBehaviorState(ActorBuffState.eCurseImmune) || hero.HasBehaviorState(ActorBuffState.eAllImmune)
+            || hero.HasBehaviorState(ActorBuffState.eDebuffAntiByProp))
             return false;
 
         BaseAttribute attr = new BaseAttribute();
         attr.hp += val;
-        hero.setBuffAttr(attr);
+        hero.SetExtAttr(attr);
         // curseVal keeps the total applied so Cleaner can take exactly that amount back from the
         // hero.
         curseVal += val;
@@ -666,7 +666,7 @@ public class CurseAffix : DiedAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.hp += curseVal;
-        Hero.GetInstance().setBuffAttr(attr);
+        Hero.GetInstance().SetExtAttr(attr);
         BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eCurse, overlapCount);
     }
 
@@ -677,7 +677,7 @@ public class CurseAffix : DiedAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.hp += -1 * curseVal;
-        Hero.GetInstance().setBuffAttr(attr);
+        Hero.GetInstance().SetExtAttr(attr);
         // Reset runs before the debuff icon update, so the icon is shown with an overlap count of
         // 0.
         Reset();
@@ -720,7 +720,7 @@ public class DeathByGridAffix : EventAffixBase
             && !isSuspend)
         {
             // The monster's hp is restored before it dies instantly.
-            target.revise(1f);
+            target.RestoreHp(1f);
             ((Monster)target)._Die(ActorState.eDied, false);
         }
         Debug.Log("DeathByGridAffix trigger!");
@@ -739,7 +739,7 @@ public class DeathLineAffix : AttributeAffixBase
 
     protected override bool Init()
     {
-        target.setBuffState(ActorBuffState.eUndeadOnce);
+        target.SetBehaviorState(ActorBuffState.eUndeadOnce);
         return true;
     }
 }
@@ -793,14 +793,14 @@ public class DmgTransferAffix : EventAffixBase
 
         // When every monster in the list shares hp, or forced damage is already set, the owner
         // becomes hittable and stays so from then on.
-        if (monsterList.Count - shareCount <= 0 || owner.hasDebuffState(ActorDebuffState.eForceBeHurted))
+        if (monsterList.Count - shareCount <= 0 || owner.HasBehaviorState(ActorDebuffState.eForceBeHurted))
         {
-            owner.setDebuffState(ActorDebuffState.eForceBeHurted);
-            owner.removeBehaviorState(ActorBehaviorState.eCanNotBeHurted);
+            owner.SetBehaviorState(ActorDebuffState.eForceBeHurted);
+            owner.ResetBehaviorState(ActorBehaviorState.eCanNotBeHurted);
         }
         else
         {
-            owner.setBehaviorState(ActorBehaviorState.eCanNotBeHurted);
+            owner.SetBehaviorState(ActorBehaviorState.eCanNotBeHurted);
         }
     }
 
@@ -814,8 +814,8 @@ public class DmgTransferAffix : EventAffixBase
     public override void Suspend()
     {
         base.Suspend();
-        owner.setDebuffState(ActorDebuffState.eForceBeHurted);
-        owner.removeBehaviorState(ActorBehaviorState.eCanNotBeHurted);
+        owner.SetBehaviorState(ActorDebuffState.eForceBeHurted);
+        owner.ResetBehaviorState(ActorBehaviorState.eCanNotBeHurted);
         isUsed = false;
     }
 
@@ -843,17 +843,17 @@ public class DmgTransferExAffix : CombatBeAttackAffixBase
             return false;
         // This only acts while the owner is protected; the hit is passed on to a random monster
         // that does not share hp.
-        if (owner.hasBehaviorState(ActorBehaviorState.eCanNotBeHurted) && owner.isBeHited)
+        if (owner.HasBehaviorState(ActorBehaviorState.eCanNotBeHurted) && owner.isBeHited)
         {
-            int totalValue = owner.hurtAgainValue;
+            int totalValue = owner.LastHurtDmg;
             // Without stored damage the attacker's weapon values are used, including the off hand
             // when present.
             if (totalValue <= 0)
             {
-                totalValue = target.attackEquipValue(EquipSlot.eMainHand);
+                totalValue = target.GetDamage(EquipSlot.eMainHand);
                 if (target.isHaveSecondWeapon())
                 {
-                    totalValue += target.attackEquipValue(EquipSlot.eHelpHand);
+                    totalValue += target.GetDamage(EquipSlot.eHelpHand);
                 }
             }
 
@@ -876,10 +876,10 @@ public class DmgTransferExAffix : CombatBeAttackAffixBase
                 if (target1 != null && target1.state != ActorState.eDied)
                 {
                     if (target.attackMode == AttackMode.eMagicAttack)
-                        target1.hurted(target, totalValue, target.magicType, EquipSlot.eMainHand, 
-                            bEffectArate: false, bDirectDmg: true);
+                        target1.TakeMagicDamage(target, totalValue, target.magicType, EquipSlot.eMainHand, 
+                            false, true);
                     else
-                        target1.hurted(target, totalValue, EquipSlot.eMainHand, bEffectArate: false, bDirectDmg: true);
+                        target1.TakeAttackDamage(target, totalValue, EquipSlot.eMainHand, false, true);
                 }
             }
         }
@@ -928,7 +928,7 @@ public class DodgeDecAffix : GridRoundAffixBase
     {
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.dodgeRate = val;
-        owner.setBuffAttr(attr);
+        owner.SetExtAttr(attr);
         Debug.Log("DodgeDecAffix trigger!");
     }
 }
@@ -949,7 +949,7 @@ public class DodgeRateIncAffix : AttributeAffixBase
         {
             BaseAttribute attr = new BaseAttribute();
             attr.extAttr.dodgeRate = val;
-            target.setBuffAttr(attr, isAutoRefresh);
+            target.AddAttribute(attr, isAutoRefresh);
             Debug.Log("DodgeRateIncAffix trigger!");
         }
     }
@@ -976,7 +976,7 @@ public class EscapeAffix : RoundAffixBase
         List<MaskGrid> missingGrids = GridWork.GetCatcheMaskGrids(MaskGridBindType.eUnknow);
         if (missingGrids.Count > 0)
         {
-            SkillFxManager.playFreeze(GridBase.MatrixFit((int)owner.MatrixPos.x,
+            SkillFxManager.PlayIceNpc(GridBase.MatrixFit((int)owner.MatrixPos.x,
                 (int)owner.MatrixPos.y, 0));
             int index = UnityEngine.Random.Range(0, missingGrids.Count);
             MaskGrid toGrid = missingGrids[index];
@@ -1034,8 +1034,8 @@ public class EtchAffix : DiedAffixBase
     {
         Hero hero = Hero.GetInstance();
 
-        if (hero.hasAntiDebuffState(ActorBuffState.eEtchImmune) || hero.hasAntiDebuffState(ActorBuffState.eAllImmune)
-            || hero.hasAntiDebuffState(ActorBuffState.eDebuffAntiByProp))
+        if (hero.HasBehaviorState(ActorBuffState.eEtchImmune) || hero.HasBehaviorState(ActorBuffState.eAllImmune)
+            || hero.HasBehaviorState(ActorBuffState.eDebuffAntiByProp))
             return false;
 
         // Corrosion adds directly to the damage taken from every debuff; etchVal tracks the total
@@ -1157,8 +1157,8 @@ public class ExplodeAffix : RoundAffixBase
 
         Monster monster = owner as Monster;
 
-        if (!monster.hasDebuffState(ActorDebuffState.eSleep) && !monster.hasDebuffState(ActorDebuffState.ePetrochemical)
-            && !owner.hasBehaviorState(ActorBehaviorState.eInActive) && !isSuspend && isUsed)
+        if (!monster.HasBehaviorState(ActorDebuffState.eSleep) && !monster.HasBehaviorState(ActorDebuffState.ePetrochemical)
+            && !owner.HasBehaviorState(ActorBehaviorState.eInActive) && !isSuspend && isUsed)
             countDown--;
 
         // The first AutoWork only arms the affix, so the round in which it is attached never
@@ -1173,13 +1173,13 @@ public class ExplodeAffix : RoundAffixBase
             {
                 // Explosion damage is the main-hand attack scaled by affectVal, truncated to int;
                 // e.g. attack 30 and affectVal 2 deal 60.
-                int val = (int)(owner.attackEquipValue(EquipSlot.eMainHand) * affectVal);
-                hero.hurtImmediately(val);
+                int val = (int)(owner.GetDamage(EquipSlot.eMainHand) * affectVal);
+                hero.DecreaseHP(val);
                 hero.showUIFloatString(val.ToString(), Color.red);
             }
-            monster.setStateDircet(ActorState.eDied, true);
+            monster.UpdateActorState(ActorState.eDied, true);
             monster.isBeHited = false;
-            SkillFxManager.playExplore(owner.transform.localPosition);
+            SkillFxManager.PlayBoom(owner.transform.localPosition);
             // Returning false after the explosion tells the caller this affix did no ongoing work
             // for the round, as the owner is now dead.
             return false;
@@ -1331,7 +1331,7 @@ public class ExtraStrongAffix : AttributeAffixBase
             // These rates are fixed at triple hp and double attack; val is not used.
             attr.extAttr.hpRate = 3f;
             attr.extAttr.atkRate = 2f;
-            target.setBuffAttr(attr, isAutoRefresh);
+            target.AddAttribute(attr, isAutoRefresh);
             Debug.Log("ExtraStrongAffix trigger!");
         }
     }
@@ -1421,7 +1421,7 @@ public class GuardAllMonsterAffix : EventAffixBase
 
                     // Only the block state is removed; monsters that have already used their block
                     // are not affected.
-                    monster.removeBuffState(ActorBuffState.eBlockOnce);
+                    monster.ResetBehaviorState(ActorBuffState.eBlockOnce);
                 }
             }
             Reset();
@@ -1439,9 +1439,9 @@ public class GuardAllMonsterAffix : EventAffixBase
             {
                 // Each monster gets a single block; the list stops a monster from being shielded
                 // again while it stays there.
-                monster.setBuffState(ActorBuffState.eBlockOnce);
+                monster.SetBehaviorState(ActorBuffState.eBlockOnce);
                 monsterList.Add(monster);
-                SkillFxManager.playBlockEffect(monster);
+                SkillFxManager.PlayMonsterShield(monster);
             }
         }
     }
@@ -1531,7 +1531,7 @@ public class HitRateDecAffix : DiedAffixBase
         Hero hero = Hero.GetInstance();
         BaseAttribute attr = new BaseAttribute();
         attr.extAttr.hitRate = rate;
-        hero.setBuffAttr(attr);
+        hero.SetExtAttr(attr);
     }
 
     /// <summary>
@@ -1626,9 +1626,9 @@ public class HpRestoreLockAffix : EventAffixBase
         if (hero != null)
         {
             if (!isEnable)
-                hero.setBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
+                hero.SetBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
             else
-                hero.removeBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
+                hero.ResetBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
         }
     }
 

@@ -40,7 +40,7 @@ public class MArmorSunderSkill : MonsterSkillImpBase
 			
 			SetEffect(attr.val);
 
-			SkillFxManager.ShowInMonsterSkillResolve();
+			SkillFxManager.PlayShieldBroken();
 			return true;
 		}
 

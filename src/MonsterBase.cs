@@ -33,8 +33,9 @@ public class MonsterBase : Actor
     // Time until which monster clicks are ignored (SetClickDelay).
     protected static float clickEnableTime = 0f;
 
-    // Copied from MonsterAttrClone by SetToMonster.
-    public float hp;
+    // Copied from MonsterAttrClone by SetToMonster. hp is the life of the data; the current life
+    // is Actor's hp (base.hp here).
+    new public float hp;
     public float damage;
     public float armor;
     public float resistRate;
@@ -97,17 +98,12 @@ public class MonsterBase : Actor
 
     public float monsterHitRatio
     {
-        get { return auw.extAttr.hitRate; }
+        get { return curState.extAttr.hitRate; }
     }
 
     public float monsterDodgeRatio
     {
-        get { return auw.extAttr.dodgeRate; }
-    }
-
-    public int MaxHp
-    {
-        get { return auj; }
+        get { return curState.extAttr.dodgeRate; }
     }
 
     /// <summary>
@@ -202,7 +198,7 @@ public class MonsterBase : Actor
             attr.damage += initData.extAttr.dmgExtra;
         }
         baseAttr = attr;
-        __ne7cf46a078fed4fafd0b5e3a(true, true);
+        UpdateAttrAndUI(true, true);
     }
 
     /// <summary>
@@ -250,7 +246,7 @@ public class MonsterBase : Actor
 
     public void ResetHpAsBlood()
     {
-        auh = auj;
+        base.hp = attrHpMax;
         UpdateStatusView();
     }
 
@@ -277,22 +273,12 @@ public class MonsterBase : Actor
 
     public bool HasDebuffState(ActorDebuffState state)
     {
-        return avv(state);
-    }
-
-    public bool HasBehaviorState(ActorBehaviorState state)
-    {
-        return avt(state);
+        return HasBehaviorState(state);
     }
 
     public bool isSheep()
     {
-        return avv(ActorDebuffState.eSheep);
-    }
-
-    public int getAttack()
-    {
-        return auw.damage;
+        return HasBehaviorState(ActorDebuffState.eSheep);
     }
 
     /// <summary>
@@ -341,7 +327,7 @@ public class MonsterBase : Actor
     {
         if (hpComponent)
         {
-            hpComponent.text = auh.ToString();
+            hpComponent.text = base.hp.ToString();
         }
         if (armorComponent)
         {
@@ -424,11 +410,11 @@ public class MonsterBase : Actor
     {
         if (magicType != MagicType.eUnknow)
         {
-            __n4a64a107f0cb32536e5bce6c(dmg, magicType, isHelpHandAtk, isFirstAtk);
+            TakeMagicDamage(dmg, magicType, isHelpHandAtk, isFirstAtk);
         }
         else
         {
-            __n83891d7fe85c33e52c8b4e58(dmg, isHelpHandAtk, isFirstAtk);
+            TakeAttackDamage(dmg, isHelpHandAtk, isFirstAtk);
         }
         __nca358758f6d27e6cf4527293();
         UpdateStatusView();
@@ -441,14 +427,14 @@ public class MonsterBase : Actor
 
     public void StunByTime(float time)
     {
-        gl(ActorDebuffState.eStun, true);
+        SetBehaviorState(ActorDebuffState.eStun);
         StartCoroutine(EndStun(time));
     }
 
     protected IEnumerator EndStun(float time)
     {
         yield return new WaitForSeconds(time);
-        gl(ActorDebuffState.eStun);
+        ResetBehaviorState(ActorDebuffState.eStun);
     }
 
     public void MoveBack()
@@ -470,7 +456,7 @@ public class MonsterBase : Actor
     {
         isAtkRoundEnd = false;
         StartCoroutine(RemoteAtkBackNormal(true));
-        SkillFxManager.PlayTower1Shot1HitNoCharacterSkill(this, hero, true);
+        SkillFxManager.PlayRemoteMonsterAttack((Monster)this, hero, true);
         yield return 0;
     }
 
@@ -512,16 +498,15 @@ public class MonsterBase : Actor
     /// </summary>
     public void ReactiveSelf()
     {
-        gn(ActorBehaviorState.eInActive);
-        gn(ActorBehaviorState.eBanAttack);
+        ResetBehaviorState(ActorBehaviorState.eInActive);
+        ResetBehaviorState(ActorBehaviorState.eBanAttack);
         gameObject.SetActive(true);
         UpdateStatusView();
     }
 
     public void _Die(ActorState actorState, bool canUpdate)
     {
-        state = actorState;
-        canUpdateByOwn = canUpdate;
+        UpdateActorState(actorState, canUpdate);
         if (actorState == ActorState.eDied)
         {
             OnDiedState();
@@ -642,6 +627,7 @@ public class MonsterBase : Actor
         avq();
         RemoteMonsterList.Remove(this);
         MonsterBaseList.Remove(this);
+        MonsterCount--;
         switch (monsterLvlType)
         {
             case MonsterLevelType.eElite:

@@ -38,7 +38,7 @@ public class MBleedingSkill : MonsterSkillImpBase
 			isHaveUsed = true;	
 
 			// The base is captured once, so later attack changes do not alter the bleed.
-			dmgBase = parentActor.GetPhysicalAttackValue(EquipSlot.eUnknow);
+			dmgBase = parentActor.GetDamage(EquipSlot.eUnknow);
 			BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.eBleed,1);
 			
 			return true;
@@ -47,7 +47,7 @@ public class MBleedingSkill : MonsterSkillImpBase
 		// A resumed skill recaptures the base but does not bleed on that call.
 		if(isResumeOnShot && !isHaveUsed)
 		{
-			dmgBase = parentActor.GetPhysicalAttackValue(EquipSlot.eUnknow);
+			dmgBase = parentActor.GetDamage(EquipSlot.eUnknow);
 			isHaveUsed = true;	
 		}
 		else
@@ -63,7 +63,7 @@ public class MBleedingSkill : MonsterSkillImpBase
 		// Rounded up. For example, a base of 15 at rate 0.2 gives 3 damage per tick.
 		int bleedBase = Mathf.CeilToInt(dmgBase * rate);
 		
-		targetActor.HurtWith(bleedBase, false, true);
+		targetActor.DecreaseHP(bleedBase, false, true);
 	}
 	
 	public override void EndWork()

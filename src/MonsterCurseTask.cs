@@ -88,7 +88,7 @@ public class MCurseSkill : MonsterSkillImpBase
         // opposite values.
         BaseAttribute buff = new BaseAttribute();
         buff.extAttr.hpRate = rate;
-        target.SetAttr(buff, true);
+        target.AddAttribute(buff, true);
         Debug.Log("MCurseSkill trigger!");
     }
 }

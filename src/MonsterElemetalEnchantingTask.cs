@@ -57,7 +57,7 @@ public class MEnchantingSkill : SkillBase
             return false;
         }
         parentActor.isEnchanting = true;
-        parentActor.SetAtkStrategy(AttackMode.eMagicAttack, magicType);
+        parentActor.SetMagicDmgAndType(AttackMode.eMagicAttack, magicType);
         return true;
     }
 }

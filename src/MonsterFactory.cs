@@ -533,7 +533,7 @@ public class MonsterFactory : MonoBehaviour
 			gameObject2.transform.parent = gameObject.transform;
 			gameObject2.transform.localPosition = GridBase.MatrixFit(i, j, -1f);
 			gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-			Monster monster = Actor.CheckActorType(gameObject2) as Monster;
+			Monster monster = Actor.GetActorComponent(gameObject2) as Monster;
 			if (monster)
 			{
 				monster.MatrixPos = new Vector2((float)i, (float)j);
@@ -609,7 +609,7 @@ public class MonsterFactory : MonoBehaviour
 			gameObject.transform.parent = layer.transform;
 			gameObject.transform.localPosition = GridBase.MatrixFit(i, j, 0f);
 			gameObject.transform.localScale = Vector3.one;
-			Monster monster = Actor.CheckActorType(gameObject) as Monster;
+			Monster monster = Actor.GetActorComponent(gameObject) as Monster;
 			if (monster)
 			{
 				monster.MatrixPos = new Vector2((float)i, (float)j);
@@ -660,7 +660,7 @@ public class MonsterFactory : MonoBehaviour
 			gameObject.transform.localPosition = new Vector3(vector3.x, vector3.y, -2f);
 			gameObject.transform.localScale = Vector3.one;
 			gameObject.SetActive(true);
-			result = (Actor.CheckActorType(gameObject) as Monster);
+			result = (Actor.GetActorComponent(gameObject) as Monster);
 			if (result)
 			{
 				result.MatrixPos = MaskGrid.GetMatrixPos(vector3);
@@ -691,7 +691,7 @@ public class MonsterFactory : MonoBehaviour
 			gameObject.transform.parent = parent.transform;
 			gameObject.transform.localPosition = new Vector3(vector3.x, vector3.y, -2f);
 			gameObject.transform.localScale = Vector3.one;
-			result = (Actor.CheckActorType(gameObject) as Monster);
+			result = (Actor.GetActorComponent(gameObject) as Monster);
 			if (result)
 			{
 				if (GameData.curLittleFellowMonster.IndexOf(result) == -1)
@@ -734,7 +734,7 @@ public class MonsterFactory : MonoBehaviour
 			gameObject.transform.localPosition = new Vector3(vector3.x, vector3.y, -2f);
 			gameObject.transform.localScale = Vector3.one;
 			gameObject.SetActive(true);
-			result = (Actor.CheckActorType(gameObject) as Monster);
+			result = (Actor.GetActorComponent(gameObject) as Monster);
 			if (result)
 			{
 				result.MatrixPos = MaskGrid.GetMatrixPos(vector3);

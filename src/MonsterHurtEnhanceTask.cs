@@ -55,7 +55,7 @@ public class MHurtEnhanceSkill : SkillBase
     {
 		BaseAttribute buff = new BaseAttribute();
         buff.extAttr.mgRate = val;
-		target.SetAttr(buff, true);
+		target.AddAttribute(buff, true);
 		Debug.Log("MHurtEnhanceSkill trigger!");
     }
 }

@@ -63,7 +63,7 @@ public class MMgSkill : SkillBase
     {
 		BaseAttribute buff = new BaseAttribute();
         buff.extAttr.mgRate = val;
-		parentActor.SetAttr(buff, true);
+		parentActor.AddAttribute(buff, true);
 		Debug.Log("MMgSkill trigger!");
     }
 }

@@ -52,9 +52,9 @@ public class MPosionSkill : MonsterSkillImpBase
 
         // Immune targets take no poison and skip the icon flash; false is returned before anything
         // is set.
-        if (target.IsBuffExist(ActorBuffState.ePoisonImmune) ||
-            target.IsBuffExist(ActorBuffState.eAllImmune) ||
-            target.IsBuffExist(ActorBuffState.eDebuffAntiByProp))
+        if (target.HasBehaviorState(ActorBuffState.ePoisonImmune) ||
+            target.HasBehaviorState(ActorBuffState.eAllImmune) ||
+            target.HasBehaviorState(ActorBuffState.eDebuffAntiByProp))
         {
             return false;
         }
@@ -80,7 +80,7 @@ public class MPosionSkill : MonsterSkillImpBase
             }
             else
             {
-                dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
+                dmgBase = parentActor.LastAttackDmg;
             }
             isHaveUsed = true;
             // The debuff icon shows the current stack count.
@@ -95,7 +95,7 @@ public class MPosionSkill : MonsterSkillImpBase
             }
             else
             {
-                dmgBase = parentActor.GetHappenedDmg(EquipSlot.eUnknow);
+                dmgBase = parentActor.LastAttackDmg;
             }
             BuffManagerBase.GetInstance().setDeBuff(ActorDebuffState.ePoison, usedTime);
             isHaveUsed = true;
@@ -113,7 +113,7 @@ public class MPosionSkill : MonsterSkillImpBase
         // The rate is rounded up before stacking: base 10, rate 0.25, 3 stacks and debuffVal 1
         // give ceil(2.5)*3-1 = 8.
         int hpVal = Mathf.CeilToInt(dmgBase * rate) * usedTime - debuffVal;
-        target.DecHpByMagic(hpVal, MagicType.ePoison, false, true);
+        target.TakeMagicDamage(hpVal, MagicType.ePoison, false, true);
     }
 
     public override void EndWork()

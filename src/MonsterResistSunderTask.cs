@@ -61,7 +61,7 @@ public class MResistSunderSkill : SkillBase
     {
 		BaseAttribute buff = new BaseAttribute();
         buff.extAttr.resistRate = val;
-		target.SetAttr(buff, true);
+		target.AddAttribute(buff, true);
 		Debug.Log("ResistSunderSkill trigger!");
     }
 }

@@ -9,8 +9,6 @@ public class MonsterSkillImpBase : SkillBase {
     public static Dictionary <MonsterActiveSkillType, MonsterSkillImpBase> skillMap = new Dictionary<MonsterActiveSkillType, MonsterSkillImpBase>();
     // 技能类型
     protected MonsterActiveSkillType skillType;
-    // 高亮（预览）时只记录伤害基数，不显示debuff图标
-    public bool inHighLight;
     // 读档恢复时不再重复施加效果
     public bool isResumeOnShot;
 

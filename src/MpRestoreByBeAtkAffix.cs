@@ -16,7 +16,7 @@ public class MpRestoreByBeAtkAffix : CombatBeAttackAffixBase
         // Restores mp only when the roll passes and an attacker is recorded.
         if ( CommonUtils.IsHit(attr.triggerRate) && owner.attackActor != null)
         {
-            owner.AddMp((int)affectVal);
+            owner.RestoreMp((int)affectVal);
         }
         return true;
     }

@@ -19,7 +19,7 @@ public class MpRestoreByMbAffix : CombatAttackAffixBase
         // updates curLvl.
         if (iVal  - curLvl == 1)
         {
-            owner.AddMp((int)affectVal);
+            owner.RestoreMp((int)affectVal);
             curLvl = iVal;
         }
         return true;

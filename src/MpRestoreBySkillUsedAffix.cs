@@ -14,7 +14,7 @@ public class MpRestoreBySkillUsedAffix : EventAffixBase
         {
             if (owner.skillReleaseStateList[i] == SkillReleaseState.eRelease && CommonUtils.IsHit(attr.triggerRate))
             {
-                owner.AddMp((int)affectVal);
+                owner.RestoreMp((int)affectVal);
                 break;
             }
         }

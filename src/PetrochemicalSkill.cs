@@ -17,7 +17,7 @@ public class PetrochemicalSkill : PropSkillBase
         // here.
         if (target != null && target.state != ActorState.eDied && (target as Monster).monsterLvlType != MonsterLevelType.eBoss)
         {
-            target.SetAbnormity(ActorDebuffState.ePetrochemical, true);
+            target.SetBehaviorState(ActorDebuffState.ePetrochemical, true);
             GridWork.RenovateMatrixSurroundings((int)target.matrixPos.x, (int)target.matrixPos.y, true, false, false);
 
             Monster monster = target as Monster;

@@ -17,8 +17,8 @@ public class PirateMacheteSkill : PropSkillBase
             if (targetMonster.monsterLvlType != MonsterLevelType.eBoss
                 && targetMonster.attrHpPercent != 1)
             {
-                // Dealing MaxHp as damage is enough to kill from any hp below full.
-                targetMonster.DecHp(targetMonster.MaxHp, false, false);
+                // Dealing attrHpMax as damage is enough to kill from any hp below full.
+                targetMonster.DecreaseHP(targetMonster.attrHpMax, false, false);
                 return true;
             }
         }

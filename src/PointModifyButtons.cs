@@ -25,7 +25,7 @@ public class PointModifyButtons : CommonClickButton{
                     hero.baseAttr.stamina += 1;
                     hero.attrPoints -= 1;
                     // Stamina raises max HP, so the blood bar base must be updated.
-                    BloodItem.SetBaseVal(hero.GetMaxHP());
+                    BloodItem.SetBaseVal(hero.attrHpMax);
                     break;
                 case AttrType.eDex:
                     hero.baseAttr.dex += 1;

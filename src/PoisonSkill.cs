@@ -37,7 +37,7 @@ public class PoisonSkill : MultiTargetsSkillBase{
         target.ResetBehaviorState (ActorDebuffState.ePoison);
     }
     protected void SetEffect(int dmg){
-        target.MinusHp (dmg, MagicType.ePoison, false, true);
+        target.TakeMagicDamage (dmg, MagicType.ePoison, false, true);
     }
 
     protected override bool Init () {

@@ -42,7 +42,7 @@ public class Portal : GridBase
             normalDoorAni.gameObject.SetActive(false);
             UISprite sp = GetComponent<UISprite>();
             sp.spriteName = "exit";
-            SkillFxManager.InvokePortalFx(this.transform.localPosition);
+            SkillFxManager.PlayPortalAppear(this.transform.localPosition);
         }
         NGUITools.Destroy(fxObj);
         UpdateGrids(false, false, false);
@@ -109,7 +109,7 @@ public class Portal : GridBase
                 }
                 GameData.KeyCount -= 1;
                 normalDoorAni.enabled = true;
-                SkillFxManager.InvokePortalFx(this.transform.localPosition);
+                SkillFxManager.PlayPortalAppear(this.transform.localPosition);
                 isLocked = false;
             }
             else

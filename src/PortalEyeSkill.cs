@@ -41,7 +41,7 @@ public class PortalEyeSkill : PropSkillBase
         base.DoWork();
         if ( portal != null && portal.gameObject.activeSelf)
         {
-            GameObject fx = SkillFxManager.PlayPortalEyeSkill(portal.transform.localPosition);
+            GameObject fx = SkillFxManager.CreateExit(portal.transform.localPosition);
             Portal outPortal = portal.bindObject.GetComponent<Portal>();
             if(outPortal != null)
             {

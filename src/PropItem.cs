@@ -27,7 +27,7 @@ public class PropItem : GridBase{
         {
             // Slot argument 0; a false return means the prop bar is full and the item stays on the
             // grid.
-            if(!PropUIManager.SetSinglePropValue(GetPropAttrByType(propType), 0))
+            if(!PropUIManager.SetPropPanel(GetPropAttrByType(propType), 0))
             {
                 Singleton2Mono<AudioManager>.GetInstance().PlayWrong();
                 CommonTooltip.Instance.ShowToast(Localization.Localize("at_prop_full"), 3f); // "道具栏满了，无法放入更多道具。"

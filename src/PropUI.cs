@@ -38,7 +38,7 @@ public class PropUI : ObjectBase {
     {
         // Registers under propIndex and starts hidden; the manager shows it when a prop fills this
         // slot.
-        PropUIManager.Register(propIndex, this.gameObject);
+        PropUIManager.AddPropPanel(propIndex, this.gameObject);
         this.gameObject.SetActive(false);
     }
 
@@ -247,7 +247,7 @@ public class PropUI : ObjectBase {
     public static void PropHotKey(int index) {
         // Hotkeys count from 1 while propIndex counts from 0; e.g. key 1 selects slot 0.
         index--;
-        foreach (GameObject btnObj in PropUIManager.props)
+        foreach (GameObject btnObj in PropUIManager.propPanelList)
         {
             if (btnObj != null && btnObj.activeSelf)
             {

@@ -25,7 +25,7 @@ public class RandomTaskKillAll2 : RandomTask
 	{
 		if (!IsDone())
 		{
-            Hero.GetInstance().SubHp(0.5f);
+            Hero.GetInstance().DecreaseHP(0.5f);
 
 			MagicBltUI.DecreaseVal(20);
             CommonTooltip.Instance.ShowToast(Localization.Get("at_task_not_complete_punish"), 3f);

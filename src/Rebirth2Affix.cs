@@ -10,7 +10,7 @@ public class Rebirth2Affix : DiedAffixBase
 
     public Rebirth2Affix()
     {
-        canToRecover = true;
+        isRebirth = true;
     }
     public override bool AutoWork()
     {
@@ -21,10 +21,10 @@ public class Rebirth2Affix : DiedAffixBase
         if (owner.state == ActorState.eDied && CommonUtils.IsHit(attr.triggerRate))
         {
             float val = affectVal/mutiple;
-            owner.SetCurHpRate(val);
+            owner.Revive(val);
             // Mp is refilled by the share of hp the revival did not restore: with val 0.8 and 50
             // max mp, that is floor(0.2*50)=10.
-            owner.AddMp(Mathf.FloorToInt((1-val) * owner.mpMaxVal));
+            owner.RestoreMp(Mathf.FloorToInt((1-val) * owner.mpMaxVal));
             mutiple *= 2;
             Debug.Log("Rebirth => back to life");
         }

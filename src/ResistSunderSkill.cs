@@ -28,7 +28,7 @@ public class ResistSunderSkill : SkillBase{
     protected void SetEffect(float val) {
         BaseAttribute attribute = new BaseAttribute ();
         attribute.extAttr.resistRate = val;
-        target.SetExtAttr (attribute, true);
+        target.AddAttribute (attribute, true);
         Debug.Log ("ResistSunderSkill trigger!");
     }
 }

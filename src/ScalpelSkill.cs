@@ -17,9 +17,9 @@ public class ScalpelSkill : PropSkillBase
             Monster targetMonster = target as Monster;
             if (targetMonster.monsterLvlType != MonsterLevelType.eBoss)
             {
-                // Forced damage is set before DecHp so the cut applies at once.
-                targetMonster.SetAbnormity(ActorDebuffState.eForceBeHurted, true);
-                targetMonster.DecHp(Mathf.CeilToInt(targetMonster.MaxHp * attr.effectVal), false, false);
+                // Forced damage is set before DecreaseHP so the cut applies at once.
+                targetMonster.SetBehaviorState(ActorDebuffState.eForceBeHurted, true);
+                targetMonster.DecreaseHP(Mathf.CeilToInt(targetMonster.attrHpMax * attr.effectVal), false, false);
                 return true;
             }
         }

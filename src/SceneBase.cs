@@ -322,7 +322,7 @@ public class SceneBase<T> : Singleton2Mono<T>
 
         if (Input.GetKeyDown(KeyCode.F3))
         {
-            Hero.GetInstance().AlterGold(1000);
+            Hero.GetInstance().ChangeGoldCoins(1000);
             Hero.GetInstance().AlterMagicArray(1);
             UserStarsAttribute.ResetStars(99);
         }
@@ -336,7 +336,7 @@ public class SceneBase<T> : Singleton2Mono<T>
         }
         if (Input.GetKeyDown(KeyCode.F7))
         {
-            hero.SetHPPercent(1f);
+            hero.RestoreHp(1f);
         }
 
         //disable cheat in formal
@@ -520,15 +520,15 @@ public class SceneBase<T> : Singleton2Mono<T>
         //技能快捷键
         if (Input.GetKeyDown(KeyCode.Alpha1))
         {
-            SkillUI.SkillHotKey(1);
+            SkillUI.SimulateSkillButtonClicked(1);
         }
         if (Input.GetKeyDown(KeyCode.Alpha2))
         {
-            SkillUI.SkillHotKey(2);
+            SkillUI.SimulateSkillButtonClicked(2);
         }
         if (Input.GetKeyDown(KeyCode.Alpha3))
         {
-            SkillUI.SkillHotKey(3);
+            SkillUI.SimulateSkillButtonClicked(3);
         }
 
         //道具快捷键

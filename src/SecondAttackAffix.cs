@@ -19,11 +19,11 @@ public class SecondAttackAffix : CombatAttackAffixBase
             // hit, though the log still prints.
             if (owner.attackMode == AttackMode.ePhysicalAttack)
             {
-                target.BeAttack(owner, damage, EquipSlot.eMainHand, false, true);
+                target.TakeAttackDamage(owner, damage, EquipSlot.eMainHand, false, true);
             }
             else if (owner.attackMode == AttackMode.eMagicAttack)
             {
-                target.BeMagicAttack(owner, damage, owner.magicType, EquipSlot.eMainHand, false, true);
+                target.TakeMagicDamage(owner, damage, owner.magicType, EquipSlot.eMainHand, false, true);
             }
             Debug.Log("SecondAttackAffix trigger!");
         }

@@ -154,7 +154,7 @@ public class ShopScene : MonoBehaviour
         {
             // The charge is fixed at 50 gold, the same amount shown in the prompt. The lock is
             // cleared only if AlterGold returns true.
-            if (Hero.GetInstance().AlterGold(-50))
+            if (Hero.GetInstance().ChangeGoldCoins(-50))
             {
                 if (shopSelectIndex == 0)
                 {

@@ -58,6 +58,8 @@ public class SkillBase : AutoWorkBase{
     public bool IsNeedCalcHurt = true;
     // 已学会（装在技能栏上）
     public bool isLearned;
+    // 高亮（预览）时只记录伤害基数，不显示debuff图标
+    public bool inHighLight;
     // 换关时清除
     public bool isClearByLevel;
 
@@ -82,7 +84,7 @@ public class SkillBase : AutoWorkBase{
     /// </summary>
     public static bool CheckMp (Hero coder, SkillBase skill, bool isNeedTip){
         if (coder != null && skill != null && skill.attr != null){
-            if (coder.actorAttribute.currMp >= skill.attr.mpCost){
+            if (coder.mp >= skill.attr.mpCost){
                 return true;
             }
             else if (isNeedTip){
@@ -131,7 +133,7 @@ public class SkillBase : AutoWorkBase{
         if (target != null) {
             roundTotal = roundLeft = attr.round;
             if (skillUIBase != null){
-                skillUIBase.UpdateSkillView (roundLeft, roundTotal);
+                skillUIBase.SetCountLabelValue (roundLeft, roundTotal);
             }
             if (!isUsed) {
                 target.autoworkList.Add (this);
@@ -150,8 +152,8 @@ public class SkillBase : AutoWorkBase{
             // gains twice the cost in HP; for example, a cost of 5 gives 10 HP.
             if (coder){
                 coder.ReduceMp(attr.mpCost);
-                if (coder.ActorHasBuff(ActorBuffState.eWitchDmgEnhance)){
-                    coder.AddHp (attr.mpCost * 2);
+                if (coder.HasBehaviorState(ActorBuffState.eWitchDmgEnhance)){
+                    coder.RestoreHp (attr.mpCost * 2);
                 }
             }
             return true;
@@ -244,7 +246,7 @@ public class SkillBase : AutoWorkBase{
         if (isUsed) {
             roundLeft--;
             if (skillUIBase != null){
-                skillUIBase.UpdateSkillView (roundLeft, roundTotal);
+                skillUIBase.SetCountLabelValue (roundLeft, roundTotal);
             }
         }
         return true;
@@ -259,7 +261,7 @@ public class SkillBase : AutoWorkBase{
     public void ClearRound(){
         roundLeft = 0;
         if (skillUIBase != null){
-            skillUIBase.UpdateSkillView (roundLeft, roundTotal);
+            skillUIBase.SetCountLabelValue (roundLeft, roundTotal);
         }
         usedTime = 0;
     }

@@ -994,6 +994,7 @@ public class SkillFxManager : MonoBehaviour
 			gameObject2.transform.parent = gameObject.transform;
 			gameObject2.transform.localPosition = position;
 			gameObject2.transform.localScale = Vector3.one;
+			SkillFxManager.KeepFx("ice_npc" + position, gameObject2);
 		}
 	}
 
@@ -1263,6 +1264,7 @@ public class SkillFxManager : MonoBehaviour
 			gameObject2.transform.parent = gameObject.transform;
 			gameObject2.transform.localPosition = Vector3.zero;
 			gameObject2.transform.localScale = Vector3.one;
+			SkillFxManager.KeepFx("coin_life", gameObject2);
 		}
 	}
 
@@ -1387,5 +1389,124 @@ public class SkillFxManager : MonoBehaviour
 			gameObject2.transform.localPosition = new Vector3(-44f, 0f, 0f);
 			gameObject2.transform.localScale = Vector3.one;
 		}
+	}
+
+	// 之后要销毁或隐藏的特效，按名字记录
+	private static Dictionary<string, GameObject> keptFx = new Dictionary<string, GameObject>();
+
+	private static void KeepFx(string key, GameObject fx)
+	{
+		SkillFxManager.DestroyFx(key);
+		SkillFxManager.keptFx[key] = fx;
+	}
+
+	private static void DestroyFx(string key)
+	{
+		GameObject fx;
+		if (SkillFxManager.keptFx.TryGetValue(key, out fx))
+		{
+			if (fx != null)
+			{
+				UnityEngine.Object.Destroy(fx);
+			}
+			SkillFxManager.keptFx.Remove(key);
+		}
+	}
+
+	private static GameObject CreateFx(string resourceName, Vector3 position, bool isKept)
+	{
+		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr(resourceName));
+		GameObject gameObject = Hero.awb().battleLayer3;
+		if (original == null || gameObject == null)
+		{
+			return null;
+		}
+		GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
+		gameObject2.transform.parent = gameObject.transform;
+		gameObject2.transform.localPosition = position;
+		gameObject2.transform.localScale = Vector3.one;
+		if (isKept)
+		{
+			SkillFxManager.KeepFx(resourceName, gameObject2);
+		}
+		return gameObject2;
+	}
+
+
+	public static void DarkenFx()
+	{
+		SkillFxManager.CreateFx("darken", Vector3.zero, true);
+	}
+
+
+	public static void DestroyDeadHeroEffect()
+	{
+		SkillFxManager.DestroyFx("darken");
+	}
+
+
+	public static void DestroyCoinDraw()
+	{
+		SkillFxManager.DestroyFx("coin_life");
+	}
+
+
+	public static void DestroyCoinWithNoVitality()
+	{
+		SkillFxManager.DestroyFx("coin_life");
+	}
+
+
+	public static void DestroyIceFx(Vector3 position)
+	{
+		SkillFxManager.DestroyFx("ice_npc" + position);
+	}
+
+
+	public static void HideAllSkillFx()
+	{
+		foreach (GameObject fx in SkillFxManager.keptFx.Values)
+		{
+			if (fx != null)
+			{
+				fx.SetActive(false);
+			}
+		}
+	}
+
+
+	public static GameObject GenerateMonsterFx(Vector3 position)
+	{
+		return SkillFxManager.CreateFx("monster_warming", position, false);
+	}
+
+
+	public static void InstantiateDebuffSkillFX(Vector3 position)
+	{
+		SkillFxManager.CreateFx("debuff_skill", position, false);
+	}
+
+
+	public static void InstantiateMonsterSkillFX(Vector3 position)
+	{
+		SkillFxManager.CreateFx("monster_skill", position, false);
+	}
+
+
+	public static void UseAnger()
+	{
+		SkillFxManager.CreateFx("anger", new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f), false);
+	}
+
+
+	public static void UseTears()
+	{
+		SkillFxManager.CreateFx("tears", new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f), false);
+	}
+
+
+	public static GameObject XiaoGuangQuan(Vector3 position)
+	{
+		return SkillFxManager.CreateFx("xiaoguangquan", position, false);
 	}
 }

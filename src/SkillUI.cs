@@ -264,7 +264,7 @@ public class SkillUI : SkillUIBase {
     public void OnClick() {
         if (BackpackInit.GetInstance() != null
             && BackpackInit.GetInstance().isOpen
-            || !Hero.IsControlable
+            || !Hero.bIsIdelHero
             || !MonsterBase.IsActive
             ) {
                 return ;
@@ -355,6 +355,31 @@ public class SkillUI : SkillUIBase {
             if (skillBase.stateIdx == skillShortcutKey) {
                 SkillUI skillUnit = (SkillUI)skillBase.skillUIBase;
                 skillUnit.OnClick();
+            }
+        }
+    }
+
+    /// <summary>
+    /// A new round (level or scene) starts with no skill selected.
+    /// </summary>
+    public static void NewRoundInit() {
+        mSelectedSkillType = SkillType.eUnknow;
+        s_skillUIInst = null;
+    }
+
+    // 技能冷却：每回合减一，换场景时清零
+    public static void UpdateSkillDelay() {
+        foreach (SkillBase skillBase in s_currNextSkillDict.Values) {
+            if (skillBase != null) {
+                skillBase.UpdateCoolDown();
+            }
+        }
+    }
+
+    public static void ResetSkillDelay() {
+        foreach (SkillBase skillBase in s_currNextSkillDict.Values) {
+            if (skillBase != null) {
+                skillBase.ResetCoolDown();
             }
         }
     }

@@ -27,6 +27,14 @@ public class SkillUIBase : UIBase {
         }
     }
 
+    /// <summary>
+    /// A new round starts with the skills enabled as given and no actor acted on.
+    /// </summary>
+    public static void NewRoundInit(bool isEnable) {
+        actionObj = null;
+        SetEnableState(isEnable);
+    }
+
     public static new void SetEnableState(bool flag) {
         UIBase.isEnable = flag;
         if (SkillPanel.mInstance != null) {

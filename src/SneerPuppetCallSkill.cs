@@ -15,8 +15,8 @@ public class SneerPuppetCallSkill : PropSkillBase
 		int index = Random.Range(0, GameData.usableGridList.Count);
 		Vector2 pos = GameData.usableGridList[index];
 		Actor npc = Puppet.CreateSnearNpc(MaskGrid.MatrixFit((int)pos.x, (int)pos.y, -2));
-		Hero.GetInstance().AddPuppet(ref npc);
-		npc.PuppetSpawn();
+		Hero.GetInstance().SetAttrByKeyRule(ref npc);
+		npc.InitHpByKeyRule();
 		// The chosen free position is removed so it cannot be picked again.
 		GameData.usableGridList.Remove(pos);
 		return true;

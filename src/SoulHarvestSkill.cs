@@ -14,7 +14,7 @@ public class SoulHarvestSkill : PropSkillBase
 			target.UpdateActorState(ActorState.eDied, true);
 			// The effect value is truncated to int before it is added.
 			MagicBltUI.IncreaseVal((int)attr.effectVal);
-			SkillFxManager.Generate(target.transform.localPosition);
+			SkillFxManager.CreateSoulBurn(target.transform.localPosition);
 			return true;
 		}
 		return false;

@@ -14,7 +14,7 @@ public class SuckStoneSkill : PropSkillBase
 			int dropAmount = target.CoinAmount;
 			if(dropAmount > (int)attr.effectVal) dropAmount = (int)attr.effectVal;
 			target.DropCoin(dropAmount, false, true);
-			owner.AddCoin(dropAmount);
+			owner.ChangeGoldCoins(dropAmount);
 			return true;
 		}
 		return false;

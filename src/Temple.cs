@@ -33,7 +33,7 @@ public class Temple : GridBase
         {
             sprite.spriteName = templeAttr.spriteName;
         }
-        fxObj = SkillFxManager.InvokeSkillFx(this);
+        fxObj = SkillFxManager.CreateTempleLight(this);
     }
 
     /// <summary>

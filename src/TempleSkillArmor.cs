@@ -12,14 +12,14 @@ public class TempleSkillArmor : TempleSkillBase
 		// SetEffect adds +1 and DisableEffect adds -1, so the two calls must stay paired to return
 		// to the base rate.
 		attr.extAttr.armorRate = 1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 	}
 	public override void DisableEffect ()
 	{
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.armorRate = -1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("armor restore to normal");
 	}
 	public override bool DoWork ()

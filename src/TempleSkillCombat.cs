@@ -10,14 +10,14 @@ public class TempleSkillCombat : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Kept balanced by the -1 in DisableEffect.
 		attr.extAttr.atkRate = 1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 	}
 	public override void DisableEffect ()
 	{
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.atkRate = -1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("attack restore to normal");
 	}
 	public override bool DoWork ()

@@ -11,14 +11,14 @@ public class TempleSkillFire : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Kept balanced by the -1 in DisableEffect.
 		attr.extAttr.resistRate = 1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 	}
 	public override void DisableEffect ()
 	{
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("fire defense restore to normal");
 	}
 	public override bool DoWork ()

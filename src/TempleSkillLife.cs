@@ -8,7 +8,7 @@ public class TempleSkillLife : TempleSkillBase
 	{
 		Hero hero = (Hero)parentActor;
 		// This is a one-time restore, so there is nothing to revert in DisableEffect.
-		hero.ResumeBloodPropValue();
+		hero.RestoreHp(1f);
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_life"), 3f);
 	}
 	public override void DisableEffect ()

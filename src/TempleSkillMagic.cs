@@ -9,7 +9,7 @@ public class TempleSkillMagic : TempleSkillBase
 	{
 		Hero hero = (Hero)parentActor;
 		// This is a one-time restore, so there is nothing to revert in DisableEffect.
-		hero.ResumeManaPropValue();
+		hero.RestoreMp(1f);
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resume_magic"), 3f);
 	}
 	public override void DisableEffect ()

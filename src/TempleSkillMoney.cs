@@ -11,7 +11,7 @@ public class TempleSkillMoney : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Kept balanced by the -1 in DisableEffect.
 		attr.extAttr.coinRate = 1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_money_get_up"), 3f);
 	}
 	public override void DisableEffect ()
@@ -19,7 +19,7 @@ public class TempleSkillMoney : TempleSkillBase
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.coinRate = -1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("GF restore to normal");
 	}
 }

@@ -11,7 +11,7 @@ public class TempleSkillPoison : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Shares resistRate with the other resist buffs and is balanced by the -1 below.
 		attr.extAttr.resistRate = 1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 	}
 	public override void DisableEffect ()
 	{
@@ -19,7 +19,7 @@ public class TempleSkillPoison : TempleSkillBase
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("poison resist restore to normal");
 	}
 	public override bool DoWork ()

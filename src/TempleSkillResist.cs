@@ -11,7 +11,7 @@ public class TempleSkillResist : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Half of the other resist buffs; DisableEffect must subtract the same 0.5.
 		attr.extAttr.resistRate = 0.5f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_resist_up"), 3f);
 	}
 	public override void DisableEffect ()
@@ -19,7 +19,7 @@ public class TempleSkillResist : TempleSkillBase
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -0.5f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("Resist restore to normal");
 	}
 }

@@ -11,7 +11,7 @@ public class TempleSkillRune : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Adds 100 to mf and DisableEffect subtracts the same 100.
 		attr.extAttr.mf = 100;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		CommonTooltip.Instance.ShowToast(Localization.Localize("at_luck_up"), 3f);
 	}
 	public override void DisableEffect ()
@@ -19,7 +19,7 @@ public class TempleSkillRune : TempleSkillBase
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.mf = -100;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("MF restore to normal");
 	}
 }

@@ -11,14 +11,14 @@ public class TempleSkillThunder : TempleSkillBase
 		BaseAttribute attr = new BaseAttribute();
 		// Shares resistRate with the other resist buffs and is balanced by the -1 below.
 		attr.extAttr.resistRate = 1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 	}
 	public override void DisableEffect ()
 	{
 		Hero hero = (Hero)parentActor;
 		BaseAttribute attr = new BaseAttribute();
 		attr.extAttr.resistRate = -1f;
-		hero.RefreshAttr(attr, true);
+		hero.AddAttribute(attr, true);
 		Debug.Log("thunder resist restore to normal");
 	}
 	public override bool DoWork ()

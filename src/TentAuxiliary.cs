@@ -17,7 +17,7 @@ public class TentAuxiliary : AuxiliaryBase
 			sprite.spriteName = "scrap_cave_fire_off";
 			WeakenAffix.Cleaner ();
 			// Heals half the skill count, rounded up; 5 skills heal 3, none heals 0.
-			Hero.GetInstance().AddHp (Mathf.CeilToInt (Hero.GetInstance().skillList.Count / 2.0f));
+			Hero.GetInstance().RestoreHp (Mathf.CeilToInt (Hero.GetInstance().skillList.Count / 2.0f));
 			DataStatistics.data.usedAuxiliaries++;
 			EventManager.CheckEventTriggerByType (QuestEventType.eInDream);
 		}

@@ -49,11 +49,11 @@ public class TransferExSkill : PropSkillBase
 				// The old cell is marked before the move and the new cell after it, so both sides
 				// are updated.
 				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, false, false);
-				SkillFxManager.GenerateTransferStart(m.transform.localPosition);
+				SkillFxManager.PlayTransfer(m.transform.localPosition);
 				m.MatrixPos = matrixPos;
 				m.FitPosition();
 				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
-				SkillFxManager.GenerateTransferEnd(m.transform.localPosition);
+				SkillFxManager.PlayTransfer(m.transform.localPosition);
 			}
 		}
 		// Marks are cleared once, after all monsters have moved.

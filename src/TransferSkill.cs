@@ -32,10 +32,10 @@ public class TransferSkill : PropSkillBase
 				m.gameObject.name = "monster_"+((int)matrixPos.x)+((int)matrixPos.y);
 				// The old cell is marked while MatrixPos still holds the old position.
 				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, false, false);
-				SkillFxManager.GenerateTransferStart(m.transform.localPosition);
+				SkillFxManager.PlayTransfer(m.transform.localPosition);
 				m.MatrixPos = matrixPos;
 				m.FitPosition();
-				SkillFxManager.GenerateTransferEnd(m.transform.localPosition);
+				SkillFxManager.PlayTransfer(m.transform.localPosition);
 				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
 				return true;
 			}

@@ -29,7 +29,7 @@ public class TrapCleanSkill : PropSkillBase
 				grid.bindType = MaskGridBindType.eUnknow;
 				grid.gameObject.SetActive(false);
 				MaskControl.instance.OpenGrid((int)grid.MatrixPos.x, (int)grid.MatrixPos.y, new Vector2[] { });
-				SkillFxManager.GenerateTrapClean(grid.transform.localPosition);
+				SkillFxManager.CreateDestroy(grid.transform.localPosition);
 				InteractivePool.GenerateTerrain(grid.MatrixPos, TerrainType.eChasm, true);
 			}
 		}

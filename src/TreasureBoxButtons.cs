@@ -26,7 +26,7 @@ public class TreasureBoxButtons : MonoBehaviour
                 int equipID = EquipDatabase.AddItem(hero.userHeroId, equipAttr);
                 equipAttr.userEquipId = equipID;
                 equipAttr.owner = hero;
-                hero.AddItem(equipAttr);
+                hero.AddEquipmentToBackpack(equipAttr);
                 alertView.mTreasureBoxScript.attr.equipList.Remove(equipAttr);
                 NGUITools.Destroy(this.gameObject);
                 Singleton2Mono<AudioManager>.GetInstance().PlayWearing();
@@ -39,7 +39,7 @@ public class TreasureBoxButtons : MonoBehaviour
         }
         else if (type == 1)
         {
-            hero.AddCoins(alertView.mTreasureBoxScript.attr.coinNum);//更改数据库，后续保存
+            hero.ChangeGoldCoins(alertView.mTreasureBoxScript.attr.coinNum);//更改数据库，后续保存
             alertView.mTreasureBoxScript.attr.coinNum = 0;
             this.gameObject.SetActive(false);
             Singleton2Mono<AudioManager>.GetInstance().PlayWearing();

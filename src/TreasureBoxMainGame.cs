@@ -44,7 +44,7 @@ public class TreasureBoxMainGame : GridBase
         if (attr.equipList.Count == 0 && attr.coinNum > 0 && attr.tokenCoins == 0)
         {
             //飘字
-            SkillFxManager.oe(transform.localPosition, attr.coinNum);
+            SkillFxManager.PlayMoneyFly(transform.localPosition, attr.coinNum);
             NGUITools.Destroy(gameObject);
 
             EventManager.CheckEventTriggerByType (QuestEventType.eOnTheRoadToRich );
@@ -77,7 +77,7 @@ public class TreasureBoxMainGame : GridBase
             treasureBox = tmp;
                      
             //震动效果
-            GameObject tmp1 = SkillFxManager.azy(transform.localPosition);
+            GameObject tmp1 = SkillFxManager.CreateOpenBox(transform.localPosition);
             
             StartCoroutine(ShowBoxContent(tmp1));
         }

@@ -13,7 +13,7 @@ public class TutorialPortal : GridBase {
 	public override void OnLeftClick()
 	{
 		// Ignores clicks until the hero is initialized and monsters are enabled.
-		if (!Hero.m_isInit || !MonsterBase.m_isEnable) {
+		if (!Hero.isInitCompleted || !MonsterBase.m_isEnable) {
 			return;
 		}
 
@@ -28,7 +28,7 @@ public class TutorialPortal : GridBase {
 
 			GameData.KeyCount--;
 			normalDoorAni.enabled = true;
-			SkillFxManager.PlayUnlockPortalFx(transform.localPosition);
+			SkillFxManager.PlayPortalAppear(transform.localPosition);
 			isLocked = false;
 		} else {
 			TutorialTip.GetInstance().TutorialStepIndex++;

@@ -41,8 +41,8 @@ public class TutorialScene : SceneBase<TutorialScene> {
 		GameData.curSceneMonster.eliteTcId = 1;
 		GameData.curSceneMonster.rsId = 1;
 
-		PropUIManager.InitPropsPanel();
-		PropUIManager.AddProp(DbObjectBase<PropAttribute>.getClassWithId(13, false), 0);
+		PropUIManager.ClearAllProp();
+		PropUIManager.SetPropPanel(DbObjectBase<PropAttribute>.getClassWithId(13, false), 0);
 		MagicBltUI.IncreaseValToMax();
 		// Lets the tutorial battle item advance the step again in this run.
 		TutorialBattleItem.isFirstShow = true;

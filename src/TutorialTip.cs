@@ -174,7 +174,7 @@ public class TutorialTip : MonoBehaviour
             // Tells the skill tooltip to move the tutorial on when it closes, instead of the click
             // doing so.
             CommonTooltipSkill.addTutorialIndexWhenClose = true;
-            SkillUI skillUI = SkillUI.yl(0);
+            SkillUI skillUI = SkillUI.GetSkillUI(0);
             skillUI.OnClick();
             ShowPanel(false);
         }
@@ -185,7 +185,7 @@ public class TutorialTip : MonoBehaviour
         if (Input.GetMouseButtonUp(1))
         {
             CommonTooltipProp.addTutorialIndexWhenClose = true;
-            GameObject propIcon = PropUIManager.xd(0);
+            GameObject propIcon = PropUIManager.GetPropPanel(0);
             propIcon.GetComponent<PropUI>().OnClick();
             ShowPanel(false);
         }
@@ -222,7 +222,7 @@ public class TutorialTip : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            SkillUI skillUI = SkillUI.yl(0);
+            SkillUI skillUI = SkillUI.GetSkillUI(0);
             skillUI.OnClick();
             ShowPanel(false);
         }
@@ -232,7 +232,7 @@ public class TutorialTip : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            GameObject propIcon = PropUIManager.xd(0);
+            GameObject propIcon = PropUIManager.GetPropPanel(0);
             propIcon.GetComponent<PropUI>().OnClick();
             ShowPanel(false);
         }

@@ -54,7 +54,7 @@ public class WallFactory
         if (needTorch)
         {
             //火把特效
-            GameObject torch = SkillFxManager.azw(position);
+            GameObject torch = SkillFxManager.CreateFire(position);
             torch.SetActive(false);
 
             MaskGrid mask = GridWork.GetMaskGrid(matrix);

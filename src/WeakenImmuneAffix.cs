@@ -13,13 +13,13 @@ public class WeakenImmuneAffix : AffixSkillBase
         // Init calls the base UnInit before adding the state.
         base.UnInit();
         // Removed again with RemoveBuffState in UnInit.
-        target.AddBuffState(ActorBuffState.eWeakenImmune);
+        target.SetBehaviorState(ActorBuffState.eWeakenImmune);
         return true;
     }
 
     protected override void UnInit()
     {
         base.UnInit();
-        target.RemoveBuffState(ActorBuffState.eWeakenImmune);
+        target.ResetBehaviorState(ActorBuffState.eWeakenImmune);
     }
 }

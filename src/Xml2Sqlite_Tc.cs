@@ -254,6 +254,25 @@ public partial class Xml2Sqlite_Tc {
     }
 
     /// <summary>
+    /// The id of the row called name: tc_templete for eTc and eSubTc, equip_templete for eEquip;
+    /// a gold bag is named by its id. 0 when there is none.
+    /// </summary>
+    protected static int GetId(string type, string name) {
+        int id = 0;
+        if (type.Equals("eGold")) {
+            int.TryParse(name, out id);
+            return id;
+        }
+        string table = type.Equals("eEquip") ? "equip_templete" : "tc_templete";
+        Mono.Data.Sqlite.SqliteDataReader sqReader = DbManager.GetInstance().SelectWhere(table, new string[] { "id" }, new string[] { "name" }, new string[] { "=" }, new string[] { name });
+        if (sqReader.Read()) {
+            id = sqReader.GetInt32(0);
+        }
+        sqReader.Close();
+        return id;
+    }
+
+    /// <summary>
     /// Any type other than eEquip or eGold, including eSubTc, maps to sub_tc_id.
     /// </summary>
     protected static string GetFieldName(String type) {
