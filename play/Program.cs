@@ -1,6 +1,6 @@
 // The start: does the host's part of the Unity player and no more. It sets the data folders,
-// names the root script of each scene, loads scene 0 and runs frames, reading a player's actions
-// from standard input: `click NAME`, `key KEYCODE`, `frames N`, `quit`.
+// names the root scripts of each scene, loads scene 0 and runs frames, reading a player's actions
+// from standard input: `click NAME [HANDLER]`, `key KEYCODE`, `frames N`, `quit`.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,58 +8,71 @@ using UnityEngine;
 
 public static class Program
 {
-    static readonly Dictionary<string, Type> scenes = new Dictionary<string, Type>
+    // The root scripts of each scene the code loads; "start" is the scene at build index 0, whose
+    // objects that live across scenes come first.
+    public static readonly Dictionary<string, Type[]> scenes = new Dictionary<string, Type[]>
     {
-        { "start", typeof(StartScene) },
-        { "cartoon", typeof(CartoonScene) },
-        { "game_logo", typeof(TeamLogoScenePanel) },
-        { "main", typeof(MainScene) },
-        { "hero_select", typeof(HeroSelectScene) },
-        { "team_select", typeof(TeamSelectScene) },
-        { "shop", typeof(ShopScene) },
-        { "diablo_god", typeof(GodSelectScene) },
-        { "diablo", typeof(DiabloScene) },
-        { "diablo_tutorial", typeof(TutorialScene) },
+        { "start", new[] { typeof(DevelopmentInfo), typeof(AudioManager), typeof(StartScene) } },
+        { "cartoon", new[] { typeof(CartoonScene) } },
+        { "game_logo", new[] { typeof(TeamLogoScenePanel) } },
+        { "main", new[] { typeof(MainScene) } },
+        { "hero_select", new[] { typeof(HeroSelectScene) } },
+        { "team_select", new[] { typeof(TeamSelectScene) } },
+        { "shop", new[] { typeof(ShopScene) } },
+        { "diablo_god", new[] { typeof(GodSelectScene) } },
+        { "diablo", new[] { typeof(DiabloScene) } },
+        { "diablo_tutorial", new[] { typeof(TutorialScene) } },
     };
 
-    public static int Main(string[] args)
+    // Sets the data folders and the scene loader. data holds ff.db and Resources/.
+    public static void Boot(string data, string persistent)
     {
-        string data = Path.GetFullPath(args.Length > 0 ? args[0] : FindData());
         Application.dataPath = data;
-        Application.persistentDataPath = Path.Combine(AppContext.BaseDirectory, "persistent");
-        Directory.CreateDirectory(Application.persistentDataPath);
+        Application.persistentDataPath = persistent;
+        Directory.CreateDirectory(persistent);
         Resources.folder = Path.Combine(data, "Resources");
         Application.sceneLoader = name =>
         {
             Console.WriteLine("scene: " + name);
-            GameObject.CreateSceneRoot(scenes[name]);
+            foreach (Type root in scenes[name])
+            {
+                Component script = GameObject.CreateSceneRoot(root);
+                // The logo animation of game_logo calls OnEndLogo at its end (an event of the scene).
+                if (script is TeamLogoScenePanel) ((MonoBehaviour)script).Invoke("OnEndLogo", 3f);
+            }
         };
+    }
+
+    public static int Main(string[] args)
+    {
+        Boot(Path.GetFullPath(args.Length > 0 ? args[0] : FindData()), Path.Combine(AppContext.BaseDirectory, "persistent"));
         Application.sceneLoader("start");
         EngineLoop.Step();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
-            string arg = words.Length > 1 ? words[1] : "";
             switch (words[0])
             {
                 case "quit": return 0;
-                case "frames": EngineLoop.Run(int.Parse(arg)); break;
-                case "key": Input.QueueKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); EngineLoop.Step(); break;
+                case "frames": EngineLoop.Run(int.Parse(words[1])); break;
+                case "key": Input.QueueKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); EngineLoop.Step(); break;
                 case "click":
-                    GameObject target = GameObject.Find(arg);
-                    if (target == null) Console.WriteLine("no object: " + arg);
-                    else target.SendMessage("OnClick");
+                    // NGUI sends OnClick to the clicked object; a button wired in the scene to a
+                    // handler is clicked by naming the handler too.
+                    GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+                    if (target == null) Console.WriteLine("no object: " + (words.Length > 1 ? words[1] : ""));
+                    else target.SendMessage(words.Length > 2 ? words[2] : "OnClick");
                     break;
-                default: Console.WriteLine("commands: click NAME, key KEYCODE, frames N, quit"); break;
+                default: Console.WriteLine("commands: click NAME [HANDLER], key KEYCODE, frames N, quit"); break;
             }
         }
         return 0;
     }
 
     // The data folder of the checkout (data/, where the build makes ff.db), above the program.
-    static string FindData()
+    public static string FindData()
     {
         for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             if (File.Exists(Path.Combine(dir.FullName, "data", "ff.sql"))) return Path.Combine(dir.FullName, "data");

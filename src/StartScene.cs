@@ -5,6 +5,9 @@ public class StartScene : MonoBehaviour {
 	public TweenAlpha[] logos;
 	public float stayDuration = 2f;
 	void Awake() {
+		// The program's start: the database is put in place and the template tables are loaded.
+		PlatformWork.CheckPlatform();
+		GameData.InitDataOne();
 		// Hides every logo and disables its tween until the sequence starts it.
 		for(int i = 0; i < logos.Length; i++) {
 			UITexture texture = logos[i].GetComponent<UITexture>();

@@ -1,11 +1,13 @@
 // Stand-in for the Unity engine: the serialized references of a scene. No scene file exists, so
 // when a scene root is built or a placeholder gets a component, the component's null public and
-// [SerializeField] fields of engine-object types get blank placeholders, its null arrays and
+// [SerializeField] fields of engine-object types get blank placeholders (but for references to
+// scripts of its own kind), its null arrays and
 // lists empty ones, its null strings "" and its null serializable classes a new instance, as the
 // engine's serialization would have given them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -37,9 +39,13 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in SerializedFields(component.GetType()))
                 {
+                    // A reference to another script of the component's own kind (an actor's
+                    // target) links objects at run time; the scene leaves it empty.
+                    if (typeof(MonoBehaviour).IsAssignableFrom(f.FieldType)
+                        && (f.FieldType.IsAssignableFrom(component.GetType()) || component.GetType().IsAssignableFrom(f.FieldType))) continue;
                     if (ReferenceEquals(f.GetValue(component), null))
                     {
-                        object blank = Blank(f.FieldType, f.Name, component.gameObject.isAsset);
+                        object blank = Blank(f.FieldType, f.Name, component.gameObject.isAsset, component.transform);
                         if (blank != null) f.SetValue(component, blank);
                     }
                 }
@@ -50,16 +56,23 @@ namespace UnityEngine
             }
         }
 
-        internal static object Blank(Type type, string name, bool asset)
+        internal static object Blank(Type type, string name, bool asset, Transform parent = null)
         {
             if (type == typeof(string)) return "";
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            // A reference typed by an abstract script holds one of its kinds: the first by name.
+            if (type.IsAbstract && typeof(Component).IsAssignableFrom(type))
+                type = type.Assembly.GetTypes().Where(t => !t.IsAbstract && type.IsAssignableFrom(t)).OrderBy(t => t.Name).FirstOrDefault() ?? type;
             if (type.IsAbstract || type.IsInterface || type.ContainsGenericParameters) return null;
-            if (type == typeof(GameObject)) return Placeholder(name, asset);
+            // The parts of a scene or prefab are children of the object that refers to them.
+            if (type == typeof(GameObject)) return Placeholder(name, asset, parent);
             if (typeof(Component).IsAssignableFrom(type))
             {
-                GameObject go = Placeholder(name, asset);
+                GameObject go = Placeholder(name, asset, parent);
+                // A script on a nested part of a scene or prefab (a reference held by a reference)
+                // stays hidden, and its Awake waits, until the game shows it.
+                if (depth >= 2 && type != typeof(Transform)) go.SetActive(false);
                 return type == typeof(Transform) ? go.transform : go.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type) || IsSerializableClass(type))
@@ -80,10 +93,11 @@ namespace UnityEngine
                 && (type.Namespace == null || !type.Namespace.StartsWith("System"));
         }
 
-        internal static GameObject Placeholder(string name, bool asset)
+        internal static GameObject Placeholder(string name, bool asset, Transform parent = null)
         {
             GameObject go = new GameObject(name, asset);
             go.isPlaceholder = true;
+            go.transform.parent = parent;
             return go;
         }
     }
