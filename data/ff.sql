@@ -200,15 +200,22 @@ INSERT INTO equip_prefix_templete (id, affix_id, req_affix_level, req_equip_type
 INSERT INTO equip_suffix_templete (id, affix_id, req_affix_level, req_equip_type, req_weapon_atk_range, req_equip_class_type, req_equip_sub_type, req_weapon_by_hand, req_equip_quality) VALUES
   (1, 1, 1, 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow'),
   (2, 2, 1, 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow');
+-- unique items (the tool panel's unique package): the Leather Coat with a prefix and a suffix
+INSERT INTO unique_equip_templete (id, base_equip_id) VALUES
+  (1, 2);
+INSERT INTO unique_equip_prefix_templete (id, prefix_id, equip_id) VALUES
+  (1, 1, 2);
+INSERT INTO unique_equip_suffix_templete (id, suffix_id, equip_id) VALUES
+  (1, 1, 2);
 
 -- heroes: id 5 is the default and tutorial hero; ids 4 and 6 have no button in the main menu
 INSERT INTO hero_templete (id, name, name_en, detail, detail_en, hit_rate, dodge_rate, blk_rate, critical_rate, mg_rate, avatar, hp, damage, magic, dex, strength, stamina, intelligence, mf, atk_rate, type, package_slot_nums, storage_slot_nums, unlock_level, is_unlock, stamina_2_hp, class, class_en, select_avatar, display_order, base_equip_1, base_equip_2, base_equip_3, helphand_hit_rate) VALUES
-  (1, 'Soldier', 'Soldier', 'Soldier', 'Soldier', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_1', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eSoldier', 12, 12, 1, 1, 5, 'Soldier', 'Soldier', 'hero_select_1', 1, 1, 2, 0, 0.5),
-  (2, 'Barbarian', 'Barbarian', 'Barbarian', 'Barbarian', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_2', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eBarbarian', 12, 12, 1, 1, 5, 'Barbarian', 'Barbarian', 'hero_select_2', 2, 5, 2, 0, 0.5),
-  (3, 'Master', 'Master', 'Master', 'Master', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_3', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eMaster', 12, 12, 3, 0, 5, 'Master', 'Master', 'hero_select_3', 3, 3, 2, 0, 0.5),
-  (4, 'Archer', 'Archer', 'Archer', 'Archer', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_4', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eArcher', 12, 12, 5, 0, 5, 'Archer', 'Archer', 'hero_select_4', 4, 4, 2, 0, 0.5),
-  (5, 'Adventurer', 'Adventurer', 'Adventurer', 'Adventurer', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_5', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eAdventurer', 12, 12, 1, 1, 5, 'Adventurer', 'Adventurer', 'hero_select_5', 5, 1, 2, 0, 0.5),
-  (6, 'Witch', 'Witch', 'Witch', 'Witch', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_6', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eWitch', 12, 12, 7, 0, 5, 'Witch', 'Witch', 'hero_select_6', 6, 3, 2, 0, 0.5);
+  (1, '战士', 'Soldier', 'Soldier', 'Soldier', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_1', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eSoldier', 12, 12, 1, 1, 5, 'Soldier', 'Soldier', 'hero_select_1', 1, 1, 2, 0, 0.5),
+  (2, '野蛮人', 'Barbarian', 'Barbarian', 'Barbarian', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_2', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eBarbarian', 12, 12, 1, 1, 5, 'Barbarian', 'Barbarian', 'hero_select_2', 2, 5, 2, 0, 0.5),
+  (3, '法师', 'Master', 'Master', 'Master', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_3', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eMaster', 12, 12, 3, 0, 5, 'Master', 'Master', 'hero_select_3', 3, 3, 2, 0, 0.5),
+  (4, '弓箭手', 'Archer', 'Archer', 'Archer', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_4', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eArcher', 12, 12, 5, 0, 5, 'Archer', 'Archer', 'hero_select_4', 4, 4, 2, 0, 0.5),
+  (5, '冒险家', 'Adventurer', 'Adventurer', 'Adventurer', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_5', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eAdventurer', 12, 12, 1, 1, 5, 'Adventurer', 'Adventurer', 'hero_select_5', 5, 1, 2, 0, 0.5),
+  (6, '女巫', 'Witch', 'Witch', 'Witch', 0.9, 0.05, 0.05, 0.05, 0.0, 'hero_6', 100, 5, 30, 10, 10, 10, 10, 0, 1.0, 'eWitch', 12, 12, 7, 0, 5, 'Witch', 'Witch', 'hero_select_6', 6, 3, 2, 0, 0.5);
 INSERT INTO hero_templete_plus (id, hero_type, hp, magic, strength, dex, intelligence, stamina) VALUES
   (1, 'eSoldier', 0, 0, 0, 0, 0, 0),
   (2, 'eBarbarian', 0, 0, 0, 0, 0, 0),
@@ -296,7 +303,7 @@ INSERT INTO pr_templete (id, name, name_en, display_order, sprite_name, sprite_n
   (3, 'Excalibur', 'Excalibur', 3, 'prop_3', 'prop_3_s', 'props', 'Excalibur', 'Excalibur', 1, 1, 0, 0, 'eExcalibur', 10.0, 1, 1, 1, 10, 10, 50, 10, 1),
   (4, 'HorrorHelmet', 'HorrorHelmet', 4, 'prop_4', 'prop_4_s', 'props', 'HorrorHelmet', 'HorrorHelmet', 1, 1, 0, 0, 'eHorrorHelmet', 10.0, 1, 1, 1, 10, 10, 50, 10, 1),
   (5, 'LittleBloodBottle', 'LittleBloodBottle', 5, 'prop_5', 'prop_5_s', 'props', 'LittleBloodBottle', 'LittleBloodBottle', 1, 1, 0, 0, 'eLittleBloodBottle', 10.0, 1, 0, 0, 10, 10, 50, 10, 1),
-  (6, 'BigBloodBottle', 'BigBloodBottle', 6, 'prop_6', 'prop_6_s', 'props', 'BigBloodBottle', 'BigBloodBottle', 1, 1, 0, 0, 'eBigBloodBottle', 10.0, 1, 0, 0, 10, 10, 50, 10, 1),
+  (6, 'BigBloodBottle', 'BigBloodBottle', 6, 'prop_6', 'prop_6_s', 'props', 'BigBloodBottle', 'BigBloodBottle', 1, 1, 30, 10, 'eBigBloodBottle', 10.0, 1, 0, 0, 10, 10, 50, 10, 1),
   (7, 'LittleMagicBottle', 'LittleMagicBottle', 7, 'prop_7', 'prop_7_s', 'props', 'LittleMagicBottle', 'LittleMagicBottle', 1, 1, 0, 0, 'eLittleMagicBottle', 10.0, 1, 0, 0, 10, 10, 50, 10, 1),
   (8, 'BigMagicBottle', 'BigMagicBottle', 8, 'prop_8', 'prop_8_s', 'props', 'BigMagicBottle', 'BigMagicBottle', 1, 1, 0, 0, 'eBigMagicBottle', 10.0, 1, 0, 0, 10, 10, 50, 10, 1),
   (9, 'Sleep', 'Sleep', 9, 'prop_9', 'prop_9_s', 'props', 'Sleep', 'Sleep', 1, 1, 0, 0, 'eSleep', 10.0, 1, 0, 0, 10, 10, 50, 10, 1),
@@ -330,7 +337,7 @@ INSERT INTO shop_item (id, type, price, name, nameEn, detail, detailEn, sprite_n
 
 -- gods: one of each type, with three buff levels, a debuff and an extra debuff
 INSERT INTO god_templete (id, type, name, name_en, detail, detail_en, ring_name, ring_name_en, is_unlock, floor_min, floor_max, sprite_name, sprite_name_hl, sprite_name_broken, ring_sprite_name, is_in_sub_scene, is_enabled, out_sati_cost) VALUES
-  (1, 'eGodOfRock', 'Rock', 'Rock', 'Rock', 'Rock', 'Rock Ring', 'Rock Ring', 1, 1, 99, 'god_1', 'god_1_hl', 'god_1_broken', 'ring_1', 0, 1, 10),
+  (1, 'eGodOfRock', '岩石之神', 'God of Rock', '坚如磐石', 'Hard as rock', 'Rock Ring', 'Rock Ring', 1, 1, 99, 'god_1', 'god_1_hl', 'god_1_broken', 'ring_1', 0, 1, 10),
   (2, 'eGodOfContract', 'Contract', 'Contract', 'Contract', 'Contract', 'Contract Ring', 'Contract Ring', 1, 1, 99, 'god_2', 'god_2_hl', 'god_2_broken', 'ring_2', 0, 1, 10),
   (3, 'eGodOfRevenge', 'Revenge', 'Revenge', 'Revenge', 'Revenge', 'Revenge Ring', 'Revenge Ring', 1, 1, 99, 'god_3', 'god_3_hl', 'god_3_broken', 'ring_3', 0, 1, 10),
   (4, 'eGodOfMagic', 'Magic', 'Magic', 'Magic', 'Magic', 'Magic Ring', 'Magic Ring', 0, 1, 99, 'god_4', 'god_4_hl', 'god_4_broken', 'ring_4', 0, 1, 10),
@@ -670,32 +677,40 @@ INSERT INTO arena_monster_templete (id, arena_id, monster_id) VALUES
   (5, 3, 1),
   (6, 3, 2);
 INSERT INTO event_templete (id, type, name, name_en, detail, detail_en, trigger_rate, npc_name, conversation_name, is_random, sprite_name, is_in_sub_scene, is_appeared_once) VALUES
-  (1, 'eSleepInTent', 'Sleep in the tent', 'Sleep in the tent', 'Sleep in the tent', 'Sleep in the tent', 1.0, 'Npc', 'SleepInTent', 0, 'event_1', 0, 0);
+  (1, 'eSleepInTent', 'Sleep in the tent', 'Sleep in the tent', 'Sleep in the tent', 'Sleep in the tent', 1.0, 'Npc', 'SleepInTent', 0, 'event_1', 0, 0),
+  (2, 'eInDream', 'In a dream', 'In a dream', 'In a dream', 'In a dream', 1.0, 'Npc', 'InDream', 0, 'event_2', 0, 0);
 INSERT INTO event_cond_templete (id, event_id, type, cond) VALUES
   (1, 1, 'eUseTent', 1);
 
--- drops: treasure classes, their items, gold bags, rune stone drops
+-- drops: treasure classes (15 is the one the tool panel's Test Tc rolls, 3 always a bag of gold, 4 always a magic Short Sword), their items, gold bags, rune stone drops
 INSERT INTO tc_templete (id, type, picks, unique_base, rare_base, magic_base, nodrop_base, name, name_en, detail, detail_en) VALUES
   (1, 'eTc1', 1, 0, 5, 20, 50, 'tc1', 'tc1', 'tc1', 'tc1'),
-  (2, 'eTc2', 2, 1, 10, 30, 20, 'tc2', 'tc2', 'tc2', 'tc2');
+  (2, 'eTc2', 2, 1, 10, 30, 20, 'tc2', 'tc2', 'tc2', 'tc2'),
+  (3, 'eTc4', 1, 0, 0, 0, 0, 'tc3', 'tc3', 'tc3', 'tc3'),
+  (4, 'eTc5', 1, 0, 0, 1024, 0, 'tc4', 'tc4', 'tc4', 'tc4'),
+  (15, 'eTc3', 1, 0, 0, 0, 0, 'tc15', 'tc15', 'tc15', 'tc15');
 INSERT INTO tc_items (id, type, item_prob, tc_id, sub_tc_id, equip_id, gold_id) VALUES
   (1, 'eEquip', 10, 1, 0, 1, 0),
   (2, 'eEquip', 10, 1, 0, 2, 0),
   (3, 'eGold', 50, 1, 0, 0, 1),
   (4, 'eSubTc', 10, 2, 1, 0, 0),
   (5, 'eEquip', 10, 2, 0, 5, 0),
-  (6, 'eGold', 50, 2, 0, 0, 2);
+  (6, 'eGold', 50, 2, 0, 0, 2),
+  (7, 'eEquip', 10, 15, 0, 4, 0),
+  (8, 'eGold', 10, 3, 0, 0, 2),
+  (9, 'eEquip', 10, 4, 0, 1, 0);
 INSERT INTO gold_bag_templete (id, price) VALUES
   (1, 10),
   (2, 50);
 INSERT INTO rs_templete (id, rs_chip_drop_base, rs_copper_drop_base, rs_sliver_drop_base, rs_gold_drop_base, rs_nodrop_base) VALUES
   (1, 20, 10, 5, 1, 64);
 
--- the player (user jalravik_001): active hero 5 with its base equipment, gold, play info, rune stars
+-- the player (user jalravik_001): heroes 5 (active, with its base equipment) and 1, gold, play info, rune stars
 INSERT INTO user_active_hero (id, jalravik_id, hero_id) VALUES
   (1, 'jalravik_001', 5);
 INSERT INTO user_hero (id, user_id, base_hero_id, level, exp, hp, magic, dex, strength, stamina, intelligence, mf, package_slot_nums, storage_slot_nums, using_backup_weapon) VALUES
-  (1, 'jalravik_001', 5, 1, 0, 100, 30, 10, 10, 10, 10, 0, 12, 12, 0);
+  (1, 'jalravik_001', 5, 1, 0, 100, 30, 10, 10, 10, 10, 0, 12, 12, 0),
+  (2, 'jalravik_001', 1, 1, 0, 100, 30, 10, 10, 10, 10, 0, 12, 12, 0);
 INSERT INTO user_hero_equip (id, user_hero_id, equip_id, equip_quality, equip_name, equip_name_en, equip_magic_type, equip_def, is_equiped, is_backup, equip_slot) VALUES
   (1, 1, 1, 'eNormal', 'Short Sword', 'Short Sword', 'eUnknow', 0, 1, 0, 'eMainHand'),
   (2, 1, 2, 'eNormal', 'Leather Coat', 'Leather Coat', 'eUnknow', 3, 1, 0, 'eChest');

@@ -1,6 +1,6 @@
 // The start: does the host's part of the Unity player and no more. It sets the data folders,
 // names the root scripts of each scene, loads scene 0 and runs frames, reading a player's actions
-// from standard input: `click NAME [HANDLER]`, `key KEYCODE`, `frames N`, `quit`.
+// from standard input: `click NAME [HANDLER]`, `key KEYCODE`, `gui TEXT`, `frames N`, `quit`.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,13 +15,13 @@ public static class Program
         { "start", new[] { typeof(DevelopmentInfo), typeof(AudioManager), typeof(StartScene) } },
         { "cartoon", new[] { typeof(CartoonScene) } },
         { "game_logo", new[] { typeof(TeamLogoScenePanel) } },
-        { "main", new[] { typeof(MainScene) } },
-        { "hero_select", new[] { typeof(HeroSelectScene) } },
-        { "team_select", new[] { typeof(TeamSelectScene) } },
+        { "main", new[] { typeof(MainScene), typeof(MainViewButton) } },
+        { "hero_select", new[] { typeof(HeroSelectScene), typeof(HeroSelectButton) } },
+        { "team_select", new[] { typeof(TeamSelectScene), typeof(TeamSelectButton) } },
         { "shop", new[] { typeof(ShopScene) } },
         { "diablo_god", new[] { typeof(GodSelectScene) } },
-        { "diablo", new[] { typeof(DiabloScene) } },
-        { "diablo_tutorial", new[] { typeof(TutorialScene) } },
+        { "diablo", new[] { typeof(DiabloScene), typeof(MaskControl) } },
+        { "diablo_tutorial", new[] { typeof(TutorialScene), typeof(MaskControl) } },
     };
 
     // Sets the data folders and the scene loader. data holds ff.db and Resources/.
@@ -34,12 +34,33 @@ public static class Program
         Application.sceneLoader = name =>
         {
             Console.WriteLine("scene: " + name);
+            // The dungeon's objects are under its NGUI root, which the side areas hide.
+            Transform uiRoot = name == "diablo" ? new GameObject("UI Root").transform : null;
             foreach (Type root in scenes[name])
             {
                 Component script = GameObject.CreateSceneRoot(root);
+                if (uiRoot != null) script.transform.parent = uiRoot;
                 // The logo animation of game_logo calls OnEndLogo at its end (an event of the scene).
                 if (script is TeamLogoScenePanel) ((MonoBehaviour)script).Invoke("OnEndLogo", 3f);
+                // The dungeon's dialogue object is the scene's "Dialogue Manager" (a root of its
+                // own), inactive until the floor starts it, with the event dispatcher on it.
+                if (script is DiabloScene)
+                {
+                    GameObject dm = ((DiabloScene)script).dmObj;
+                    dm.name = "Dialogue Manager";
+                    dm.transform.parent = null;
+                    dm.SetActive(false);
+                    dm.AddComponent(typeof(DiabloScene).Assembly.GetType("EventDispatcher"));
+                }
             }
+            // The dungeon's loading object holds the monster prefabs (the boss ones are the same).
+            if (name == "diablo")
+            {
+                Loading loading = GameObject.Find("DiabloScene").GetComponent<DiabloScene>().loading;
+                loading.monsterPrefab = loading.monsterPrefab80 = loading.monsterPrefab120 = Resources.Load<GameObject>("Battle/monster");
+            }
+            // The dungeon scenes hold the camera of the effects layer, which they find by name.
+            if (name == "diablo" || name == "diablo_tutorial") new GameObject("battleLayer4_Camera");
         };
     }
 
@@ -58,6 +79,8 @@ public static class Program
                 case "quit": return 0;
                 case "frames": EngineLoop.Run(int.Parse(words[1])); break;
                 case "key": Input.QueueKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); EngineLoop.Step(); break;
+                // Presses the OnGUI button of that text (the F1 tool panel's) in the next frame.
+                case "gui": GUI.QueueButton(line.Trim().Substring(3).Trim()); EngineLoop.Step(); break;
                 case "click":
                     // NGUI sends OnClick to the clicked object; a button wired in the scene to a
                     // handler is clicked by naming the handler too.
@@ -65,7 +88,7 @@ public static class Program
                     if (target == null) Console.WriteLine("no object: " + (words.Length > 1 ? words[1] : ""));
                     else target.SendMessage(words.Length > 2 ? words[2] : "OnClick");
                     break;
-                default: Console.WriteLine("commands: click NAME [HANDLER], key KEYCODE, frames N, quit"); break;
+                default: Console.WriteLine("commands: click NAME [HANDLER], key KEYCODE, gui TEXT, frames N, quit"); break;
             }
         }
         return 0;

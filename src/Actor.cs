@@ -65,7 +65,7 @@ public class Actor : GridBase
 
     public    bool               isFirstAppeard         =     false;
 
-    protected BaseAttribute      prevAttr;
+    protected BaseAttribute      prevAttr = new BaseAttribute();
 
     //当前一大轮的攻击次数
     protected int                curActorAtkCounts      =     0;					//当前的攻击次数

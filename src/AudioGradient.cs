@@ -43,7 +43,7 @@ public class AudioGradient : MonoBehaviour
 			this.toVolume = 0.0f;
 		}
 
-		this.music.originVolume = this.fromVolume * GameData.GetMusicVolume(true);
+		this.music.originVolume = this.fromVolume;
 
 		// Volume change per second; e.g. 0 to 1 over 2 seconds gives 0.5 per second. A time of
 		// zero or less skips the fade and ends on the first frame.
@@ -66,8 +66,8 @@ public class AudioGradient : MonoBehaviour
 			}
 			else
 			{
-				// Scaled by the music setting to match the starting value set in Start.
-				this.music.originVolume += this.dt * Time.deltaTime * GameData.GetMusicVolume(true);
+				// The base volume: AudioBackgroundMusic scales it by the music setting.
+				this.music.originVolume += this.dt * Time.deltaTime;
 				this.time -= Time.deltaTime;
 			}
 		}

@@ -180,6 +180,8 @@ public class DataStatistics
     public static DataInfo data = new DataInfo();
     public static DataInfo total = new DataInfo();
     protected static string xmlDirPath = Application.persistentDataPath + "/Xml_work";
+    // Where a run's statistics are uploaded (Hero.hj): this machine unless set otherwise.
+    public static string uploadHost = "127.0.0.1:8008";
 
     //outer ip,maybe a delay process
     public static string GetOuterIp()

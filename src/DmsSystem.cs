@@ -595,6 +595,8 @@ public class DMSystem
             // lock the box
             GameData.curPortal.isLocked = true;
         }
+        // The keys counted above are carried by monsters of the floor.
+        ElementsFactory.GenerateKeys();
 
         GameMacro.PROPS_DROP_RATE = GameData.dmsAttribute.manaDropProb;
 

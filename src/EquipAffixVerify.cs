@@ -41,13 +41,10 @@ public class EquipAffixVerify
         if (workCount > 0)
             return;
         
-        // Both qualities are checked at the same time on background threads. Only file output and
-        // logging happen there.
-        Thread th = new Thread(new ThreadStart(VerifyMagic));
+        // Both qualities are checked on one background thread, one after the other: two threads
+        // would clash on the database's shared command. Only file output and logging happen there.
+        Thread th = new Thread(new ThreadStart(VerifyMagic) + VerifyRare);
         th.Start();
-        
-        Thread th2 = new Thread(new ThreadStart(VerifyRare));
-        th2.Start();
     }
     
     //----------------protected methods----------------

@@ -57,8 +57,10 @@ public class EquipDatabase
 
 	public static EquipAttribute ParserEquipFromReader( SqliteDataReader reader )
 	{
-		//现在直接使用sql查询 //注意的是 unique_equip_tem
-		return null;
+		// A unique_equip_templete row: a copy of its base equipment, whose id its affix rows name.
+		EquipAttribute itemAttribute = (EquipAttribute)((EquipAttribute)GameData.equipTypeMap[System.Convert.ToInt32(reader["base_equip_id"])]).DeepClone();
+		itemAttribute.quality = EquipQuality.eUnique;
+		return itemAttribute;
 	}
 
 	public static bool LoadEquipAttribute()
@@ -119,7 +121,12 @@ public class EquipDatabase
 
 	protected static AffixBaseAttribute ParserAffixFromReader( SqliteDataReader reader, bool isPrefix, bool isUniqueTem )
 	{
-		return null;
+		// The affix template that the row names.
+		if( isPrefix )
+		{
+			return EquipPrefixAttribute.GenerateTo(EquipPrefixAttribute.getClassWithId(System.Convert.ToInt32(reader["prefix_id"])));
+		}
+		return EquipSuffixAttribute.GenerateTo(EquipSuffixAttribute.getClassWithId(System.Convert.ToInt32(reader["suffix_id"])));
 	}	
 
 	public static List< EquipPrefixAttribute > GetAllPrefixAttribute()

@@ -845,19 +845,13 @@ public class GameData
     }
 
     /// <summary>
-    /// Walks the current MAP_GRID sizes, so the array must be at least that large.
+    /// Cleared at the current MAP_GRID size, which the new floor may have changed.
     /// </summary>
     public static void ClearIsSkullInfo()
     {
         if (IsSkullInfo == null)  return;
 
-        for (int i = 0; i < GameMacro.rows; i++)
-        {
-            for (int j = 0; j < GameMacro.columns; j++)
-            {
-                IsSkullInfo[i, j] = false;
-            }
-        }
+        IsSkullInfo = new bool[GameMacro.rows, GameMacro.columns];
     }
 
     public static SceneInfo RecordSceneInfo(SceneType type, GameObject scene = null)
@@ -1573,7 +1567,9 @@ public class GameData
     public static List<Vector2> globalBlockGrids = new List<Vector2>();
     public static List<int> enableGridPools = new List<int>();
     public static BaseAttribute tempBullet = new BaseAttribute();
-    public static ActorAttribute gameInitModData = null;
+    // The start configuration's factors on a monster's attributes (CorrectMonsterAttr); nothing
+    // changes them, so each stays 1.
+    public static ActorAttribute gameInitModData = new ActorAttribute { hp = 1, damage = 1, extAttr = new BaseExtAttribute { hitRate = 1, dodgeRate = 1, armor = 1, blkRate = 1, criticalAtkRate = 1, resistRate = 1, mgRate = 1 } };
     public static float diffcultyRate = 1f;
     public static int curNecAppLevel = 0;
     public static int g_FixedMonsterCount = 0;

@@ -297,9 +297,9 @@ public class Hero : Actor
             {
                 stashInfo = XmlWork.Convert2Obj<HeroStashInfo>(temp);
             }
-            // GameData.oy selects a fresh start: the saved stash is wiped instead of restored. In
+            // A fresh start (no saved run, GamePause 0) wipes the stash instead of restoring it. In
             // both cases hq() runs next and returns early on a fresh start.
-            if (!GameData.isEternality)
+            if (GameData.didRestore)
             {
                 this.ho();
                 this.awf();
@@ -409,7 +409,7 @@ public class Hero : Actor
     /// </summary>
     protected void hq()
     {
-        if (GameData.isEternality)
+        if (!GameData.didRestore)
         {
             return;
         }
@@ -440,7 +440,7 @@ public class Hero : Actor
 
     protected void hr()
     {
-        if (!GameData.isEternality)
+        if (GameData.didRestore)
         {
             string temp = this.stashInfo.learnedSkillTypeStr;
             if (temp.Length > 0)
@@ -658,6 +658,8 @@ public class Hero : Actor
         }
         this.attrPoints = 0;
         this.geniusPoints = 0;
+        // Saved, as the next run loads the hero from the database.
+        HeroDatabase.UpdateHero(this);
         if (GameData.curSceneType != SceneType.eTutorial)
         {
             DataFactory.SaveBattleScores(5);
@@ -669,7 +671,8 @@ public class Hero : Actor
 
     /// <summary>
     /// Death exit path. The gift for the next run is built from the equipment before
-    /// ResetHeroProgress clears anything, and the statistics are saved before the reset as well.
+    /// ResetHeroProgress clears anything, and the statistics are saved (and uploaded) before the
+    /// reset as well.
     /// </summary>
     public void hu()
     {
@@ -680,6 +683,7 @@ public class Hero : Actor
         level.heroLevel = this.level;
         DataStatistics.data.levelInfo.Add(level);
         string strData = DataStatistics.Save();
+        base.StartCoroutine(this.hj(strData));
         this.ResetHeroProgress();
         Hero.ii();
         this.__nd2b626dae0c97499d0cc2bdc();
@@ -696,7 +700,7 @@ public class Hero : Actor
         jsonsend.Add(new System.Net.Json.JsonStringValue("file_name", "DataStatistics_" + DataStatistics.total.outerIp + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml"));
         jsonsend.Add(new System.Net.Json.JsonStringValue("file_data", System.Text.Encoding.Default.GetString(fileData)));
         byte[] send = System.Text.Encoding.UTF8.GetBytes(jsonsend.ToString());
-        WWW w = new WWW("203.0.113.10:8008/file/file_add/2/runekeeper", send);
+        WWW w = new WWW(DataStatistics.uploadHost + "/file/file_add/2/runekeeper", send);
         yield return w;
         if (w.error == null)
         {

@@ -22,6 +22,9 @@ public class Loading : MonoBehaviour
             Object.Destroy(GameData.battlePage);
             GameData.battlePage = null;
         }
+        // The skill and prop slots went with the battle page; the next one registers its own.
+        SkillUI.Reset();
+        PropUIManager.propPanelList = null;
     }
 
     public static void GotoMainScene()

@@ -14,11 +14,16 @@ public class MainScene : MonoBehaviour
     public MainScenePropPanel propPanel;
     public MainSceneAboutUs aboutUsPanel;
 
+    // The panels are hidden before any of them starts: each waits until it is shown.
+    void Awake()
+    {
+        DismissAllPanel();
+    }
+
     void Start()
     {
         Singleton2Mono<AudioManager>.GetInstance().PlayMainBg();
         MainSceneHeroDataInit();
-        DismissAllPanel();
         if (firstToSelectHeroView)
         {
             firstToSelectHeroView = false;
@@ -31,10 +36,12 @@ public class MainScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads the heroes that the hero panel lists.
+    /// Loads the heroes that the hero panel lists, and the equipment a new hero gets (a run's
+    /// end clears it).
     /// </summary>
     public static void MainSceneHeroDataInit()
     {
+        EquipDatabase.LoadEquipAttribute();
         HeroDatabase.LoadAllHeroesFromDatabase();
     }
 

@@ -78,8 +78,9 @@ public class MonsterBase : Actor
     protected bool isDieBeginning = false;
     // Cleared by DisableInitLife, when DMS has already set the monster's attributes.
     protected bool isInitLife = true;
-    // Added to the data attributes by SetMonsterInitData.
-    protected BaseAttribute initData = null;
+    // Added to the data attributes by SetMonsterInitData. Held as an object, since
+    // SetToMonster fills every BaseAttribute field of a monster from its data.
+    protected object initData = null;
 
     public static bool c_IsClickable
     {
@@ -192,10 +193,11 @@ public class MonsterBase : Actor
         attr.extAttr.blkRate = blkRate;
         attr.extAttr.criticalAtkRate = criticalRate;
         attr.extAttr.mgRate = mgRate;
-        if (initData != null)
+        BaseAttribute init = initData as BaseAttribute;
+        if (init != null)
         {
-            attr.AddVal(initData, false);
-            attr.damage += initData.extAttr.dmgExtra;
+            attr.AddVal(init, false);
+            attr.damage += init.extAttr.dmgExtra;
         }
         baseAttr = attr;
         UpdateAttrAndUI(true, true);
@@ -628,6 +630,11 @@ public class MonsterBase : Actor
         RemoteMonsterList.Remove(this);
         MonsterBaseList.Remove(this);
         MonsterCount--;
+        // A side area counts its monsters apart: its gate opens when none is left.
+        if (GameData.curSceneType != SceneType.eMain)
+        {
+            SubSceneManager._cntSubScene--;
+        }
         switch (monsterLvlType)
         {
             case MonsterLevelType.eElite:
@@ -645,6 +652,46 @@ public class MonsterBase : Actor
         {
             hero.AddExp(Mathf.CeilToInt(giveExpMulti));
         }
+        DropTreasure();
+        if (isHasKey)
+        {
+            DropKey();
+        }
         UpdateStatusView();
+    }
+
+    /// <summary>
+    /// The key this monster carried (ElementsFactory.GenerateKeys) lies on its cell.
+    /// </summary>
+    protected void DropKey()
+    {
+        GameObject prefab = Resources.Load(GameData.GetBattlePath("key"), typeof(GameObject)) as GameObject;
+        GameObject obj = Object.Instantiate(prefab) as GameObject;
+        obj.name = Key.GetKeyObjName((int)MatrixPos.x, (int)MatrixPos.y);
+        obj.transform.parent = transform.parent;
+        obj.transform.localPosition = transform.localPosition;
+        obj.transform.localScale = Vector3.one;
+        obj.GetComponent<Key>().MatrixPos = MatrixPos;
+    }
+
+    /// <summary>
+    /// The monster's drop from its treasure class: a box (or coins) on its cell, unless the roll
+    /// gives nothing.
+    /// </summary>
+    protected void DropTreasure()
+    {
+        GameObject prefab = Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game"), typeof(GameObject)) as GameObject;
+        GameObject obj = Object.Instantiate(prefab) as GameObject;
+        obj.name = TreasureBoxMainGame.GetTreasureObjName((int)MatrixPos.x, (int)MatrixPos.y);
+        obj.transform.parent = transform.parent;
+        obj.transform.localPosition = transform.localPosition;
+        obj.transform.localScale = Vector3.one;
+        TreasureBoxMainGame box = obj.GetComponent<TreasureBoxMainGame>();
+        box.MatrixPos = MatrixPos;
+        TreasureManager.GenerateTreasure(this, tcId, box.attr);
+        if (box.attr.equipList.Count == 0 && box.attr.coinNum == 0 && box.attr.tokenCoins == 0)
+        {
+            Object.Destroy(obj);
+        }
     }
 }

@@ -99,11 +99,11 @@ public class SkillBase : AutoWorkBase{
     }
 
     /// <summary>
-    /// True while the skill cools down after a cast: attr.coolRound rounds, counted by
-    /// UpdateCoolDown once a round.
+    /// True while the skill still works on its target (its rounds) and while it cools down after a
+    /// cast: attr.coolRound rounds, counted by UpdateCoolDown once a round.
     /// </summary>
     public bool IsCoolDond (){
-        return coolRoundLeft > 0;
+        return CheckIsActive() || coolRoundLeft > 0;
     }
 
     public void UpdateCoolDown (){

@@ -363,6 +363,8 @@ public class SubSceneManager {
             );
         if (eleInfo != null) {
             eleInfo.maskGrid.bindType = bindType;
+            // The side area's gate is locked: entering costs a key (SubSceneEntry).
+            GameData.isSubSceneBossGate = true;
             DMSystem.log += "Generate Sub Scene : " + subType.ToString() + "\n";
             return eleInfo.objInst;
         }

@@ -166,8 +166,8 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
     }
 
     /// <summary>
-    /// Writes back level, experience, stats and storage slots; fields not set here keep their
-    /// default values in the object passed to Update.
+    /// Writes back level, experience, the base stats (without what equipment adds) and storage
+    /// slots; fields not set here keep their default values in the object passed to Update.
     /// </summary>
     public static bool UpdateHero(Hero hero, string userId)
     {
@@ -177,13 +177,13 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
         userHero.baseHeroId = hero.id;
         userHero.level = hero.level;
         userHero.exp = hero.exp;
-        userHero.hp = hero.aux.hp;
-        userHero.magic = hero.aux.magic;
-        userHero.strength = hero.aux.strength;
-        userHero.dex = hero.aux.dex;
-        userHero.intelligence = hero.aux.intelligence;
-        userHero.stamina = hero.aux.stamina;
-        userHero.mf = hero.aux.extAttr.mf;
+        userHero.hp = hero.baseAttr.hp;
+        userHero.magic = hero.baseAttr.magic;
+        userHero.strength = hero.baseAttr.strength;
+        userHero.dex = hero.baseAttr.dex;
+        userHero.intelligence = hero.baseAttr.intelligence;
+        userHero.stamina = hero.baseAttr.stamina;
+        userHero.mf = hero.baseAttr.extAttr.mf;
         userHero.storageSlotNums = hero.storageSlotNums;
 
         return userHero.updateInstanceMy(null, null);

@@ -3,6 +3,7 @@
 // scene a test needs.
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -17,9 +18,25 @@ public static class Game
     // and the scene asked for, with its first frame run.
     public static void Start(string scene)
     {
+        Open(scene);
+        EngineLoop.Step();
+    }
+
+    // As Start, but before the first frame: a test adds the objects of the scene that its job
+    // needs, as the scene holds them, before their Start runs.
+    public static void Open(string scene)
+    {
+        Fresh();
+        Application.sceneLoader("start");
+        if (scene != "start") Application.LoadLevel(scene);
+    }
+
+    // No objects, a new database and no PlayerPrefs.
+    public static void Fresh()
+    {
         if (!booted)
         {
-            Program.Boot(Program.FindData(), persistent);
+            Program.Boot(Path.GetFullPath(Path.Combine(Here(), "..", "..", "data")), persistent);
             booted = true;
         }
         EngineLoop.Reset();
@@ -28,9 +45,27 @@ public static class Game
         Directory.CreateDirectory(persistent);
         PlatformWork.isChecked = false;
         GameData.curUserProp = null;
-        Application.sceneLoader("start");
-        if (scene != "start") Application.LoadLevel(scene);
-        EngineLoop.Step();
+        // Statics a run leaves behind, as a fresh program starts without them.
+        GameData.curSceneType = SceneType.eMain;
+        GodAttribute.curGod = null;
+        TeamSelectScene.selectedFriendsId = new[] { -1, -1 };
+        CommonTooltipPanelBase.Clear();
+        BuffManagerBase.GetInstance().Clear();
+        SkillUI.Reset();
+        PropUIManager.propPanelList = null;
+        MonsterBase.isActorIdle = true;
+        MonsterBase.SetClickDelay(null, false);
+        GodAttribute.betrayalCounts = 0;
+        BackpackEquipShopPanel.isInitialed = false;
+        BackpackPropShopPanel.isInited = false;
+        BackpackSkillShopPanel.isInited = false;
+        BackpackTatooPanel.isInited = false;
+    }
+
+    // This file's path: the tests find data/ beside them wherever their build output goes.
+    static string Here([CallerFilePath] string path = "")
+    {
+        return path;
     }
 
     // Runs frames for the given simulated seconds (20 frames a second).

@@ -38,7 +38,7 @@ namespace UnityEngine
         public static readonly List<Exception> exceptions = new List<Exception>();
 
         // Runs one frame: Start (first frame of a script), Update, Invokes, coroutines,
-        // LateUpdate, then the Destroys and the scene load asked for during the frame.
+        // LateUpdate, OnGUI, then the Destroys and the scene load asked for during the frame.
         public static void Step()
         {
             inFrame = true;
@@ -65,6 +65,12 @@ namespace UnityEngine
                 {
                     if (IsRunning(b) && b.started) Send(b, "LateUpdate");
                 }
+                GUI.BeginPass();
+                foreach (MonoBehaviour b in behaviours.ToArray())
+                {
+                    if (IsRunning(b) && b.started) Send(b, "OnGUI");
+                }
+                GUI.EndPass();
                 RunDestroys();
                 Input.EndFrame();
             }
@@ -106,6 +112,7 @@ namespace UnityEngine
             exceptions.Clear();
             Time.Reset();
             Input.Reset();
+            GUI.Reset();
             Resources.ClearCache();
             PlayerPrefs.Forget();
             Application.loadedLevelName = "";

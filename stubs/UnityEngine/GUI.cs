@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine: the immediate-mode GUI (GUI, GUILayout, GUIStyle). Nothing is
-// drawn and no button is ever pressed.
+// drawn: the engine loop runs the scripts' OnGUI once a frame, the texts of the labels drawn in
+// that pass are kept, and a button whose text the host queued is pressed (returns true) in the
+// next pass.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -41,17 +44,50 @@ namespace UnityEngine
 
     public static class GUI
     {
+        static readonly List<string> queuedButtons = new List<string>();
+        static readonly List<string> pressedButtons = new List<string>();
+
+        // The texts of the labels drawn in the last OnGUI pass.
+        public static readonly List<string> labels = new List<string>();
+
+        // The button with this text is pressed in the next OnGUI pass.
+        public static void QueueButton(string text)
+        {
+            queuedButtons.Add(text);
+        }
+
         public static bool Button(Rect position, string text)
         {
-            return false;
+            return pressedButtons.Remove(text);
         }
 
         public static void Label(Rect position, string text)
         {
+            labels.Add(text);
         }
 
         public static void Label(Rect position, string text, GUIStyle style)
         {
+            labels.Add(text);
+        }
+
+        internal static void BeginPass()
+        {
+            labels.Clear();
+            pressedButtons.AddRange(queuedButtons);
+            queuedButtons.Clear();
+        }
+
+        internal static void EndPass()
+        {
+            pressedButtons.Clear();
+        }
+
+        internal static void Reset()
+        {
+            queuedButtons.Clear();
+            EndPass();
+            labels.Clear();
         }
     }
 
@@ -67,11 +103,12 @@ namespace UnityEngine
 
         public static bool Button(string text)
         {
-            return false;
+            return GUI.Button(new Rect(), text);
         }
 
         public static void Label(string text)
         {
+            GUI.Label(new Rect(), text);
         }
     }
 }

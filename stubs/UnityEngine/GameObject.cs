@@ -14,6 +14,8 @@ namespace UnityEngine
         // Asset: a loaded resource or a part of one; it is not in the scene and its scripts don't run.
         internal bool isAsset;
         internal bool isPlaceholder;
+        // Built by the host as a root of a scene, holding one of the scene's root scripts.
+        internal bool isSceneRoot;
         string goName;
         Transform trans;
 
@@ -40,6 +42,7 @@ namespace UnityEngine
         {
             GameObject root = new GameObject(scriptType.Name);
             root.isPlaceholder = true;
+            root.isSceneRoot = true;
             return root.AddComponent(scriptType, true);
         }
 
@@ -70,6 +73,11 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T), isPlaceholder);
+        }
+
+        public Component AddComponent(Type componentType)
+        {
+            return AddComponent(componentType, isPlaceholder);
         }
 
         internal Component AddComponent(Type componentType, bool fillReferences)

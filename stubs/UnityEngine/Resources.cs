@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Resources. Load reads a file under Resources.folder (text
-// comes back as a TextAsset); where no file is, it gives a blank placeholder of the asked type,
+// comes back as a TextAsset, a ".prefab" list of parts as a prefab, see PrefabFile); where no file
+// is, it gives a blank placeholder of the asked type,
 // which stands in for the prefab or asset. The same path gives the same object each time.
 using System;
 using System.Collections.Generic;
@@ -35,6 +36,9 @@ namespace UnityEngine
             string file = FindFile(path);
             Type type = systemTypeInstance;
             if (type == null || type == typeof(Object)) type = TypeOfFile(file);
+            // The game keeps its sounds under Sound/ and loads them without a type: with no file
+            // there, the blank asset is a clip.
+            if (file == null && systemTypeInstance == null && path.StartsWith("Sound/")) type = typeof(AudioClip);
             string name = Path.GetFileName(path);
             if (type == typeof(TextAsset) && file != null)
             {
@@ -42,6 +46,10 @@ namespace UnityEngine
                 text.name = name;
                 text.text = File.ReadAllText(file);
                 asset = text;
+            }
+            else if (type == typeof(GameObject) && file != null && file.EndsWith(".prefab"))
+            {
+                asset = PrefabFile.Load(file, name);
             }
             else
             {

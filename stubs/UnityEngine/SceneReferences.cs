@@ -1,9 +1,10 @@
 // Stand-in for the Unity engine: the serialized references of a scene. No scene file exists, so
 // when a scene root is built or a placeholder gets a component, the component's null public and
 // [SerializeField] fields of engine-object types get blank placeholders (but for references to
-// scripts of its own kind), its null arrays and
-// lists empty ones, its null strings "" and its null serializable classes a new instance, as the
-// engine's serialization would have given them.
+// scripts of its own kind; a reference to a script of an object it is part of, or to a root
+// script of the scene, gets that script), its null arrays and lists empty ones, its null strings
+// "" and its null serializable classes a new instance, as the engine's serialization would have
+// given them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,7 +60,8 @@ namespace UnityEngine
         internal static object Blank(Type type, string name, bool asset, Transform parent = null)
         {
             if (type == typeof(string)) return "";
-            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            // Unity serializes no array of more than one dimension: it stays null.
+            if (type.IsArray) return type.GetArrayRank() == 1 ? Array.CreateInstance(type.GetElementType(), 0) : null;
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
             // A reference typed by an abstract script holds one of its kinds: the first by name.
             if (type.IsAbstract && typeof(Component).IsAssignableFrom(type))
@@ -69,6 +71,22 @@ namespace UnityEngine
             if (type == typeof(GameObject)) return Placeholder(name, asset, parent);
             if (typeof(Component).IsAssignableFrom(type))
             {
+                // A part of a scene that refers to a script of the object it is part of, or to a
+                // root script of the scene (a button's link back to its panel or its scene), holds
+                // that script.
+                if (!asset && typeof(MonoBehaviour).IsAssignableFrom(type))
+                {
+                    for (Transform up = parent != null ? parent.parent : null; up != null; up = up.parent)
+                    {
+                        Component owner = up.gameObject.FindComponent(type);
+                        if (owner != null) return owner;
+                    }
+                    foreach (GameObject root in EngineLoop.SceneObjects())
+                    {
+                        Component script = root.isSceneRoot ? root.FindComponent(type) : null;
+                        if (script != null) return script;
+                    }
+                }
                 GameObject go = Placeholder(name, asset, parent);
                 // A script on a nested part of a scene or prefab (a reference held by a reference)
                 // stays hidden, and its Awake waits, until the game shows it.

@@ -1,0 +1,458 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+// The dungeon's core jobs: a floor, its cells, the fight, skills, props, loot, treasure, the exit.
+public class DungeonTests
+{
+    readonly ITestOutputHelper output;
+    public DungeonTests(ITestOutputHelper output) { this.output = output; }
+
+    void Dump()
+    {
+        foreach (Exception e in EngineLoop.exceptions)
+            output.WriteLine(string.Join("\n", e.ToString().Split('\n').Take(12)));
+    }
+
+    // Floor 1 from the main menu's start button, as a player starts a run once the tutorial has
+    // been shown.
+    static Hero EnterFloor1()
+    {
+        UnityEngine.Random.seed = 7;
+        Game.Start("main");
+        GameData.IsForceShwoedTutorialScene = true;
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
+        Game.Wait(3);
+        return Hero.GetInstance();
+    }
+
+    static MaskGrid MaskAt(Vector2 matrixPos)
+    {
+        return GameData.maskGridList.First(m => m.MatrixPos.Equals(matrixPos));
+    }
+
+    static void Open(MaskGrid mask)
+    {
+        mask.OnLeftClick();
+        Game.Wait(1);
+    }
+
+    // Opens cells from the entry on, a monster's cell first where one is open to a click, until
+    // a monster shows.
+    static Monster RevealMonster()
+    {
+        if (MaskAt(GameData.entryMatrixPos).gameObject.activeSelf) Open(MaskAt(GameData.entryMatrixPos));
+        for (int i = 0; i < 40 && GameData.visiableMonsterList.Count == 0; i++)
+        {
+            Open(GameData.maskGridList.Where(m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock)
+                .OrderByDescending(m => m.bindType == MaskGridBindType.eMonster).First());
+        }
+        return (Monster)GameData.visiableMonsterList[0];
+    }
+
+    // Sets an actor's base attributes and rebuilds its current ones at full life.
+    static void Set(Actor actor, Action<ActorAttribute> change)
+    {
+        change(actor.baseAttr);
+        actor.UpdateAttrAndUI(true, true);
+    }
+
+    // One blow of the hero at the monster, which answers; the monster's loss of life.
+    static int Blow(Monster monster)
+    {
+        int hp = monster.curState.hp;
+        monster.OnLeftClick();
+        Game.Wait(2);
+        return hp - monster.curState.hp;
+    }
+
+    [Fact]
+    public void StartFloorLaysTheGridWithMasksMonstersObjectsEntryAndExit()
+    {
+        EnterFloor1();
+        Dump();
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(1, GameData.GetCurrentTask());
+        Assert.Equal(GameMacro.rows * GameMacro.columns, GameData.maskGridList.Count);
+        Assert.Equal(GridState.eUnblock, MaskAt(GameData.entryMatrixPos).gridState);
+        MaskGrid exit = MaskAt(GameData.portalPoint);
+        Assert.Equal(MaskGridBindType.eDoor, exit.bindType);
+        Assert.False(exit.bindObject.activeSelf);
+        Assert.NotNull(exit.bindObject.GetComponent<Portal>());
+        Assert.NotEmpty(GameData.monsterList);
+        foreach (Monster monster in GameData.monsterList)
+        {
+            Assert.Equal(MaskGridBindType.eMonster, MaskAt(monster.MatrixPos).bindType);
+            Assert.False(monster.gameObject.activeSelf);
+        }
+        Assert.Contains(GameData.maskGridList, m => m.bindType == MaskGridBindType.eTrap || m.bindType == MaskGridBindType.eTerrain || m.bindType == MaskGridBindType.eAuxiliary);
+        Assert.NotNull(GameData.dmsAttribute);
+        Assert.Equal(1, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void OpenCellRevealsWhatItHolds()
+    {
+        EnterFloor1();
+        MaskGrid entry = MaskAt(GameData.entryMatrixPos);
+        Open(entry);
+        Assert.False(entry.gameObject.activeSelf);
+        Assert.Contains(entry.MatrixPos, GameData.openedGridList);
+        // The cells around the entry can be opened now.
+        Assert.Contains(GameData.maskGridList, m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock);
+
+        Monster monster = RevealMonster();
+        MaskGrid cell = MaskAt(monster.MatrixPos);
+        Assert.False(cell.gameObject.activeSelf);
+        Assert.True(monster.gameObject.activeSelf);
+        Assert.Contains(monster.MatrixPos, GameData.openedGridList);
+        Dump();
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void AttackMonsterItAnswersThenDiesForExperienceLevelAndGold()
+    {
+        Hero hero = EnterFloor1();
+        Monster monster = RevealMonster();
+        // Certain blows: no dodge, block, critical or armour on either side; the monster
+        // outlives the first blow.
+        Set(monster, a => { a.hp = 100; a.damage = 20; a.extAttr.hitRate = 2; a.extAttr.dodgeRate = 0; a.extAttr.blkRate = 0; a.extAttr.criticalAtkRate = 0; a.extAttr.armor = 0; });
+        Set(hero, a => { a.extAttr.dodgeRate = 0; a.extAttr.blkRate = 0; a.extAttr.criticalAtkRate = 0; });
+        hero.curArmor = monster.curArmor = 0;
+        int heroHp = hero.hp, monsterHp = monster.curState.hp;
+        monster.OnLeftClick();
+        Game.Wait(2);
+        Dump();
+        Assert.True(hero.LastAttackDmg > 0);
+        Assert.Equal(monsterHp - hero.LastAttackDmg, monster.curState.hp);
+        Assert.Equal(heroHp - 20, hero.hp);
+
+        // The kill gives its experience, here enough for level 2 (100), and drops its treasure:
+        // treasure class 3 is a bag of 50 gold, picked up with a click.
+        int exp = hero.exp, gold = GameData.curUserProp.goldCoins, points = hero.attrPoints;
+        Assert.Equal(1, hero.level);
+        monster.giveExpMulti = 150;
+        monster.tcId = 3;
+        for (int i = 0; i < 10 && monster.state != ActorState.eDied; i++)
+        {
+            monster.OnLeftClick();
+            Game.Wait(2);
+        }
+        Assert.Equal(exp + 150, hero.exp);
+        Assert.Equal(2, hero.level);
+        Assert.Equal(points + 2, hero.attrPoints);
+        Assert.False(monster.gameObject.activeSelf);
+        GameObject.Find(TreasureBoxMainGame.GetTreasureObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<TreasureBoxMainGame>().OnLeftClick();
+        Game.Wait(3);
+        Dump();
+        Assert.Equal(gold + 50, GameData.curUserProp.goldCoins);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void FightRulesArmourDodgeBlockAndCriticalShapeTheBlow()
+    {
+        Hero hero = EnterFloor1();
+        Monster monster = RevealMonster();
+        EquipAttribute weapon = (EquipAttribute)hero.equipList[(int)EquipSlot.eMainHand];
+        weapon.minATK = weapon.maxATK;
+        // The hero dodges every answer; the monster outlives every blow.
+        Set(hero, a => { a.extAttr.criticalAtkRate = 0; a.extAttr.dodgeRate = 5; });
+        Set(monster, a => { a.hp = 1000; a.extAttr.dodgeRate = 0; a.extAttr.blkRate = 0; a.extAttr.criticalAtkRate = 0; });
+        monster.curArmor = 0;
+        int plain = Blow(monster);
+        Assert.True(plain > 10);
+        Assert.Equal(200, hero.hp);
+
+        monster.curArmor = 10;
+        Assert.Equal(plain - 10, Blow(monster));
+        Assert.Equal(0, monster.curArmor);
+
+        Set(monster, a => a.extAttr.dodgeRate = 5);
+        Assert.Equal(0, Blow(monster));
+
+        // Block is capped at 75 %: the seed gives a roll under it.
+        Set(monster, a => { a.extAttr.dodgeRate = 0; a.extAttr.blkRate = 1; });
+        UnityEngine.Random.seed = 1;
+        Assert.Equal(0, Blow(monster));
+
+        Set(monster, a => a.extAttr.blkRate = 0);
+        Set(hero, a => a.extAttr.criticalAtkRate = 1);
+        Assert.Equal(Mathf.CeilToInt(1.5f * plain), Blow(monster));
+        Assert.True(hero.curState.isCritical);
+        Dump();
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // Opens the first cell that can be opened and holds no monster: a round passes.
+    static void NextRound()
+    {
+        Open(GameData.maskGridList.First(m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock && m.bindType != MaskGridBindType.eMonster));
+    }
+
+    [Fact]
+    public void CastSkillByKeyOnAMonsterSpendsManaAndItsStunWearsOff()
+    {
+        Hero hero = EnterFloor1();
+        Monster monster = RevealMonster();
+        SkillBase stun = Game.Find<SkillUI>("skill_1").skill;
+        int mp = hero.mp;
+
+        // Key 1 picks the skill's target; a click beside the monsters gives it up.
+        Input.QueueKey(KeyCode.Alpha1);
+        EngineLoop.Step();
+        Assert.NotNull(SkillUI.GetSelectedSkill());
+        GameData.GetUiLayerDirSkill().maskSprite.GetComponent<DirectionalSkillLayerMask>().gameObject.SendMessage("OnClick");
+        Assert.Null(SkillUI.GetSelectedSkill());
+
+        Input.QueueKey(KeyCode.Alpha1);
+        EngineLoop.Step();
+        monster.OnLeftClick();
+        Game.Wait(1);
+        Assert.Equal(mp - stun.attr.mpCost, hero.mp);
+        Assert.True(monster.HasBehaviorState(ActorDebuffState.eStun));
+        Assert.Equal(monster.attrHpMax, monster.curState.hp);
+
+        // Stun lasts one round after the one it starts in.
+        NextRound();
+        Assert.False(monster.HasBehaviorState(ActorDebuffState.eStun));
+        Dump();
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void CastSelfSkillItsBuffCoolsDownAndWearsOff()
+    {
+        Hero hero = EnterFloor1();
+        Open(MaskAt(GameData.entryMatrixPos));
+        // A level 3 hero has a second skill slot, here with Battle Roar (+18 % life).
+        hero.level = 3;
+        SkillUI.RefreshSkillBarStatus();
+        SkillUI.EquipSkillOnNullSlot(HeroSkillTemplete.GetSkillByType(SkillType.eBattleRoar), true);
+        SkillUI roar = Game.Find<SkillUI>("skill_2");
+        int mp = hero.mp, life = hero.attrHpMax;
+
+        roar.OnClick();
+        Assert.Equal(mp - roar.skill.attr.mpCost, hero.mp);
+        // While it works, it can't be cast again.
+        roar.OnClick();
+        Assert.Equal(mp - roar.skill.attr.mpCost, hero.mp);
+
+        // It takes effect in the next round and lasts its 3 rounds.
+        for (int round = 1; round <= 3; round++)
+        {
+            NextRound();
+            Assert.Equal(Mathf.CeilToInt(life * (1 + 0.18f)), hero.attrHpMax);
+        }
+        NextRound();
+        Assert.Equal(life, hero.attrHpMax);
+        roar.OnClick();
+        Assert.Equal(mp - 2 * roar.skill.attr.mpCost, hero.mp);
+        Dump();
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // Opens cells, monster cells last, and beats the monsters in the way, until done.
+    static void Explore(Func<bool> done)
+    {
+        for (int i = 0; i < 120 && !done(); i++)
+        {
+            MaskGrid next = GameData.maskGridList.Where(m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock)
+                .OrderBy(m => m.bindType == MaskGridBindType.eMonster).FirstOrDefault();
+            Monster foe = GameData.visiableMonsterList.OfType<Monster>().FirstOrDefault(m => m.state != ActorState.eDied);
+            if (foe != null && (next == null || next.bindType == MaskGridBindType.eMonster))
+            {
+                foe.curState.hp = 1;
+                foe.OnLeftClick();
+                Game.Wait(2);
+            }
+            else if (next != null)
+            {
+                Open(next);
+            }
+        }
+    }
+
+    [Fact]
+    public void ExitFloorThroughALockedDoorCostsAKeyAndBuildsTheNextFloor()
+    {
+        Hero hero = EnterFloor1();
+        MaskGrid exitCell = MaskAt(GameData.portalPoint);
+        Explore(() => !exitCell.gameObject.activeSelf);
+        Portal portal = exitCell.bindObject.GetComponent<Portal>();
+        Assert.True(portal.gameObject.activeSelf);
+
+        portal.isLocked = true;
+        GameData.KeyCount = 0;
+        portal.OnLeftClick();
+        Assert.True(portal.isLocked);
+        GameData.KeyCount = 1;
+        portal.OnLeftClick();
+        Assert.False(portal.isLocked);
+        Assert.Equal(0, GameData.KeyCount);
+
+        int exp = hero.exp;
+        portal.OnLeftClick();
+        Game.Wait(3);
+        Dump();
+        Assert.Equal("diablo", Application.loadedLevelName);
+        Assert.Equal(2, GameData.GetCurrentTask());
+        Assert.Equal(2, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
+        Assert.Equal(GameMacro.rows * GameMacro.columns, GameData.maskGridList.Count);
+        Assert.True(MaskAt(GameData.entryMatrixPos).gameObject.activeSelf);
+        Assert.Same(hero, Hero.GetInstance());
+        Assert.Equal(exp, hero.exp);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    static PropUI Slot(int index)
+    {
+        return PropUIManager.propPanelList[index].GetComponent<PropUI>();
+    }
+
+    [Fact]
+    public void UsePropsByKeyOnAMonsterTurnedIntoLifeOrThrownAway()
+    {
+        Hero hero = EnterFloor1();
+        Monster monster = RevealMonster();
+        // A full magic bottle pays the props' soul; the bar holds a little blood bottle (heals
+        // 10) and a hammer (stuns a monster).
+        MagicBltUI.IncreaseValToMax();
+        int soul = MagicBltUI.MagicVal();
+        Assert.True(PropUIManager.SetPropPanel(PropItem.GetPropAttrByType(PropType.eLittleBloodBottle), 0));
+        Assert.True(PropUIManager.SetPropPanel(PropItem.GetPropAttrByType(PropType.eHammer), 0));
+
+        hero.curState.hp = 100;
+        Input.QueueKey(KeyCode.Q);
+        EngineLoop.Step();
+        Assert.Equal(110, hero.hp);
+        Assert.Equal(soul - 1, MagicBltUI.MagicVal());
+        Assert.False(Slot(0).gameObject.activeSelf);
+
+        Slot(1).OnClick();
+        monster.OnLeftClick();
+        Game.Wait(1);
+        Assert.True(monster.HasBehaviorState(ActorDebuffState.eStun));
+        Assert.Equal(monster.attrHpMax, monster.curState.hp);
+        Assert.False(Slot(1).gameObject.activeSelf);
+
+        // A prop turned into life, and one thrown away from its tooltip.
+        PropAttribute bottle = PropItem.GetPropAttrByType(PropType.eBigBloodBottle);
+        PropUIManager.SetPropPanel(bottle, 0);
+        CommonTooltipTurn turn = GameObject.CreateSceneRoot<CommonTooltipTurn>();
+        turn.Begin(Slot(0));
+        turn.OnHpTransferClick();
+        Assert.Equal(30, bottle.transferHP);
+        Assert.Equal(140, hero.hp);
+        Assert.False(Slot(0).gameObject.activeSelf);
+        PropUIManager.SetPropPanel(bottle, 0);
+        CommonTooltip.Instance.ShowPropTip(true, bottle, 0, 1);
+        CommonTooltip.Instance.propPanel.OnThrowBtnClick();
+        Assert.False(Slot(0).gameObject.activeSelf);
+        Dump();
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    static void Kill(Monster monster)
+    {
+        monster.curState.hp = 1;
+        for (int i = 0; i < 10 && monster.state != ActorState.eDied; i++)
+        {
+            monster.OnLeftClick();
+            Game.Wait(2);
+        }
+    }
+
+    [Fact]
+    public void PickUpLootKeyPropCoinsBloodAndRuneStone()
+    {
+        Hero hero = EnterFloor1();
+        Monster monster = RevealMonster();
+        // The monster carries the floor's key (as ElementsFactory.GenerateKeys gives it): its
+        // death drops the key.
+        monster.isHasKey = true;
+        GameData.KeyCount = 0;
+        Kill(monster);
+        Key key = GameObject.Find(Key.GetKeyObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<Key>();
+        key.OnLeftClick();
+        Assert.Equal(1, GameData.KeyCount);
+        Assert.False(key.gameObject.activeSelf);
+
+        // Loot lying on opened cells.
+        PropItem prop = GameObject.CreateSceneRoot<PropItem>();
+        prop.propType = PropType.eHammer;
+        prop.OnLeftClick();
+        Assert.False(prop.gameObject.activeSelf);
+        Assert.Equal(PropType.eHammer, Slot(0).propType);
+        Assert.True(Slot(0).gameObject.activeSelf);
+
+        int gold = GameData.curUserProp.goldCoins;
+        CoinItem coins = GameObject.CreateSceneRoot<CoinItem>();
+        coins.num = 20;
+        coins.gameObject.SendMessage("OnClick");
+        Game.Wait(3);
+        Assert.Equal(gold + 20, GameData.curUserProp.goldCoins);
+
+        hero.curState.hp = 100;
+        GameObject.CreateSceneRoot<BloodItem>().OnLeftClick();
+        Game.Wait(3);
+        Assert.True(hero.hp > 100);
+
+        int stars = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eCopper, SceneStarSubType.eTypeI);
+        RuneStoneMono rune = GameObject.CreateSceneRoot<RuneStoneMono>();
+        rune.isInScene = true;
+        rune.type = SceneStarType.eCopper;
+        rune.subType = SceneStarSubType.eTypeI;
+        rune.OnLeftClick();
+        Assert.Equal(stars + 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eCopper, SceneStarSubType.eTypeI));
+        Game.Wait(1);
+        Dump();
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void OpenTreasureBoxTakeAnItemOrTakeAll()
+    {
+        Hero hero = EnterFloor1();
+        Monster monster = RevealMonster();
+        // Treasure class 4 drops one magic Short Sword; from a level 3 monster it gets affixes
+        // (prefixes and suffixes of level 2 and below).
+        monster.tcId = 4;
+        monster.level = 3;
+        Kill(monster);
+        TreasureBoxMainGame box = GameObject.Find(TreasureBoxMainGame.GetTreasureObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<TreasureBoxMainGame>();
+        EquipAttribute sword = box.attr.equipList.Single();
+        Assert.Equal(EquipQuality.eMagic, sword.quality);
+        Assert.NotEmpty(sword.prefixList.Cast<object>().Concat(sword.suffixList.Cast<object>()));
+
+        // The box's window lists the drop in its grid (shown, as the prefab holds it); the tips
+        // that opened on the way are closed first.
+        CommonTooltip.Instance.treasureBox.gridObj.gameObject.SetActive(true);
+        foreach (CommonTooltipPanelBase tip in CommonTooltipPanelBase.list.ToArray()) tip.UnShow();
+        box.OnLeftClick();
+        Game.Wait(1);
+        Assert.Same(box, CommonTooltip.Instance.treasureBox.mTreasureBoxScript);
+        GameObject.Find("treasure_equip_0").SendMessage("OnClick");
+        Game.Wait(1);
+        Assert.True(hero.equipList.Contains(sword) || hero.itemList.Contains(sword));
+        Assert.False(box);
+
+        // The floor's own box (ElementsFactory.GenerateTreasureBox), emptied with "take all".
+        TreasureBoxMainGame floorBox = GameObject.CreateSceneRoot<TreasureBoxMainGame>();
+        TreasureManager.ClearCache();
+        TreasureManager.GenerateTreasure(1, 4, floorBox.attr);
+        EquipAttribute second = floorBox.attr.equipList.Single();
+        floorBox.OnLeftClick();
+        Game.Wait(1);
+        GameObject.CreateSceneRoot<CommonTooltipButtons>().OnTreasureBoxTakeAllClick();
+        Game.Wait(1);
+        Dump();
+        Assert.True(hero.equipList.Contains(second) || hero.itemList.Contains(second));
+        Assert.False(floorBox);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}

@@ -1,0 +1,644 @@
+// The jobs that change the hero and what the player owns: backpack, equipment, shops, attribute
+// points, rune stones, geniuses, gods, tattoo and the saves; each through its handler, on a run's
+// hero as the dungeon scene holds it, with the shipped database.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EconomyTests
+{
+    // A run of the active hero on floor 1, started by the main scene's start button: the dungeon
+    // scene holds the hero, its battle page and the backpack. The shops' offer slots of the
+    // backpack prefab are added here.
+    static Hero StartRun()
+    {
+        UnityEngine.Random.seed = 1;
+        Game.Start("main");
+        GameData.IsForceShwoedTutorialScene = true;
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
+        Game.Wait(3);
+        BackpackInit backpack = BackpackInit.Instance;
+        for (int i = 0; i < 8; i++)
+        {
+            BackpackSaleEquipSlot slot = GameObject.CreateSceneRoot<BackpackSaleEquipSlot>();
+            slot.transform.parent = backpack.equipShopPanel.transform;
+            backpack.equipShopPanel.equipSlotList.Add(slot);
+        }
+        backpack.propShopPanel.saleList = new BackpackSalePropSlot[3];
+        for (int i = 0; i < 3; i++)
+        {
+            backpack.propShopPanel.saleList[i] = GameObject.CreateSceneRoot<BackpackSalePropSlot>();
+            backpack.propShopPanel.saleList[i].transform.parent = backpack.propShopPanel.transform;
+        }
+        return Hero.GetInstance();
+    }
+
+    // A saved row, read back through the game's table classes.
+    static UserHeroEquipAttribute EquipRow(EquipAttribute equip)
+    {
+        return DbObjectBase<UserHeroEquipAttribute>.getClassWithId(equip.userEquipId);
+    }
+
+    // The player's click as NGUI gives it: the button goes up in a frame, and the object under
+    // the pointer gets OnClick then.
+    class Pointer : MonoBehaviour
+    {
+        public GameObject target;
+        void Update()
+        {
+            if (target != null) target.SendMessage("OnClick");
+            target = null;
+        }
+    }
+
+    static void Click(Component c, int button = 0)
+    {
+        Pointer pointer = new GameObject("pointer").AddComponent<Pointer>();
+        pointer.target = c.gameObject;
+        Input.QueueMouseButtonUp(button);
+        EngineLoop.Step();
+        UnityEngine.Object.Destroy(pointer.gameObject);
+    }
+
+    static void Drag(BackpackSlot from, BackpackSlot to)
+    {
+        from.gameObject.SendMessage("OnDrag", Vector2.one, SendMessageOptions.RequireReceiver);
+        to.gameObject.SendMessage("OnDrop", from.gameObject, SendMessageOptions.RequireReceiver);
+        EngineLoop.Step();
+    }
+
+    [Fact]
+    public void BackpackOpensAndCloses()
+    {
+        StartRun();
+        HeadUI head = Game.Find<HeadUI>("head");
+        head.OnBagButtonClick();
+        Game.Wait(0.1f);
+        Assert.True(BackpackInit.Instance.isOpen);
+        Assert.True(BackpackInit.Instance.personalPanel.activeSelf);
+        Assert.Equal("Short Sword", BackpackInit.Instance.equipSlotList[(int)EquipSlot.eMainHand].attr.name);
+        head.OnBagButtonClick();
+        Game.Wait(0.1f);
+        Assert.False(BackpackInit.Instance.isOpen);
+        Assert.False(BackpackInit.Instance.personalPanel.activeSelf);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void EquipByDragAndDrop()
+    {
+        Hero hero = StartRun();
+        BackpackInit backpack = BackpackInit.Instance;
+        backpack.Show(BackpackType.eBackpack);
+        BackpackEquipSlot mainHand = backpack.equipSlotList[(int)EquipSlot.eMainHand];
+        EquipAttribute sword = mainHand.attr;
+        int damage = hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true);
+
+        Drag(mainHand, backpack.itemSlotList[0]);
+        Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Same(sword, hero.itemList[0]);
+        Assert.True(hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true) < damage);
+        Assert.False(EquipRow(sword).isEquiped);
+
+        Drag(backpack.itemSlotList[0], mainHand);
+        Assert.Same(sword, hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Equal(damage, hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true));
+        Assert.True(EquipRow(sword).isEquiped);
+        Assert.Equal(EquipSlot.eMainHand, EquipRow(sword).slot);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void EquipRefusesItemAboveRequirements()
+    {
+        Hero hero = StartRun();
+        BackpackInit backpack = BackpackInit.Instance;
+        backpack.Show(BackpackType.eBackpack);
+        BackpackEquipSlot mainHand = backpack.equipSlotList[(int)EquipSlot.eMainHand];
+        Drag(mainHand, backpack.itemSlotList[0]);
+        EquipAttribute sword = hero.itemList[0] as EquipAttribute;
+        sword.requiredStrength = 999;
+
+        Drag(backpack.itemSlotList[0], mainHand);
+        Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Same(sword, hero.itemList[0]);
+        Assert.False(EquipRow(sword).isEquiped);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void SwitchWeaponSet()
+    {
+        Hero hero = StartRun();
+        EquipAttribute sword = hero.equipList[(int)EquipSlot.eMainHand] as EquipAttribute;
+        int damage = hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true);
+        Game.Find<HeadUI>("head").OnSwitchButtonClick();
+        Game.Wait(0.1f);
+        Assert.True(hero.isUsingBackupEquip);
+        Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Same(sword, hero.backupEquipList[(int)EquipSlot.eMainHand]);
+        Assert.False(sword.isPutOn);
+        Assert.True(hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true) < damage);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // A button of the common tooltip, wired in the prefab to its handler.
+    static void ClickButton<T>(string handler) where T : CommonClickButton
+    {
+        T button = GameObject.CreateSceneRoot<T>();
+        button.clickMethodName = handler;
+        button.gameObject.SendMessage("OnClick");
+        EngineLoop.Step();
+    }
+
+    // The sword taken off into the first bag slot (as EquipByDragAndDrop does).
+    static BackpackItemSlot SwordInBag(BackpackType view)
+    {
+        BackpackInit backpack = BackpackInit.Instance;
+        backpack.Show(BackpackType.eBackpack);
+        Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
+        backpack.Close(true);
+        backpack.Show(view);
+        return backpack.itemSlotList[0];
+    }
+
+    [Fact]
+    public void SellItemInShop()
+    {
+        Hero hero = StartRun();
+        BackpackItemSlot slot = SwordInBag(BackpackType.eEquipShop);
+        EquipAttribute sword = slot.attr;
+        int gold = GameData.curUserProp.goldCoins;
+        Click(slot);
+        ClickButton<CommonTooltipButtons>("OnSellClick");
+        Assert.Null(hero.itemList[0]);
+        Assert.Equal(gold + sword.GetPrice(), GameData.curUserProp.goldCoins);
+        Assert.Equal(gold + sword.GetPrice(), DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.Null(EquipRow(sword));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void DestroyItemInAshBin()
+    {
+        Hero hero = StartRun();
+        BackpackItemSlot slot = SwordInBag(BackpackType.eBackpack);
+        EquipAttribute sword = slot.attr;
+        int gold = GameData.curUserProp.goldCoins;
+        BackpackAshBin bin = GameObject.CreateSceneRoot<BackpackAshBin>();
+        bin.isSale = false;
+        slot.gameObject.SendMessage("OnDrag", Vector2.one, SendMessageOptions.RequireReceiver);
+        bin.gameObject.SendMessage("OnDrop", slot.gameObject, SendMessageOptions.RequireReceiver);
+        EngineLoop.Step();
+        Assert.Null(hero.itemList[0]);
+        Assert.Null(slot.attr);
+        Assert.Equal(gold, GameData.curUserProp.goldCoins);
+        Assert.Null(EquipRow(sword));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void BuyEquipmentInDungeonShop()
+    {
+        Hero hero = StartRun();
+        BackpackEquipShopPanel shop = BackpackInit.Instance.equipShopPanel;
+        ShopGrid grid = OnFloor<ShopGrid>();
+        grid.type = ShopType.eEquipShop;
+        grid.OnLeftClick();
+        EquipAttribute offer = shop.equipSlotList[0].attr;
+        Assert.Equal(offer.name, XmlWork.Convert2Obj<EquipAttribute>(PlayerPrefs.GetString("equip_shop_equip_0")).name);
+
+        GameData.curUserProp.goldCoins = offer.GetSalePrice() - 1;
+        Click(shop.equipSlotList[0]);
+        ClickButton<CommonTooltipButtons>("OnBuyEquipClick");
+        Assert.Null(hero.itemList[0]);
+
+        GameData.curUserProp.goldCoins = offer.GetSalePrice();
+        ClickButton<CommonTooltipButtons>("OnBuyEquipClick");
+        EquipAttribute bought = hero.itemList[0] as EquipAttribute;
+        Assert.Equal(offer.name, bought.name);
+        Assert.Equal(0, GameData.curUserProp.goldCoins);
+        Assert.Equal(0, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.Equal(offer.id, EquipRow(bought).equipId);
+        Assert.Null(shop.equipSlotList[0].attr);
+        Assert.Null(XmlWork.Convert2Obj<EquipAttribute>(PlayerPrefs.GetString("equip_shop_equip_0")));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void BuyPropAndRerollPropShop()
+    {
+        StartRun();
+        BackpackPropShopPanel shop = BackpackInit.Instance.propShopPanel;
+        ShopGrid grid = OnFloor<ShopGrid>();
+        grid.type = ShopType.ePropShop;
+        grid.OnLeftClick();
+        BackpackSalePropSlot offer = shop.saleList[0];
+        PropType type = offer.propAttr.type;
+        Assert.Equal(type.ToString(), PlayerPrefs.GetString("prop_shop_prop_0"));
+
+        Click(offer);
+        GameData.curUserProp.goldCoins = offer.propAttr.price - 1;
+        shop.OnBuyPropClick();
+        Assert.Equal(offer.propAttr.price - 1, GameData.curUserProp.goldCoins);
+        Assert.DoesNotContain(PropUIManager.propPanelList, box => box != null && box.activeSelf);
+
+        GameData.curUserProp.goldCoins = 1000;
+        shop.OnBuyPropClick();
+        PropUI box0 = PropUIManager.propPanelList[0].GetComponent<PropUI>();
+        Assert.True(box0.gameObject.activeSelf);
+        Assert.Equal(type, box0.propType);
+        Assert.Equal("eUnknow", PlayerPrefs.GetString("prop_shop_prop_0"));
+        int gold = GameData.curUserProp.goldCoins;
+        Assert.True(gold < 1000);
+
+        shop.OnRefreshClick();
+        Assert.Equal(gold - 200, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.NotEqual("eUnknow", PlayerPrefs.GetString("prop_shop_prop_0"));
+        Assert.Equal(shop.saleList[0].propAttr.type.ToString(), PlayerPrefs.GetString("prop_shop_prop_0"));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void SpendAttributePointsAndReset()
+    {
+        Hero hero = StartRun();
+        hero.ChangeLevel();
+        int points = hero.attrPoints;
+        int strength = hero.baseAttr.strength;
+        PointModifyInit panel = CommonTooltip.Instance.pointModify;
+        CommonTooltip.Instance.ShowPointModify(true);
+        ActorAttrManager row = GameObject.CreateSceneRoot<ActorAttrManager>();
+        row.attrType = AttrType.eStrength;
+        row.root = panel;
+        row.gameObject.SendMessage("OnClick");
+        PointModifyButtons add = GameObject.CreateSceneRoot<PointModifyButtons>();
+        add.pointPanel = panel;
+        add.OnAddClick();
+        Assert.Equal(strength + 1, hero.baseAttr.strength);
+        Assert.Equal(points - 1, hero.attrPoints);
+        Assert.Equal(strength + 1, DbObjectBase<UserHeroAttribute>.getClassWithId(hero.userHeroId).strength);
+
+        GameObject.CreateSceneRoot<BackpackButtons>().OnClearButtonClick();
+        Assert.Equal(strength, hero.baseAttr.strength);
+        Assert.Equal(points, hero.attrPoints);
+        Assert.Equal(strength, DbObjectBase<UserHeroAttribute>.getClassWithId(hero.userHeroId).strength);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    static UserStarsAttribute StarRow(SceneStarType type, SceneStarSubType subType)
+    {
+        return DbObjectBase<UserStarsAttribute>.get_ClassWithSelectCondition(new System.Collections.Generic.List<TripleItem>
+        {
+            new TripleItem("star_main_type", "=", type.ToString()), new TripleItem("star_sub_type", "=", subType.ToString())
+        })[0];
+    }
+
+    // A floor object (a temple, an altar, an npc) in the floor's first cell.
+    static T OnFloor<T>() where T : GridBase
+    {
+        T grid = GameObject.CreateSceneRoot<T>();
+        grid.transform.parent = GameObject.Find("battleLayer1").transform;
+        return grid;
+    }
+
+    [Theory]
+    [InlineData(AuxiliaryType.eLifeTemple)]
+    [InlineData(AuxiliaryType.eManaTemple)]
+    [InlineData(AuxiliaryType.eLukyTemple)]
+    [InlineData(AuxiliaryType.eWealthTemple)]
+    [InlineData(AuxiliaryType.eResistTemple)]
+    [InlineData(AuxiliaryType.eAltar)]
+    public void InstallRuneStoneInTemple(AuxiliaryType type)
+    {
+        Hero hero = StartRun();
+        TempleAuxiliaryBase temple;
+        switch (type)
+        {
+            case AuxiliaryType.eLifeTemple: temple = OnFloor<LifeTempleAuxiliary>(); break;
+            case AuxiliaryType.eManaTemple: temple = OnFloor<ManaTempleAuxiliary>(); break;
+            case AuxiliaryType.eLukyTemple: temple = OnFloor<LuckyTempleAuxiliary>(); break;
+            case AuxiliaryType.eWealthTemple: temple = OnFloor<WealthTempleAuxiliary>(); break;
+            case AuxiliaryType.eResistTemple: temple = OnFloor<ResistTempleAuxiliary>(); break;
+            default: temple = OnFloor<AltarAuxiliary>(); break;
+        }
+        temple.type = type;
+        // The install panel's stone button for gold stones of the first kind.
+        CommonTooltipInstalRuneStone panel = CommonTooltip.Instance.instalRuneStone;
+        CommonTooltipInstallRuneStoneButton stone = GameObject.CreateSceneRoot<CommonTooltipInstallRuneStoneButton>();
+        stone.type = SceneStarType.eGold;
+        stone.subType = SceneStarSubType.eTypeI;
+        panel.runeStones = new[] { stone };
+        Game.Wait(0.1f);
+        // The temple's first appearance opened its tip; the player closes it.
+        ClickButton<CommonTooltipButtons>("OnBattleItemCloseClick");
+        BaseAttribute before = (BaseAttribute)hero.ExtAttr.DeepClone();
+        float coinBonus = GameOverUI.coinBonus;
+
+        temple.OnLeftClick();
+        Click(stone, 1);
+        panel.OnConfirmClick();
+        Assert.Equal(1, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
+        switch (type)
+        {
+            case AuxiliaryType.eLifeTemple: Assert.Equal(before.hp + 30, hero.ExtAttr.hp); break;
+            case AuxiliaryType.eManaTemple: Assert.Equal(before.magic + 3, hero.ExtAttr.magic); break;
+            case AuxiliaryType.eLukyTemple: Assert.Equal(before.extAttr.mf + 60, hero.ExtAttr.extAttr.mf); break;
+            case AuxiliaryType.eWealthTemple: Assert.Equal(coinBonus + 0.15f, GameOverUI.coinBonus, 3); break;
+            case AuxiliaryType.eResistTemple: Assert.Equal(before.extAttr.resistRate + 0.15f, hero.ExtAttr.extAttr.resistRate, 3); break;
+            default:
+                // The altar brings a dead hero back to life on this floor.
+                hero.state = ActorState.eDied;
+                Game.Wait(0.1f);
+                Assert.Equal(ActorState.eAlive, hero.state);
+                Assert.Equal(hero.attrHpMax, hero.hp);
+                break;
+        }
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // The dungeon altar of a god: its stone on the floor, as the floor lays it.
+    static GodGrid GodStone(GodType type)
+    {
+        GodGrid grid = OnFloor<GodGrid>();
+        grid.god = GameData.godMap[type];
+        Game.Wait(0.1f);
+        return grid;
+    }
+
+    [Fact]
+    public void WorshipGodAtAltarAndLeaveHim()
+    {
+        Hero hero = StartRun();
+        GodStone(GodType.eGodOfRock).OnLeftClick();
+        CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
+        Assert.Same(GameData.godMap[GodType.eGodOfRock], GodAttribute.curGod);
+        Assert.IsType<RockBuffAffix>(Assert.Single(hero.godBuffSkillList));
+        Assert.Equal(GodType.eGodOfRock, GameData.GetOriginGodType());
+
+        // A second god: the first one betrays the hero, whose debuff then applies.
+        int takeDmg = hero.takeDmgAllDebuff;
+        GodStone(GodType.eGodOfContract).OnLeftClick();
+        CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
+        Assert.Same(GameData.godMap[GodType.eGodOfContract], GodAttribute.curGod);
+        Assert.True(GameData.godMap[GodType.eGodOfRock].isBetrayal);
+        Assert.IsType<RockDebuffAffix>(Assert.Single(hero.godDebuffSkillList));
+        Assert.Equal(takeDmg + 1, hero.takeDmgAllDebuff);
+
+        OnFloor<CleanerNpc>().OnLeftClick();
+        Assert.Null(GodAttribute.curGod);
+        Assert.Empty(hero.godBuffSkillList);
+        Assert.Equal(GodType.eUnkonw, GameData.GetOriginGodType());
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TattooLearnsGodSkillForRuneStones()
+    {
+        Hero hero = StartRun();
+        GodStone(GodType.eGodOfRock).OnLeftClick();
+        CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
+        OnFloor<Tattooist>().OnLeftClick();
+        Assert.True(BackpackInit.Instance.tatooPanel.gameObject.activeSelf);
+        int copper = StarRow(SceneStarType.eCopper, SceneStarSubType.eTypeI).starNums;
+
+        BackpackInit.Instance.tatooPanel.OnUpgradeBtnClick();
+        Assert.IsType<ResistAllAffix>(Assert.Single(hero.godLearnedSkillList));
+        Assert.Equal(copper - 1, StarRow(SceneStarType.eCopper, SceneStarSubType.eTypeI).starNums);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void ForgeRuneStones()
+    {
+        StartRun();
+        BackpackInit backpack = BackpackInit.Instance;
+        BackpackFuranceRuneStonePanel furnace = backpack.runeStonePanel;
+        // The furnace panel of the prefab, its three stone places and the backpack's copper
+        // stones of the first kind.
+        furnace.backpack = backpack;
+        RuneStoneInBackpack copper = GameObject.CreateSceneRoot<RuneStoneInBackpack>();
+        copper.type = SceneStarType.eCopper;
+        copper.subType = SceneStarSubType.eTypeI;
+        copper.backpack = backpack;
+        copper.backpackSlotType = BackpackSlotType.BackpackSlotRuneStone;
+        furnace.backpackStones = new[] { copper };
+        for (int i = 0; i < 3; i++)
+        {
+            BackpackFuranceRuneStoneSlot place = GameObject.CreateSceneRoot<BackpackFuranceRuneStoneSlot>();
+            place.backpack = backpack;
+            place.backpackSlotType = BackpackSlotType.BackpackSlotRuneStone;
+            furnace.runeStones.Add(place);
+        }
+        // The hero holds three copper stones of that kind.
+        GameData.userStarsList.Find(s => s.mainType == SceneStarType.eCopper && s.subType == SceneStarSubType.eTypeI).starNums = 3;
+        ShopGrid grid = OnFloor<ShopGrid>();
+        grid.type = ShopType.eRuneStoneFurnace;
+        grid.OnLeftClick();
+        foreach (BackpackFuranceRuneStoneSlot place in furnace.runeStones)
+        {
+            Drag(copper, place);
+        }
+        int gold = GameData.curUserProp.goldCoins;
+        int silver = GameData.userStarsList.Where(s => s.mainType == SceneStarType.eSilver).Sum(s => s.starNums);
+
+        furnace.OnFuranceNewRuneButtonClick();
+        Assert.Equal(0, StarRow(SceneStarType.eCopper, SceneStarSubType.eTypeI).starNums);
+        Assert.Equal(silver + 1, DbObjectBase<UserStarsAttribute>.getClassArray().Where(s => s.mainType == SceneStarType.eSilver).Sum(s => s.starNums));
+        Assert.Equal(gold - 100, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void MeltEquipmentInFurnace()
+    {
+        Hero hero = StartRun();
+        BackpackInit backpack = BackpackInit.Instance;
+        // The furnace's two equipment places.
+        for (int i = 0; i < 2; i++)
+        {
+            BackpackFuranceSlot place = GameObject.CreateSceneRoot<BackpackFuranceSlot>();
+            place.backpack = backpack;
+            backpack.furnaceEquipPanel.slotList.Add(place);
+        }
+        backpack.Show(BackpackType.eBackpack);
+        Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
+        Drag(backpack.equipSlotList[(int)EquipSlot.eChest], backpack.itemSlotList[1]);
+        EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
+        backpack.Close(true);
+        GameObject.CreateSceneRoot<BattleSceneCommonButtons>().OnFurnaceGateClick();
+        Click(backpack.itemSlotList[0], 1);
+        Click(backpack.itemSlotList[1], 1);
+        BackpackButtons buttons = GameObject.CreateSceneRoot<BackpackButtons>();
+        buttons.backpack = backpack;
+        buttons.OnAddTokenClick();
+        int tokens = GameData.curUserProp.tokenCoins;
+
+        buttons.OnFurnaceButtonClick();
+        Assert.Null(hero.itemList[0]);
+        Assert.Null(hero.itemList[1]);
+        Assert.Null(EquipRow(sword));
+        Assert.Null(EquipRow(coat));
+        Assert.NotNull(backpack.furnaceEquipPanel.furancedProp);
+        Assert.Equal(tokens - 1, GameData.curUserProp.tokenCoins);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // The program starts again on the same persistent data: a fresh engine and fresh game state,
+    // the start scene's objects, then the main scene.
+    static void Restart()
+    {
+        EngineLoop.Reset();
+        DbManagerEx.getInstance().close_connection();
+        PlatformWork.isChecked = false;
+        GameData.curUserProp = null;
+        GameData.SetCurrentTask(0);
+        GameData.curSceneType = SceneType.eMain;
+        GodAttribute.curGod = null;
+        GodAttribute.betrayalCounts = 0;
+        CommonTooltipPanelBase.Clear();
+        SkillUI.Reset();
+        PropUIManager.propPanelList = null;
+        Application.sceneLoader("start");
+        Application.LoadLevel("main");
+        EngineLoop.Step();
+    }
+
+    [Fact]
+    public void SaveRunAndLoadItBack()
+    {
+        Hero hero = StartRun();
+        DiabloScene.StartRandomDungeon(2);
+        Game.Wait(3);
+        hero = Hero.GetInstance();
+        hero.ChangeGoldCoins(40);
+        int gold = GameData.curUserProp.goldCoins;
+        BackpackInit backpack = BackpackInit.Instance;
+        backpack.Show(BackpackType.eBackpack);
+        Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
+        backpack.Close(true);
+        hero.AddExp(7);
+        int exp = hero.exp;
+        PropUIManager.SetPropPanel(GameData.propMap[PropType.eHammer], 2);
+        GodStone(GodType.eGodOfRock).OnLeftClick();
+        CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
+        OnFloor<Tattooist>().OnLeftClick();
+        BackpackInit.Instance.tatooPanel.OnUpgradeBtnClick();
+
+        // Quit from the pause menu, confirmed: the run is saved and the main scene loads.
+        GameObject.CreateSceneRoot<PauseMenuCommonButton>().OnHintButtonClick(0);
+        Game.Wait(3);
+        Assert.Equal("main", Application.loadedLevelName);
+        Assert.Equal(1, PlayerPrefs.GetInt("GamePause", 0));
+
+        // The next start: the dungeon scene, with no floor chosen yet, takes up the saved run.
+        Restart();
+        CommonTooltip.Instance.ShowLoading("diablo", true, true);
+        Game.Wait(3);
+        hero = Hero.GetInstance();
+        Assert.Equal(2, GameData.GetCurrentTask());
+        Assert.Equal(gold, GameData.curUserProp.goldCoins);
+        Assert.Null(hero.equipList[(int)EquipSlot.eMainHand]);
+        Assert.Equal("Short Sword", ((EquipAttribute)hero.itemList[0]).name);
+        Assert.Equal("Leather Coat", ((EquipAttribute)hero.equipList[(int)EquipSlot.eChest]).name);
+        Assert.Equal(exp, hero.exp);
+        Assert.Equal(PropType.eHammer, PropUIManager.propPanelList[0].GetComponent<PropUI>().propType);
+        Assert.Same(GameData.godMap[GodType.eGodOfRock], GodAttribute.curGod);
+        Assert.IsType<ResistAllAffix>(Assert.Single(hero.godLearnedSkillList));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void DeathSavesLastingDataAndEndsRun()
+    {
+        Hero hero = StartRun();
+        hero.ChangeGoldCoins(40);
+        int gold = GameData.curUserProp.goldCoins;
+        hero.ih();
+        hero.state = ActorState.eDied;
+        Game.Wait(0.5f);
+        Assert.True(CommonTooltip.Instance.gameOver.gameObject.activeInHierarchy);
+        Assert.Equal(0, PlayerPrefs.GetInt("GamePause", 1));
+        Assert.Equal("", PlayerPrefs.GetString("HeroStash"));
+        Assert.Equal(0, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
+        Assert.Equal(gold, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void LearnGeniusForStarsAndReset()
+    {
+        Hero hero = StartRun();
+        // The code holds no genius definitions (GeniusDatabase's loaders are empty and nothing fills
+        // GameData.geniusDictionary), so the test gives the first attack genius, as the genius
+        // panel's button names it, costing one gold stone.
+        UserStarsAttribute stars = GameData.userStarsList.Find(s => s.mainType == SceneStarType.eGold && s.subType == SceneStarSubType.eTypeI);
+        GeniusAttribute genius = new GeniusAttribute();
+        genius.type = GeniusType.eAttack;
+        genius.subType = GeniusSubType.eAtkLvl_1;
+        genius.level = 1;
+        genius.affixType = GeniusAffixType.eCriticalInc;
+        genius.affixVal = 0.05f;
+        genius.triggerRate = 1;
+        genius.requireStarList.Add(stars);
+        genius.requireStarNumList.Add(1);
+        GameData.geniusDictionary.Clear();
+        GameData.geniusDictionary[genius.subType] = genius;
+        // The genius panel: its tree button and its learn button.
+        GeniusPanelInit panel = GameObject.CreateSceneRoot<GeniusPanelInit>();
+        GeniusButton button = GameObject.CreateSceneRoot<GeniusButton>();
+        button.transform.parent = panel.buttonPanel;
+        button.geniusPanel = panel;
+        button.attr.subType = genius.subType;
+        GeniusPanelButtons learn = panel.currentLearnBtn.gameObject.AddComponent<GeniusPanelButtons>();
+        learn.geniusPanel = panel;
+        Game.Wait(0.1f);
+        float critical = hero.ExtAttr.extAttr.criticalAtkRate;
+
+        button.gameObject.SendMessage("OnClick");
+        learn.OnLearnedBtnClick();
+        Assert.True(genius.isLearned);
+        Assert.Equal(1, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
+        Assert.Single(hero.geniusList);
+        Assert.Equal(critical + 0.05f, hero.ExtAttr.extAttr.criticalAtkRate, 3);
+
+        learn.OnResetBtnClick();
+        Assert.False(genius.isLearned);
+        Assert.Equal(2, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
+        Assert.Empty(hero.geniusList);
+        Assert.Equal(critical, hero.ExtAttr.extAttr.criticalAtkRate, 3);
+        Assert.Empty(EngineLoop.exceptions);
+        GameData.geniusDictionary.Clear();
+    }
+
+    [Fact]
+    public void BuySkillInSkillShop()
+    {
+        Hero hero = StartRun();
+        // Level 3 opens the second slot of the skill bar.
+        hero.ChangeLevel();
+        hero.ChangeLevel();
+        BackpackSkillShopPanel shop = BackpackInit.Instance.skillShop;
+        // The shop's offer buttons.
+        shop.saleList = new BackpackSkillButton[2];
+        for (int i = 0; i < 2; i++)
+        {
+            shop.saleList[i] = GameObject.CreateSceneRoot<BackpackSkillButton>();
+        }
+        ShopGrid grid = OnFloor<ShopGrid>();
+        grid.type = ShopType.eSkillShop;
+        grid.OnLeftClick();
+        HeroSkillAttribute offer = shop.saleList[0].Attr;
+        shop.saleList[0].gameObject.SendMessage("OnClick");
+        GameData.curUserProp.goldCoins = offer.learnCost - 1;
+        shop.OnBuyPropClick();
+        Assert.False(SkillUI.IsMatchThisSkillUI(offer.skillType));
+
+        GameData.curUserProp.goldCoins = offer.learnCost;
+        shop.OnBuyPropClick();
+        Assert.True(SkillUI.IsMatchThisSkillUI(offer.skillType));
+        Assert.Equal(0, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.Null(shop.saleList[0].Attr);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
