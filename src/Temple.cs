@@ -52,6 +52,7 @@ public class Temple : GridBase
             TempleSkillBase templeSkill = TempleSkillBase.GenerateTempleSkillByAttrbute(templeAttr);
             if (templeSkill != null)
             {
+                templeSkill.SetCoder(hero);
                 templeSkill.SetTarget(hero);
                 GameData.usableGridList.Add(matrixPos);
             }

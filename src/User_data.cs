@@ -185,6 +185,7 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
         userHero.stamina = hero.baseAttr.stamina;
         userHero.mf = hero.baseAttr.extAttr.mf;
         userHero.storageSlotNums = hero.storageSlotNums;
+        userHero.isUsingBackupWeapon = hero.isUsingBackupEquip;
 
         return userHero.updateInstanceMy(null, null);
     }

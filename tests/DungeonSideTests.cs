@@ -285,6 +285,27 @@ public class DungeonSideTests
 
     // The floor's hint is read once: its tip shows and it is saved as shown.
     [Fact]
+    public void TempleHealsTheHeroOnce()
+    {
+        Hero hero = Dungeon();
+        // The scene's temple prayers: one of life.
+        GameData.templeAttributeContainer.Clear();
+        GameData.templeAttributeContainer[TempleType.eLife] = new TempleAttribute { id = 1, type = TempleType.eLife };
+        Temple temple = GameObject.CreateSceneRoot<Temple>();
+        temple.tempTypeId = (int)TempleType.eLife;
+        Game.Wait(0.1f);
+        hero.curState.hp = 1;
+        temple.OnLeftClick();
+        Game.Wait(0.1f);
+        Assert.Equal(hero.attrHpMax, hero.curState.hp);
+        hero.curState.hp = 1;
+        temple.OnLeftClick();
+        Game.Wait(0.1f);
+        Assert.Equal(1, hero.curState.hp);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
     public void HintIsReadOnce()
     {
         Dungeon();

@@ -139,6 +139,7 @@ public class EconomyTests
         Assert.Same(sword, hero.backupEquipList[(int)EquipSlot.eMainHand]);
         Assert.False(sword.isPutOn);
         Assert.True(hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true) < damage);
+        Assert.True(DbObjectBase<UserHeroAttribute>.getClassWithId(hero.userHeroId).isUsingBackupWeapon);
         Assert.Empty(EngineLoop.exceptions);
     }
 

@@ -25,7 +25,7 @@ namespace UnityEngine
                 foreach (string script in line.Substring(colon + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string[] words = script.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                    Type type = typeof(PrefabFile).Assembly.GetType(words[0]);
+                    Type type = typeof(PrefabFile).Assembly.GetType(words[0]) ?? typeof(PrefabFile).Assembly.GetType("UnityEngine." + words[0]);
                     if (type == null) throw new FileLoadException("No script " + words[0] + " for the prefab " + file);
                     Component c = part.GetComponent(type);
                     for (int i = 1; i < words.Length; i++)
