@@ -289,38 +289,29 @@ public class MonsterBase : Actor
     public List<CommonTooltipMonsterSkillAttribute> getSkillList()
     {
         List<CommonTooltipMonsterSkillAttribute> list = new List<CommonTooltipMonsterSkillAttribute>();
-        foreach (object item in skillList)
+        ArrayList all = new ArrayList(skillList);
+        all.AddRange(affixList);
+        all.AddRange(passiveSkillList);
+        foreach (object item in all)
         {
             SkillBaseAttribute skill = item as SkillBaseAttribute;
+            AffixBaseAttribute affix = item as AffixBaseAttribute;
+            CommonTooltipMonsterSkillAttribute entry = new CommonTooltipMonsterSkillAttribute();
             if (skill != null)
             {
-                CommonTooltipMonsterSkillAttribute entry = new CommonTooltipMonsterSkillAttribute();
                 entry.name = GameData.forceChinese ? skill.skillName : skill.skillNameEn;
                 entry.detail = GameData.forceChinese ? skill.skillDetail : skill.skillDetailEn;
-                list.Add(entry);
             }
-        }
-        foreach (object item in affixList)
-        {
-            AffixBaseAttribute affix = item as AffixBaseAttribute;
-            if (affix != null)
+            else if (affix != null)
             {
-                CommonTooltipMonsterSkillAttribute entry = new CommonTooltipMonsterSkillAttribute();
                 entry.name = GameData.forceChinese ? affix.affixName : affix.affixNameEn;
                 entry.detail = GameData.forceChinese ? affix.affixDetail : affix.affixDetailEn;
-                list.Add(entry);
             }
-        }
-        foreach (object item in passiveSkillList)
-        {
-            SkillBaseAttribute skill = item as SkillBaseAttribute;
-            if (skill != null)
+            else
             {
-                CommonTooltipMonsterSkillAttribute entry = new CommonTooltipMonsterSkillAttribute();
-                entry.name = GameData.forceChinese ? skill.skillName : skill.skillNameEn;
-                entry.detail = GameData.forceChinese ? skill.skillDetail : skill.skillDetailEn;
-                list.Add(entry);
+                continue;
             }
+            list.Add(entry);
         }
         return list;
     }
