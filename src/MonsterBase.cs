@@ -656,13 +656,20 @@ public class MonsterBase : Actor
     /// </summary>
     protected void DropKey()
     {
-        GameObject prefab = Resources.Load(GameData.GetBattlePath("key"), typeof(GameObject)) as GameObject;
+        GameObject obj = DropOnCell("key", Key.GetKeyObjName((int)MatrixPos.x, (int)MatrixPos.y));
+        obj.GetComponent<Key>().MatrixPos = MatrixPos;
+    }
+
+    // An object of the battle prefab prefabName, named objName, on this monster's cell.
+    GameObject DropOnCell(string prefabName, string objName)
+    {
+        GameObject prefab = Resources.Load(GameData.GetBattlePath(prefabName), typeof(GameObject)) as GameObject;
         GameObject obj = Object.Instantiate(prefab) as GameObject;
-        obj.name = Key.GetKeyObjName((int)MatrixPos.x, (int)MatrixPos.y);
+        obj.name = objName;
         obj.transform.parent = transform.parent;
         obj.transform.localPosition = transform.localPosition;
         obj.transform.localScale = Vector3.one;
-        obj.GetComponent<Key>().MatrixPos = MatrixPos;
+        return obj;
     }
 
     /// <summary>
@@ -671,12 +678,7 @@ public class MonsterBase : Actor
     /// </summary>
     protected void DropTreasure()
     {
-        GameObject prefab = Resources.Load(GameData.GetBattlePath("treasure_box_in_main_game"), typeof(GameObject)) as GameObject;
-        GameObject obj = Object.Instantiate(prefab) as GameObject;
-        obj.name = TreasureBoxMainGame.GetTreasureObjName((int)MatrixPos.x, (int)MatrixPos.y);
-        obj.transform.parent = transform.parent;
-        obj.transform.localPosition = transform.localPosition;
-        obj.transform.localScale = Vector3.one;
+        GameObject obj = DropOnCell("treasure_box_in_main_game", TreasureBoxMainGame.GetTreasureObjName((int)MatrixPos.x, (int)MatrixPos.y));
         TreasureBoxMainGame box = obj.GetComponent<TreasureBoxMainGame>();
         box.MatrixPos = MatrixPos;
         TreasureManager.GenerateTreasure(this, tcId, box.attr);
