@@ -1,6 +1,7 @@
 // The start: does the host's part of the Unity player and no more. It sets the data folders,
 // names the root scripts of each scene, loads scene 0 and runs frames, reading a player's actions
-// from standard input: `click NAME [HANDLER]`, `key KEYCODE`, `gui TEXT`, `frames N`, `quit`.
+// from standard input: `click NAME [HANDLER]`, `rclick NAME [HANDLER]`, `drag NAME TARGET`,
+// `key KEYCODE...`, `gui TEXT`, `show NAME`, `frames N`, `quit`.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,28 +71,65 @@ public static class Program
         Application.sceneLoader("start");
         EngineLoop.Step();
         string line;
-        while ((line = Console.ReadLine()) != null)
-        {
-            string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0) continue;
-            switch (words[0])
-            {
-                case "quit": return 0;
-                case "frames": EngineLoop.Run(int.Parse(words[1])); break;
-                case "key": Input.QueueKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); EngineLoop.Step(); break;
-                // Presses the OnGUI button of that text (the F1 tool panel's) in the next frame.
-                case "gui": GUI.QueueButton(line.Trim().Substring(3).Trim()); EngineLoop.Step(); break;
-                case "click":
-                    // NGUI sends OnClick to the clicked object; a button wired in the scene to a
-                    // handler is clicked by naming the handler too.
-                    GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
-                    if (target == null) Console.WriteLine("no object: " + (words.Length > 1 ? words[1] : ""));
-                    else target.SendMessage(words.Length > 2 ? words[2] : "OnClick");
-                    break;
-                default: Console.WriteLine("commands: click NAME [HANDLER], key KEYCODE, gui TEXT, frames N, quit"); break;
-            }
-        }
+        while ((line = Console.ReadLine()) != null && Act(line)) { }
+        // Quitting (or the end of input) quits the player, as Unity does.
+        EngineLoop.Quit();
         return 0;
+    }
+
+    // Does one action of the player in the next frame; false on quit.
+    static bool Act(string line)
+    {
+        string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return true;
+        GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+        switch (words[0])
+        {
+            case "quit": return false;
+            case "frames": EngineLoop.Run(int.Parse(words[1])); return true;
+            // The keys are held down together in the next frame (a chord: `key LeftControl F8`).
+            case "key":
+                for (int i = 1; i < words.Length; i++) Input.QueueKey((KeyCode)Enum.Parse(typeof(KeyCode), words[i]));
+                break;
+            // Presses the OnGUI button of that text (the F1 tool panel's) in the next frame.
+            case "gui": GUI.QueueButton(line.Trim().Substring(3).Trim()); break;
+            case "click":
+            case "rclick":
+            case "drag":
+            case "show":
+                if (target == null)
+                {
+                    Console.WriteLine(words[0] == "show" && words.Length > 1 ? words[1] + ": not shown" : "no object: " + (words.Length > 1 ? words[1] : ""));
+                    return true;
+                }
+                if (words[0] == "show")
+                {
+                    // What the screen shows of it: the texts of its labels that are shown.
+                    Console.WriteLine(words[1] + ": shown");
+                    foreach (UILabel label in target.GetComponentsInChildren<UILabel>()) Console.WriteLine("  " + label.name + ": " + label.text);
+                    return true;
+                }
+                if (words[0] == "drag")
+                {
+                    // NGUI sends OnDrag to the dragged object, then OnDrop with it to the object it is let go on.
+                    GameObject drop = words.Length > 2 ? GameObject.Find(words[2]) : null;
+                    if (drop == null) { Console.WriteLine("no object: " + (words.Length > 2 ? words[2] : "")); return true; }
+                    Input.QueueMessage(target, "OnDrag", Vector2.one);
+                    Input.QueueMessage(drop, "OnDrop", target);
+                    break;
+                }
+                // NGUI sends OnClick to the clicked object in the frame where the button goes up; a
+                // button wired in the scene to a handler is clicked by naming the handler too.
+                UICamera.hoveredObject = target;
+                Input.QueueMouseButtonUp(words[0] == "click" ? 0 : 1);
+                Input.QueueMessage(target, words.Length > 2 ? words[2] : "OnClick", null);
+                break;
+            default:
+                Console.WriteLine("commands: click NAME [HANDLER], rclick NAME [HANDLER], drag NAME TARGET, key KEYCODE..., gui TEXT, show NAME, frames N, quit");
+                return true;
+        }
+        EngineLoop.Step();
+        return true;
     }
 
     // The data folder of the checkout (data/, where the build makes ff.db), above the program.

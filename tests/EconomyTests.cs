@@ -39,31 +39,18 @@ public class EconomyTests
         return DbObjectBase<UserHeroEquipAttribute>.getClassWithId(equip.userEquipId);
     }
 
-    // The player's click as NGUI gives it: the button goes up in a frame, and the object under
-    // the pointer gets OnClick then.
-    class Pointer : MonoBehaviour
-    {
-        public GameObject target;
-        void Update()
-        {
-            if (target != null) target.SendMessage("OnClick");
-            target = null;
-        }
-    }
-
+    // The player's click and drag as NGUI gives them, in the frame where the button goes up.
     static void Click(Component c, int button = 0)
     {
-        Pointer pointer = new GameObject("pointer").AddComponent<Pointer>();
-        pointer.target = c.gameObject;
         Input.QueueMouseButtonUp(button);
+        Input.QueueMessage(c.gameObject, "OnClick", null);
         EngineLoop.Step();
-        UnityEngine.Object.Destroy(pointer.gameObject);
     }
 
-    static void Drag(BackpackSlot from, BackpackSlot to)
+    static void Drag(Component from, Component to)
     {
-        from.gameObject.SendMessage("OnDrag", Vector2.one, SendMessageOptions.RequireReceiver);
-        to.gameObject.SendMessage("OnDrop", from.gameObject, SendMessageOptions.RequireReceiver);
+        Input.QueueMessage(from.gameObject, "OnDrag", Vector2.one);
+        Input.QueueMessage(to.gameObject, "OnDrop", from.gameObject);
         EngineLoop.Step();
     }
 
@@ -188,9 +175,7 @@ public class EconomyTests
         int gold = GameData.curUserProp.goldCoins;
         BackpackAshBin bin = GameObject.CreateSceneRoot<BackpackAshBin>();
         bin.isSale = false;
-        slot.gameObject.SendMessage("OnDrag", Vector2.one, SendMessageOptions.RequireReceiver);
-        bin.gameObject.SendMessage("OnDrop", slot.gameObject, SendMessageOptions.RequireReceiver);
-        EngineLoop.Step();
+        Drag(slot, bin);
         Assert.Null(hero.itemList[0]);
         Assert.Null(slot.attr);
         Assert.Equal(gold, GameData.curUserProp.goldCoins);

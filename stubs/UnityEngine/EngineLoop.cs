@@ -55,6 +55,7 @@ namespace UnityEngine
                         Send(b, "Start");
                     }
                 }
+                Input.SendMessages();
                 foreach (MonoBehaviour b in list)
                 {
                     if (IsRunning(b) && b.started) Send(b, "Update");
@@ -377,6 +378,15 @@ namespace UnityEngine
                 behaviours.Remove(b);
             }
             c.MarkDestroyed();
+        }
+
+        // The player quits: the live scripts get OnApplicationQuit.
+        public static void Quit()
+        {
+            foreach (MonoBehaviour b in behaviours.ToArray())
+            {
+                if (IsRunning(b)) Send(b, "OnApplicationQuit");
+            }
         }
 
         // Unloads the scene (all but the DontDestroyOnLoad objects) and has the host build the

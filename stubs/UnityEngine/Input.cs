@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine: Input. The host queues keys and clicks; a queued key or button
-// is down (and released, for a click) during the next frame.
+// is down (and released, for a click) during the next frame, when the UI's event system sends the
+// queued messages (OnClick, OnDrag, OnDrop) to the objects under the pointer.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,6 +12,7 @@ namespace UnityEngine
         static readonly List<KeyCode> keysDown = new List<KeyCode>();
         static readonly List<int> queuedButtonsUp = new List<int>();
         static readonly List<int> buttonsUp = new List<int>();
+        static readonly List<KeyValuePair<GameObject, KeyValuePair<string, object>>> queuedMessages = new List<KeyValuePair<GameObject, KeyValuePair<string, object>>>();
 
         public static Vector3 mousePosition { get; set; }
 
@@ -22,6 +25,29 @@ namespace UnityEngine
         public static void QueueMouseButtonUp(int button)
         {
             queuedButtonsUp.Add(button);
+        }
+
+        // A message of the UI's event system to the object, sent in the next frame before Update.
+        public static void QueueMessage(GameObject target, string methodName, object value)
+        {
+            queuedMessages.Add(new KeyValuePair<GameObject, KeyValuePair<string, object>>(target, new KeyValuePair<string, object>(methodName, value)));
+        }
+
+        internal static void SendMessages()
+        {
+            var messages = queuedMessages.ToArray();
+            queuedMessages.Clear();
+            foreach (var m in messages)
+            {
+                try
+                {
+                    if (!m.Key.destroyed) m.Key.SendMessage(m.Value.Key, m.Value.Value, SendMessageOptions.RequireReceiver);
+                }
+                catch (Exception e)
+                {
+                    EngineLoop.Report(e);
+                }
+            }
         }
 
         public static bool GetKeyDown(KeyCode key)
@@ -57,6 +83,7 @@ namespace UnityEngine
         {
             queuedKeys.Clear();
             queuedButtonsUp.Clear();
+            queuedMessages.Clear();
             EndFrame();
             mousePosition = Vector3.zero;
         }
