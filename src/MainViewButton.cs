@@ -23,8 +23,8 @@ public class MainViewButton : CommonClickButton
     }
     public void OnShopButtonClick()
     {
-        // The shop cannot be opened while a tutorial is running.
-        if (GameData.NewbieGuideLv > 0)
+        // The shop cannot be opened while a tutorial is begun and not finished.
+        if (GameData.IsForceShwoedTutorialScene && !GameData.isGuideFinished)
         {
             return;
         }

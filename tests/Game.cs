@@ -47,6 +47,7 @@ public static class Game
         GameData.curUserProp = null;
         // Statics a run leaves behind, as a fresh program starts without them.
         GameData.curSceneType = SceneType.eMain;
+        GameData.isGuideFinished = false;
         GodAttribute.curGod = null;
         TeamSelectScene.selectedFriendsId = new[] { -1, -1 };
         CommonTooltipPanelBase.Clear();

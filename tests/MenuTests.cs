@@ -252,8 +252,15 @@ public class MenuTests
     public void ShopIsRefusedDuringTheTutorial()
     {
         Game.Start("main");
-        // As the tutorial scene sets it while it runs.
-        GameData.curSceneType = SceneType.eTutorial;
+        // The first start begins the tutorial (a step of the scene's, as it holds them); the
+        // settings' quit leaves it unfinished.
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
+        for (int i = 0; i < 100 && Application.loadedLevelName != "diablo_tutorial"; i++) EngineLoop.Step();
+        Part<TutorialStep>("step_0", Singleton2Mono<TutorialScene>.GetInstance().tips.stepObj.transform);
+        Game.Wait(1);
+        CommonTooltip.Instance.settingPanel.OnHintButtonClick(0);
+        Game.Wait(3);
+        Assert.Equal("main", Application.loadedLevelName);
         Game.Find<MainViewButton>("MainViewButton").OnShopButtonClick();
         Game.Wait(1.1f);
         Assert.Equal("main", Application.loadedLevelName);
