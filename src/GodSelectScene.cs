@@ -61,8 +61,8 @@ public class GodSelectScene : MonoBehaviour
 
     public void OnGodBoxSelect()
     {
-        // The fee is only compared with goldCoins here, not deducted.
-        if (GameData.curUserProp.goldCoins < curSelectAttr.outSatiCost)
+        // The box has already taken the fee, so the gold held before it is compared with the fee.
+        if (GameData.curUserProp.goldCoins + curSelectAttr.outSatiCost < curSelectAttr.outSatiCost)
         {
             CommonTooltip.Instance.ShowToast(String.Format(Localization.Get("at_can_not_believe_god"), curSelectAttr.outSatiCost, 3), 3f);
         }

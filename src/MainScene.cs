@@ -61,8 +61,8 @@ public class MainScene : MonoBehaviour
     }
 
     /// <summary>
-    /// The start button of the hero panel: the tutorial the first time; else a new run of the
-    /// chosen hero from floor 1, made as the end of the tutorial makes one.
+    /// The start button of the hero panel: the tutorial the first time; else the saved run on its
+    /// saved floor while one is saved, or a new run.
     /// </summary>
     public void OnStartBtnClick()
     {
@@ -72,10 +72,28 @@ public class MainScene : MonoBehaviour
             CommonTooltip.Instance.ShowLoading("diablo_tutorial", true, true);
             return;
         }
+        if (GameData.didRestore)
+        {
+            DiabloScene.isFirstEnterScene = true;
+            DiabloScene.StartRandomDungeon(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
+            return;
+        }
+        NewRun();
+        DiabloScene.StartRandomDungeon(1);
+    }
+
+    /// <summary>
+    /// A new run of the chosen hero, made as the end of the tutorial makes one: the hero's row
+    /// with its starting equipment, and no saved run to take up. The start button's run begins on
+    /// floor 1; the shop's begins in the shop, which loads the run's hero, and goes through the
+    /// holy land to floor 1.
+    /// </summary>
+    public static void NewRun()
+    {
         DiabloScene.isFirstEnterScene = true;
         HeroAttrClone attr = HeroDatabase.GetHeroWithHeroId(HeroDatabase.GetCurrentActiveHeroId(GameData.uuid));
         DataFactory.ResetProps();
         HeroDatabase.AddHero(attr);
-        DiabloScene.StartRandomDungeon(1);
+        PlayerPrefs.SetInt("GamePause", 0);
     }
 }

@@ -28,6 +28,7 @@ public class MainViewButton : CommonClickButton
         {
             return;
         }
+        MainScene.NewRun();
         CommonTooltip.Instance.ShowLoading("shop", true, true);
     }
     public void OnFeedbackButtonClick()

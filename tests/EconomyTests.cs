@@ -511,16 +511,15 @@ public class EconomyTests
         OnFloor<Tattooist>().OnLeftClick();
         BackpackInit.Instance.tatooPanel.OnUpgradeBtnClick();
 
-        // Quit from the pause menu, confirmed: the run is saved and the main scene loads.
-        GameObject.CreateSceneRoot<PauseMenuCommonButton>().OnHintButtonClick(0);
-        Game.Wait(3);
-        Assert.Equal("main", Application.loadedLevelName);
+        // The player quits the program on the floor: the run is saved.
+        EngineLoop.Quit();
         Assert.Equal(1, PlayerPrefs.GetInt("GamePause", 0));
 
-        // The next start: the dungeon scene, with no floor chosen yet, takes up the saved run.
+        // The next start: main's start takes up the saved run on its floor.
         Restart();
-        CommonTooltip.Instance.ShowLoading("diablo", true, true);
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
         Game.Wait(3);
+        Assert.Equal("diablo", Application.loadedLevelName);
         hero = Hero.GetInstance();
         Assert.Equal(2, GameData.GetCurrentTask());
         Assert.Equal(gold, GameData.curUserProp.goldCoins);

@@ -270,20 +270,27 @@ public class MenuTests
     [Fact]
     public void HolyLandChoosesAGodForGoldThenFloorOne()
     {
-        Game.Start("shop");
+        Game.Start("main");
+        // A hero chosen on the hero panel that has no row of its own yet (the Barbarian).
+        ShowHeroPanel(5).heroBase[1].gameObject.SendMessage("OnClick");
+        Game.Find<MainViewButton>("MainViewButton").OnShopButtonClick();
+        Game.Wait(1.1f);
         Game.Find<ShopScene>("ShopScene").OnExitClick();
         Game.Wait(1.1f);
         Assert.Equal("diablo_god", Application.loadedLevelName);
         GodSelectScene holyLand = Game.Find<GodSelectScene>("GodSelectScene");
+        GameData.curUserProp.goldCoins = 15;
         holyLand.OnRockGodClick();
         CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
-        Assert.Equal(90, GameData.curUserProp.goldCoins);
+        Assert.Equal(5, GameData.curUserProp.goldCoins);
         Assert.Equal(GodType.eGodOfRock, GodAttribute.curGod.type);
-        Assert.Empty(EngineLoop.exceptions);
         holyLand.OnExitClick();
         Game.Wait(1.1f);
         Assert.Equal("diablo", Application.loadedLevelName);
         Assert.Equal(1, GameData.GetCurrentTask());
+        Assert.Equal(2, Hero.GetInstance().id);
+        Assert.Equal("Hand Axe", ((EquipAttribute)Hero.GetInstance().equipList[(int)EquipSlot.eMainHand]).name);
+        Assert.Empty(EngineLoop.exceptions);
     }
 
     [Fact]
