@@ -315,12 +315,10 @@ public class SceneBase<T> : Singleton2Mono<T>
     {
         Hero hero = Hero.GetInstance();
 
-        // Player builds skip the cheat keys below; the gameplay hotkeys work in every build.
+        // Player builds ignore every key here, including the gameplay hotkeys in
+        // ShortcutsTriggers.
         if (DevelopmentInfo.buildType == BuildType.ePlayer)
-        {
-            ShortcutsTriggers();
             return;
-        }
 
         if (Input.GetKeyDown(KeyCode.F3))
         {

@@ -417,6 +417,7 @@ public class DungeonSideTests
     public void EscapeOpensTheSettings()
     {
         Dungeon();
+        DevelopmentInfo.buildType = BuildType.eTesting;
         Input.QueueKey(KeyCode.Escape);
         EngineLoop.Step();
         Assert.True(CommonTooltip.Instance.settingPanel.gameObject.activeSelf);

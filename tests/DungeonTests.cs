@@ -202,7 +202,9 @@ public class DungeonTests
         SkillBase stun = Game.Find<SkillUI>("skill_1").skill;
         int mp = hero.mp;
 
-        // Key 1 picks the skill's target; a click beside the monsters gives it up.
+        // In a build that reads keys (a player's build ignores them), key 1 picks the skill's
+        // target; a click beside the monsters gives it up.
+        DevelopmentInfo.buildType = BuildType.eTesting;
         Input.QueueKey(KeyCode.Alpha1);
         EngineLoop.Step();
         Assert.NotNull(SkillUI.GetSelectedSkill());
@@ -327,6 +329,8 @@ public class DungeonTests
         Assert.True(PropUIManager.SetPropPanel(PropItem.GetPropAttrByType(PropType.eHammer), 0));
 
         hero.curState.hp = 100;
+        // Key Q, in a build that reads keys, uses the first prop.
+        DevelopmentInfo.buildType = BuildType.eTesting;
         Input.QueueKey(KeyCode.Q);
         EngineLoop.Step();
         Assert.Equal(110, hero.hp);

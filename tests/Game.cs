@@ -48,6 +48,7 @@ public static class Game
         // Statics a run leaves behind, as a fresh program starts without them.
         GameData.curSceneType = SceneType.eMain;
         GameData.isGuideFinished = false;
+        DevelopmentInfo.buildType = BuildType.ePlayer;
         GodAttribute.curGod = null;
         TeamSelectScene.selectedFriendsId = new[] { -1, -1 };
         CommonTooltipPanelBase.Clear();

@@ -200,14 +200,16 @@ public class ToolTests : IDisposable
     }
 
     [Fact]
-    public void PlayerBuildIgnoresCheatKeys()
+    public void PlayerBuildIgnoresKeys()
     {
         Game.Start("diablo");
         int gold = GameData.curUserProp.goldCoins;
         Key(KeyCode.F3);
         Key(KeyCode.F2);
+        Key(KeyCode.B);
         Assert.Equal(gold, GameData.curUserProp.goldCoins);
         Assert.DoesNotContain(DMSystem.log, GUI.labels);
+        Assert.False(BackpackInit.Instance.isOpen);
     }
 
     [Fact]
