@@ -32,6 +32,8 @@ public static class Program
         Application.persistentDataPath = persistent;
         Directory.CreateDirectory(persistent);
         Resources.folder = Path.Combine(data, "Resources");
+        // A run's statistics go to this machine, not to the game's address.
+        DataStatistics.uploadHost = "127.0.0.1:8008";
         Application.sceneLoader = name =>
         {
             Console.WriteLine("scene: " + name);

@@ -180,8 +180,9 @@ public class DataStatistics
     public static DataInfo data = new DataInfo();
     public static DataInfo total = new DataInfo();
     protected static string xmlDirPath = Application.persistentDataPath + "/Xml_work";
-    // Where a run's statistics are uploaded (Hero.hj): this machine unless set otherwise.
-    public static string uploadHost = "127.0.0.1:8008";
+    // Where a run's statistics are uploaded (Hero.hj): the game's address unless the host sets
+    // another.
+    public static string uploadHost = "203.0.113.10:8008";
 
     //outer ip,maybe a delay process
     public static string GetOuterIp()

@@ -700,7 +700,7 @@ public class Hero : Actor
         jsonsend.Add(new System.Net.Json.JsonStringValue("file_name", "DataStatistics_" + DataStatistics.total.outerIp + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml"));
         jsonsend.Add(new System.Net.Json.JsonStringValue("file_data", System.Text.Encoding.Default.GetString(fileData)));
         byte[] send = System.Text.Encoding.UTF8.GetBytes(jsonsend.ToString());
-        WWW w = new WWW(DataStatistics.uploadHost + "/file/file_add/2/runekeeper", send);
+        WWW w = new WWW("203.0.113.10:8008/file/file_add/2/runekeeper".Replace("203.0.113.10:8008", DataStatistics.uploadHost), send);
         yield return w;
         if (w.error == null)
         {
