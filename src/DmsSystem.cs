@@ -630,6 +630,15 @@ public class DMSystem
 	
 	#region Public Functions
 	
+	/// <summary>
+	/// Writes the log as a CSV file, a row a line, beside the statistics' files (DataStatistics).
+	/// </summary>
+	public static void WriteCsv()
+	{
+		string dirPath = Application.persistentDataPath + "/Xml_work";
+		System.IO.Directory.CreateDirectory(dirPath);
+		System.IO.File.WriteAllText(dirPath + "/DMSystem_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv", log);
+	}
 
 	/// <summary>
 	/// This returns before touching log when the setting, stage or weight map is missing, so the

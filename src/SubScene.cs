@@ -136,7 +136,7 @@ public class SubScene : SceneBase<SubScene> {
         ElementsFactory.GenerateGod( GameData.dmsAttribute.godProb, true );
         ElementsFactory.GenerateEventNpc( true );
 
-        Debug.Log( DMSystem.log );
+        DMSystem.WriteCsv();
 
         // Runs after all entities are spawned, starting from the entry tile that was unmasked in
         // InitGrids.

@@ -537,8 +537,8 @@ public class DungeonSideTests
         Game.Wait(1);
     }
 
-    // The side area's entry takes a key and opens the side area in place of the floor; its gate
-    // leads back once its monsters are beaten.
+    // The side area's entry takes a key and opens the side area in place of the floor, writing the
+    // DMS log's file; its gate leads back once its monsters are beaten.
     [Fact]
     public void SubSceneEntryCostsAKeyAndItsGateLeadsBack()
     {
@@ -550,6 +550,7 @@ public class DungeonSideTests
         Assert.Equal(0, GameData.KeyCount);
         Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
         Assert.False(floor.activeSelf);
+        Assert.Equal(DMSystem.log, System.IO.File.ReadAllText(Assert.Single(System.IO.Directory.GetFiles(Application.persistentDataPath + "/Xml_work", "DMSystem_*.csv"))));
         SubSceneGate gate = GameObject.Find("sub_scene_gate(Clone)").GetComponent<SubSceneGate>();
         gate.OnMainSceneGateClick();
         Assert.Equal(SceneType.eSubCommon, GameData.curSceneType);
