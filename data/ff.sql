@@ -32,6 +32,9 @@ CREATE TABLE monster_elite_affix_templete (id INTEGER PRIMARY KEY, level INTEGER
 CREATE TABLE monster_elite_templete (id INTEGER PRIMARY KEY, name TEXT, name_en TEXT, appear_nums INTEGER, base_id INTEGER, min_floor INTEGER, max_floor INTEGER, tc_id INTEGER);
 -- EquipBaseAttribute
 CREATE TABLE equip_templete (id INTEGER PRIMARY KEY, name TEXT, name_en TEXT, detail TEXT, detail_en TEXT, ui_sprite_name TEXT, prefab_name TEXT, quality_level INTEGER, quality TEXT, type TEXT, slot TEXT, weapon_by_hand TEXT, weapon_atk_range TEXT, weapon_atk_mode TEXT, magic_type TEXT, class_type TEXT, sub_type TEXT, req_level INTEGER, req_strength INTEGER, req_dex INTEGER, req_intelligence INTEGER, hp INTEGER, dex INTEGER, intelligence INTEGER, strength INTEGER, magic INTEGER, stamina INTEGER, min_atk INTEGER, max_atk INTEGER, min_def INTEGER, max_def INTEGER, mf INTEGER, hp_rate REAL, dex_rate REAL, int_rate REAL, str_rate REAL, mp_rate REAL, sta_rate REAL, hit_rate REAL, dodge_rate REAL, blk_rate REAL, critical_rate REAL, armor_rate REAL, atk_rate REAL, mf_rate REAL, resist_rate REAL, stun_rate REAL, price INTEGER, base_price INTEGER);
+-- EquipDatabase: the weapon name random table, adjectives and names by equipment sub type
+CREATE TABLE equip_short_name_templete (id INTEGER PRIMARY KEY, name TEXT, name_en TEXT);
+CREATE TABLE equip_name_templete (id INTEGER PRIMARY KEY, sub_type TEXT, name TEXT, name_en TEXT);
 -- EquipBindPrefixAttribute
 CREATE TABLE equip_prefix (id INTEGER PRIMARY KEY, user_equip_id INTEGER, prefix_id INTEGER, effect_val REAL);
 -- EquipBindSuffixAttribute
@@ -188,6 +191,31 @@ INSERT INTO equip_templete (id, name, name_en, detail, detail_en, ui_sprite_name
   (10, 'Belt', 'Belt', 'Belt', 'Belt', 'equip_10', 'equip_10', 1, 'eNormal', 'eDefensive', 'eWaist', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eDressedClass', 'eWaistBand', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, 0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 10, 10),
   (11, 'Copper Ring', 'Copper Ring', 'Copper Ring', 'Copper Ring', 'equip_11', 'equip_11', 1, 'eNormal', 'eDecorative', 'eRing', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eDecorateClass', 'eRing', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 25, 25),
   (12, 'Bone Necklace', 'Bone Necklace', 'Bone Necklace', 'Bone Necklace', 'equip_12', 'equip_12', 1, 'eNormal', 'eDecorative', 'eNecklace', 'eUnknow', 'eUnknow', 'eUnknow', 'eUnknow', 'eDecorateClass', 'eNecklace', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 25, 25);
+INSERT INTO equip_short_name_templete (id, name, name_en) VALUES
+  (1, '锋利的', 'Keen'),
+  (2, '古老的', 'Ancient'),
+  (3, '诅咒的', 'Cursed'),
+  (4, '闪耀的', 'Shining');
+INSERT INTO equip_name_templete (id, sub_type, name, name_en) VALUES
+  (1, 'eSword', '剑', 'Sword'),
+  (2, 'eBow', '弓', 'Bow'),
+  (3, 'eCbow', '弩', 'Crossbow'),
+  (4, 'eAxe', '斧', 'Axe'),
+  (5, 'eMace', '锤', 'Mace'),
+  (6, 'eClaw', '爪', 'Claw'),
+  (7, 'eDag', '匕首', 'Dagger'),
+  (8, 'eRod', '法杖', 'Staff'),
+  (9, 'eWand', '魔杖', 'Wand'),
+  (10, 'eImplement', '神器', 'Relic'),
+  (11, 'eHelmet', '头盔', 'Helm'),
+  (12, 'eCoat', '战衣', 'Armor'),
+  (13, 'eGlove', '手套', 'Gloves'),
+  (14, 'eShoe', '靴子', 'Boots'),
+  (15, 'eWaistBand', '腰带', 'Belt'),
+  (16, 'eShield', '盾', 'Shield'),
+  (17, 'eRing', '戒指', 'Ring'),
+  (18, 'eNecklace', '项链', 'Necklace'),
+  (19, 'eAmulet', '护身符', 'Amulet');
 INSERT INTO prefix_templete (id, level, name, name_en, detail, detail_en, min_val, max_val, trigger_rate, round, target_num, price, type, trigger_state) VALUES
   (1, 1, 'Sharp', 'Sharp', 'Hit rate +{0}', 'Hit rate +{0}', 1.0, 5.0, 0.0, 0, 0, 10, 'eHitRate', 'none'),
   (2, 1, 'Thorny', 'Thorny', 'Brambles {0}', 'Brambles {0}', 1.0, 3.0, 0.0, 0, 0, 10, 'eBrambles', 'none');
@@ -688,6 +716,7 @@ INSERT INTO tc_templete (id, type, picks, unique_base, rare_base, magic_base, no
   (2, 'eTc2', 2, 1, 10, 30, 20, 'tc2', 'tc2', 'tc2', 'tc2'),
   (3, 'eTc4', 1, 0, 0, 0, 0, 'tc3', 'tc3', 'tc3', 'tc3'),
   (4, 'eTc5', 1, 0, 0, 1024, 0, 'tc4', 'tc4', 'tc4', 'tc4'),
+  (5, 'eTc5', 1, 0, 1024, 0, 0, 'tc5', 'tc5', 'tc5', 'tc5'),
   (15, 'eTc3', 1, 0, 0, 0, 0, 'tc15', 'tc15', 'tc15', 'tc15');
 INSERT INTO tc_items (id, type, item_prob, tc_id, sub_tc_id, equip_id, gold_id) VALUES
   (1, 'eEquip', 10, 1, 0, 1, 0),
@@ -698,7 +727,8 @@ INSERT INTO tc_items (id, type, item_prob, tc_id, sub_tc_id, equip_id, gold_id) 
   (6, 'eGold', 50, 2, 0, 0, 2),
   (7, 'eEquip', 10, 15, 0, 4, 0),
   (8, 'eGold', 10, 3, 0, 0, 2),
-  (9, 'eEquip', 10, 4, 0, 1, 0);
+  (9, 'eEquip', 10, 4, 0, 1, 0),
+  (10, 'eEquip', 10, 5, 0, 1, 0);
 INSERT INTO gold_bag_templete (id, price) VALUES
   (1, 10),
   (2, 50);

@@ -43,16 +43,30 @@ public class EquipDatabase
 		DbObjectBase<UserHeroEquipAttribute>.updateInstance(null,new List<CoupleItem>() { new CoupleItem("is_equiped", System.Convert.ToInt32(isEquiped).ToString()), new CoupleItem("is_backup", System.Convert.ToInt32(isBackup).ToString()), new CoupleItem("equip_slot", equipSlot.ToString())},new List<CoupleItem>(){new CoupleItem("id", equipId.ToString())});
 	}
 
-	// The random name tables (adjectives, names by sub type) are not in the database; null leaves
-	// the template's name.
+	// The weapon name random table: count random adjectives, each as its Chinese and its English
+	// word, one after the other.
 	public static ArrayList GetRandomEquipShortName( int count )
 	{
-		return null;
+		return GetNamePairs("SELECT name, name_en FROM equip_short_name_templete ORDER BY RANDOM() LIMIT @p0", count.ToString());
 	}
 
+	// count random names of the sub type from the same table, as the adjectives are given.
 	public static ArrayList GetEquipData( EquipSubType subType, int count )
 	{
-		return null;
+		return GetNamePairs("SELECT name, name_en FROM equip_name_templete WHERE sub_type = @p0 ORDER BY RANDOM() LIMIT @p1", subType.ToString(), count.ToString());
+	}
+
+	static ArrayList GetNamePairs( string sql, params string[] values )
+	{
+		ArrayList names = new ArrayList();
+		SqliteDataReader reader = DbManager.GetInstance().ExecuteQuery(sql, values);
+		while (reader.Read())
+		{
+			names.Add(reader["name"].ToString());
+			names.Add(reader["name_en"].ToString());
+		}
+		reader.Close();
+		return names;
 	}
 
 	public static EquipAttribute ParserEquipFromReader( SqliteDataReader reader )

@@ -445,11 +445,15 @@ public class DungeonTests
         Assert.True(hero.equipList.Contains(sword) || hero.itemList.Contains(sword));
         Assert.False(box);
 
-        // The floor's own box (ElementsFactory.GenerateTreasureBox), emptied with "take all".
+        // The floor's own box (ElementsFactory.GenerateTreasureBox), emptied with "take all"; from
+        // treasure class 5 it holds a rare Short Sword, named from the weapon name random table:
+        // an adjective and the name of its sub type.
         TreasureBoxMainGame floorBox = GameObject.CreateSceneRoot<TreasureBoxMainGame>();
         TreasureManager.ClearCache();
-        TreasureManager.GenerateTreasure(1, 4, floorBox.attr);
+        TreasureManager.GenerateTreasure(1, 5, floorBox.attr);
         EquipAttribute second = floorBox.attr.equipList.Single();
+        Assert.Matches("^(锋利的|古老的|诅咒的|闪耀的)剑$", second.name);
+        Assert.Matches("^(Keen|Ancient|Cursed|Shining) Sword$", second.nameEn);
         floorBox.OnLeftClick();
         Game.Wait(1);
         GameObject.CreateSceneRoot<CommonTooltipButtons>().OnTreasureBoxTakeAllClick();
