@@ -158,6 +158,8 @@ public class GameData
     public static UserPropertyAttribute curUserProp = null;
     public static int slotCount = 0;
     public static bool isGuideFinished = false;
+    // A tutorial is begun (its scene was shown) and not finished.
+    public static bool HAS_TUTORIAL_IN_PROCESS { get { return IsForceShwoedTutorialScene && !isGuideFinished; } }
 
     //自动检测list
     public static List<Actor> autoList = new List<Actor>();

@@ -23,8 +23,8 @@ public class MainViewButton : CommonClickButton
     }
     public void OnShopButtonClick()
     {
-        // The shop cannot be opened while a tutorial is begun and not finished.
-        if (GameData.IsForceShwoedTutorialScene && !GameData.isGuideFinished)
+        // The shop cannot be opened while a tutorial is running.
+        if (GameData.HAS_TUTORIAL_IN_PROCESS)
         {
             return;
         }
