@@ -58,6 +58,12 @@ CREATE TABLE god_buff_rs_templete (id INTEGER PRIMARY KEY, god_id INTEGER, main_
 CREATE TABLE god_debuff_templete (id INTEGER PRIMARY KEY, god_id INTEGER, type TEXT, detail TEXT, detail_en TEXT, effect_val REAL);
 -- GodDebuffOutAttribute
 CREATE TABLE god_debuff_out_templete (id INTEGER PRIMARY KEY, god_id INTEGER, type TEXT, detail TEXT, detail_en TEXT, effect_val REAL);
+-- GeniusAttribute
+CREATE TABLE genius_templete (id INTEGER PRIMARY KEY, type TEXT, sub_type TEXT, level INTEGER, pre_sub_type TEXT, affix_type TEXT, affix_val REAL, trigger_rate REAL, name TEXT, name_en TEXT, detail TEXT, detail_en TEXT);
+-- GeniusRequireAttribute
+CREATE TABLE genius_rs_templete (id INTEGER PRIMARY KEY, type TEXT, level INTEGER, main_type TEXT, sub_type TEXT, require_num INTEGER);
+-- TempleAttribute
+CREATE TABLE temple_templete (id INTEGER PRIMARY KEY, type TEXT, round INTEGER, name TEXT, name_en TEXT, detail TEXT, detail_en TEXT, sprite_name TEXT);
 -- HeroAttrClone
 CREATE TABLE hero_templete (id INTEGER PRIMARY KEY, name TEXT, name_en TEXT, detail TEXT, detail_en TEXT, hit_rate REAL, dodge_rate REAL, blk_rate REAL, critical_rate REAL, mg_rate REAL, avatar TEXT, hp INTEGER, damage INTEGER, magic INTEGER, dex INTEGER, strength INTEGER, stamina INTEGER, intelligence INTEGER, mf INTEGER, atk_rate REAL, type TEXT, package_slot_nums INTEGER, storage_slot_nums INTEGER, unlock_level INTEGER, is_unlock INTEGER, stamina_2_hp INTEGER, class TEXT, class_en TEXT, select_avatar TEXT, display_order INTEGER, base_equip_1 INTEGER, base_equip_2 INTEGER, base_equip_3 INTEGER, helphand_hit_rate REAL);
 -- HeroAttrClonePlus
@@ -159,7 +165,7 @@ CREATE TABLE monster_book (id INTEGER PRIMARY KEY, monster_id INTEGER);
 -- TaskDatabase
 CREATE TABLE user_hero_secret (id INTEGER PRIMARY KEY, user_hero_id INTEGER, secret_id INTEGER, complete_rate REAL);
 -- GeniusDatabase
-CREATE TABLE user_genius (id INTEGER PRIMARY KEY, user_id TEXT);
+CREATE TABLE user_genius (id INTEGER PRIMARY KEY, user_id TEXT, genius_id INTEGER);
 -- EquipDatabase
 CREATE TABLE unique_equip_templete (id INTEGER PRIMARY KEY, base_equip_id INTEGER);
 -- EquipDatabase
@@ -503,6 +509,68 @@ INSERT INTO debuff_templete (id, type, name, name_en, detail, detail_en, sprite_
   (18, 'eEtch', 'Etch', 'Etch', 'Etch', 'Etch', 'debuff_18'),
   (19, 'eCurse', 'Curse', 'Curse', 'Curse', 'Curse', 'debuff_19'),
   (20, 'eWeaken', 'Weaken', 'Weaken', 'Weaken', 'Weaken', 'debuff_20');
+
+-- geniuses: one of each kind (4 types x 6 levels, id = the sub type's number), each unlocked by the
+-- level before it, with the values the affix types' comments give; their star costs (by type and
+-- level): levels 1-2 copper, 3-4 silver, 5-6 gold, of sub type I (attack) to IV (adventure)
+INSERT INTO genius_templete (id, type, sub_type, level, pre_sub_type, affix_type, affix_val, trigger_rate, name, name_en, detail, detail_en) VALUES
+  (1, 'eAttack', 'eAtkLvl_1', 1, 'eUnknow', 'eCriticalInc', 0.01, 1.0, '致命', 'Lethality', '增加致命率{0}', 'Critical rate +{0}'),
+  (2, 'eAttack', 'eAtkLvl_2', 2, 'eAtkLvl_1', 'eAtkInc', 0.01, 1.0, '强攻', 'Assault', '增加攻击力{0}', 'Attack +{0}'),
+  (3, 'eAttack', 'eAtkLvl_3', 3, 'eAtkLvl_2', 'eCriticalCall', 1.0, 0.01, '致命一击', 'Deadly Blow', '攻击前{0}几率使本次攻击致命', '{0} chance to make an attack critical'),
+  (4, 'eAttack', 'eAtkLvl_4', 4, 'eAtkLvl_3', 'eSecondAtk', 1.0, 0.01, '追击', 'Pursuit', '{0}几率再进攻一次', '{0} chance to attack once more'),
+  (5, 'eAttack', 'eAtkLvl_5', 5, 'eAtkLvl_4', 'eArmorSunder', 0.01, 1.0, '破甲', 'Sunder', '被攻击时{0}几率降低攻击者的护甲一级', 'When attacked, {0} chance to lower the attacker''s armor one level'),
+  (6, 'eAttack', 'eAtkLvl_6', 6, 'eAtkLvl_5', 'eCriticalInc', 0.01, 1.0, '致命精通', 'Mastery of Lethality', '增加致命率{0}', 'Critical rate +{0}'),
+  (7, 'eSurvival', 'eSurLvl_1', 1, 'eUnknow', 'eHpMaxInc', 0.01, 1.0, '强壮', 'Vigor', '增加生命上限{0}', 'Max life +{0}'),
+  (8, 'eSurvival', 'eSurLvl_2', 2, 'eSurLvl_1', 'eDodgeInc', 0.01, 1.0, '闪避', 'Evasion', '增加闪避率{0}', 'Dodge rate +{0}'),
+  (9, 'eSurvival', 'eSurLvl_3', 3, 'eSurLvl_2', 'eResistInc', 0.01, 1.0, '抵抗', 'Resistance', '增加所有抗性{0}', 'All resistances +{0}'),
+  (10, 'eSurvival', 'eSurLvl_4', 4, 'eSurLvl_3', 'eHpRestoreByKill', 0.01, 1.0, '嗜血', 'Bloodthirst', '终结一个怪物后恢复{0}的生命', 'Restores {0} life after a kill'),
+  (11, 'eSurvival', 'eSurLvl_5', 5, 'eSurLvl_4', 'eHpRestoreBySkillUsed', 0.05, 1.0, '治愈', 'Healing', '使用一个药物技能后恢复{0}的生命', 'Restores {0} life after a potion skill'),
+  (12, 'eSurvival', 'eSurLvl_6', 6, 'eSurLvl_5', 'eHpRestoreEx', 0.01, 1.0, '不屈', 'Undying', '恢复自身{0}额外的生命', 'Restores {0} extra life'),
+  (13, 'eMagic', 'eMagLvl_1', 1, 'eUnknow', 'eMpMaxInc', 0.01, 1.0, '魔力', 'Mana', '增加魔力上限{0}', 'Max mana +{0}'),
+  (14, 'eMagic', 'eMagLvl_2', 2, 'eMagLvl_1', 'eMagicBottleInc', 0.2, 1.0, '魔力瓶', 'Mana Bottle', '魔力瓶使用量增加{0}', 'Mana bottle use +{0}'),
+  (15, 'eMagic', 'eMagLvl_3', 3, 'eMagLvl_2', 'eMpRestoreByMb', 0.01, 1.0, '回魔', 'Recharge', '使用魔力瓶后恢复{0}的魔力', 'Restores {0} mana after the mana bottle'),
+  (16, 'eMagic', 'eMagLvl_4', 4, 'eMagLvl_3', 'eMpRestoreBySkillUsed', 0.01, 1.0, '冥想', 'Meditation', '使用一次药物技能后恢复{0}的魔法', 'Restores {0} mana after a potion skill'),
+  (17, 'eMagic', 'eMagLvl_5', 5, 'eMagLvl_4', 'eMpRestoreByBeAtk', 0.01, 1.0, '反噬', 'Backlash', '被攻击时恢复{0}的魔力', 'Restores {0} mana when attacked'),
+  (18, 'eMagic', 'eMagLvl_6', 6, 'eMagLvl_5', 'eResistDecM', 0.01, 1.0, '破魔', 'Spellbreak', '降低敌人所有抗性{0}', 'Enemies'' resistances -{0}'),
+  (19, 'eAdventure', 'eAdvLvl_1', 1, 'eUnknow', 'eGoldInc', 0.05, 1.0, '财富', 'Wealth', '增加获得金币的数量{0}', 'Gold found +{0}'),
+  (20, 'eAdventure', 'eAdvLvl_2', 2, 'eAdvLvl_1', 'eMFInc', 0.01, 1.0, '寻宝', 'Treasure Hunter', '增加魔法发现{0}', 'Magic find +{0}'),
+  (21, 'eAdventure', 'eAdvLvl_3', 3, 'eAdvLvl_2', 'eHpRestoreByGridTurnOver', 0.01, 1.0, '探索', 'Explorer', '每翻开一个格子时恢复{0}的生命', 'Restores {0} life for each cell opened'),
+  (22, 'eAdventure', 'eAdvLvl_4', 4, 'eAdvLvl_3', 'eBloodVialRateInc', 0.01, 1.0, '药剂', 'Potions', '增加生命药水的恢复比率{0}', 'Life potion recovery +{0}'),
+  (23, 'eAdventure', 'eAdvLvl_5', 5, 'eAdvLvl_4', 'eMFInc', 0.01, 1.0, '寻宝精通', 'Master Treasure Hunter', '增加魔法发现{0}', 'Magic find +{0}'),
+  (24, 'eAdventure', 'eAdvLvl_6', 6, 'eAdvLvl_5', 'eGoldInc', 0.05, 1.0, '财富精通', 'Master of Wealth', '增加获得金币的数量{0}', 'Gold found +{0}');
+INSERT INTO genius_rs_templete (id, type, level, main_type, sub_type, require_num) VALUES
+  (1, 'eAttack', 1, 'eCopper', 'eTypeI', 1),
+  (2, 'eAttack', 2, 'eCopper', 'eTypeI', 2),
+  (3, 'eAttack', 3, 'eSilver', 'eTypeI', 1),
+  (4, 'eAttack', 4, 'eSilver', 'eTypeI', 2),
+  (5, 'eAttack', 5, 'eGold', 'eTypeI', 1),
+  (6, 'eAttack', 6, 'eGold', 'eTypeI', 2),
+  (7, 'eSurvival', 1, 'eCopper', 'eTypeII', 1),
+  (8, 'eSurvival', 2, 'eCopper', 'eTypeII', 2),
+  (9, 'eSurvival', 3, 'eSilver', 'eTypeII', 1),
+  (10, 'eSurvival', 4, 'eSilver', 'eTypeII', 2),
+  (11, 'eSurvival', 5, 'eGold', 'eTypeII', 1),
+  (12, 'eSurvival', 6, 'eGold', 'eTypeII', 2),
+  (13, 'eMagic', 1, 'eCopper', 'eTypeIII', 1),
+  (14, 'eMagic', 2, 'eCopper', 'eTypeIII', 2),
+  (15, 'eMagic', 3, 'eSilver', 'eTypeIII', 1),
+  (16, 'eMagic', 4, 'eSilver', 'eTypeIII', 2),
+  (17, 'eMagic', 5, 'eGold', 'eTypeIII', 1),
+  (18, 'eMagic', 6, 'eGold', 'eTypeIII', 2),
+  (19, 'eAdventure', 1, 'eCopper', 'eTypeIV', 1),
+  (20, 'eAdventure', 2, 'eCopper', 'eTypeIV', 2),
+  (21, 'eAdventure', 3, 'eSilver', 'eTypeIV', 1),
+  (22, 'eAdventure', 4, 'eSilver', 'eTypeIV', 2),
+  (23, 'eAdventure', 5, 'eGold', 'eTypeIV', 1),
+  (24, 'eAdventure', 6, 'eGold', 'eTypeIV', 2);
+
+-- temples: one prayer of each kind
+INSERT INTO temple_templete (id, type, round, name, name_en, detail, detail_en, sprite_name) VALUES
+  (1, 'eLife', 0, '生命神殿', 'Temple of Life', '恢复全部生命', 'Restores all life', 'temple_life'),
+  (2, 'eMana', 0, '魔力神殿', 'Temple of Mana', '恢复全部魔力', 'Restores all mana', 'temple_mana'),
+  (3, 'eRune', 10, '幸运神殿', 'Temple of Luck', '魔法发现+100', 'Magic find +100', 'temple_rune'),
+  (4, 'eMoney', 10, '财富神殿', 'Temple of Wealth', '金币获得加倍', 'Double gold', 'temple_money'),
+  (5, 'eResist', 10, '抵抗神殿', 'Temple of Resistance', '所有抗性+50%', 'All resistances +50%', 'temple_resist');
 
 -- monsters: kinds, elites, a boss on floor 10, affixes, per-floor scene rows and distribution
 INSERT INTO monster_templete (id, name, name_en, detail, detail_en, hit_rate, dodge_rate, blk_rate, critical_rate, mg_rate, avatar, hp, damage, type, give_exp, tc_id, wave, armor, resist_rate, scene_mode, range_mode, attack_mode, magic_type, remote_physic_attack_type) VALUES

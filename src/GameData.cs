@@ -491,6 +491,9 @@ public class GameData
 		MonsterDatabase.CacheMonsterAffixAttribute();
 		MonsterDatabase.CacheAllEliteMonsters();
 		MonsterDistributionAttribute.GetMonsterDistributionMap();
+		// The geniuses' star costs are rows of userStarsList, read above.
+		GeniusDatabase.AddGeniusAttribute();
+		templeAttributeContainer = TempleAttribute.GetTempleMap();
     }
 
     /// <summary>

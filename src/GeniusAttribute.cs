@@ -2,28 +2,42 @@ using System;
 using System.Collections.Generic;
 
 [Serializable]
-public class GeniusAttribute : Clonable
+[DBTableAttr("genius_templete")]
+public class GeniusAttribute : DbObjectBase<GeniusAttribute>
 {
+    [DBFieldAttr("id")]
     public int id;
 
     public int userGeniusId;
+    [DBFieldAttr("level")]
     public int level;
 
+    [DBFieldAttr("type")]
     public GeniusType type;
+	[DBFieldAttr("sub_type")]
 	public GeniusSubType subType;
+	[DBFieldAttr("affix_type")]
 	public GeniusAffixType affixType;
+	[DBFieldAttr("pre_sub_type")]
 	public GeniusSubType preSubType;
 
+	[DBFieldAttr("affix_val")]
 	public float affixVal;
+	[DBFieldAttr("trigger_rate")]
 	public float triggerRate;
 
 	public bool isLearned;
 
+	[DBFieldAttr("name")]
 	public string geniusName = "genius";
+	[DBFieldAttr("name_en")]
 	public string geniusNameEn = "genius";
 
-	private string detail = "genius";
-	private string detailEn = "genius";
+	// Public for the table's reader (it reads public fields); Detail fills the format.
+	[DBFieldAttr("detail")]
+	public string detail = "genius";
+	[DBFieldAttr("detail_en")]
+	public string detailEn = "genius";
 
 	public List<UserStarsAttribute> requireStarList = new List<UserStarsAttribute>();
 	public List<int> requireStarNumList = new List<int>();
@@ -92,15 +106,27 @@ public class GeniusAttribute : Clonable
     }
 }
 
+/// <summary>
+/// A star cost of the genius of this type and level: reqVal stars of the player's starType and
+/// starSubType.
+/// </summary>
 [Serializable]
-public class GeniusRequireAttribute : Clonable
+[DBTableAttr("genius_rs_templete")]
+public class GeniusRequireAttribute : DbObjectBase<GeniusRequireAttribute>
 {
+    [DBFieldAttr("id")]
     public int id;
 
+    [DBFieldAttr("type")]
     public GeniusType type;
+    [DBFieldAttr("level")]
     public int level;
 
+    [DBFieldAttr("main_type")]
     public SceneStarType starType;
+    [DBFieldAttr("sub_type")]
+    public SceneStarSubType starSubType;
+    [DBFieldAttr("require_num")]
     public int reqVal;
 
     public GeniusRequireAttribute()
