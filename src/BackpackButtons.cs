@@ -21,6 +21,7 @@ public class BackpackButtons : CommonClickButton
 	
 	public void OnGeniusButtonClick()
 	{
+		HeadUI.GenniusHotKey();
 	}
 
 	public void OnSellButtonClick()

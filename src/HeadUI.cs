@@ -99,6 +99,31 @@ public class HeadUI : CommonClickButton
 
     public static void GenniusHotKey(bool isForceClose = false)
     {
+        if (isForceClose == true)
+        {
+            GeniusPanelButtons.GetInstance().OnCloseButtonClick();
+            return;
+        }
+
+        // Closes any other open panel before the genius panel toggles.
+        CheckUIState(HotKeyUI.eGenius);
+
+        if (uiState != HotKeyUI.eGenius)
+        {
+            GameObject prefab = Resources.Load(GameData.GetScriptLocation("genius_panel")) as GameObject;
+            GameObject objBg = GameObject.Instantiate(prefab) as GameObject;
+            objBg.name = "genius_panel";
+            objBg.transform.parent = BattlePage.battlePage.root.transform;
+            objBg.transform.localPosition = Vector3.zero;
+            objBg.transform.localScale = new Vector3(1f, 1f, 1f);
+            objBg.GetComponent<UIPanel>().depth = BattlePage.GetNewPanelDepth();
+            uiState = HotKeyUI.eGenius;
+            isOpen = true;
+        }
+        else
+        {
+            GeniusPanelButtons.GetInstance().OnCloseButtonClick();
+        }
     }
 
     public static void MenuHotKey(bool isForceClose = false)

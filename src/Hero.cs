@@ -338,6 +338,15 @@ public class Hero : Actor
                 break;
         }
         RuneStoneManager.CheckHasSpecialStar();
+        // The geniuses the user learned (user_genius) work for the hero of every run.
+        foreach (GeniusAttribute genius in GameData.geniusDictionary.Values)
+        {
+            if (genius.isLearned)
+            {
+                this.geniusList.Add(genius.DeepClone() as GeniusAttribute);
+            }
+        }
+        this.RefreshGeniusInfo();
         this.__n988af319139bfea146ca2abd();
         this.isInit = true;
         // The blood item's base value scales with current stamina times the stamina-to-HP factor.

@@ -27,8 +27,11 @@ public class RuneStoneInGeniusPanel : MonoBehaviour {
         numberLabel.text = "X " + num;
     }
 
+    /// <summary>
+    /// Shows how many stars of its type and subType the player has left.
+    /// </summary>
     public void RefreshNumberByAttr()
     {
-
+        RefreshNumber(UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, type, subType).ToString());
     }
 }

@@ -554,47 +554,55 @@ public class EconomyTests
     [Fact]
     public void LearnGeniusForStarsAndReset()
     {
-        Hero hero = StartRun();
-        // The code holds no genius definitions (GeniusDatabase's loaders are empty and nothing fills
-        // GameData.geniusDictionary), so the test gives the first attack genius, as the genius
-        // panel's button names it, costing one gold stone.
-        UserStarsAttribute stars = GameData.userStarsList.Find(s => s.mainType == SceneStarType.eGold && s.subType == SceneStarSubType.eTypeI);
-        GeniusAttribute genius = new GeniusAttribute();
-        genius.type = GeniusType.eAttack;
-        genius.subType = GeniusSubType.eAtkLvl_1;
-        genius.level = 1;
-        genius.affixType = GeniusAffixType.eCriticalInc;
-        genius.affixVal = 0.05f;
-        genius.triggerRate = 1;
-        genius.requireStarList.Add(stars);
-        genius.requireStarNumList.Add(1);
-        GameData.geniusDictionary.Clear();
-        GameData.geniusDictionary[genius.subType] = genius;
-        // The genius panel: its tree button and its learn button.
+        Game.Start("main");
+        GameData.IsForceShwoedTutorialScene = true;
+        // The first attack genius as the data ships it; it costs stars of the player's own.
+        GeniusAttribute genius = (GeniusAttribute)GameData.geniusDictionary[GeniusSubType.eAtkLvl_1];
+        UserStarsAttribute stars = genius.requireStarList[0];
+        int left = stars.starNums - genius.requireStarNumList[0];
+
+        GeniusPanelInit panel = GeniusPanel(genius);
+        panel.currentLearnBtn.GetComponent<GeniusPanelButtons>().OnLearnedBtnClick();
+        Assert.True(genius.isLearned);
+        Assert.Equal(left, StarRow(stars.mainType, stars.subType).starNums);
+        Assert.Equal("X " + left, panel.leftRuneStone[0].numberLabel.text);
+        // A run reads user_genius again, and its hero has the genius at work; the bag's genius
+        // button opens the genius panel on the floor.
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
+        Game.Wait(3);
+        Hero hero = Hero.GetInstance();
+        Assert.Equal(genius.id, ((GeniusAttribute)Assert.Single(hero.geniusList)).id);
+        Assert.IsType<CriticalAffix>(Assert.Single(hero.geniusAffixSkillList));
+        HeadUI.BagHotKey();
+        Game.Find<BackpackButtons>("geniusBtn").OnGeniusButtonClick();
+        Assert.NotNull(GameObject.Find("genius_panel"));
+
+        Loading.QuitAll();
+        Loading.GotoMainScene();
+        Game.Wait(3);
+        GeniusPanel(genius).resetButtonObj.AddComponent<GeniusPanelButtons>().OnResetBtnClick();
+        Assert.False(((GeniusAttribute)GameData.geniusDictionary[genius.subType]).isLearned);
+        Assert.Equal(left + genius.requireStarNumList[0], StarRow(stars.mainType, stars.subType).starNums);
+        Assert.Equal(0, DbManager.GetInstance().GetRowCount("user_genius"));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // The main scene's genius panel (its reset button shows there): the genius's tree button,
+    // clicked, the learn button and the display of the stars left of the genius's cost.
+    static GeniusPanelInit GeniusPanel(GeniusAttribute genius)
+    {
         GeniusPanelInit panel = GameObject.CreateSceneRoot<GeniusPanelInit>();
         GeniusButton button = GameObject.CreateSceneRoot<GeniusButton>();
         button.transform.parent = panel.buttonPanel;
-        button.geniusPanel = panel;
         button.attr.subType = genius.subType;
-        GeniusPanelButtons learn = panel.currentLearnBtn.gameObject.AddComponent<GeniusPanelButtons>();
-        learn.geniusPanel = panel;
+        panel.currentLearnBtn.gameObject.AddComponent<GeniusPanelButtons>();
+        RuneStoneInGeniusPanel stars = GameObject.CreateSceneRoot<RuneStoneInGeniusPanel>();
+        stars.type = genius.requireStarList[0].mainType;
+        stars.subType = genius.requireStarList[0].subType;
+        panel.leftRuneStone.Add(stars);
         Game.Wait(0.1f);
-        float critical = hero.ExtAttr.extAttr.criticalAtkRate;
-
         button.gameObject.SendMessage("OnClick");
-        learn.OnLearnedBtnClick();
-        Assert.True(genius.isLearned);
-        Assert.Equal(1, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
-        Assert.Single(hero.geniusList);
-        Assert.Equal(critical + 0.05f, hero.ExtAttr.extAttr.criticalAtkRate, 3);
-
-        learn.OnResetBtnClick();
-        Assert.False(genius.isLearned);
-        Assert.Equal(2, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
-        Assert.Empty(hero.geniusList);
-        Assert.Equal(critical, hero.ExtAttr.extAttr.criticalAtkRate, 3);
-        Assert.Empty(EngineLoop.exceptions);
-        GameData.geniusDictionary.Clear();
+        return panel;
     }
 
     [Fact]
