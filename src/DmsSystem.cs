@@ -611,6 +611,14 @@ public class DMSystem
         ElementsFactory.GenerateEventNpc(false);
         ElementsFactory.GenerateTreasureBox();
 
+        // temple: the floor's own probability when it is sure (1) or never (0), else the DMS one,
+        // as for the key
+        float templeProb = GameData.curScene.templeProb;
+        if (templeProb != 1.0f && templeProb != 0.0f)
+        {
+            templeProb = GameData.dmsAttribute.templeProb;
+        }
+        ElementsFactory.GenerateTemple(templeProb);
     }
     
 	

@@ -54,6 +54,26 @@ public class ElementsFactory
 		}
 	}
 	
+	//神殿: a temple of the floor's kind (temp_type; 0 is any kind), placed as the furnace is
+	public static void GenerateTemple (float appearPercent)
+	{
+		if (CommonUtils.IsHit(appearPercent)) {
+			DataStatistics.data.templeAppearCounts ++;
+			List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);
+			if (!CommonUtils.IsNotEmpty (temp))
+				return;
+			
+			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("temple"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
+			if (ele != null) {
+				ele.maskGrid.bindType = MaskGridBindType.eNpc;
+				Temple temple = ele.objInst.GetComponent<Temple>();
+				temple.tempTypeId = GameData.curScene.templeTypeId;
+				temple.MatrixPos = ele.matrixPos;
+				DMSystem.templeMaskGrid = ele.maskGrid;
+			}
+		}
+	}
+	
 	//子场景门
 	public static void GenerateSubSceneEntry ()
 	{

@@ -283,28 +283,25 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The floor's hint is read once: its tip shows and it is saved as shown.
+    // A temple that a floor placed (floors are made until one holds one, as the floors'
+    // probabilities give it) gives the hero its prayer, one of the shipped ones, once.
     [Fact]
-    public void TempleHealsTheHeroOnce()
+    public void TemplePrayerWorksOnce()
     {
         Hero hero = Dungeon();
-        // The scene's temple prayers: one of life.
-        GameData.templeAttributeContainer.Clear();
-        GameData.templeAttributeContainer[TempleType.eLife] = new TempleAttribute { id = 1, type = TempleType.eLife };
-        Temple temple = GameObject.CreateSceneRoot<Temple>();
-        temple.tempTypeId = (int)TempleType.eLife;
+        for (int i = 0; i < 50 && DMSystem.templeMaskGrid == null; i++) hero = Dungeon();
+        DMSystem.templeMaskGrid.OnlyOpenGrid();
         Game.Wait(0.1f);
-        hero.curState.hp = 1;
+        Temple temple = DMSystem.templeMaskGrid.bindObject.GetComponent<Temple>();
+        Assert.Same(GameData.templeAttributeContainer[temple.templeAttr.type], temple.templeAttr);
+        temple.OnLeftClick();
         temple.OnLeftClick();
         Game.Wait(0.1f);
-        Assert.Equal(hero.attrHpMax, hero.curState.hp);
-        hero.curState.hp = 1;
-        temple.OnLeftClick();
-        Game.Wait(0.1f);
-        Assert.Equal(1, hero.curState.hp);
+        Assert.Equal(temple.templeAttr.type, Assert.Single(hero.autoworkList.OfType<TempleSkillBase>()).type);
         Assert.Empty(EngineLoop.exceptions);
     }
 
+    // The floor's hint is read once: its tip shows and it is saved as shown.
     [Fact]
     public void HintIsReadOnce()
     {
