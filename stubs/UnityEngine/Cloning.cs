@@ -70,7 +70,11 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in SceneReferences.SerializedFields(t))
             {
-                if (f.DeclaringType == t) yield return f;
+                // Unity serializes no collection but an array or a List<T> (no ArrayList, Hashtable
+                // or Dictionary): the copy keeps its own.
+                bool unserialized = typeof(ICollection).IsAssignableFrom(f.FieldType) && !f.FieldType.IsArray
+                    && !(f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>));
+                if (f.DeclaringType == t && !unserialized) yield return f;
             }
         }
 
