@@ -641,7 +641,7 @@ public class MonsterBase : Actor
         Hero hero = Hero.GetInstance();
         if (hero != null)
         {
-            hero.AddExp(Mathf.CeilToInt(giveExpMulti));
+            hero.AddExp(Mathf.CeilToInt(giveExp));
         }
         DropTreasure();
         if (isHasKey)

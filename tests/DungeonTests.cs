@@ -131,18 +131,20 @@ public class DungeonTests
         Assert.Equal(monsterHp - hero.LastAttackDmg, monster.curState.hp);
         Assert.Equal(heroHp - 20, hero.hp);
 
-        // The kill gives its experience, here enough for level 2 (100), and drops its treasure:
+        // The kill gives the experience that the factory set from the data (give_exp 0.1 of its
+        // level's max_exp), here what the hero lacks for level 2 (100), and drops its treasure:
         // treasure class 3 is a bag of 50 gold, picked up with a click.
-        int exp = hero.exp, gold = GameData.curUserProp.goldCoins, points = hero.attrPoints;
+        Assert.Equal(Mathf.RoundToInt(0.1f * HeroDatabase.GetMaxExpByLevel(monster.level)), monster.giveExp);
+        hero.AddExp(100 - (int)monster.giveExp);
+        int gold = GameData.curUserProp.goldCoins, points = hero.attrPoints;
         Assert.Equal(1, hero.level);
-        monster.giveExpMulti = 150;
         monster.tcId = 3;
         for (int i = 0; i < 10 && monster.state != ActorState.eDied; i++)
         {
             monster.OnLeftClick();
             Game.Wait(2);
         }
-        Assert.Equal(exp + 150, hero.exp);
+        Assert.Equal(100, hero.exp);
         Assert.Equal(2, hero.level);
         Assert.Equal(points + 2, hero.attrPoints);
         Assert.False(monster.gameObject.activeSelf);
