@@ -212,6 +212,7 @@ public class MaskGrid : GridBase
             else
             {
                 SkillFxManager.PlaySoloSmoke(this);
+                PropPool.RandomGenerateProp(this);
             }
 
             if (needSoundFx)

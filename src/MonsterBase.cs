@@ -644,11 +644,27 @@ public class MonsterBase : Actor
             hero.AddExp(Mathf.CeilToInt(giveExp));
         }
         DropTreasure();
+        RuneStoneManager.DropByMonster(this);
+        if (CommonUtils.IsHit(GameData.dmsAttribute.bloodVialProb))
+        {
+            DropBlood();
+        }
         if (isHasKey)
         {
             DropKey();
         }
         UpdateStatusView();
+    }
+
+    /// <summary>
+    /// Blood that the monster leaves on its cell (the floor's blood_vial_prob); a click on it heals
+    /// the hero.
+    /// </summary>
+    protected void DropBlood()
+    {
+        BloodItem blood = DropOnCell("blood", BloodItem.GetBloodObjName((int)MatrixPos.x, (int)MatrixPos.y)).GetComponent<BloodItem>();
+        blood.MatrixPos = MatrixPos;
+        blood.SetOccupancyGrid();
     }
 
     /// <summary>

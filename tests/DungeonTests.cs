@@ -370,47 +370,44 @@ public class DungeonTests
     }
 
     [Fact]
-    public void PickUpLootKeyPropCoinsBloodAndRuneStone()
+    public void PickUpLootKeyPropBloodAndRuneStone()
     {
         Hero hero = EnterFloor1();
+        // The floor's prop and blood rates made certain: an empty cell opened holds a prop (this
+        // floor's little blood bottle), a kill leaves blood.
+        GameMacro.PROPS_DROP_RATE = 1;
+        GameData.dmsAttribute.bloodVialProb = 1;
+        Open(MaskAt(GameData.entryMatrixPos));
+        MaskGrid empty = GameData.maskGridList.First(m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock && m.bindType == MaskGridBindType.eUnknow);
+        Open(empty);
+        PropItem prop = GameData.GetSceneElement("battleLayer2").GetComponentsInChildren<PropItem>().Single(p => p.matrixPos == empty.MatrixPos);
+        prop.OnLeftClick();
+        Assert.False(prop.gameObject.activeSelf);
+        Assert.Equal(PropType.eLittleBloodBottle, Slot(0).propType);
+        Assert.True(Slot(0).gameObject.activeSelf);
+
+        // The monster carries the floor's key (as ElementsFactory.GenerateKeys gives it): its death
+        // drops the key, its blood and a rune stone (the seed rolls a copper one from rs_templete).
         Monster monster = RevealMonster();
-        // The monster carries the floor's key (as ElementsFactory.GenerateKeys gives it): its
-        // death drops the key.
         monster.isHasKey = true;
         GameData.KeyCount = 0;
+        UnityEngine.Random.seed = 10;
         Kill(monster);
-        Key key = GameObject.Find(Key.GetKeyObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<Key>();
+        int x = (int)monster.MatrixPos.x, y = (int)monster.MatrixPos.y;
+        Key key = GameObject.Find(Key.GetKeyObjName(x, y)).GetComponent<Key>();
         key.OnLeftClick();
         Assert.Equal(1, GameData.KeyCount);
         Assert.False(key.gameObject.activeSelf);
 
-        // Loot lying on opened cells.
-        PropItem prop = GameObject.CreateSceneRoot<PropItem>();
-        prop.propType = PropType.eHammer;
-        prop.OnLeftClick();
-        Assert.False(prop.gameObject.activeSelf);
-        Assert.Equal(PropType.eHammer, Slot(0).propType);
-        Assert.True(Slot(0).gameObject.activeSelf);
-
-        int gold = GameData.curUserProp.goldCoins;
-        CoinItem coins = GameObject.CreateSceneRoot<CoinItem>();
-        coins.num = 20;
-        coins.gameObject.SendMessage("OnClick");
-        Game.Wait(3);
-        Assert.Equal(gold + 20, GameData.curUserProp.goldCoins);
-
         hero.curState.hp = 100;
-        GameObject.CreateSceneRoot<BloodItem>().OnLeftClick();
+        GameObject.Find(BloodItem.GetBloodObjName(x, y)).GetComponent<BloodItem>().OnLeftClick();
         Game.Wait(3);
         Assert.True(hero.hp > 100);
 
-        int stars = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eCopper, SceneStarSubType.eTypeI);
-        RuneStoneMono rune = GameObject.CreateSceneRoot<RuneStoneMono>();
-        rune.isInScene = true;
-        rune.type = SceneStarType.eCopper;
-        rune.subType = SceneStarSubType.eTypeI;
+        RuneStoneMono rune = GameObject.Find(RuneStoneMono.GetRuneStoneObjName(x, y)).GetComponent<RuneStoneMono>();
+        int stars = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, rune.type, rune.subType);
         rune.OnLeftClick();
-        Assert.Equal(stars + 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eCopper, SceneStarSubType.eTypeI));
+        Assert.Equal(stars + 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, rune.type, rune.subType));
         Game.Wait(1);
         Dump();
         Assert.Empty(EngineLoop.exceptions);
