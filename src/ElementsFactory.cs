@@ -214,6 +214,7 @@ public class ElementsFactory
 		
 		ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("treasure_box_in_main_game"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 		if (ele != null) {
+			ele.maskGrid.bindType = MaskGridBindType.eAuxiliary;
 			TreasureBoxMainGame box = ele.objInst.GetComponent<TreasureBoxMainGame>();
 			box.MatrixPos = ele.matrixPos;
 			TreasureManager.GenerateTreasure(GameData.GetCurrentTask(), GameData.curSceneMonster.tcId, box.attr);

@@ -440,11 +440,16 @@ public class DungeonTests
         Assert.True(hero.equipList.Contains(sword) || hero.itemList.Contains(sword));
         Assert.False(box);
 
-        // The floor's own box (ElementsFactory.GenerateTreasureBox), emptied with "take all".
-        TreasureBoxMainGame floorBox = GameObject.CreateSceneRoot<TreasureBoxMainGame>();
+        // The floor's own box (ElementsFactory.GenerateTreasureBox), here holding the sword of
+        // treasure class 4, shows when its cell opens and is emptied with "take all".
+        MaskGrid boxCell = GameData.maskGridList.First(m => m.bindObject != null && m.bindObject.GetComponents<TreasureBoxMainGame>().Length > 0);
+        TreasureBoxMainGame floorBox = boxCell.bindObject.GetComponent<TreasureBoxMainGame>();
+        floorBox.attr = new TreasureBoxAttr();
         TreasureManager.ClearCache();
         TreasureManager.GenerateTreasure(1, 4, floorBox.attr);
         EquipAttribute second = floorBox.attr.equipList.Single();
+        boxCell.OnlyOpenGrid();
+        Assert.True(floorBox.gameObject.activeSelf);
         floorBox.OnLeftClick();
         Game.Wait(1);
         GameObject.CreateSceneRoot<CommonTooltipButtons>().OnTreasureBoxTakeAllClick();
