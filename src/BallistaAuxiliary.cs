@@ -141,6 +141,8 @@ public class BallistaAuxiliary : AuxiliaryBase
 			return;
 		}
 		List<Monster> monList = GetMonsterListByDirection ();
+		// The bolt hurts by the ballista's effect value (auxiliary_templete.effect_val).
+		GameData.tempBullet.hp = (int)auxiliaryAttr.effectVal;
 		if (monList.Count > 0) {
 			foreach (var mon in monList) {
 				// The forced-hurt debuff is set before each hit so BeHurted applies the damage.

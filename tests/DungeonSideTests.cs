@@ -222,7 +222,8 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The crossbow asks for its direction and shoots that way half a second later.
+    // The crossbow asks for its direction and shoots that way half a second later, hurting the
+    // monster in its line by its effect value.
     [Fact]
     public void BallistaShootsTheChosenWay()
     {
@@ -230,6 +231,9 @@ public class DungeonSideTests
         Monster monster = Revealed();
         Sheets(AuxiliaryPrefab<BallistaAuxiliary>().spriteAni);
         BallistaAuxiliary xbow = Auxiliary<BallistaAuxiliary>(AuxiliaryType.eBallista);
+        xbow.MatrixPos = monster.MatrixPos + new Vector2(1, 0);
+        monster.curState.hp = 100;
+        monster.curArmor = 0;
         xbow.OnLeftClick();
         CommonTooltipXbowDirection picker = CommonTooltip.Instance.xBowDirection;
         Assert.Same(xbow, picker.xBow);
@@ -239,6 +243,7 @@ public class DungeonSideTests
         Assert.Equal(0, DataStatistics.data.usedAuxiliaries);
         Game.Wait(1);
         Assert.Equal(1, DataStatistics.data.usedAuxiliaries);
+        Assert.Equal(100 - (int)GameData.auxMap[AuxiliaryType.eBallista].effectVal, monster.curState.hp);
         Assert.Empty(EngineLoop.exceptions);
     }
 
