@@ -512,6 +512,16 @@ public class DungeonSideTests
         Assert.Equal(1, GameData.GetCurrentTask());
         Assert.Equal(SceneType.eMain, GameData.curSceneType);
         Assert.True(GameData.isGuideFinished);
+        // The hero of the floor fights with the weapon of its saved rows (bare hands hit for a
+        // few points).
+        Monster monster = GameData.monsterList.Cast<Monster>().First(m => m.rangeMode == AttackRange.eClose);
+        GridWork.GetMaskGrid(monster.MatrixPos).OnlyOpenGrid();
+        monster.baseAttr.hp = 1000;
+        monster.baseAttr.extAttr.dodgeRate = monster.baseAttr.extAttr.blkRate = 0;
+        monster.UpdateAttrAndUI(true, true);
+        monster.OnLeftClick();
+        Game.Wait(2);
+        Assert.True(Hero.GetInstance().LastAttackDmg > 10);
         Assert.Empty(EngineLoop.exceptions);
     }
 

@@ -66,11 +66,15 @@ namespace UnityEngine
             }
         }
 
+        // Unity serializes a script's arrays and List<T>, not its other collections (ArrayList,
+        // Hashtable, Dictionary): the copy keeps the one its field initializer made.
         static IEnumerable<FieldInfo> DeclaredSerializedFields(Type t)
         {
             foreach (FieldInfo f in SceneReferences.SerializedFields(t))
             {
-                if (f.DeclaringType == t) yield return f;
+                bool otherCollection = typeof(IEnumerable).IsAssignableFrom(f.FieldType) && f.FieldType != typeof(string) && !f.FieldType.IsArray
+                    && !(f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>));
+                if (f.DeclaringType == t && !otherCollection) yield return f;
             }
         }
 
