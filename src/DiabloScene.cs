@@ -175,6 +175,7 @@ public class DiabloScene : SceneBase<DiabloScene>
 		if (GameData.GetCurrentTask() <= 1)
 		{
 			Analytics.Play();
+			DataStatistics.data.startTime = DateTime.Now.ToString();
 		}
 		GameData.curScene = DataFactory.GetCurLevelDataInfo(GameData.GetCurrentTask(), GameData.isNearbyLevel);
 		DataFactory.LoadAssist();

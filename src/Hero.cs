@@ -2700,9 +2700,11 @@ public class Hero : Actor
         hs();
     }
 
+    // The game over clears the saved run; its progress and statistics are reset by hu(), after
+    // the statistics are saved.
     public void ResetState()
     {
-        ResetHeroProgress();
+        Hero.ii();
     }
 
     public void CreateNewGame()

@@ -155,7 +155,10 @@ public class DungeonSideTests
         Assert.Equal("main", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("diedLevel", 0));
         Assert.NotEqual("", PlayerPrefs.GetString("HeroGift"));
-        Assert.Single(System.IO.Directory.GetFiles(Application.persistentDataPath + "/Xml_work", "DataStatistics_*.xml"));
+        DataInfo saved = XmlWork.Load<DataInfo>(Assert.Single(System.IO.Directory.GetFiles(Application.persistentDataPath + "/Xml_work", "DataStatistics_*.xml")));
+        Assert.NotEqual("", saved.startTime);
+        Assert.NotEqual("", saved.endTime);
+        Assert.Equal(hero.actorName, saved.avatarName);
         Assert.Equal(1, UserHeroAttribute.GetSelectHero(GameData.uuid, hero.id).level);
         Assert.Same(upload, await System.Threading.Tasks.Task.WhenAny(upload, System.Threading.Tasks.Task.Delay(5000)));
         System.Net.HttpListenerContext request = upload.Result;
