@@ -635,18 +635,23 @@ INSERT INTO hint_templete (id, floor_index, detail, detail_en, is_showed, is_ent
 
 -- NPCs, special scenes, side areas, arena, events
 INSERT INTO npc_templete (id, type, name, name_en, detail, detail_en, appear_rate, prefab_name, interval_min) VALUES
-  (1, 'eEquipTradeNpc', 'EquipTradeNpc', 'EquipTradeNpc', 'EquipTradeNpc', 'EquipTradeNpc', 0.5, 'npc_1', 1),
-  (2, 'ePropTradeNpc', 'PropTradeNpc', 'PropTradeNpc', 'PropTradeNpc', 'PropTradeNpc', 0.5, 'npc_2', 1),
-  (3, 'eEquipFurnaceNpc', 'EquipFurnaceNpc', 'EquipFurnaceNpc', 'EquipFurnaceNpc', 'EquipFurnaceNpc', 0.5, 'npc_3', 1),
-  (4, 'eRuneFurnceNpc', 'RuneFurnceNpc', 'RuneFurnceNpc', 'RuneFurnceNpc', 'RuneFurnceNpc', 0.5, 'npc_4', 1),
-  (5, 'eTattooistNpc', 'TattooistNpc', 'TattooistNpc', 'TattooistNpc', 'TattooistNpc', 0.5, 'npc_5', 1),
-  (6, 'eCleanerNpc', 'CleanerNpc', 'CleanerNpc', 'CleanerNpc', 'CleanerNpc', 0.5, 'npc_6', 1),
-  (7, 'eSkillTradeNpc', 'SkillTradeNpc', 'SkillTradeNpc', 'SkillTradeNpc', 'SkillTradeNpc', 0.5, 'npc_7', 1);
+  (1, 'eEquipTradeNpc', 'EquipTradeNpc', 'EquipTradeNpc', 'EquipTradeNpc', 'EquipTradeNpc', 0.5, 'npc_1', 3),
+  (2, 'ePropTradeNpc', 'PropTradeNpc', 'PropTradeNpc', 'PropTradeNpc', 'PropTradeNpc', 0.5, 'npc_2', 3),
+  (3, 'eEquipFurnaceNpc', 'EquipFurnaceNpc', 'EquipFurnaceNpc', 'EquipFurnaceNpc', 'EquipFurnaceNpc', 0.5, 'npc_3', 3),
+  (4, 'eRuneFurnceNpc', 'RuneFurnceNpc', 'RuneFurnceNpc', 'RuneFurnceNpc', 'RuneFurnceNpc', 0.5, 'npc_4', 3),
+  (5, 'eTattooistNpc', 'TattooistNpc', 'TattooistNpc', 'TattooistNpc', 'TattooistNpc', 0.5, 'npc_5', 3),
+  (6, 'eCleanerNpc', 'CleanerNpc', 'CleanerNpc', 'CleanerNpc', 'CleanerNpc', 0.5, 'npc_6', 3),
+  (7, 'eSkillTradeNpc', 'SkillTradeNpc', 'SkillTradeNpc', 'SkillTradeNpc', 'SkillTradeNpc', 0.5, 'npc_7', 3);
 INSERT INTO npc_distribution_templete (id, min_floor, max_floor, appear_nums) VALUES
   (1, 1, 99, 1);
 INSERT INTO npc_group_templete (id, main_id, npc_type, appear_rate) VALUES
   (1, 1, 'eEquipTradeNpc', 0.5),
-  (2, 1, 'ePropTradeNpc', 0.5);
+  (2, 1, 'ePropTradeNpc', 0.5),
+  (3, 1, 'eEquipFurnaceNpc', 0.5),
+  (4, 1, 'eRuneFurnceNpc', 0.5),
+  (5, 1, 'eTattooistNpc', 0.5),
+  (6, 1, 'eCleanerNpc', 0.5),
+  (7, 1, 'eSkillTradeNpc', 0.5);
 INSERT INTO special_scene_templete (id, type, name, name_en, detail, detail_en, max_num) VALUES
   (1, 'eAcid', 'Acid', 'Acid', 'Acid', 'Acid', 1),
   (2, 'eBomb', 'Bomb', 'Bomb', 'Bomb', 'Bomb', 1),

@@ -363,6 +363,28 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
+    // The floors' NPCs come from the data: going down, each appears on a cell of its own (a
+    // trader or furnace for each shop type, the tattooist, the cleaner).
+    [Fact]
+    public void EachNpcAppearsOnTheFloors()
+    {
+        UnityEngine.Random.seed = 7;
+        Dungeon();
+        System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
+        for (int floor = 2; floor <= 6; floor++)
+        {
+            foreach (MaskGrid cell in GridWork.GetAllMaskGrids().Where(m => m.bindType == MaskGridBindType.eNpc))
+            {
+                ShopGrid shop = cell.bindObject.GetComponents<ShopGrid>().FirstOrDefault();
+                seen.Add(shop != null ? shop.type.ToString() : cell.bindObject.GetComponents<GridBase>()[0].GetType().Name);
+            }
+            DiabloScene.StartRandomDungeon(floor);
+            Game.Wait(3);
+        }
+        Assert.Superset(new System.Collections.Generic.HashSet<string> { "eEquipShop", "ePropShop", "eEquipFurnace", "eRuneStoneFurnace", "eSkillShop", "Tattooist", "CleanerNpc" }, seen);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
     // The floor is cleared and a reward is picked: HP, MP or coins (the floor's shops are out).
     [Fact]
     public void DungeonRewardIsGiven()
