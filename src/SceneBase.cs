@@ -330,11 +330,11 @@ public class SceneBase<T> : Singleton2Mono<T>
         }
         if (Input.GetKeyDown(KeyCode.F5))
         {
-            hero.PickProp(GameData.starTypeAssetDict[GodType.eGodOfRock], true);
+            hero.PickProp(GameData.propMap[PropType.eFlyCutter], true);
         }
         if (Input.GetKeyDown(KeyCode.F6))
         {
-            hero.PickProp(GameData.starTypeAssetDict[GodType.eGodOfRevenge], true);
+            hero.PickProp(GameData.propMap[PropType.eExcalibur], true);
         }
         if (Input.GetKeyDown(KeyCode.F7))
         {

@@ -222,7 +222,11 @@ public class ToolTests : IDisposable
         Key(KeyCode.F10);
         Key(KeyCode.F11);
         Key(KeyCode.F12);
+        Key(KeyCode.F5);
+        Key(KeyCode.F6);
         Assert.True(GameData.curUserProp.goldCoins >= gold + 1000);
+        Assert.Equal(PropType.eFlyCutter, PropUIManager.propPanelList[0].GetComponent<PropUI>().propType);
+        Assert.Equal(PropType.eExcalibur, PropUIManager.propPanelList[1].GetComponent<PropUI>().propType);
         Assert.True(hero.isKillerMode);
         Assert.True(hero.isGodMode);
         Assert.True(DataStatistics.data.isGodMode);
