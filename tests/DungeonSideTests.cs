@@ -155,7 +155,10 @@ public class DungeonSideTests
         Assert.Equal("main", Application.loadedLevelName);
         Assert.Equal(1, PlayerPrefs.GetInt("diedLevel", 0));
         Assert.NotEqual("", PlayerPrefs.GetString("HeroGift"));
-        Assert.Single(System.IO.Directory.GetFiles(Application.persistentDataPath + "/Xml_work", "DataStatistics_*.xml"));
+        DataInfo saved = XmlWork.Load<DataInfo>(Assert.Single(System.IO.Directory.GetFiles(Application.persistentDataPath + "/Xml_work", "DataStatistics_*.xml")));
+        Assert.NotEqual("", saved.startTime);
+        Assert.NotEqual("", saved.endTime);
+        Assert.Equal(hero.actorName, saved.avatarName);
         Assert.Equal(1, UserHeroAttribute.GetSelectHero(GameData.uuid, hero.id).level);
         Assert.Same(upload, await System.Threading.Tasks.Task.WhenAny(upload, System.Threading.Tasks.Task.Delay(5000)));
         System.Net.HttpListenerContext request = upload.Result;
@@ -222,7 +225,8 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The crossbow asks for its direction and shoots that way half a second later.
+    // The crossbow asks for its direction and shoots that way half a second later, hurting the
+    // monster in its line by its effect value.
     [Fact]
     public void BallistaShootsTheChosenWay()
     {
@@ -230,6 +234,9 @@ public class DungeonSideTests
         Monster monster = Revealed();
         Sheets(AuxiliaryPrefab<BallistaAuxiliary>().spriteAni);
         BallistaAuxiliary xbow = Auxiliary<BallistaAuxiliary>(AuxiliaryType.eBallista);
+        xbow.MatrixPos = monster.MatrixPos + new Vector2(1, 0);
+        monster.curState.hp = 100;
+        monster.curArmor = 0;
         xbow.OnLeftClick();
         CommonTooltipXbowDirection picker = CommonTooltip.Instance.xBowDirection;
         Assert.Same(xbow, picker.xBow);
@@ -239,6 +246,7 @@ public class DungeonSideTests
         Assert.Equal(0, DataStatistics.data.usedAuxiliaries);
         Game.Wait(1);
         Assert.Equal(1, DataStatistics.data.usedAuxiliaries);
+        Assert.Equal(100 - (int)GameData.auxMap[AuxiliaryType.eBallista].effectVal, monster.curState.hp);
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -349,6 +357,28 @@ public class DungeonSideTests
         InteractivePool.GenerateTerrain(new Vector2(2, 2), TerrainType.eColumn, true);
         Game.Wait(0.1f);
         Assert.True(MaskControl.instance.maskMatrix[2, 2]);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    // The floors' NPCs come from the data: going down, each appears on a cell of its own (a
+    // trader or furnace for each shop type, the tattooist, the cleaner).
+    [Fact]
+    public void EachNpcAppearsOnTheFloors()
+    {
+        UnityEngine.Random.seed = 7;
+        Dungeon();
+        System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
+        for (int floor = 2; floor <= 6; floor++)
+        {
+            foreach (MaskGrid cell in GridWork.GetAllMaskGrids().Where(m => m.bindType == MaskGridBindType.eNpc))
+            {
+                ShopGrid shop = cell.bindObject.GetComponents<ShopGrid>().FirstOrDefault();
+                seen.Add(shop != null ? shop.type.ToString() : cell.bindObject.GetComponents<GridBase>()[0].GetType().Name);
+            }
+            DiabloScene.StartRandomDungeon(floor);
+            Game.Wait(3);
+        }
+        Assert.Superset(new System.Collections.Generic.HashSet<string> { "eEquipShop", "ePropShop", "eEquipFurnace", "eRuneStoneFurnace", "eSkillShop", "Tattooist", "CleanerNpc" }, seen);
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -505,6 +535,16 @@ public class DungeonSideTests
         Assert.Equal(1, GameData.GetCurrentTask());
         Assert.Equal(SceneType.eMain, GameData.curSceneType);
         Assert.True(GameData.isGuideFinished);
+        // The hero of the floor fights with the weapon of its saved rows (bare hands hit for a
+        // few points).
+        Monster monster = GameData.monsterList.Cast<Monster>().First(m => m.rangeMode == AttackRange.eClose);
+        GridWork.GetMaskGrid(monster.MatrixPos).OnlyOpenGrid();
+        monster.baseAttr.hp = 1000;
+        monster.baseAttr.extAttr.dodgeRate = monster.baseAttr.extAttr.blkRate = 0;
+        monster.UpdateAttrAndUI(true, true);
+        monster.OnLeftClick();
+        Game.Wait(2);
+        Assert.True(Hero.GetInstance().LastAttackDmg > 10);
         Assert.Empty(EngineLoop.exceptions);
     }
 

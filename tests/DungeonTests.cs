@@ -131,18 +131,20 @@ public class DungeonTests
         Assert.Equal(monsterHp - hero.LastAttackDmg, monster.curState.hp);
         Assert.Equal(heroHp - 20, hero.hp);
 
-        // The kill gives its experience, here enough for level 2 (100), and drops its treasure:
+        // The kill gives the experience that the factory set from the data (give_exp 0.1 of its
+        // level's max_exp), here what the hero lacks for level 2 (100), and drops its treasure:
         // treasure class 3 is a bag of 50 gold, picked up with a click.
-        int exp = hero.exp, gold = GameData.curUserProp.goldCoins, points = hero.attrPoints;
+        Assert.Equal(Mathf.RoundToInt(0.1f * HeroDatabase.GetMaxExpByLevel(monster.level)), monster.giveExp);
+        hero.AddExp(100 - (int)monster.giveExp);
+        int gold = GameData.curUserProp.goldCoins, points = hero.attrPoints;
         Assert.Equal(1, hero.level);
-        monster.giveExpMulti = 150;
         monster.tcId = 3;
         for (int i = 0; i < 10 && monster.state != ActorState.eDied; i++)
         {
             monster.OnLeftClick();
             Game.Wait(2);
         }
-        Assert.Equal(exp + 150, hero.exp);
+        Assert.Equal(100, hero.exp);
         Assert.Equal(2, hero.level);
         Assert.Equal(points + 2, hero.attrPoints);
         Assert.False(monster.gameObject.activeSelf);
@@ -372,47 +374,44 @@ public class DungeonTests
     }
 
     [Fact]
-    public void PickUpLootKeyPropCoinsBloodAndRuneStone()
+    public void PickUpLootKeyPropBloodAndRuneStone()
     {
         Hero hero = EnterFloor1();
+        // The floor's prop and blood rates made certain: an empty cell opened holds a prop (this
+        // floor's little blood bottle), a kill leaves blood.
+        GameMacro.PROPS_DROP_RATE = 1;
+        GameData.dmsAttribute.bloodVialProb = 1;
+        Open(MaskAt(GameData.entryMatrixPos));
+        MaskGrid empty = GameData.maskGridList.First(m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock && m.bindType == MaskGridBindType.eUnknow);
+        Open(empty);
+        PropItem prop = GameData.GetSceneElement("battleLayer2").GetComponentsInChildren<PropItem>().Single(p => p.matrixPos == empty.MatrixPos);
+        prop.OnLeftClick();
+        Assert.False(prop.gameObject.activeSelf);
+        Assert.Equal(PropType.eLittleBloodBottle, Slot(0).propType);
+        Assert.True(Slot(0).gameObject.activeSelf);
+
+        // The monster carries the floor's key (as ElementsFactory.GenerateKeys gives it): its death
+        // drops the key, its blood and a rune stone (the seed rolls a copper one from rs_templete).
         Monster monster = RevealMonster();
-        // The monster carries the floor's key (as ElementsFactory.GenerateKeys gives it): its
-        // death drops the key.
         monster.isHasKey = true;
         GameData.KeyCount = 0;
+        UnityEngine.Random.seed = 10;
         Kill(monster);
-        Key key = GameObject.Find(Key.GetKeyObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<Key>();
+        int x = (int)monster.MatrixPos.x, y = (int)monster.MatrixPos.y;
+        Key key = GameObject.Find(Key.GetKeyObjName(x, y)).GetComponent<Key>();
         key.OnLeftClick();
         Assert.Equal(1, GameData.KeyCount);
         Assert.False(key.gameObject.activeSelf);
 
-        // Loot lying on opened cells.
-        PropItem prop = GameObject.CreateSceneRoot<PropItem>();
-        prop.propType = PropType.eHammer;
-        prop.OnLeftClick();
-        Assert.False(prop.gameObject.activeSelf);
-        Assert.Equal(PropType.eHammer, Slot(0).propType);
-        Assert.True(Slot(0).gameObject.activeSelf);
-
-        int gold = GameData.curUserProp.goldCoins;
-        CoinItem coins = GameObject.CreateSceneRoot<CoinItem>();
-        coins.num = 20;
-        coins.gameObject.SendMessage("OnClick");
-        Game.Wait(3);
-        Assert.Equal(gold + 20, GameData.curUserProp.goldCoins);
-
         hero.curState.hp = 100;
-        GameObject.CreateSceneRoot<BloodItem>().OnLeftClick();
+        GameObject.Find(BloodItem.GetBloodObjName(x, y)).GetComponent<BloodItem>().OnLeftClick();
         Game.Wait(3);
         Assert.True(hero.hp > 100);
 
-        int stars = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eCopper, SceneStarSubType.eTypeI);
-        RuneStoneMono rune = GameObject.CreateSceneRoot<RuneStoneMono>();
-        rune.isInScene = true;
-        rune.type = SceneStarType.eCopper;
-        rune.subType = SceneStarSubType.eTypeI;
+        RuneStoneMono rune = GameObject.Find(RuneStoneMono.GetRuneStoneObjName(x, y)).GetComponent<RuneStoneMono>();
+        int stars = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, rune.type, rune.subType);
         rune.OnLeftClick();
-        Assert.Equal(stars + 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eCopper, SceneStarSubType.eTypeI));
+        Assert.Equal(stars + 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, rune.type, rune.subType));
         Game.Wait(1);
         Dump();
         Assert.Empty(EngineLoop.exceptions);
@@ -445,15 +444,19 @@ public class DungeonTests
         Assert.True(hero.equipList.Contains(sword) || hero.itemList.Contains(sword));
         Assert.False(box);
 
-        // The floor's own box (ElementsFactory.GenerateTreasureBox), emptied with "take all"; from
-        // treasure class 5 it holds a rare Short Sword, named from the weapon name random table:
-        // an adjective and the name of its sub type.
-        TreasureBoxMainGame floorBox = GameObject.CreateSceneRoot<TreasureBoxMainGame>();
+        // The floor's own box (ElementsFactory.GenerateTreasureBox) shows when its cell opens and is
+        // emptied with "take all"; from treasure class 5 it holds a rare Short Sword, named from the
+        // weapon name random table: an adjective and the name of its sub type.
+        MaskGrid boxCell = GameData.maskGridList.First(m => m.bindObject != null && m.bindObject.GetComponents<TreasureBoxMainGame>().Length > 0);
+        TreasureBoxMainGame floorBox = boxCell.bindObject.GetComponent<TreasureBoxMainGame>();
+        floorBox.attr = new TreasureBoxAttr();
         TreasureManager.ClearCache();
         TreasureManager.GenerateTreasure(1, 5, floorBox.attr);
         EquipAttribute second = floorBox.attr.equipList.Single();
         Assert.Matches("^(锋利的|古老的|诅咒的|闪耀的)剑$", second.name);
         Assert.Matches("^(Keen|Ancient|Cursed|Shining) Sword$", second.nameEn);
+        boxCell.OnlyOpenGrid();
+        Assert.True(floorBox.gameObject.activeSelf);
         floorBox.OnLeftClick();
         Game.Wait(1);
         GameObject.CreateSceneRoot<CommonTooltipButtons>().OnTreasureBoxTakeAllClick();
