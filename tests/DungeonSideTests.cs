@@ -24,7 +24,7 @@ public class DungeonSideTests
     {
         GameObject obj = InteractivePool.GenerateAuxiliary(new Vector2(2, 2), type, true);
         Game.Wait(0.1f);
-        ((CommonTooltipButtons)GameObject.CreateSceneRoot(typeof(CommonTooltipButtons))).OnBattleItemCloseClick();
+        GameObject.Find("battleItem/closeBtn").SendMessage("OnClick");
         return obj.GetComponent<T>();
     }
 
@@ -313,15 +313,15 @@ public class DungeonSideTests
         cell.OnlyOpenGrid();
         Game.Wait(0.1f);
         Hint hint = cell.bindObject.GetComponent<Hint>();
-        // The tip's buttons, which hold its labels, as its prefab has them.
-        CommonTooltipHint tip = CommonTooltip.Instance.hint;
-        foreach (UILabel label in new[] { tip.singleBtnLabel, tip.twoBtnFirstLabel, tip.twoBtnSecondLabel })
-            label.transform.parent = new GameObject("button") { transform = { parent = tip.transform } }.transform;
         hint.OnLeftClick();
         Assert.True(CommonTooltip.Instance.hint.gameObject.activeSelf);
         Assert.Equal(GameData.curHint.detail, CommonTooltip.Instance.hint.mDetail);
         Assert.False(hint.gameObject.activeSelf);
         Assert.Null(HintAttribute.GetByLevel(1));
+        // Its one button confirms it.
+        Assert.Equal(Localization.Get("cm_confirm"), Game.Find<UILabel>("singleBtn/label").text);
+        GameObject.Find("singleBtn").SendMessage("OnClick");
+        Assert.False(CommonTooltip.Instance.hint.gameObject.activeSelf);
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -361,14 +361,6 @@ public class DungeonSideTests
     {
         Hero hero = Dungeon();
         CommonTooltipDungeonReward panel = CommonTooltip.Instance.dungeonRewardPanel;
-        foreach (BonusType type in new[] { BonusType.eHp, BonusType.eMp, BonusType.eCoin })
-        {
-            DungeonRewardButton button = (DungeonRewardButton)GameObject.CreateSceneRoot(typeof(DungeonRewardButton));
-            button.transform.parent = panel.transform;
-            button.type = type;
-            button.rewardPanel = panel;
-            panel.buttons.Add(button);
-        }
         System.Collections.Generic.List<ShopType> shops = (System.Collections.Generic.List<ShopType>)typeof(Hero).Assembly.GetType("NpcManager").GetField("generatedShopList").GetValue(null);
         shops.AddRange(new[] { ShopType.eSkillShop, ShopType.ePropShop, ShopType.eEquipShop });
         CommonTooltip.Instance.ShowDungeonReward(true, GameData.GetInitBonusList());
@@ -429,7 +421,7 @@ public class DungeonSideTests
         Dungeon();
         Game.Find<HeadUI>("head").OnPauseButtonClick();
         CommonTooltip.Instance.settingPanel.OnQuitBtnClick();
-        ((CommonTooltipButtons)GameObject.CreateSceneRoot(typeof(CommonTooltipButtons))).OnHintOkClick();
+        GameObject.Find("hint/confirmBtn").SendMessage("OnClick");
         Game.Wait(3);
         Assert.Equal("main", Application.loadedLevelName);
         Assert.Equal("", PlayerPrefs.GetString("HeroStash"));
@@ -473,7 +465,7 @@ public class DungeonSideTests
         CommonTooltip.Instance.ShowPauseMenu(true);
         EngineLoop.Step();
         pause.OnQuitBtnClick();
-        ((CommonTooltipButtons)GameObject.CreateSceneRoot(typeof(CommonTooltipButtons))).OnHintOkClick();
+        GameObject.Find("hint/confirmBtn").SendMessage("OnClick");
         Game.Wait(3);
         Assert.Equal("main", Application.loadedLevelName);
         Assert.NotEqual("", PlayerPrefs.GetString("HeroStash"));

@@ -429,9 +429,8 @@ public class DungeonTests
         Assert.Equal(EquipQuality.eMagic, sword.quality);
         Assert.NotEmpty(sword.prefixList.Cast<object>().Concat(sword.suffixList.Cast<object>()));
 
-        // The box's window lists the drop in its grid (shown, as the prefab holds it); the tips
-        // that opened on the way are closed first.
-        CommonTooltip.Instance.treasureBox.gridObj.gameObject.SetActive(true);
+        // The box's window lists the drop in its grid; the tips that opened on the way are closed
+        // first.
         foreach (CommonTooltipPanelBase tip in CommonTooltipPanelBase.list.ToArray()) tip.UnShow();
         box.OnLeftClick();
         Game.Wait(1);
@@ -448,7 +447,7 @@ public class DungeonTests
         EquipAttribute second = floorBox.attr.equipList.Single();
         floorBox.OnLeftClick();
         Game.Wait(1);
-        GameObject.CreateSceneRoot<CommonTooltipButtons>().OnTreasureBoxTakeAllClick();
+        GameObject.Find("takeAllBtn").SendMessage("OnClick");
         Game.Wait(1);
         Dump();
         Assert.True(hero.equipList.Contains(second) || hero.itemList.Contains(second));
