@@ -12,6 +12,7 @@ public class BackpackButtons : CommonClickButton
 	
 	public void OnAddPointButtonClick()
 	{
+		CommonTooltip.Instance.ShowPointModify(true);
 	}
 	
 	public void OnCloseButtonClick()

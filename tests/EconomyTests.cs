@@ -8,8 +8,7 @@ using Xunit;
 public class EconomyTests
 {
     // A run of the active hero on floor 1, started by the main scene's start button: the dungeon
-    // scene holds the hero, its battle page and the backpack. The shops' offer slots of the
-    // backpack prefab are added here.
+    // scene holds the hero, its battle page and the backpack.
     static Hero StartRun()
     {
         UnityEngine.Random.seed = 1;
@@ -17,19 +16,6 @@ public class EconomyTests
         GameData.IsForceShwoedTutorialScene = true;
         Game.Find<MainScene>("MainScene").OnStartBtnClick();
         Game.Wait(3);
-        BackpackInit backpack = BackpackInit.Instance;
-        for (int i = 0; i < 8; i++)
-        {
-            BackpackSaleEquipSlot slot = GameObject.CreateSceneRoot<BackpackSaleEquipSlot>();
-            slot.transform.parent = backpack.equipShopPanel.transform;
-            backpack.equipShopPanel.equipSlotList.Add(slot);
-        }
-        backpack.propShopPanel.saleList = new BackpackSalePropSlot[3];
-        for (int i = 0; i < 3; i++)
-        {
-            backpack.propShopPanel.saleList[i] = GameObject.CreateSceneRoot<BackpackSalePropSlot>();
-            backpack.propShopPanel.saleList[i].transform.parent = backpack.propShopPanel.transform;
-        }
         return Hero.GetInstance();
     }
 
@@ -130,13 +116,10 @@ public class EconomyTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // A button of the common tooltip, wired in the prefab to its handler.
-    static void ClickButton<T>(string handler) where T : CommonClickButton
+    // A shown button of the common tooltip or the backpack, by its name in the prefab.
+    static void ClickButton(string name)
     {
-        T button = GameObject.CreateSceneRoot<T>();
-        button.clickMethodName = handler;
-        button.gameObject.SendMessage("OnClick");
-        EngineLoop.Step();
+        Click(GameObject.Find(name).transform);
     }
 
     // The sword taken off into the first bag slot (as EquipByDragAndDrop does).
@@ -158,7 +141,7 @@ public class EconomyTests
         EquipAttribute sword = slot.attr;
         int gold = GameData.curUserProp.goldCoins;
         Click(slot);
-        ClickButton<CommonTooltipButtons>("OnSellClick");
+        ClickButton("sellBtn");
         Assert.Null(hero.itemList[0]);
         Assert.Equal(gold + sword.GetPrice(), GameData.curUserProp.goldCoins);
         Assert.Equal(gold + sword.GetPrice(), DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
@@ -173,9 +156,7 @@ public class EconomyTests
         BackpackItemSlot slot = SwordInBag(BackpackType.eBackpack);
         EquipAttribute sword = slot.attr;
         int gold = GameData.curUserProp.goldCoins;
-        BackpackAshBin bin = GameObject.CreateSceneRoot<BackpackAshBin>();
-        bin.isSale = false;
-        Drag(slot, bin);
+        Drag(slot, Game.Find<BackpackAshBin>("ashBin"));
         Assert.Null(hero.itemList[0]);
         Assert.Null(slot.attr);
         Assert.Equal(gold, GameData.curUserProp.goldCoins);
@@ -196,11 +177,11 @@ public class EconomyTests
 
         GameData.curUserProp.goldCoins = offer.GetSalePrice() - 1;
         Click(shop.equipSlotList[0]);
-        ClickButton<CommonTooltipButtons>("OnBuyEquipClick");
+        ClickButton("buyBtn");
         Assert.Null(hero.itemList[0]);
 
         GameData.curUserProp.goldCoins = offer.GetSalePrice();
-        ClickButton<CommonTooltipButtons>("OnBuyEquipClick");
+        ClickButton("buyBtn");
         EquipAttribute bought = hero.itemList[0] as EquipAttribute;
         Assert.Equal(offer.name, bought.name);
         Assert.Equal(0, GameData.curUserProp.goldCoins);
@@ -252,20 +233,15 @@ public class EconomyTests
         hero.ChangeLevel();
         int points = hero.attrPoints;
         int strength = hero.baseAttr.strength;
-        PointModifyInit panel = CommonTooltip.Instance.pointModify;
-        CommonTooltip.Instance.ShowPointModify(true);
-        ActorAttrManager row = GameObject.CreateSceneRoot<ActorAttrManager>();
-        row.attrType = AttrType.eStrength;
-        row.root = panel;
-        row.gameObject.SendMessage("OnClick");
-        PointModifyButtons add = GameObject.CreateSceneRoot<PointModifyButtons>();
-        add.pointPanel = panel;
-        add.OnAddClick();
+        BackpackInit.Instance.Show(BackpackType.eBackpack);
+        ClickButton("addPointBtn");
+        ClickButton("pointModify/strength");
+        ClickButton("doneButton");
         Assert.Equal(strength + 1, hero.baseAttr.strength);
         Assert.Equal(points - 1, hero.attrPoints);
         Assert.Equal(strength + 1, DbObjectBase<UserHeroAttribute>.getClassWithId(hero.userHeroId).strength);
 
-        GameObject.CreateSceneRoot<BackpackButtons>().OnClearButtonClick();
+        ClickButton("clearPointBtn");
         Assert.Equal(strength, hero.baseAttr.strength);
         Assert.Equal(points, hero.attrPoints);
         Assert.Equal(strength, DbObjectBase<UserHeroAttribute>.getClassWithId(hero.userHeroId).strength);
@@ -317,7 +293,7 @@ public class EconomyTests
         panel.runeStones = new[] { stone };
         Game.Wait(0.1f);
         // The temple's first appearance opened its tip; the player closes it.
-        ClickButton<CommonTooltipButtons>("OnBattleItemCloseClick");
+        ClickButton("battleItem/closeBtn");
         BaseAttribute before = (BaseAttribute)hero.ExtAttr.DeepClone();
         float coinBonus = GameOverUI.coinBonus;
 
