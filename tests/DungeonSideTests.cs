@@ -380,11 +380,10 @@ public class DungeonSideTests
     public void MagicBottleTurnsSoulIntoLife()
     {
         Hero hero = Dungeon();
-        BattlePageCommonButton button = (BattlePageCommonButton)GameObject.CreateSceneRoot(typeof(BattlePageCommonButton));
         MagicBltUI.IncreaseValToMax();
         hero.DecreaseHP(hero.curState.hp / 2);
         int hp = hero.curState.hp;
-        button.OnMagicBtnClick();
+        GameObject.Find("magicBottle").SendMessage("OnClick");
         Assert.Equal(0, MagicBltUI.MagicVal());
         Assert.True(hero.curState.hp > hp);
         Assert.Empty(EngineLoop.exceptions);
