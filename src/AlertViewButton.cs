@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Data holder for one alert button; the fields are set by whoever builds the alert view.
+/// One alert button; the fields are set by whoever builds the alert view. A click closes the alert
+/// view and hands the button to the target's OnAlertViewBtnClick.
 /// </summary>
 public class AlertViewButton : ObjectBase
 {
@@ -10,4 +11,10 @@ public class AlertViewButton : ObjectBase
 	public GameObject alertViewObj;
 	public AudioClip clickAudio;
 	public bool usingTweenEnd = false;
+
+	protected override void OnClick()
+	{
+		NGUITools.Destroy(alertViewObj);
+		target.GetType().GetMethod("OnAlertViewBtnClick").Invoke(target, new object[] { this });
+	}
 }

@@ -618,7 +618,19 @@ public class Hero : Actor
         }
         // Death wipes the saved run, so it cannot be resumed.
         Hero.ii();
-        CommonTooltip.Instance.ShowGameOver(true, false);
+        // A hero who can pay the relive price gets the dying panel, whose buttons revive (awg) or
+        // give up (OnAlertViewBtnClick) and whose count down ends in game over; one who can't
+        // goes to game over.
+        if (GameData.curUserProp.tokenCoins >= this.reliveTokenCoin)
+        {
+            GameObject panel = GameObject.Instantiate(Resources.Load(GameData.GetRootLocation("deading_panel"))) as GameObject;
+            panel.transform.parent = BattlePage.battlePage.root.transform;
+            panel.GetComponentInChildren<AlertViewButton>().target = this;
+        }
+        else
+        {
+            CommonTooltip.Instance.ShowGameOver(true, false);
+        }
         BackpackEquipShopPanel.SetRefresh(true);
         BackpackPropShopPanel.SetRefresh(true);
     }

@@ -131,7 +131,7 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The hero gives up: the game-over panel counts the run, and its button ends the run. The
+    // The dying hero gives up: the game-over panel counts the run, and its button ends the run. The
     // death floor and the gift for the next run are saved, the statistics are written and
     // uploaded (to this test's listener), the run is reset and the game goes to main.
     [Fact]
@@ -145,9 +145,9 @@ public class DungeonSideTests
         listener.Start();
         System.Threading.Tasks.Task<System.Net.HttpListenerContext> upload = listener.GetContextAsync();
         DataStatistics.uploadHost = "127.0.0.1:" + port;
-        AlertViewButton giveUp = new GameObject("give_up").AddComponent<AlertViewButton>();
-        giveUp.index = 1;
-        hero.OnAlertViewBtnClick(giveUp);
+        hero.DecreaseHP(10000);
+        Game.Wait(0.2f);
+        GameObject.Find("giveUpBtn").SendMessage("OnClick");
         Game.Wait(5);
         Assert.True(GameOverUI.isEnd);
         CommonTooltip.Instance.gameOver.OnGameOverBtnClick();
@@ -172,11 +172,13 @@ public class DungeonSideTests
     {
         Hero hero = Dungeon();
         GameData.curUserProp.tokenCoins = 5;
-        DeadingPanelCommonButton relive = (DeadingPanelCommonButton)GameObject.CreateSceneRoot(typeof(DeadingPanelCommonButton));
         hero.DecreaseHP(10000);
         Game.Wait(0.2f);
         Assert.Equal(ActorState.eDied, hero.state);
-        relive.OnReliveButtonClick();
+        // The dying panel shows the relive price.
+        DeadingPanelCommonButton relive = Game.Find<DeadingPanelCommonButton>("reliveBtn");
+        Assert.Equal("2", relive.panel.tokenNumLabel.text);
+        relive.gameObject.SendMessage("OnClick");
         Game.Wait(0.2f);
         Assert.Equal(ActorState.eAlive, hero.state);
         Assert.Equal(3, GameData.curUserProp.tokenCoins);

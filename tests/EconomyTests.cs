@@ -517,6 +517,8 @@ public class EconomyTests
         hero.ChangeGoldCoins(40);
         int gold = GameData.curUserProp.goldCoins;
         hero.ih();
+        // With no token coins to revive, the hero's death goes to game over.
+        GameData.curUserProp.tokenCoins = 0;
         hero.state = ActorState.eDied;
         Game.Wait(0.5f);
         Assert.True(CommonTooltip.Instance.gameOver.gameObject.activeInHierarchy);
