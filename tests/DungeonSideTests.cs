@@ -606,22 +606,24 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The turn-over game pays its reward once every pair is turned.
+    // The turn-over game deals its board in pairs: an unmatched pair turns back, and the reward is
+    // paid once every pair is turned.
     [Fact]
     public void TurnOverCardsArePaired()
     {
         Dungeon();
-        // The game's prefab: a 2 by 2 board of one card picture.
-        TurnOverPanel board = ((GameObject)Resources.Load(GameData.GetScriptLocation("turnover_panel"))).GetComponent<TurnOverPanel>();
-        board.row = 2;
-        board.col = 2;
-        board.originSpriteList.Add(new Texture2D(1, 1, TextureFormat.ARGB32, false) { name = "card_1" });
         Entry("turnover_scene_entry").gameObject.SendMessage("OnClick");
         Game.Wait(0.1f);
         TurnOverPanel game = GameObject.Find("turn_over_game").GetComponent<TurnOverPanel>();
-        Assert.Equal(4, game.cards.Count);
+        TurnOverCard[] cards = game.cards.OrderBy(c => c.avatar.spriteName).ToArray();
+        Assert.Equal(36, cards.Length);
         int gold = GameData.curUserProp.goldCoins;
-        foreach (TurnOverCard card in game.cards.ToArray())
+        cards[0].gameObject.SendMessage("OnClick");
+        cards[2].gameObject.SendMessage("OnClick");
+        Game.Wait(2);
+        Assert.Empty(game.selectedCards);
+        Assert.Equal(0, cards[0].avatar.alpha);
+        foreach (TurnOverCard card in cards)
         {
             card.gameObject.SendMessage("OnClick");
             Game.Wait(1);
