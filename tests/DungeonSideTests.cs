@@ -24,7 +24,7 @@ public class DungeonSideTests
     {
         GameObject obj = InteractivePool.GenerateAuxiliary(new Vector2(2, 2), type, true);
         Game.Wait(0.1f);
-        ((CommonTooltipButtons)GameObject.CreateSceneRoot(typeof(CommonTooltipButtons))).OnBattleItemCloseClick();
+        GameObject.Find("battleItem/closeBtn").SendMessage("OnClick");
         return obj.GetComponent<T>();
     }
 
@@ -131,7 +131,7 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The hero gives up: the game-over panel counts the run, and its button ends the run. The
+    // The dying hero gives up: the game-over panel counts the run, and its button ends the run. The
     // death floor and the gift for the next run are saved, the statistics are written and
     // uploaded (to this test's listener), the run is reset and the game goes to main.
     [Fact]
@@ -145,9 +145,9 @@ public class DungeonSideTests
         listener.Start();
         System.Threading.Tasks.Task<System.Net.HttpListenerContext> upload = listener.GetContextAsync();
         DataStatistics.uploadHost = "127.0.0.1:" + port;
-        AlertViewButton giveUp = new GameObject("give_up").AddComponent<AlertViewButton>();
-        giveUp.index = 1;
-        hero.OnAlertViewBtnClick(giveUp);
+        hero.DecreaseHP(10000);
+        Game.Wait(0.2f);
+        GameObject.Find("giveUpBtn").SendMessage("OnClick");
         Game.Wait(5);
         Assert.True(GameOverUI.isEnd);
         CommonTooltip.Instance.gameOver.OnGameOverBtnClick();
@@ -175,11 +175,13 @@ public class DungeonSideTests
     {
         Hero hero = Dungeon();
         GameData.curUserProp.tokenCoins = 5;
-        DeadingPanelCommonButton relive = (DeadingPanelCommonButton)GameObject.CreateSceneRoot(typeof(DeadingPanelCommonButton));
         hero.DecreaseHP(10000);
         Game.Wait(0.2f);
         Assert.Equal(ActorState.eDied, hero.state);
-        relive.OnReliveButtonClick();
+        // The dying panel shows the relive price.
+        DeadingPanelCommonButton relive = Game.Find<DeadingPanelCommonButton>("reliveBtn");
+        Assert.Equal("2", relive.panel.tokenNumLabel.text);
+        relive.gameObject.SendMessage("OnClick");
         Game.Wait(0.2f);
         Assert.Equal(ActorState.eAlive, hero.state);
         Assert.Equal(3, GameData.curUserProp.tokenCoins);
@@ -318,15 +320,15 @@ public class DungeonSideTests
         cell.OnlyOpenGrid();
         Game.Wait(0.1f);
         Hint hint = cell.bindObject.GetComponent<Hint>();
-        // The tip's buttons, which hold its labels, as its prefab has them.
-        CommonTooltipHint tip = CommonTooltip.Instance.hint;
-        foreach (UILabel label in new[] { tip.singleBtnLabel, tip.twoBtnFirstLabel, tip.twoBtnSecondLabel })
-            label.transform.parent = new GameObject("button") { transform = { parent = tip.transform } }.transform;
         hint.OnLeftClick();
         Assert.True(CommonTooltip.Instance.hint.gameObject.activeSelf);
         Assert.Equal(GameData.curHint.detail, CommonTooltip.Instance.hint.mDetail);
         Assert.False(hint.gameObject.activeSelf);
         Assert.Null(HintAttribute.GetByLevel(1));
+        // Its one button confirms it.
+        Assert.Equal(Localization.Get("cm_confirm"), Game.Find<UILabel>("singleBtn/label").text);
+        GameObject.Find("singleBtn").SendMessage("OnClick");
+        Assert.False(CommonTooltip.Instance.hint.gameObject.activeSelf);
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -388,14 +390,6 @@ public class DungeonSideTests
     {
         Hero hero = Dungeon();
         CommonTooltipDungeonReward panel = CommonTooltip.Instance.dungeonRewardPanel;
-        foreach (BonusType type in new[] { BonusType.eHp, BonusType.eMp, BonusType.eCoin })
-        {
-            DungeonRewardButton button = (DungeonRewardButton)GameObject.CreateSceneRoot(typeof(DungeonRewardButton));
-            button.transform.parent = panel.transform;
-            button.type = type;
-            button.rewardPanel = panel;
-            panel.buttons.Add(button);
-        }
         System.Collections.Generic.List<ShopType> shops = (System.Collections.Generic.List<ShopType>)typeof(Hero).Assembly.GetType("NpcManager").GetField("generatedShopList").GetValue(null);
         shops.AddRange(new[] { ShopType.eSkillShop, ShopType.ePropShop, ShopType.eEquipShop });
         CommonTooltip.Instance.ShowDungeonReward(true, GameData.GetInitBonusList());
@@ -415,11 +409,10 @@ public class DungeonSideTests
     public void MagicBottleTurnsSoulIntoLife()
     {
         Hero hero = Dungeon();
-        BattlePageCommonButton button = (BattlePageCommonButton)GameObject.CreateSceneRoot(typeof(BattlePageCommonButton));
         MagicBltUI.IncreaseValToMax();
         hero.DecreaseHP(hero.curState.hp / 2);
         int hp = hero.curState.hp;
-        button.OnMagicBtnClick();
+        GameObject.Find("magicBottle").SendMessage("OnClick");
         Assert.Equal(0, MagicBltUI.MagicVal());
         Assert.True(hero.curState.hp > hp);
         Assert.Empty(EngineLoop.exceptions);
@@ -457,7 +450,7 @@ public class DungeonSideTests
         Dungeon();
         Game.Find<HeadUI>("head").OnPauseButtonClick();
         CommonTooltip.Instance.settingPanel.OnQuitBtnClick();
-        ((CommonTooltipButtons)GameObject.CreateSceneRoot(typeof(CommonTooltipButtons))).OnHintOkClick();
+        GameObject.Find("hint/confirmBtn").SendMessage("OnClick");
         Game.Wait(3);
         Assert.Equal("main", Application.loadedLevelName);
         Assert.Equal("", PlayerPrefs.GetString("HeroStash"));
@@ -501,7 +494,7 @@ public class DungeonSideTests
         CommonTooltip.Instance.ShowPauseMenu(true);
         EngineLoop.Step();
         pause.OnQuitBtnClick();
-        ((CommonTooltipButtons)GameObject.CreateSceneRoot(typeof(CommonTooltipButtons))).OnHintOkClick();
+        GameObject.Find("hint/confirmBtn").SendMessage("OnClick");
         Game.Wait(3);
         Assert.Equal("main", Application.loadedLevelName);
         Assert.NotEqual("", PlayerPrefs.GetString("HeroStash"));
@@ -652,22 +645,24 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The turn-over game pays its reward once every pair is turned.
+    // The turn-over game deals its board in pairs: an unmatched pair turns back, and the reward is
+    // paid once every pair is turned.
     [Fact]
     public void TurnOverCardsArePaired()
     {
         Dungeon();
-        // The game's prefab: a 2 by 2 board of one card picture.
-        TurnOverPanel board = ((GameObject)Resources.Load(GameData.GetScriptLocation("turnover_panel"))).GetComponent<TurnOverPanel>();
-        board.row = 2;
-        board.col = 2;
-        board.originSpriteList.Add(new Texture2D(1, 1, TextureFormat.ARGB32, false) { name = "card_1" });
         Entry("turnover_scene_entry").gameObject.SendMessage("OnClick");
         Game.Wait(0.1f);
         TurnOverPanel game = GameObject.Find("turn_over_game").GetComponent<TurnOverPanel>();
-        Assert.Equal(4, game.cards.Count);
+        TurnOverCard[] cards = game.cards.OrderBy(c => c.avatar.spriteName).ToArray();
+        Assert.Equal(36, cards.Length);
         int gold = GameData.curUserProp.goldCoins;
-        foreach (TurnOverCard card in game.cards.ToArray())
+        cards[0].gameObject.SendMessage("OnClick");
+        cards[2].gameObject.SendMessage("OnClick");
+        Game.Wait(2);
+        Assert.Empty(game.selectedCards);
+        Assert.Equal(0, cards[0].avatar.alpha);
+        foreach (TurnOverCard card in cards)
         {
             card.gameObject.SendMessage("OnClick");
             Game.Wait(1);
