@@ -172,11 +172,13 @@ public class EconomyTests
         ShopGrid grid = OnFloor<ShopGrid>();
         grid.type = ShopType.eEquipShop;
         grid.OnLeftClick();
-        EquipAttribute offer = shop.equipSlotList[0].attr;
-        Assert.Equal(offer.name, XmlWork.Convert2Obj<EquipAttribute>(PlayerPrefs.GetString("equip_shop_equip_0")).name);
+        // A ring has no buy button; the first other offer is bought.
+        int i = shop.equipSlotList.FindIndex(s => s.attr.slot != EquipSlot.eRing);
+        EquipAttribute offer = shop.equipSlotList[i].attr;
+        Assert.Equal(offer.name, XmlWork.Convert2Obj<EquipAttribute>(PlayerPrefs.GetString("equip_shop_equip_" + i)).name);
 
         GameData.curUserProp.goldCoins = offer.GetSalePrice() - 1;
-        Click(shop.equipSlotList[0]);
+        Click(shop.equipSlotList[i]);
         ClickButton("buyBtn");
         Assert.Null(hero.itemList[0]);
 
@@ -187,8 +189,8 @@ public class EconomyTests
         Assert.Equal(0, GameData.curUserProp.goldCoins);
         Assert.Equal(0, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
         Assert.Equal(offer.id, EquipRow(bought).equipId);
-        Assert.Null(shop.equipSlotList[0].attr);
-        Assert.Null(XmlWork.Convert2Obj<EquipAttribute>(PlayerPrefs.GetString("equip_shop_equip_0")));
+        Assert.Null(shop.equipSlotList[i].attr);
+        Assert.Null(XmlWork.Convert2Obj<EquipAttribute>(PlayerPrefs.GetString("equip_shop_equip_" + i)));
         Assert.Empty(EngineLoop.exceptions);
     }
 
