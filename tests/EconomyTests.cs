@@ -533,55 +533,38 @@ public class EconomyTests
     [Fact]
     public void LearnGeniusForStarsAndReset()
     {
-        Game.Start("main");
-        GameData.IsForceShwoedTutorialScene = true;
+        StartRun();
         // The first attack genius as the data ships it; it costs stars of the player's own.
         GeniusAttribute genius = (GeniusAttribute)GameData.geniusDictionary[GeniusSubType.eAtkLvl_1];
         UserStarsAttribute stars = genius.requireStarList[0];
         int left = stars.starNums - genius.requireStarNumList[0];
 
-        GeniusPanelInit panel = GeniusPanel(genius);
-        panel.currentLearnBtn.GetComponent<GeniusPanelButtons>().OnLearnedBtnClick();
+        // The bag's genius button opens the genius panel; its tree button, then its learn button.
+        HeadUI.BagHotKey();
+        Click(Game.Find<BackpackButtons>("geniusBtn"));
+        Click(Game.Find<GeniusButton>("eAtkLvl_1"));
+        Click(Game.Find<GeniusPanelButtons>("currentLearnBtn"));
         Assert.True(genius.isLearned);
         Assert.Equal(left, StarRow(stars.mainType, stars.subType).starNums);
-        Assert.Equal("X " + left, panel.leftRuneStone[0].numberLabel.text);
-        // A run reads user_genius again, and its hero has the genius at work; the bag's genius
-        // button opens the genius panel on the floor.
+        Assert.Equal("X " + left, Game.Find<RuneStoneInGeniusPanel>(stars.mainType + "_" + stars.subType).numberLabel.text);
+
+        // After a restart, the next run's hero has the genius at work.
+        Restart();
         Game.Find<MainScene>("MainScene").OnStartBtnClick();
         Game.Wait(3);
         Hero hero = Hero.GetInstance();
         Assert.Equal(genius.id, ((GeniusAttribute)Assert.Single(hero.geniusList)).id);
         Assert.IsType<CriticalAffix>(Assert.Single(hero.geniusAffixSkillList));
-        HeadUI.BagHotKey();
-        Game.Find<BackpackButtons>("geniusBtn").OnGeniusButtonClick();
-        Assert.NotNull(GameObject.Find("genius_panel"));
 
+        // The main scene's genius panel (its reset button shows there) refunds the stars.
         Loading.QuitAll();
         Loading.GotoMainScene();
         Game.Wait(3);
-        GeniusPanel(genius).resetButtonObj.AddComponent<GeniusPanelButtons>().OnResetBtnClick();
+        GameObject.CreateSceneRoot<GeniusPanelInit>().resetButtonObj.AddComponent<GeniusPanelButtons>().OnResetBtnClick();
         Assert.False(((GeniusAttribute)GameData.geniusDictionary[genius.subType]).isLearned);
         Assert.Equal(left + genius.requireStarNumList[0], StarRow(stars.mainType, stars.subType).starNums);
         Assert.Equal(0, DbManager.GetInstance().GetRowCount("user_genius"));
         Assert.Empty(EngineLoop.exceptions);
-    }
-
-    // The main scene's genius panel (its reset button shows there): the genius's tree button,
-    // clicked, the learn button and the display of the stars left of the genius's cost.
-    static GeniusPanelInit GeniusPanel(GeniusAttribute genius)
-    {
-        GeniusPanelInit panel = GameObject.CreateSceneRoot<GeniusPanelInit>();
-        GeniusButton button = GameObject.CreateSceneRoot<GeniusButton>();
-        button.transform.parent = panel.buttonPanel;
-        button.attr.subType = genius.subType;
-        panel.currentLearnBtn.gameObject.AddComponent<GeniusPanelButtons>();
-        RuneStoneInGeniusPanel stars = GameObject.CreateSceneRoot<RuneStoneInGeniusPanel>();
-        stars.type = genius.requireStarList[0].mainType;
-        stars.subType = genius.requireStarList[0].subType;
-        panel.leftRuneStone.Add(stars);
-        Game.Wait(0.1f);
-        button.gameObject.SendMessage("OnClick");
-        return panel;
     }
 
     [Fact]

@@ -34,17 +34,21 @@ namespace UnityEngine
                     for (int i = 1; i < words.Length; i++)
                     {
                         string[] setting = words[i].Split('=');
-                        FieldInfo f = type.GetField(setting[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                        // A field of a serialized class that the script holds is named by its path (attr.subType).
+                        string[] names = setting[0].Split('.');
+                        object owner = c;
+                        for (int n = 0; n < names.Length - 1; n++) owner = owner.GetType().GetField(names[n], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+                        FieldInfo f = owner.GetType().GetField(names[names.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                         // A list of names is written with ";" between them.
                         object value = f.FieldType.IsEnum ? Enum.Parse(f.FieldType, setting[1])
                             : f.FieldType == typeof(System.Collections.Generic.List<string>) ? new System.Collections.Generic.List<string>(setting[1].Split(';'))
                             : IsReference(f.FieldType) ? Reference(root, f.FieldType, setting[1])
                             : Convert.ChangeType(setting[1], f.FieldType, CultureInfo.InvariantCulture);
                         // A reference given here replaces the blank part that the field had got.
-                        GameObject blank = PartOf(f.GetValue(c));
+                        GameObject blank = PartOf(f.GetValue(owner));
                         if (blank != null && blank != PartOf(value) && blank.name == f.Name && blank.transform.parent == part.transform)
                             blank.transform.SetParentOnly(null);
-                        f.SetValue(c, value);
+                        f.SetValue(owner, value);
                     }
                 }
             }
