@@ -723,7 +723,8 @@ INSERT INTO interactive_sub_trap_pool_templete (id, main_id, type) VALUES
   (2, 1, 'eVenomTrap');
 INSERT INTO interactive_sub_auxiliary_pool_templete (id, main_id, type) VALUES
   (1, 1, 'eTent'),
-  (2, 1, 'eArmorMender');
+  (2, 1, 'eArmorMender'),
+  (3, 1, 'eBallista');
 INSERT INTO interactive_sub_terrain_pool_templete (id, main_id, type) VALUES
   (1, 1, 'eColumn');
 INSERT INTO hint_templete (id, floor_index, detail, detail_en, is_showed, is_entry_show) VALUES

@@ -645,7 +645,8 @@ public class MonsterBase : Actor
         }
         DropTreasure();
         RuneStoneManager.DropByMonster(this);
-        if (CommonUtils.IsHit(GameData.dmsAttribute.bloodVialProb))
+        // The tutorial has no DMS row, and drops no blood.
+        if (GameData.dmsAttribute != null && CommonUtils.IsHit(GameData.dmsAttribute.bloodVialProb))
         {
             DropBlood();
         }

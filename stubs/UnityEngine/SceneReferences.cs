@@ -87,10 +87,12 @@ namespace UnityEngine
                         if (script != null) return script;
                     }
                 }
-                GameObject go = Placeholder(name, asset, parent);
+                // A part of the object that has the field's name (a part of its prefab) is the one it refers to.
+                Transform named = parent != null ? parent.children.Find(t => t.name == name && !t.destroyed) : null;
+                GameObject go = named != null ? named.gameObject : Placeholder(name, asset, parent);
                 // A script on a nested part of a scene or prefab (a reference held by a reference)
                 // stays hidden, and its Awake waits, until the game shows it.
-                if (depth >= 2 && type != typeof(Transform)) go.SetActive(false);
+                if (depth >= 2 && type != typeof(Transform) && named == null) go.SetActive(false);
                 return type == typeof(Transform) ? go.transform : go.GetComponent(type);
             }
             if (typeof(Object).IsAssignableFrom(type) || IsSerializableClass(type))
