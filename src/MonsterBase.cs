@@ -655,6 +655,8 @@ public class MonsterBase : Actor
             DropKey();
         }
         UpdateStatusView();
+        // The floor's tasks count the death (the last one clears the floor).
+        RandomTask.SendMonsterBeDied(this);
     }
 
     /// <summary>

@@ -392,7 +392,14 @@ public class DungeonSideTests
         CommonTooltipDungeonReward panel = CommonTooltip.Instance.dungeonRewardPanel;
         System.Collections.Generic.List<ShopType> shops = (System.Collections.Generic.List<ShopType>)typeof(Hero).Assembly.GetType("NpcManager").GetField("generatedShopList").GetValue(null);
         shops.AddRange(new[] { ShopType.eSkillShop, ShopType.ePropShop, ShopType.eEquipShop });
-        CommonTooltip.Instance.ShowDungeonReward(true, GameData.GetInitBonusList());
+        // The floor's cells open (the player closes the tips of first sights), its monsters die,
+        // and the last death shows the reward.
+        foreach (MaskGrid cell in GameData.maskGridList.ToArray()) cell.OnlyOpenGrid();
+        Game.Wait(0.1f);
+        while (GameObject.Find("battleItem/closeBtn") != null) GameObject.Find("battleItem/closeBtn").SendMessage("OnClick");
+        foreach (Monster monster in GameData.monsterList) monster.state = ActorState.eDied;
+        Game.Wait(1);
+        Assert.True(panel.gameObject.activeSelf);
         DungeonRewardButton coin = panel.buttons.FirstOrDefault(b => b.type == BonusType.eCoin && b.gameObject.activeSelf)
             ?? panel.buttons.First(b => b.type == BonusType.eHp);
         int gold = GameData.curUserProp.goldCoins, hp = hero.curState.hp;
