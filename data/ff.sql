@@ -724,7 +724,14 @@ INSERT INTO interactive_sub_trap_pool_templete (id, main_id, type) VALUES
 INSERT INTO interactive_sub_auxiliary_pool_templete (id, main_id, type) VALUES
   (1, 1, 'eTent'),
   (2, 1, 'eArmorMender'),
-  (3, 1, 'eBallista');
+  (3, 1, 'eBallista'),
+  (4, 1, 'eLifeTemple'),
+  (5, 1, 'eManaTemple'),
+  (6, 1, 'eLukyTemple'),
+  (7, 1, 'eWealthTemple'),
+  (8, 1, 'eResistTemple'),
+  (9, 1, 'eAltar'),
+  (10, 1, 'eAtkRobot');
 INSERT INTO interactive_sub_terrain_pool_templete (id, main_id, type) VALUES
   (1, 1, 'eColumn');
 INSERT INTO hint_templete (id, floor_index, detail, detail_en, is_showed, is_entry_show) VALUES

@@ -258,15 +258,11 @@ public class DungeonSideTests
     {
         Dungeon().PickProp(SceneStarType.eGold, SceneStarSubType.eTypeI);
         CommonTooltipInstalRuneStone panel = CommonTooltip.Instance.instalRuneStone;
-        CommonTooltipInstallRuneStoneButton stone = (CommonTooltipInstallRuneStoneButton)GameObject.CreateSceneRoot(typeof(CommonTooltipInstallRuneStoneButton));
-        stone.type = SceneStarType.eGold;
-        stone.subType = SceneStarSubType.eTypeI;
-        panel.runeStones = new[] { stone };
         AtkRobot robot = Auxiliary<AtkRobot>(AuxiliaryType.eAtkRobot);
         robot.OnLeftClick();
         Assert.Same(robot, panel.mTarget);
         int stones = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eGold, SceneStarSubType.eTypeI);
-        stone.OnRightButtonClick();
+        Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/gold1").OnRightButtonClick();
         panel.OnConfirmClick();
         Assert.Equal(stones - 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eGold, SceneStarSubType.eTypeI));
         Assert.True(robot.fxObj.activeSelf);

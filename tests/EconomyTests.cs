@@ -276,23 +276,9 @@ public class EconomyTests
     public void InstallRuneStoneInTemple(AuxiliaryType type)
     {
         Hero hero = StartRun();
-        TempleAuxiliaryBase temple;
-        switch (type)
-        {
-            case AuxiliaryType.eLifeTemple: temple = OnFloor<LifeTempleAuxiliary>(); break;
-            case AuxiliaryType.eManaTemple: temple = OnFloor<ManaTempleAuxiliary>(); break;
-            case AuxiliaryType.eLukyTemple: temple = OnFloor<LuckyTempleAuxiliary>(); break;
-            case AuxiliaryType.eWealthTemple: temple = OnFloor<WealthTempleAuxiliary>(); break;
-            case AuxiliaryType.eResistTemple: temple = OnFloor<ResistTempleAuxiliary>(); break;
-            default: temple = OnFloor<AltarAuxiliary>(); break;
-        }
-        temple.type = type;
-        // The install panel's stone button for gold stones of the first kind.
+        // The temple on a cell of the floor, as the floor lays its auxiliaries.
+        TempleAuxiliaryBase temple = InteractivePool.GenerateAuxiliary(new Vector2(2, 2), type, true).GetComponent<TempleAuxiliaryBase>();
         CommonTooltipInstalRuneStone panel = CommonTooltip.Instance.instalRuneStone;
-        CommonTooltipInstallRuneStoneButton stone = GameObject.CreateSceneRoot<CommonTooltipInstallRuneStoneButton>();
-        stone.type = SceneStarType.eGold;
-        stone.subType = SceneStarSubType.eTypeI;
-        panel.runeStones = new[] { stone };
         Game.Wait(0.1f);
         // The temple's first appearance opened its tip; the player closes it.
         ClickButton("battleItem/closeBtn");
@@ -300,7 +286,8 @@ public class EconomyTests
         float coinBonus = GameOverUI.coinBonus;
 
         temple.OnLeftClick();
-        Click(stone, 1);
+        // The install panel's button for gold stones of the first kind.
+        Click(Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/gold1"), 1);
         panel.OnConfirmClick();
         Assert.Equal(1, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
         switch (type)
