@@ -365,27 +365,13 @@ public class EconomyTests
         StartRun();
         BackpackInit backpack = BackpackInit.Instance;
         BackpackFuranceRuneStonePanel furnace = backpack.runeStonePanel;
-        // The furnace panel of the prefab, its three stone places and the backpack's copper
-        // stones of the first kind.
-        furnace.backpack = backpack;
-        RuneStoneInBackpack copper = GameObject.CreateSceneRoot<RuneStoneInBackpack>();
-        copper.type = SceneStarType.eCopper;
-        copper.subType = SceneStarSubType.eTypeI;
-        copper.backpack = backpack;
-        copper.backpackSlotType = BackpackSlotType.BackpackSlotRuneStone;
-        furnace.backpackStones = new[] { copper };
-        for (int i = 0; i < 3; i++)
-        {
-            BackpackFuranceRuneStoneSlot place = GameObject.CreateSceneRoot<BackpackFuranceRuneStoneSlot>();
-            place.backpack = backpack;
-            place.backpackSlotType = BackpackSlotType.BackpackSlotRuneStone;
-            furnace.runeStones.Add(place);
-        }
-        // The hero holds three copper stones of that kind.
+        // The hero holds three copper stones of the first kind.
         GameData.userStarsList.Find(s => s.mainType == SceneStarType.eCopper && s.subType == SceneStarSubType.eTypeI).starNums = 3;
         ShopGrid grid = OnFloor<ShopGrid>();
         grid.type = ShopType.eRuneStoneFurnace;
         grid.OnLeftClick();
+        // The forge's copper stones of that kind go into its three places.
+        RuneStoneInBackpack copper = Game.Find<RuneStoneInBackpack>("runeStonePanel/copper1");
         foreach (BackpackFuranceRuneStoneSlot place in furnace.runeStones)
         {
             Drag(copper, place);
@@ -405,31 +391,27 @@ public class EconomyTests
     {
         Hero hero = StartRun();
         BackpackInit backpack = BackpackInit.Instance;
-        // The furnace's two equipment places.
-        for (int i = 0; i < 2; i++)
-        {
-            BackpackFuranceSlot place = GameObject.CreateSceneRoot<BackpackFuranceSlot>();
-            place.backpack = backpack;
-            backpack.furnaceEquipPanel.slotList.Add(place);
-        }
         backpack.Show(BackpackType.eBackpack);
         Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
         Drag(backpack.equipSlotList[(int)EquipSlot.eChest], backpack.itemSlotList[1]);
+        // A third piece, picked up as a drop is: the furnace melts three.
+        EquipAttribute axe = EquipBaseAttribute.GetEquipAttributeById(5);
+        axe.userEquipId = EquipDatabase.AddItem(hero.userHeroId, axe);
+        hero.AddEquipmentToBackpack(axe);
         EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
         backpack.Close(true);
+        // The furnace's gate, a button of the dungeon scene.
         GameObject.CreateSceneRoot<BattleSceneCommonButtons>().OnFurnaceGateClick();
-        Click(backpack.itemSlotList[0], 1);
-        Click(backpack.itemSlotList[1], 1);
-        BackpackButtons buttons = GameObject.CreateSceneRoot<BackpackButtons>();
-        buttons.backpack = backpack;
-        buttons.OnAddTokenClick();
+        for (int i = 0; i < 3; i++) Click(backpack.itemSlotList[i], 1);
+        ClickButton("addTokenBtn");
         int tokens = GameData.curUserProp.tokenCoins;
 
-        buttons.OnFurnaceButtonClick();
+        ClickButton("furnaceEquipPanel/furanceBtn");
         Assert.Null(hero.itemList[0]);
         Assert.Null(hero.itemList[1]);
         Assert.Null(EquipRow(sword));
         Assert.Null(EquipRow(coat));
+        Assert.Null(EquipRow(axe));
         Assert.NotNull(backpack.furnaceEquipPanel.furancedProp);
         Assert.Equal(tokens - 1, GameData.curUserProp.tokenCoins);
         Assert.Empty(EngineLoop.exceptions);
