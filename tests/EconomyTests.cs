@@ -544,17 +544,11 @@ public class EconomyTests
         hero.ChangeLevel();
         hero.ChangeLevel();
         BackpackSkillShopPanel shop = BackpackInit.Instance.skillShop;
-        // The shop's offer buttons.
-        shop.saleList = new BackpackSkillButton[2];
-        for (int i = 0; i < 2; i++)
-        {
-            shop.saleList[i] = GameObject.CreateSceneRoot<BackpackSkillButton>();
-        }
         ShopGrid grid = OnFloor<ShopGrid>();
         grid.type = ShopType.eSkillShop;
         grid.OnLeftClick();
         HeroSkillAttribute offer = shop.saleList[0].Attr;
-        shop.saleList[0].gameObject.SendMessage("OnClick");
+        ClickButton("skillSlot0");
         GameData.curUserProp.goldCoins = offer.learnCost - 1;
         shop.OnBuyPropClick();
         Assert.False(SkillUI.IsMatchThisSkillUI(offer.skillType));
