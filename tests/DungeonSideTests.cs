@@ -425,12 +425,8 @@ public class DungeonSideTests
     public void HeroStatusShowsTheHero()
     {
         Hero hero = Dungeon();
-        BattlePageCommonButton button = (BattlePageCommonButton)GameObject.CreateSceneRoot(typeof(BattlePageCommonButton));
-        // The panel's icons, as its prefab holds them.
         CommonTooltipHeroStatus status = CommonTooltip.Instance.heroStatusPanel;
-        status.buffIcons = Enumerable.Range(0, 8).Select(i => (CommonTooltipHeroStatusBuff)GameObject.CreateSceneRoot(typeof(CommonTooltipHeroStatusBuff))).ToArray();
-        status.debuffIcons = Enumerable.Range(0, 8).Select(i => (CommonTooltipHeroStatusDebuff)GameObject.CreateSceneRoot(typeof(CommonTooltipHeroStatusDebuff))).ToArray();
-        button.OnHeroAvatarClick();
+        GameObject.Find("hero/avatarSprite").SendMessage("OnClick");
         Assert.True(status.gameObject.activeSelf);
         Assert.Equal(hero.curState.hp + "/" + hero.baseAttr.GetFullHp(), status.hpLabel.text);
         Assert.Empty(EngineLoop.exceptions);
