@@ -332,10 +332,16 @@ public class DungeonSideTests
     [Fact]
     public void TombStoneGivesThePreviousRunsGift()
     {
-        Hero hero = Dungeon();
-        hero.ij();
+        Dungeon().hu();
+        Game.Wait(3);
         HeroGiftInfo gift = XmlWork.Convert2Obj<HeroGiftInfo>(PlayerPrefs.GetString("HeroGift"));
-        TombStone tomb = (TombStone)GameObject.CreateSceneRoot(typeof(TombStone));
+        GameData.IsForceShwoedTutorialScene = true;
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
+        Game.Wait(3);
+        Hero hero = Hero.GetInstance();
+        MaskGrid cell = GridWork.GetAllMaskGrids().First(m => m.bindType == MaskGridBindType.eTombStone);
+        cell.OnlyOpenGrid();
+        TombStone tomb = cell.bindObject.GetComponent<TombStone>();
         hero.DecreaseHP(gift.hp);
         int hp = hero.curState.hp;
         tomb.OnLeftClick();
