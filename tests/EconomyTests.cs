@@ -169,9 +169,7 @@ public class EconomyTests
     {
         Hero hero = StartRun();
         BackpackEquipShopPanel shop = BackpackInit.Instance.equipShopPanel;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.eEquipShop;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.eEquipShop).OnLeftClick();
         // A ring has no buy button; the first other offer is bought.
         int i = shop.equipSlotList.FindIndex(s => s.attr.slot != EquipSlot.eRing);
         EquipAttribute offer = shop.equipSlotList[i].attr;
@@ -199,9 +197,7 @@ public class EconomyTests
     {
         StartRun();
         BackpackPropShopPanel shop = BackpackInit.Instance.propShopPanel;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.ePropShop;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.ePropShop).OnLeftClick();
         BackpackSalePropSlot offer = shop.saleList[0];
         PropType type = offer.propAttr.type;
         Assert.Equal(type.ToString(), PlayerPrefs.GetString("prop_shop_prop_0"));
@@ -258,12 +254,32 @@ public class EconomyTests
         })[0];
     }
 
-    // A floor object (a temple, an altar, an npc) in the floor's first cell.
+    // A floor object (a god's altar, the tattooist of a saved run) in the floor's first cell.
     static T OnFloor<T>() where T : GridBase
     {
         T grid = GameObject.CreateSceneRoot<T>();
         grid.transform.parent = GameObject.Find("battleLayer1").transform;
         return grid;
+    }
+
+    // The first NPC of kind T that fits, as the floors place them from the data: the hero goes down
+    // until a floor holds one, whose cell is opened (the player closes the tips of first sights).
+    static T Npc<T>(System.Func<T, bool> fits) where T : GridBase
+    {
+        for (int floor = 2; floor < 20; floor++)
+        {
+            MaskGrid cell = GridWork.GetAllMaskGrids().FirstOrDefault(m => m.bindType == MaskGridBindType.eNpc && m.bindObject.GetComponents<T>().Any(fits));
+            if (cell != null)
+            {
+                cell.OnlyOpenGrid();
+                Game.Wait(0.1f);
+                while (GameObject.Find("battleItem/closeBtn") != null) ClickButton("battleItem/closeBtn");
+                return cell.bindObject.GetComponents<T>()[0];
+            }
+            DiabloScene.StartRandomDungeon(floor);
+            Game.Wait(3);
+        }
+        return null;
     }
 
     [Theory]
@@ -336,7 +352,7 @@ public class EconomyTests
         Assert.IsType<RockDebuffAffix>(Assert.Single(hero.godDebuffSkillList));
         Assert.Equal(takeDmg + 1, hero.takeDmgAllDebuff);
 
-        OnFloor<CleanerNpc>().OnLeftClick();
+        Npc<CleanerNpc>(npc => true).OnLeftClick();
         Assert.Null(GodAttribute.curGod);
         Assert.Empty(hero.godBuffSkillList);
         Assert.Equal(GodType.eUnkonw, GameData.GetOriginGodType());
@@ -349,7 +365,7 @@ public class EconomyTests
         Hero hero = StartRun();
         GodStone(GodType.eGodOfRock).OnLeftClick();
         CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
-        OnFloor<Tattooist>().OnLeftClick();
+        Npc<Tattooist>(npc => true).OnLeftClick();
         Assert.True(BackpackInit.Instance.tatooPanel.gameObject.activeSelf);
         int copper = StarRow(SceneStarType.eCopper, SceneStarSubType.eTypeI).starNums;
 
@@ -367,9 +383,7 @@ public class EconomyTests
         BackpackFuranceRuneStonePanel furnace = backpack.runeStonePanel;
         // The hero holds three copper stones of the first kind.
         GameData.userStarsList.Find(s => s.mainType == SceneStarType.eCopper && s.subType == SceneStarSubType.eTypeI).starNums = 3;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.eRuneStoneFurnace;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.eRuneStoneFurnace).OnLeftClick();
         // The forge's copper stones of that kind go into its three places.
         RuneStoneInBackpack copper = Game.Find<RuneStoneInBackpack>("runeStonePanel/copper1");
         foreach (BackpackFuranceRuneStoneSlot place in furnace.runeStones)
@@ -544,9 +558,7 @@ public class EconomyTests
         hero.ChangeLevel();
         hero.ChangeLevel();
         BackpackSkillShopPanel shop = BackpackInit.Instance.skillShop;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.eSkillShop;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.eSkillShop).OnLeftClick();
         HeroSkillAttribute offer = shop.saleList[0].Attr;
         ClickButton("skillSlot0");
         GameData.curUserProp.goldCoins = offer.learnCost - 1;
