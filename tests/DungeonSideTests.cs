@@ -258,15 +258,11 @@ public class DungeonSideTests
     {
         Dungeon().PickProp(SceneStarType.eGold, SceneStarSubType.eTypeI);
         CommonTooltipInstalRuneStone panel = CommonTooltip.Instance.instalRuneStone;
-        CommonTooltipInstallRuneStoneButton stone = (CommonTooltipInstallRuneStoneButton)GameObject.CreateSceneRoot(typeof(CommonTooltipInstallRuneStoneButton));
-        stone.type = SceneStarType.eGold;
-        stone.subType = SceneStarSubType.eTypeI;
-        panel.runeStones = new[] { stone };
         AtkRobot robot = Auxiliary<AtkRobot>(AuxiliaryType.eAtkRobot);
         robot.OnLeftClick();
         Assert.Same(robot, panel.mTarget);
         int stones = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eGold, SceneStarSubType.eTypeI);
-        stone.OnRightButtonClick();
+        Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/gold1").OnRightButtonClick();
         panel.OnConfirmClick();
         Assert.Equal(stones - 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eGold, SceneStarSubType.eTypeI));
         Assert.True(robot.fxObj.activeSelf);
@@ -336,10 +332,16 @@ public class DungeonSideTests
     [Fact]
     public void TombStoneGivesThePreviousRunsGift()
     {
-        Hero hero = Dungeon();
-        hero.ij();
+        Dungeon().hu();
+        Game.Wait(3);
         HeroGiftInfo gift = XmlWork.Convert2Obj<HeroGiftInfo>(PlayerPrefs.GetString("HeroGift"));
-        TombStone tomb = (TombStone)GameObject.CreateSceneRoot(typeof(TombStone));
+        GameData.IsForceShwoedTutorialScene = true;
+        Game.Find<MainScene>("MainScene").OnStartBtnClick();
+        Game.Wait(3);
+        Hero hero = Hero.GetInstance();
+        MaskGrid cell = GridWork.GetAllMaskGrids().First(m => m.bindType == MaskGridBindType.eTombStone);
+        cell.OnlyOpenGrid();
+        TombStone tomb = cell.bindObject.GetComponent<TombStone>();
         hero.DecreaseHP(gift.hp);
         int hp = hero.curState.hp;
         tomb.OnLeftClick();
@@ -429,12 +431,8 @@ public class DungeonSideTests
     public void HeroStatusShowsTheHero()
     {
         Hero hero = Dungeon();
-        BattlePageCommonButton button = (BattlePageCommonButton)GameObject.CreateSceneRoot(typeof(BattlePageCommonButton));
-        // The panel's icons, as its prefab holds them.
         CommonTooltipHeroStatus status = CommonTooltip.Instance.heroStatusPanel;
-        status.buffIcons = Enumerable.Range(0, 8).Select(i => (CommonTooltipHeroStatusBuff)GameObject.CreateSceneRoot(typeof(CommonTooltipHeroStatusBuff))).ToArray();
-        status.debuffIcons = Enumerable.Range(0, 8).Select(i => (CommonTooltipHeroStatusDebuff)GameObject.CreateSceneRoot(typeof(CommonTooltipHeroStatusDebuff))).ToArray();
-        button.OnHeroAvatarClick();
+        GameObject.Find("hero/avatarSprite").SendMessage("OnClick");
         Assert.True(status.gameObject.activeSelf);
         Assert.Equal(hero.curState.hp + "/" + hero.baseAttr.GetFullHp(), status.hpLabel.text);
         Assert.Empty(EngineLoop.exceptions);

@@ -169,9 +169,7 @@ public class EconomyTests
     {
         Hero hero = StartRun();
         BackpackEquipShopPanel shop = BackpackInit.Instance.equipShopPanel;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.eEquipShop;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.eEquipShop).OnLeftClick();
         // A ring has no buy button; the first other offer is bought.
         int i = shop.equipSlotList.FindIndex(s => s.attr.slot != EquipSlot.eRing);
         EquipAttribute offer = shop.equipSlotList[i].attr;
@@ -199,9 +197,7 @@ public class EconomyTests
     {
         StartRun();
         BackpackPropShopPanel shop = BackpackInit.Instance.propShopPanel;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.ePropShop;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.ePropShop).OnLeftClick();
         BackpackSalePropSlot offer = shop.saleList[0];
         PropType type = offer.propAttr.type;
         Assert.Equal(type.ToString(), PlayerPrefs.GetString("prop_shop_prop_0"));
@@ -258,12 +254,32 @@ public class EconomyTests
         })[0];
     }
 
-    // A floor object (a temple, an altar, an npc) in the floor's first cell.
+    // A floor object (a god's altar, the tattooist of a saved run) in the floor's first cell.
     static T OnFloor<T>() where T : GridBase
     {
         T grid = GameObject.CreateSceneRoot<T>();
         grid.transform.parent = GameObject.Find("battleLayer1").transform;
         return grid;
+    }
+
+    // The first NPC of kind T that fits, as the floors place them from the data: the hero goes down
+    // until a floor holds one, whose cell is opened (the player closes the tips of first sights).
+    static T Npc<T>(System.Func<T, bool> fits) where T : GridBase
+    {
+        for (int floor = 2; floor < 20; floor++)
+        {
+            MaskGrid cell = GridWork.GetAllMaskGrids().FirstOrDefault(m => m.bindType == MaskGridBindType.eNpc && m.bindObject.GetComponents<T>().Any(fits));
+            if (cell != null)
+            {
+                cell.OnlyOpenGrid();
+                Game.Wait(0.1f);
+                while (GameObject.Find("battleItem/closeBtn") != null) ClickButton("battleItem/closeBtn");
+                return cell.bindObject.GetComponents<T>()[0];
+            }
+            DiabloScene.StartRandomDungeon(floor);
+            Game.Wait(3);
+        }
+        return null;
     }
 
     [Theory]
@@ -276,23 +292,9 @@ public class EconomyTests
     public void InstallRuneStoneInTemple(AuxiliaryType type)
     {
         Hero hero = StartRun();
-        TempleAuxiliaryBase temple;
-        switch (type)
-        {
-            case AuxiliaryType.eLifeTemple: temple = OnFloor<LifeTempleAuxiliary>(); break;
-            case AuxiliaryType.eManaTemple: temple = OnFloor<ManaTempleAuxiliary>(); break;
-            case AuxiliaryType.eLukyTemple: temple = OnFloor<LuckyTempleAuxiliary>(); break;
-            case AuxiliaryType.eWealthTemple: temple = OnFloor<WealthTempleAuxiliary>(); break;
-            case AuxiliaryType.eResistTemple: temple = OnFloor<ResistTempleAuxiliary>(); break;
-            default: temple = OnFloor<AltarAuxiliary>(); break;
-        }
-        temple.type = type;
-        // The install panel's stone button for gold stones of the first kind.
+        // The temple on a cell of the floor, as the floor lays its auxiliaries.
+        TempleAuxiliaryBase temple = InteractivePool.GenerateAuxiliary(new Vector2(2, 2), type, true).GetComponent<TempleAuxiliaryBase>();
         CommonTooltipInstalRuneStone panel = CommonTooltip.Instance.instalRuneStone;
-        CommonTooltipInstallRuneStoneButton stone = GameObject.CreateSceneRoot<CommonTooltipInstallRuneStoneButton>();
-        stone.type = SceneStarType.eGold;
-        stone.subType = SceneStarSubType.eTypeI;
-        panel.runeStones = new[] { stone };
         Game.Wait(0.1f);
         // The temple's first appearance opened its tip; the player closes it.
         ClickButton("battleItem/closeBtn");
@@ -300,7 +302,8 @@ public class EconomyTests
         float coinBonus = GameOverUI.coinBonus;
 
         temple.OnLeftClick();
-        Click(stone, 1);
+        // The install panel's button for gold stones of the first kind.
+        Click(Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/gold1"), 1);
         panel.OnConfirmClick();
         Assert.Equal(1, StarRow(SceneStarType.eGold, SceneStarSubType.eTypeI).starNums);
         switch (type)
@@ -349,7 +352,7 @@ public class EconomyTests
         Assert.IsType<RockDebuffAffix>(Assert.Single(hero.godDebuffSkillList));
         Assert.Equal(takeDmg + 1, hero.takeDmgAllDebuff);
 
-        OnFloor<CleanerNpc>().OnLeftClick();
+        Npc<CleanerNpc>(npc => true).OnLeftClick();
         Assert.Null(GodAttribute.curGod);
         Assert.Empty(hero.godBuffSkillList);
         Assert.Equal(GodType.eUnkonw, GameData.GetOriginGodType());
@@ -362,7 +365,7 @@ public class EconomyTests
         Hero hero = StartRun();
         GodStone(GodType.eGodOfRock).OnLeftClick();
         CommonTooltip.Instance.selectBox.OnBelieveBtnClick();
-        OnFloor<Tattooist>().OnLeftClick();
+        Npc<Tattooist>(npc => true).OnLeftClick();
         Assert.True(BackpackInit.Instance.tatooPanel.gameObject.activeSelf);
         int copper = StarRow(SceneStarType.eCopper, SceneStarSubType.eTypeI).starNums;
 
@@ -378,27 +381,11 @@ public class EconomyTests
         StartRun();
         BackpackInit backpack = BackpackInit.Instance;
         BackpackFuranceRuneStonePanel furnace = backpack.runeStonePanel;
-        // The furnace panel of the prefab, its three stone places and the backpack's copper
-        // stones of the first kind.
-        furnace.backpack = backpack;
-        RuneStoneInBackpack copper = GameObject.CreateSceneRoot<RuneStoneInBackpack>();
-        copper.type = SceneStarType.eCopper;
-        copper.subType = SceneStarSubType.eTypeI;
-        copper.backpack = backpack;
-        copper.backpackSlotType = BackpackSlotType.BackpackSlotRuneStone;
-        furnace.backpackStones = new[] { copper };
-        for (int i = 0; i < 3; i++)
-        {
-            BackpackFuranceRuneStoneSlot place = GameObject.CreateSceneRoot<BackpackFuranceRuneStoneSlot>();
-            place.backpack = backpack;
-            place.backpackSlotType = BackpackSlotType.BackpackSlotRuneStone;
-            furnace.runeStones.Add(place);
-        }
-        // The hero holds three copper stones of that kind.
+        // The hero holds three copper stones of the first kind.
         GameData.userStarsList.Find(s => s.mainType == SceneStarType.eCopper && s.subType == SceneStarSubType.eTypeI).starNums = 3;
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.eRuneStoneFurnace;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.eRuneStoneFurnace).OnLeftClick();
+        // The forge's copper stones of that kind go into its three places.
+        RuneStoneInBackpack copper = Game.Find<RuneStoneInBackpack>("runeStonePanel/copper1");
         foreach (BackpackFuranceRuneStoneSlot place in furnace.runeStones)
         {
             Drag(copper, place);
@@ -418,31 +405,27 @@ public class EconomyTests
     {
         Hero hero = StartRun();
         BackpackInit backpack = BackpackInit.Instance;
-        // The furnace's two equipment places.
-        for (int i = 0; i < 2; i++)
-        {
-            BackpackFuranceSlot place = GameObject.CreateSceneRoot<BackpackFuranceSlot>();
-            place.backpack = backpack;
-            backpack.furnaceEquipPanel.slotList.Add(place);
-        }
         backpack.Show(BackpackType.eBackpack);
         Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
         Drag(backpack.equipSlotList[(int)EquipSlot.eChest], backpack.itemSlotList[1]);
+        // A third piece, picked up as a drop is: the furnace melts three.
+        EquipAttribute axe = EquipBaseAttribute.GetEquipAttributeById(5);
+        axe.userEquipId = EquipDatabase.AddItem(hero.userHeroId, axe);
+        hero.AddEquipmentToBackpack(axe);
         EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
         backpack.Close(true);
+        // The furnace's gate, a button of the dungeon scene.
         GameObject.CreateSceneRoot<BattleSceneCommonButtons>().OnFurnaceGateClick();
-        Click(backpack.itemSlotList[0], 1);
-        Click(backpack.itemSlotList[1], 1);
-        BackpackButtons buttons = GameObject.CreateSceneRoot<BackpackButtons>();
-        buttons.backpack = backpack;
-        buttons.OnAddTokenClick();
+        for (int i = 0; i < 3; i++) Click(backpack.itemSlotList[i], 1);
+        ClickButton("addTokenBtn");
         int tokens = GameData.curUserProp.tokenCoins;
 
-        buttons.OnFurnaceButtonClick();
+        ClickButton("furnaceEquipPanel/furanceBtn");
         Assert.Null(hero.itemList[0]);
         Assert.Null(hero.itemList[1]);
         Assert.Null(EquipRow(sword));
         Assert.Null(EquipRow(coat));
+        Assert.Null(EquipRow(axe));
         Assert.NotNull(backpack.furnaceEquipPanel.furancedProp);
         Assert.Equal(tokens - 1, GameData.curUserProp.tokenCoins);
         Assert.Empty(EngineLoop.exceptions);
@@ -575,17 +558,9 @@ public class EconomyTests
         hero.ChangeLevel();
         hero.ChangeLevel();
         BackpackSkillShopPanel shop = BackpackInit.Instance.skillShop;
-        // The shop's offer buttons.
-        shop.saleList = new BackpackSkillButton[2];
-        for (int i = 0; i < 2; i++)
-        {
-            shop.saleList[i] = GameObject.CreateSceneRoot<BackpackSkillButton>();
-        }
-        ShopGrid grid = OnFloor<ShopGrid>();
-        grid.type = ShopType.eSkillShop;
-        grid.OnLeftClick();
+        Npc<ShopGrid>(npc => npc.type == ShopType.eSkillShop).OnLeftClick();
         HeroSkillAttribute offer = shop.saleList[0].Attr;
-        shop.saleList[0].gameObject.SendMessage("OnClick");
+        ClickButton("skillSlot0");
         GameData.curUserProp.goldCoins = offer.learnCost - 1;
         shop.OnBuyPropClick();
         Assert.False(SkillUI.IsMatchThisSkillUI(offer.skillType));
