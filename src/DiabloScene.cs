@@ -20,6 +20,8 @@ public class DiabloScene : SceneBase<DiabloScene>
 	{
 		int num = curFloor;
 		GameData.SetCurrentTask(num);
+		// A floor that the game goes to is laid afresh: a saved run was taken up, if any.
+		PlayerPrefs.SetInt("GamePause", 0);
 		RandomTask.SendLoadNewLevel();
 		DiabloScene.CheckIsNeedSkillSoon();
 		for (int i = 0; i < GameData.puppetList.Count; i++)

@@ -74,8 +74,9 @@ public class MainScene : MonoBehaviour
         }
         if (GameData.didRestore)
         {
+            // The dungeon with no floor chosen takes up the saved floor.
             DiabloScene.isFirstEnterScene = true;
-            DiabloScene.StartRandomDungeon(UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
+            CommonTooltip.Instance.ShowLoading("diablo", true, true);
             return;
         }
         NewRun();

@@ -414,8 +414,10 @@ public class EconomyTests
         hero.AddEquipmentToBackpack(axe);
         EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
         backpack.Close(true);
-        // The furnace's gate, a button of the dungeon scene.
-        GameObject.CreateSceneRoot<BattleSceneCommonButtons>().OnFurnaceGateClick();
+        // The furnace that a floor places, its cell opened: its gate.
+        ElementsFactory.GenerateFurnace(1f);
+        DMSystem.furnaceMaskGrid.OnlyOpenGrid();
+        Click(DMSystem.furnaceMaskGrid.bindObject.transform);
         for (int i = 0; i < 3; i++) Click(backpack.itemSlotList[i], 1);
         ClickButton("addTokenBtn");
         int tokens = GameData.curUserProp.tokenCoins;

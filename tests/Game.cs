@@ -47,6 +47,7 @@ public static class Game
         GameData.curUserProp = null;
         // Statics a run leaves behind, as a fresh program starts without them.
         GameData.curSceneType = SceneType.eMain;
+        GameData.SetCurrentTask(0);
         GameData.isGuideFinished = false;
         DevelopmentInfo.buildType = BuildType.ePlayer;
         GodAttribute.curGod = null;
