@@ -432,9 +432,13 @@ public class DungeonSideTests
     {
         Hero hero = Dungeon();
         CommonTooltipHeroStatus status = CommonTooltip.Instance.heroStatusPanel;
+        BuffManagerBase.GetInstance().setBuff(ActorBuffState.eRestoreHpBySoul, 2);
         GameObject.Find("hero/avatarSprite").SendMessage("OnClick");
         Assert.True(status.gameObject.activeSelf);
         Assert.Equal(hero.curState.hp + "/" + hero.baseAttr.GetFullHp(), status.hpLabel.text);
+        // A buff shows in the first icon, the others are hidden.
+        Assert.Equal(ActorBuffState.eRestoreHpBySoul, status.buffIcons[0].state);
+        Assert.False(status.buffIcons[1].gameObject.activeSelf);
         Assert.Empty(EngineLoop.exceptions);
     }
 
