@@ -84,7 +84,6 @@ public static class Program
     {
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return true;
-        GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
         switch (words[0])
         {
             case "quit": return false;
@@ -95,33 +94,26 @@ public static class Program
                 break;
             // Presses the OnGUI button of that text (the F1 tool panel's) in the next frame.
             case "gui": GUI.QueueButton(line.Trim().Substring(3).Trim()); break;
+            case "show":
+                // What the screen shows of it: whether it is shown, and the texts of its shown labels.
+                GameObject shown = words.Length > 1 ? GameObject.Find(words[1]) : null;
+                Console.WriteLine(words.Length < 2 ? "no object: " : words[1] + (shown == null ? ": not shown" : ": shown"));
+                if (shown != null) foreach (UILabel label in shown.GetComponentsInChildren<UILabel>()) Console.WriteLine("  " + label.name + ": " + label.text);
+                return true;
+            case "drag":
+                // NGUI sends OnDrag to the dragged object, then OnDrop with it to the object it is let go on.
+                GameObject dragged = Target(words, 1);
+                GameObject drop = dragged != null ? Target(words, 2) : null;
+                if (drop == null) return true;
+                Input.QueueMessage(dragged, "OnDrag", Vector2.one);
+                Input.QueueMessage(drop, "OnDrop", dragged);
+                break;
             case "click":
             case "rclick":
-            case "drag":
-            case "show":
-                if (target == null)
-                {
-                    Console.WriteLine(words[0] == "show" && words.Length > 1 ? words[1] + ": not shown" : "no object: " + (words.Length > 1 ? words[1] : ""));
-                    return true;
-                }
-                if (words[0] == "show")
-                {
-                    // What the screen shows of it: the texts of its labels that are shown.
-                    Console.WriteLine(words[1] + ": shown");
-                    foreach (UILabel label in target.GetComponentsInChildren<UILabel>()) Console.WriteLine("  " + label.name + ": " + label.text);
-                    return true;
-                }
-                if (words[0] == "drag")
-                {
-                    // NGUI sends OnDrag to the dragged object, then OnDrop with it to the object it is let go on.
-                    GameObject drop = words.Length > 2 ? GameObject.Find(words[2]) : null;
-                    if (drop == null) { Console.WriteLine("no object: " + (words.Length > 2 ? words[2] : "")); return true; }
-                    Input.QueueMessage(target, "OnDrag", Vector2.one);
-                    Input.QueueMessage(drop, "OnDrop", target);
-                    break;
-                }
                 // NGUI sends OnClick to the clicked object in the frame where the button goes up; a
                 // button wired in the scene to a handler is clicked by naming the handler too.
+                GameObject target = Target(words, 1);
+                if (target == null) return true;
                 UICamera.hoveredObject = target;
                 Input.QueueMouseButtonUp(words[0] == "click" ? 0 : 1);
                 Input.QueueMessage(target, words.Length > 2 ? words[2] : "OnClick", null);
@@ -132,6 +124,14 @@ public static class Program
         }
         EngineLoop.Step();
         return true;
+    }
+
+    // The object that the word at index i names, or null when there is none (which it says).
+    static GameObject Target(string[] words, int i)
+    {
+        GameObject found = words.Length > i ? GameObject.Find(words[i]) : null;
+        if (found == null) Console.WriteLine("no object: " + (words.Length > i ? words[i] : ""));
+        return found;
     }
 
     // The data folder of the checkout (data/, where the build makes ff.db), above the program.

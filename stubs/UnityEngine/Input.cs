@@ -12,7 +12,7 @@ namespace UnityEngine
         static readonly List<KeyCode> keysDown = new List<KeyCode>();
         static readonly List<int> queuedButtonsUp = new List<int>();
         static readonly List<int> buttonsUp = new List<int>();
-        static readonly List<KeyValuePair<GameObject, KeyValuePair<string, object>>> queuedMessages = new List<KeyValuePair<GameObject, KeyValuePair<string, object>>>();
+        static readonly List<(GameObject target, string methodName, object value)> queuedMessages = new List<(GameObject, string, object)>();
 
         public static Vector3 mousePosition { get; set; }
 
@@ -30,7 +30,7 @@ namespace UnityEngine
         // A message of the UI's event system to the object, sent in the next frame before Update.
         public static void QueueMessage(GameObject target, string methodName, object value)
         {
-            queuedMessages.Add(new KeyValuePair<GameObject, KeyValuePair<string, object>>(target, new KeyValuePair<string, object>(methodName, value)));
+            queuedMessages.Add((target, methodName, value));
         }
 
         internal static void SendMessages()
@@ -41,7 +41,7 @@ namespace UnityEngine
             {
                 try
                 {
-                    if (!m.Key.destroyed) m.Key.SendMessage(m.Value.Key, m.Value.Value, SendMessageOptions.RequireReceiver);
+                    if (!m.target.destroyed) m.target.SendMessage(m.methodName, m.value, SendMessageOptions.RequireReceiver);
                 }
                 catch (Exception e)
                 {
