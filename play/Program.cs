@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 public static class Program
@@ -69,6 +70,12 @@ public static class Program
 
     public static int Main(string[] args)
     {
+        // As the Unity player, an exception on a worker thread is logged and the game goes on.
+        ExceptionHandling.SetUnhandledExceptionHandler(e =>
+        {
+            Console.WriteLine(e);
+            return true;
+        });
         Boot(Path.GetFullPath(args.Length > 0 ? args[0] : FindData()), Path.Combine(AppContext.BaseDirectory, "persistent"));
         Application.sceneLoader("start");
         EngineLoop.Step();
@@ -114,6 +121,9 @@ public static class Program
                 // button wired in the scene to a handler is clicked by naming the handler too.
                 GameObject target = Target(words, 1);
                 if (target == null) return true;
+                // A disabled button's collider is off: the click reaches nothing.
+                Collider[] colliders = target.GetComponents<Collider>();
+                if (colliders.Length > 0 && !colliders[0].enabled) Console.WriteLine("not enabled: " + words[1]);
                 UICamera.hoveredObject = target;
                 Input.QueueMouseButtonUp(words[0] == "click" ? 0 : 1);
                 Input.QueueMessage(target, words.Length > 2 ? words[2] : "OnClick", null);

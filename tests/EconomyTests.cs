@@ -532,6 +532,12 @@ public class EconomyTests
         Assert.True(genius.isLearned);
         Assert.Equal(left, StarRow(stars.mainType, stars.subType).starNums);
         Assert.Equal("X " + left, Game.Find<RuneStoneInGeniusPanel>(stars.mainType + "_" + stars.subType).numberLabel.text);
+        // The next level costs more stars than are left: its learn button is disabled and takes no click.
+        Click(Game.Find<GeniusButton>("eAtkLvl_2"));
+        Click(Game.Find<GeniusPanelButtons>("currentLearnBtn"));
+        Assert.False(((GeniusAttribute)GameData.geniusDictionary[GeniusSubType.eAtkLvl_2]).isLearned);
+        Assert.Equal(left, StarRow(stars.mainType, stars.subType).starNums);
+        Assert.Equal(1, DbManager.GetInstance().GetRowCount("user_genius"));
 
         // After a restart, the next run's hero has the genius at work.
         Restart();

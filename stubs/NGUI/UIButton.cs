@@ -1,6 +1,7 @@
 // Stand-in for NGUI's UIButton: a button whose target sprite (on tweenTarget) shows normalSprite,
 // or disabledSprite while the button is not enabled. The hover and pressed sprites are held; no
-// pointer hovers or presses here. A click reaches the button's object as OnClick.
+// pointer hovers or presses here. A click reaches the button's object as OnClick while its collider
+// is on; a disabled button's collider is off.
 using UnityEngine;
 
 public class UIButton : UIButtonColor
@@ -10,7 +11,6 @@ public class UIButton : UIButtonColor
 
 	string mNormalSprite;
 	string mDisabledSprite;
-	bool mIsEnabled = true;
 
 	public string normalSprite
 	{
@@ -37,18 +37,31 @@ public class UIButton : UIButtonColor
 	/// </summary>
 	public bool isEnabled
 	{
-		get { return enabled && mIsEnabled; }
+		get { return enabled && ColliderOn(gameObject); }
 		set
 		{
-			mIsEnabled = value;
+			SetCollider(gameObject, value);
 			UpdateSprite();
 		}
+	}
+
+	// Whether the object's collider (a button in a scene has one) is on.
+	internal static bool ColliderOn(GameObject go)
+	{
+		Collider col = (Collider)go.FindComponent(typeof(Collider));
+		return col == null || col.enabled;
+	}
+
+	internal static void SetCollider(GameObject go, bool on)
+	{
+		Collider col = (Collider)go.FindComponent(typeof(Collider)) ?? go.AddComponent<BoxCollider>();
+		col.enabled = on;
 	}
 
 	void UpdateSprite()
 	{
 		Init();
-		string name = !mIsEnabled && !string.IsNullOrEmpty(mDisabledSprite) ? mDisabledSprite : mNormalSprite;
+		string name = !ColliderOn(gameObject) && !string.IsNullOrEmpty(mDisabledSprite) ? mDisabledSprite : mNormalSprite;
 		UISprite sprite = tweenTarget.GetComponent<UISprite>();
 		if (sprite != null && !string.IsNullOrEmpty(name))
 		{

@@ -1,7 +1,12 @@
-// Stand-in for NGUI's UIImageButton: a sprite button. It holds whether it takes clicks.
+// Stand-in for NGUI's UIImageButton: a sprite button. Whether it takes clicks is its collider's
+// state: a disabled button's collider is off, and no click reaches it.
 using UnityEngine;
 
 public class UIImageButton : MonoBehaviour
 {
-	public bool isEnabled = true;
+	public bool isEnabled
+	{
+		get { return UIButton.ColliderOn(gameObject); }
+		set { UIButton.SetCollider(gameObject, value); }
+	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: Input. The host queues keys and clicks; a queued key or button
 // is down (and released, for a click) during the next frame, when the UI's event system sends the
-// queued messages (OnClick, OnDrag, OnDrop) to the objects under the pointer.
+// queued messages (OnClick, OnDrag, OnDrop) to the objects under the pointer; an object whose
+// collider is off (a disabled button) gets none.
 using System;
 using System.Collections.Generic;
 
@@ -41,7 +42,8 @@ namespace UnityEngine
             {
                 try
                 {
-                    if (!m.target.destroyed) m.target.SendMessage(m.methodName, m.value, SendMessageOptions.RequireReceiver);
+                    Collider col = (Collider)m.target.FindComponent(typeof(Collider));
+                    if (!m.target.destroyed && (col == null || col.enabled)) m.target.SendMessage(m.methodName, m.value, SendMessageOptions.RequireReceiver);
                 }
                 catch (Exception e)
                 {
