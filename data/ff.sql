@@ -673,7 +673,7 @@ INSERT INTO scene_level (id, floor_index, detail, detail_en, elite_monster_rate,
   (19, 19, 'Floor 19', 'Floor 19', 0.2, 1, 0.3, 1, 0.0, 0.2, 0, 0.1, 'eKillPalace', 0.2, 'eBomb', 'eReach', 'eKillAllMonsterBefore', 'eKillCurrentBoss', 0.1, 0.2, 0.3, 'eLittleBloodBottle', 0.1, 0.5, 'eNormal', 'eDefault'),
   (20, 20, 'Floor 20', 'Floor 20', 0.2, 1, 0.3, 1, 0.0, 0.2, 0, 0.1, 'eKillPalace', 0.2, 'eBomb', 'eReach', 'eKillAllMonsterBefore', 'eKillCurrentBoss', 0.1, 0.2, 0.3, 'eLittleBloodBottle', 0.1, 0.5, 'eNormal', 'eDefault');
 INSERT INTO dms_templete (id, floor_min, floor_max, general_monster_max, general_monster_prob, remote_monster_max, remote_monster_prob, elite_monster_max, elite_monster_prob, prop_max, prop_prob, prop_nodrop_base, random_item_max, random_item_prob, palace_max, palace_prob, furnace_prob, businessman_prob, temple_prob, mana_drop_prob, hero_low_to_middle, hero_middle_to_high, scene_low_to_middle, scene_middle_to_high, carnival_prob, blood_vial_prob, trap_prob, terrain_prob, key_prob, god_prob, tattoo_prob, auxiliary_prob) VALUES
-  (1, 1, 99, 5, 0.8, 1, 0.3, 1, 0.2, 2, 0.3, 10, 1, 0.2, 1, 0.1, 0.1, 0.2, 0.2, 0.2, 100, 200, 100, 200, 0.1, 0.3, 0.3, 0.3, 0.5, 0.2, 0.1, 0.3);
+  (1, 1, 99, 5, 0.8, 1, 0.3, 1, 0.2, 2, 0.3, 10, 1, 0.2, 1, 0.1, 0.1, 0.2, 0.2, 0.2, 100, 300, 3, 5, 0.1, 0.3, 0.3, 0.3, 0.5, 0.2, 0.1, 0.3);
 INSERT INTO dms_trans_templete (id, low_2_middle, low_2_high, middle_2_high, middle_2_low, high_2_middle, high_2_low) VALUES
   (1, 0.3, 0.1, 0.2, 0.2, 0.3, 0.1);
 INSERT INTO dms_weight_templete (id, type, unit, weight) VALUES
@@ -791,13 +791,10 @@ INSERT INTO event_templete (id, type, name, name_en, detail, detail_en, trigger_
 INSERT INTO event_cond_templete (id, event_id, type, cond) VALUES
   (1, 1, 'eUseTent', 1);
 
--- drops: treasure classes (15 is the one the tool panel's Test Tc rolls, 3 always a bag of gold, 4 always a magic Short Sword), their items, gold bags, rune stone drops
+-- drops: treasure classes (1 of the monsters, 2 of the elites and bosses, 15 the one the tool panel's Test Tc rolls), their items, gold bags, rune stone drops
 INSERT INTO tc_templete (id, type, picks, unique_base, rare_base, magic_base, nodrop_base, name, name_en, detail, detail_en) VALUES
   (1, 'eTc1', 1, 0, 5, 20, 50, 'tc1', 'tc1', 'tc1', 'tc1'),
   (2, 'eTc2', 2, 1, 10, 30, 20, 'tc2', 'tc2', 'tc2', 'tc2'),
-  (3, 'eTc4', 1, 0, 0, 0, 0, 'tc3', 'tc3', 'tc3', 'tc3'),
-  (4, 'eTc5', 1, 0, 0, 1024, 0, 'tc4', 'tc4', 'tc4', 'tc4'),
-  (5, 'eTc5', 1, 0, 1024, 0, 0, 'tc5', 'tc5', 'tc5', 'tc5'),
   (15, 'eTc3', 1, 0, 0, 0, 0, 'tc15', 'tc15', 'tc15', 'tc15');
 INSERT INTO tc_items (id, type, item_prob, tc_id, sub_tc_id, equip_id, gold_id) VALUES
   (1, 'eEquip', 10, 1, 0, 1, 0),
@@ -806,10 +803,7 @@ INSERT INTO tc_items (id, type, item_prob, tc_id, sub_tc_id, equip_id, gold_id) 
   (4, 'eSubTc', 10, 2, 1, 0, 0),
   (5, 'eEquip', 10, 2, 0, 5, 0),
   (6, 'eGold', 50, 2, 0, 0, 2),
-  (7, 'eEquip', 10, 15, 0, 4, 0),
-  (8, 'eGold', 10, 3, 0, 0, 2),
-  (9, 'eEquip', 10, 4, 0, 1, 0),
-  (10, 'eEquip', 10, 5, 0, 1, 0);
+  (7, 'eEquip', 10, 15, 0, 4, 0);
 INSERT INTO gold_bag_templete (id, price) VALUES
   (1, 10),
   (2, 50);
@@ -845,6 +839,7 @@ INSERT INTO user_stars (id, user_id, star_main_type, star_sub_type, star_nums) V
   (13, 'jalravik_001', 'eFragment', 'eTypeI', 2),
   (14, 'jalravik_001', 'eFragment', 'eTypeII', 2),
   (15, 'jalravik_001', 'eFragment', 'eTypeIII', 2),
-  (16, 'jalravik_001', 'eFragment', 'eTypeIV', 2);
+  (16, 'jalravik_001', 'eFragment', 'eTypeIV', 2),
+  (17, 'jalravik_001', 'eFragment', 'eUnknow', 0);
 
 COMMIT;

@@ -163,10 +163,9 @@ public class BackpackPropShopPanel : MonoBehaviour {
 						this.SavePropTypeToLocal( i, PropType.eUnknow );
 					}
 
-					// The price is updated before gold is taken, so the buyer pays the updated
-					// price, not the one on display.
-					SelectSale.propAttr.UpdatePrice();
+					// The buyer pays the price on display, then the price rises.
 					GameData.curUserProp.goldCoins -= SelectSale.propAttr.price;
+					SelectSale.propAttr.UpdatePrice();
 					GameData.curUserProp.updateInstanceMy();
 					BackpackInit.Instance.RefreshAttrbuite();
 					SelectSale.propAttr = null;

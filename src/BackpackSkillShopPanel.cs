@@ -83,7 +83,7 @@ public class BackpackSkillShopPanel : MonoBehaviour {
 			}
 		}
 		for ( int i = 0; i < saleList.Length; i ++ ) {
-			if (i >= list.Count)  {
+			if (list.Count == 0)  {
 				saleList[i].gameObject.SetActive( false );
 				continue;
 			}

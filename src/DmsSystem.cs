@@ -722,6 +722,14 @@ public class DMSystem
 			
 		if (!GameData.didRestore) 
 		{
+			// The floor's dynamic adjustment: the hero's level against the floor's, then the floor
+			// goes up or down from the point it reached. A boss floor has no mask map to adjust.
+			HeroAttrActivity();
+			int point = SceneActivity();
+			if (!SceneAtHeroLevel() && !MonsterFactory.hasBossMonster)
+			{
+				DynamicAdjusting(point);
+			}
 			MonsterFactoryReady();
 			
 			NpcManager.PreGenerate();

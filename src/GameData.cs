@@ -158,8 +158,8 @@ public class GameData
     public static UserPropertyAttribute curUserProp = null;
     public static int slotCount = 0;
     public static bool isGuideFinished = false;
-    // A tutorial is begun (its scene was shown) and not finished.
-    public static bool HAS_TUTORIAL_IN_PROCESS { get { return IsForceShwoedTutorialScene && !isGuideFinished; } }
+    // A tutorial is begun in this run of the program and not finished.
+    public static bool HAS_TUTORIAL_IN_PROCESS = false;
 
     //自动检测list
     public static List<Actor> autoList = new List<Actor>();
@@ -1559,7 +1559,6 @@ public class GameData
     public static List<ShopItemAttribute> shopItemList = new List<ShopItemAttribute>();
     public static Hashtable geniusDictionary = new Hashtable();
     public static Hashtable templeAttributeContainer = new Hashtable();
-    public static Dictionary<GodType, PropAttribute> starTypeAssetDict = new Dictionary<GodType, PropAttribute>();
     public static List<MonsterType> baseRemoteMonsterType = new List<MonsterType>();
     public static List<Monster> normalMonsterList = new List<Monster>();
     public static List<Monster> handleMonsterList = new List<Monster>();

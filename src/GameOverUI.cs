@@ -60,7 +60,6 @@ public class GameOverUI : CommonTooltipPanelBase {
         base.Begin();
 
         Hero hero = Hero.GetInstance();
-        hero.OnGameOver();
         DataStatistics.SubTotal();
         DataStatistics.total.finalLvl = hero.level;
         DataStatistics.total.finalFloor = GameData.GetCurrentTask();

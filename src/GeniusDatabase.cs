@@ -80,7 +80,6 @@ public class GeniusDatabase
 				if (attr.id == Convert.ToInt32(reader["genius_id"]))
 				{
 					attr.isLearned = true;
-					attr.userGeniusId = Convert.ToInt32(reader["id"]);
 				}
 			}
 		}

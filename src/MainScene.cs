@@ -69,6 +69,7 @@ public class MainScene : MonoBehaviour
         if (!GameData.IsForceShwoedTutorialScene)
         {
             GameData.IsForceShwoedTutorialScene = true;
+            GameData.HAS_TUTORIAL_IN_PROCESS = true;
             CommonTooltip.Instance.ShowLoading("diablo_tutorial", true, true);
             return;
         }

@@ -161,6 +161,7 @@ public class TutorialTip : MonoBehaviour
             HeroDatabase.AddHero(attr);
             // Marked before the scene change so a later tutorial exit takes the short path.
             GameData.isGuideFinished = true;
+            GameData.HAS_TUTORIAL_IN_PROCESS = false;
             GameData.curSceneType = SceneType.eMain;
             DiabloScene.StartRandomDungeon(1);
         }

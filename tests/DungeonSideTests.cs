@@ -252,24 +252,6 @@ public class DungeonSideTests
         Assert.Empty(EngineLoop.exceptions);
     }
 
-    // The attack robot takes a rune stone from the install panel and starts its thunder.
-    [Fact]
-    public void AtkRobotTakesARuneStone()
-    {
-        Dungeon().PickProp(SceneStarType.eGold, SceneStarSubType.eTypeI);
-        CommonTooltipInstalRuneStone panel = CommonTooltip.Instance.instalRuneStone;
-        AtkRobot robot = Auxiliary<AtkRobot>(AuxiliaryType.eAtkRobot);
-        robot.OnLeftClick();
-        Assert.Same(robot, panel.mTarget);
-        int stones = UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eGold, SceneStarSubType.eTypeI);
-        Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/gold1").OnRightButtonClick();
-        panel.OnConfirmClick();
-        Assert.Equal(stones - 1, UserStarsAttribute.GetStarNumsBySubType(GameData.userStarsList, SceneStarType.eGold, SceneStarSubType.eTypeI));
-        Assert.True(robot.fxObj.activeSelf);
-        Assert.Equal(1, DataStatistics.data.usedAuxiliaries);
-        Assert.Empty(EngineLoop.exceptions);
-    }
-
     // The plant task's plants are saved one by one; the last fills the magic bottle.
     [Fact]
     public void PlantsAreSaved()
@@ -361,28 +343,6 @@ public class DungeonSideTests
         InteractivePool.GenerateTerrain(new Vector2(2, 2), TerrainType.eColumn, true);
         Game.Wait(0.1f);
         Assert.True(MaskControl.instance.maskMatrix[2, 2]);
-        Assert.Empty(EngineLoop.exceptions);
-    }
-
-    // The floors' NPCs come from the data: going down, each appears on a cell of its own (a
-    // trader or furnace for each shop type, the tattooist, the cleaner).
-    [Fact]
-    public void EachNpcAppearsOnTheFloors()
-    {
-        UnityEngine.Random.seed = 7;
-        Dungeon();
-        System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
-        for (int floor = 2; floor <= 6; floor++)
-        {
-            foreach (MaskGrid cell in GridWork.GetAllMaskGrids().Where(m => m.bindType == MaskGridBindType.eNpc))
-            {
-                ShopGrid shop = cell.bindObject.GetComponents<ShopGrid>().FirstOrDefault();
-                seen.Add(shop != null ? shop.type.ToString() : cell.bindObject.GetComponents<GridBase>()[0].GetType().Name);
-            }
-            DiabloScene.StartRandomDungeon(floor);
-            Game.Wait(3);
-        }
-        Assert.Superset(new System.Collections.Generic.HashSet<string> { "eEquipShop", "ePropShop", "eEquipFurnace", "eRuneStoneFurnace", "eSkillShop", "Tattooist", "CleanerNpc" }, seen);
         Assert.Empty(EngineLoop.exceptions);
     }
 

@@ -133,12 +133,12 @@ public class DungeonTests
 
         // The kill gives the experience that the factory set from the data (give_exp 0.1 of its
         // level's max_exp), here what the hero lacks for level 2 (100), and drops its treasure:
-        // treasure class 3 is a bag of 50 gold, picked up with a click.
+        // the seed rolls the bag of 10 gold of its class (1), picked up with a click.
         Assert.Equal(Mathf.RoundToInt(0.1f * HeroDatabase.GetMaxExpByLevel(monster.level)), monster.giveExp);
         hero.AddExp(100 - (int)monster.giveExp);
         int gold = GameData.curUserProp.goldCoins, points = hero.attrPoints;
         Assert.Equal(1, hero.level);
-        monster.tcId = 3;
+        UnityEngine.Random.seed = 5;
         for (int i = 0; i < 10 && monster.state != ActorState.eDied; i++)
         {
             monster.OnLeftClick();
@@ -151,7 +151,7 @@ public class DungeonTests
         GameObject.Find(TreasureBoxMainGame.GetTreasureObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<TreasureBoxMainGame>().OnLeftClick();
         Game.Wait(3);
         Dump();
-        Assert.Equal(gold + 50, GameData.curUserProp.goldCoins);
+        Assert.Equal(gold + 10, GameData.curUserProp.goldCoins);
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -391,11 +391,11 @@ public class DungeonTests
         Assert.True(Slot(0).gameObject.activeSelf);
 
         // The monster carries the floor's key (as ElementsFactory.GenerateKeys gives it): its death
-        // drops the key, its blood and a rune stone (the seed rolls a copper one from rs_templete).
+        // drops the key, its blood and a rune stone (the seed rolls a fragment from rs_templete).
         Monster monster = RevealMonster();
         monster.isHasKey = true;
         GameData.KeyCount = 0;
-        UnityEngine.Random.seed = 10;
+        UnityEngine.Random.seed = 2;
         Kill(monster);
         int x = (int)monster.MatrixPos.x, y = (int)monster.MatrixPos.y;
         Key key = GameObject.Find(Key.GetKeyObjName(x, y)).GetComponent<Key>();
@@ -422,14 +422,15 @@ public class DungeonTests
     {
         Hero hero = EnterFloor1();
         Monster monster = RevealMonster();
-        // Treasure class 4 drops one magic Short Sword; from a level 3 monster it gets affixes
-        // (prefixes and suffixes of level 2 and below).
-        monster.tcId = 4;
+        // The seed rolls a rare axe from the elite's treasure class (2); from a level 3 monster it
+        // gets affixes (prefixes and suffixes of level 2 and below).
+        monster.tcId = 2;
         monster.level = 3;
+        UnityEngine.Random.seed = 163;
         Kill(monster);
         TreasureBoxMainGame box = GameObject.Find(TreasureBoxMainGame.GetTreasureObjName((int)monster.MatrixPos.x, (int)monster.MatrixPos.y)).GetComponent<TreasureBoxMainGame>();
         EquipAttribute sword = box.attr.equipList.Single();
-        Assert.Equal(EquipQuality.eMagic, sword.quality);
+        Assert.Equal(EquipQuality.eRare, sword.quality);
         Assert.NotEmpty(sword.prefixList.Cast<object>().Concat(sword.suffixList.Cast<object>()));
 
         // The box's window lists the drop in its grid; the tips that opened on the way are closed
@@ -444,13 +445,14 @@ public class DungeonTests
         Assert.False(box);
 
         // The floor's own box (ElementsFactory.GenerateTreasureBox) shows when its cell opens and is
-        // emptied with "take all"; from treasure class 5 it holds a rare Short Sword, named from the
+        // emptied with "take all"; the seed rolls a rare sword from treasure class 2, named from the
         // weapon name random table: an adjective and the name of its sub type.
         MaskGrid boxCell = GameData.maskGridList.First(m => m.bindObject != null && m.bindObject.GetComponents<TreasureBoxMainGame>().Length > 0);
         TreasureBoxMainGame floorBox = boxCell.bindObject.GetComponent<TreasureBoxMainGame>();
         floorBox.attr = new TreasureBoxAttr();
         TreasureManager.ClearCache();
-        TreasureManager.GenerateTreasure(1, 5, floorBox.attr);
+        UnityEngine.Random.seed = 227;
+        TreasureManager.GenerateTreasure(1, 2, floorBox.attr);
         EquipAttribute second = floorBox.attr.equipList.Single();
         Assert.Matches("^(锋利的|古老的|诅咒的|闪耀的)剑$", second.name);
         Assert.Matches("^(Keen|Ancient|Cursed|Shining) Sword$", second.nameEn);

@@ -208,17 +208,21 @@ public class EconomyTests
         Assert.Equal(offer.propAttr.price - 1, GameData.curUserProp.goldCoins);
         Assert.DoesNotContain(PropUIManager.propPanelList, box => box != null && box.activeSelf);
 
-        GameData.curUserProp.goldCoins = 1000;
+        // The price held buys it; then the price rises.
+        PropAttribute attr = offer.propAttr;
+        int price = attr.price;
+        GameData.curUserProp.goldCoins = price;
         shop.OnBuyPropClick();
         PropUI box0 = PropUIManager.propPanelList[0].GetComponent<PropUI>();
         Assert.True(box0.gameObject.activeSelf);
         Assert.Equal(type, box0.propType);
         Assert.Equal("eUnknow", PlayerPrefs.GetString("prop_shop_prop_0"));
-        int gold = GameData.curUserProp.goldCoins;
-        Assert.True(gold < 1000);
+        Assert.Equal(0, GameData.curUserProp.goldCoins);
+        Assert.Equal(Mathf.CeilToInt(price * 1.1f), attr.price);
 
+        GameData.curUserProp.goldCoins = 1000;
         shop.OnRefreshClick();
-        Assert.Equal(gold - 200, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
+        Assert.Equal(800, DbObjectBase<UserPropertyAttribute>.getClassWithId(GameData.curUserProp.id).goldCoins);
         Assert.NotEqual("eUnknow", PlayerPrefs.GetString("prop_shop_prop_0"));
         Assert.Equal(shop.saleList[0].propAttr.type.ToString(), PlayerPrefs.GetString("prop_shop_prop_0"));
         Assert.Empty(EngineLoop.exceptions);
@@ -404,6 +408,13 @@ public class EconomyTests
     public void MeltEquipmentInFurnace()
     {
         Hero hero = StartRun();
+        // Down the floors until one lays the furnace: the floor's adjustment eases a floor that
+        // outranks the hero.
+        for (int floor = 2; DMSystem.furnaceMaskGrid == null && floor < 20; floor++)
+        {
+            DiabloScene.StartRandomDungeon(floor);
+            Game.Wait(3);
+        }
         BackpackInit backpack = BackpackInit.Instance;
         backpack.Show(BackpackType.eBackpack);
         Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
@@ -414,8 +425,7 @@ public class EconomyTests
         hero.AddEquipmentToBackpack(axe);
         EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
         backpack.Close(true);
-        // The furnace that a floor places, its cell opened: its gate.
-        ElementsFactory.GenerateFurnace(1f);
+        // The furnace's cell opened: its gate.
         DMSystem.furnaceMaskGrid.OnlyOpenGrid();
         Click(DMSystem.furnaceMaskGrid.bindObject.transform);
         for (int i = 0; i < 3; i++) Click(backpack.itemSlotList[i], 1);
@@ -435,9 +445,11 @@ public class EconomyTests
 
     // The program starts again on the same persistent data: a fresh engine and fresh game state,
     // the start scene's objects, then the main scene.
-    static void Restart()
+    internal static void Restart()
     {
         EngineLoop.Reset();
+        GameData.isGuideFinished = false;
+        GameData.HAS_TUTORIAL_IN_PROCESS = false;
         DbManagerEx.getInstance().close_connection();
         PlatformWork.isChecked = false;
         GameData.curUserProp = null;
@@ -568,6 +580,10 @@ public class EconomyTests
         BackpackSkillShopPanel shop = BackpackInit.Instance.skillShop;
         Npc<ShopGrid>(npc => npc.type == ShopType.eSkillShop).OnLeftClick();
         HeroSkillAttribute offer = shop.saleList[0].Attr;
+        // The data's two learnable skills are both offered; the third slot is hidden.
+        Assert.True(shop.saleList[1].gameObject.activeSelf);
+        Assert.NotEqual(offer.skillType, shop.saleList[1].Attr.skillType);
+        Assert.False(shop.saleList[2].gameObject.activeSelf);
         ClickButton("skillSlot0");
         GameData.curUserProp.goldCoins = offer.learnCost - 1;
         shop.OnBuyPropClick();

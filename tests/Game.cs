@@ -49,6 +49,7 @@ public static class Game
         GameData.curSceneType = SceneType.eMain;
         GameData.SetCurrentTask(0);
         GameData.isGuideFinished = false;
+        GameData.HAS_TUTORIAL_IN_PROCESS = false;
         DevelopmentInfo.buildType = BuildType.ePlayer;
         GodAttribute.curGod = null;
         TeamSelectScene.selectedFriendsId = new[] { -1, -1 };

@@ -264,6 +264,11 @@ public class MenuTests
         Game.Find<MainViewButton>("MainViewButton").OnShopButtonClick();
         Game.Wait(1.1f);
         Assert.Equal("main", Application.loadedLevelName);
+        // A later start of the program over the same saves has no tutorial in process.
+        EconomyTests.Restart();
+        Game.Find<MainViewButton>("MainViewButton").OnShopButtonClick();
+        Game.Wait(1.1f);
+        Assert.Equal("shop", Application.loadedLevelName);
         Assert.Empty(EngineLoop.exceptions);
     }
 
