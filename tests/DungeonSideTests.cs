@@ -24,6 +24,8 @@ public class DungeonSideTests
     {
         GameObject obj = InteractivePool.GenerateAuxiliary(new Vector2(2, 2), type, true);
         Game.Wait(0.1f);
+        Assert.Equal(GameData.auxMap[type].name, Game.Find<UILabel>("battleItem/nameLabel").text);
+        Assert.Equal(GameData.auxMap[type].detail, Game.Find<UILabel>("battleItem/detailLabel").text);
         GameObject.Find("battleItem/closeBtn").SendMessage("OnClick");
         return obj.GetComponent<T>();
     }
@@ -346,6 +348,8 @@ public class DungeonSideTests
         int hp = hero.curState.hp;
         tomb.OnLeftClick();
         Assert.True(hero.curState.hp > hp);
+        Assert.Equal(gift.hp.ToString(), Game.Find<UILabel>("tombStoneTip/hpLabel").text);
+        Assert.Equal(gift.mp.ToString(), Game.Find<UILabel>("tombStoneTip/mpLabel").text);
         Assert.Equal("", PlayerPrefs.GetString("HeroGift"));
         Assert.True(CommonTooltip.Instance.tombStoneTip.gameObject.activeSelf);
         Game.Wait(0.1f);
@@ -677,6 +681,8 @@ public class DungeonSideTests
             Game.Wait(1);
         }
         Assert.InRange(GameData.curUserProp.goldCoins - gold, 1, 50);
+        // The toast tells the reward.
+        Assert.Equal(string.Format(Localization.Localize("at_complete_turn_game"), GameData.curUserProp.goldCoins - gold), Game.Find<UILabel>("toast/label").text);
         Assert.True(game == null);
         Assert.Empty(EngineLoop.exceptions);
     }

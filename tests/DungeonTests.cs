@@ -294,6 +294,7 @@ public class DungeonTests
         GameData.KeyCount = 0;
         portal.OnLeftClick();
         Assert.True(portal.isLocked);
+        Assert.Equal(Localization.Get("at_not_enough_key"), Game.Find<UILabel>("toast/label").text);
         GameData.KeyCount = 1;
         portal.OnLeftClick();
         Assert.False(portal.isLocked);

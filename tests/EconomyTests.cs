@@ -141,6 +141,7 @@ public class EconomyTests
         EquipAttribute sword = slot.attr;
         int gold = GameData.curUserProp.goldCoins;
         Click(slot);
+        Assert.Equal(sword.GetPrice().ToString(), Game.Find<UILabel>("equipTip/firstObj/firstPrice").text);
         ClickButton("sellBtn");
         Assert.Null(hero.itemList[0]);
         Assert.Equal(gold + sword.GetPrice(), GameData.curUserProp.goldCoins);
@@ -177,6 +178,8 @@ public class EconomyTests
 
         GameData.curUserProp.goldCoins = offer.GetSalePrice() - 1;
         Click(shop.equipSlotList[i]);
+        // The tip shows the price that buying takes (all the gold, below).
+        Assert.Equal(offer.GetSalePrice().ToString(), Game.Find<UILabel>("equipTip/secondObj/secondPrice").text);
         ClickButton("buyBtn");
         Assert.Null(hero.itemList[0]);
 
@@ -203,9 +206,12 @@ public class EconomyTests
         Assert.Equal(type.ToString(), PlayerPrefs.GetString("prop_shop_prop_0"));
 
         Click(offer);
+        Assert.Equal(offer.propAttr.name, Game.Find<UILabel>("propShopPanel/detailObj/detailNameLabel").text);
+        Assert.Equal(offer.propAttr.price.ToString(), Game.Find<UILabel>("propShopPanel/detailObj/detailPriceLabel").text);
         GameData.curUserProp.goldCoins = offer.propAttr.price - 1;
         shop.OnBuyPropClick();
         Assert.Equal(offer.propAttr.price - 1, GameData.curUserProp.goldCoins);
+        Assert.Equal(Localization.Get("at_no_enough_money"), Game.Find<UILabel>("toast/label").text);
         Assert.DoesNotContain(PropUIManager.propPanelList, box => box != null && box.activeSelf);
 
         GameData.curUserProp.goldCoins = 1000;
@@ -563,6 +569,7 @@ public class EconomyTests
         Npc<ShopGrid>(npc => npc.type == ShopType.eSkillShop).OnLeftClick();
         HeroSkillAttribute offer = shop.saleList[0].Attr;
         ClickButton("skillSlot0");
+        Assert.Equal(offer.learnCost.ToString(), Game.Find<UILabel>("skillShop/detailObj/priceLabel").text);
         GameData.curUserProp.goldCoins = offer.learnCost - 1;
         shop.OnBuyPropClick();
         Assert.False(SkillUI.IsMatchThisSkillUI(offer.skillType));
