@@ -46,6 +46,7 @@ public static class Game
         PlatformWork.isChecked = false;
         GameData.curUserProp = null;
         // Statics a run leaves behind, as a fresh program starts without them.
+        GameData.ClearLevelDataForLevelSwitch();
         GameData.curSceneType = SceneType.eMain;
         GameData.SetCurrentTask(0);
         GameData.isGuideFinished = false;
