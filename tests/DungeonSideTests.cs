@@ -479,6 +479,7 @@ public class DungeonSideTests
     public void TutorialEndsOnFloorOne()
     {
         GameData.isGuideFinished = false;
+        UnityEngine.Random.seed = 1;
         Game.Open("diablo_tutorial");
         TutorialTip tip = Singleton2Mono<TutorialScene>.GetInstance().tips;
         for (int i = 0; i < 3; i++)
