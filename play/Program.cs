@@ -122,8 +122,7 @@ public static class Program
                 GameObject target = Target(words, 1);
                 if (target == null) return true;
                 // A disabled button's collider is off: the click reaches nothing.
-                Collider[] colliders = target.GetComponents<Collider>();
-                if (colliders.Length > 0 && !colliders[0].enabled) Console.WriteLine("not enabled: " + words[1]);
+                if (!Input.Reaches(target)) Console.WriteLine("not enabled: " + words[1]);
                 UICamera.hoveredObject = target;
                 Input.QueueMouseButtonUp(words[0] == "click" ? 0 : 1);
                 Input.QueueMessage(target, words.Length > 2 ? words[2] : "OnClick", null);

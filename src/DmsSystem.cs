@@ -724,11 +724,14 @@ public class DMSystem
 		{
 			// The floor's dynamic adjustment: the hero's level against the floor's, then the floor
 			// goes up or down from the point it reached. A boss floor has no mask map to adjust.
-			HeroAttrActivity();
-			int point = SceneActivity();
-			if (!SceneAtHeroLevel() && !MonsterFactory.hasBossMonster)
+			if (!MonsterFactory.hasBossMonster)
 			{
-				DynamicAdjusting(point);
+				HeroAttrActivity();
+				int point = SceneActivity();
+				if (!SceneAtHeroLevel())
+				{
+					DynamicAdjusting(point);
+				}
 			}
 			MonsterFactoryReady();
 			

@@ -37,7 +37,7 @@ public class UIButton : UIButtonColor
 	/// </summary>
 	public bool isEnabled
 	{
-		get { return enabled && ColliderOn(gameObject); }
+		get { return enabled && Input.Reaches(gameObject); }
 		set
 		{
 			SetCollider(gameObject, value);
@@ -45,13 +45,7 @@ public class UIButton : UIButtonColor
 		}
 	}
 
-	// Whether the object's collider (a button in a scene has one) is on.
-	internal static bool ColliderOn(GameObject go)
-	{
-		Collider col = (Collider)go.FindComponent(typeof(Collider));
-		return col == null || col.enabled;
-	}
-
+	// Turns the object's collider (a button in a scene has one) on or off.
 	internal static void SetCollider(GameObject go, bool on)
 	{
 		Collider col = (Collider)go.FindComponent(typeof(Collider)) ?? go.AddComponent<BoxCollider>();
@@ -61,7 +55,7 @@ public class UIButton : UIButtonColor
 	void UpdateSprite()
 	{
 		Init();
-		string name = !ColliderOn(gameObject) && !string.IsNullOrEmpty(mDisabledSprite) ? mDisabledSprite : mNormalSprite;
+		string name = !Input.Reaches(gameObject) && !string.IsNullOrEmpty(mDisabledSprite) ? mDisabledSprite : mNormalSprite;
 		UISprite sprite = tweenTarget.GetComponent<UISprite>();
 		if (sprite != null && !string.IsNullOrEmpty(name))
 		{

@@ -6,7 +6,7 @@ public class UIImageButton : MonoBehaviour
 {
 	public bool isEnabled
 	{
-		get { return UIButton.ColliderOn(gameObject); }
+		get { return Input.Reaches(gameObject); }
 		set { UIButton.SetCollider(gameObject, value); }
 	}
 }

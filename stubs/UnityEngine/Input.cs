@@ -34,6 +34,13 @@ namespace UnityEngine
             queuedMessages.Add((target, methodName, value));
         }
 
+        // Whether the UI's event system reaches the object: its collider, where it has one, is on.
+        public static bool Reaches(GameObject target)
+        {
+            Collider col = (Collider)target.FindComponent(typeof(Collider));
+            return col == null || col.enabled;
+        }
+
         internal static void SendMessages()
         {
             var messages = queuedMessages.ToArray();
@@ -42,8 +49,7 @@ namespace UnityEngine
             {
                 try
                 {
-                    Collider col = (Collider)m.target.FindComponent(typeof(Collider));
-                    if (!m.target.destroyed && (col == null || col.enabled)) m.target.SendMessage(m.methodName, m.value, SendMessageOptions.RequireReceiver);
+                    if (!m.target.destroyed && Reaches(m.target)) m.target.SendMessage(m.methodName, m.value, SendMessageOptions.RequireReceiver);
                 }
                 catch (Exception e)
                 {
