@@ -274,7 +274,7 @@ public class EconomyTests
 
     // The first NPC of kind T that fits, as the floors place them from the data: the hero goes down
     // until a floor holds one, whose cell is opened (the player closes the tips of first sights).
-    static T Npc<T>(System.Func<T, bool> fits) where T : GridBase
+    static T Npc<T>(System.Func<T, bool> fits) where T : Component
     {
         for (int floor = 2; floor < 20; floor++)
         {
@@ -414,13 +414,9 @@ public class EconomyTests
     public void MeltEquipmentInFurnace()
     {
         Hero hero = StartRun();
-        // Down the floors until one lays the furnace: the floor's adjustment eases a floor that
-        // outranks the hero.
-        for (int floor = 2; DMSystem.furnaceMaskGrid == null && floor < 20; floor++)
-        {
-            DiabloScene.StartRandomDungeon(floor);
-            Game.Wait(3);
-        }
+        // The furnace's gate on the first floor that lays it (the floor's adjustment eases a floor
+        // that outranks the hero), its cell opened.
+        BattleSceneCommonButtons gate = Npc<BattleSceneCommonButtons>(b => b.clickMethodName == "OnFurnaceGateClick");
         BackpackInit backpack = BackpackInit.Instance;
         backpack.Show(BackpackType.eBackpack);
         Drag(backpack.equipSlotList[(int)EquipSlot.eMainHand], backpack.itemSlotList[0]);
@@ -431,9 +427,7 @@ public class EconomyTests
         hero.AddEquipmentToBackpack(axe);
         EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
         backpack.Close(true);
-        // The furnace's cell opened: its gate.
-        DMSystem.furnaceMaskGrid.OnlyOpenGrid();
-        Click(DMSystem.furnaceMaskGrid.bindObject.transform);
+        Click(gate);
         for (int i = 0; i < 3; i++) Click(backpack.itemSlotList[i], 1);
         ClickButton("addTokenBtn");
         int tokens = GameData.curUserProp.tokenCoins;
@@ -447,28 +441,6 @@ public class EconomyTests
         Assert.NotNull(backpack.furnaceEquipPanel.furancedProp);
         Assert.Equal(tokens - 1, GameData.curUserProp.tokenCoins);
         Assert.Empty(EngineLoop.exceptions);
-    }
-
-    // The program starts again on the same persistent data: a fresh engine and fresh game state,
-    // the start scene's objects, then the main scene.
-    internal static void Restart()
-    {
-        EngineLoop.Reset();
-        GameData.isGuideFinished = false;
-        GameData.HAS_TUTORIAL_IN_PROCESS = false;
-        DbManagerEx.getInstance().close_connection();
-        PlatformWork.isChecked = false;
-        GameData.curUserProp = null;
-        GameData.SetCurrentTask(0);
-        GameData.curSceneType = SceneType.eMain;
-        GodAttribute.curGod = null;
-        GodAttribute.betrayalCounts = 0;
-        CommonTooltipPanelBase.Clear();
-        SkillUI.Reset();
-        PropUIManager.propPanelList = null;
-        Application.sceneLoader("start");
-        Application.LoadLevel("main");
-        EngineLoop.Step();
     }
 
     [Fact]
@@ -497,7 +469,7 @@ public class EconomyTests
         Assert.Equal(1, PlayerPrefs.GetInt("GamePause", 0));
 
         // The next start: main's start takes up the saved run on its floor.
-        Restart();
+        Game.Restart();
         Game.Find<MainScene>("MainScene").OnStartBtnClick();
         Game.Wait(3);
         Assert.Equal("diablo", Application.loadedLevelName);
@@ -558,7 +530,7 @@ public class EconomyTests
         Assert.Equal(1, DbManager.GetInstance().GetRowCount("user_genius"));
 
         // After a restart, the next run's hero has the genius at work.
-        Restart();
+        Game.Restart();
         Game.Find<MainScene>("MainScene").OnStartBtnClick();
         Game.Wait(3);
         Hero hero = Hero.GetInstance();

@@ -39,20 +39,34 @@ public static class Game
             Program.Boot(Path.GetFullPath(Path.Combine(Here(), "..", "..", "data")), persistent);
             booted = true;
         }
-        EngineLoop.Reset();
-        if (File.Exists(PlatformWork.writePath)) DbManagerEx.getInstance().close_connection();
+        NewProgram();
         Directory.Delete(persistent, true);
         Directory.CreateDirectory(persistent);
+    }
+
+    // The program starts again on the same persistent data: a fresh engine and fresh game state,
+    // the start scene's objects, then the main scene.
+    public static void Restart()
+    {
+        NewProgram();
+        Application.sceneLoader("start");
+        Application.LoadLevel("main");
+        EngineLoop.Step();
+    }
+
+    // A fresh engine, the database closed, and none of the statics a run leaves behind, as a
+    // program starts without them.
+    static void NewProgram()
+    {
+        EngineLoop.Reset();
+        if (File.Exists(PlatformWork.writePath)) DbManagerEx.getInstance().close_connection();
         PlatformWork.isChecked = false;
         GameData.curUserProp = null;
-        // Statics a run leaves behind, as a fresh program starts without them.
+        // Also the scene type, the floor, the god and its betrayals.
         GameData.ClearLevelDataForLevelSwitch();
-        GameData.curSceneType = SceneType.eMain;
-        GameData.SetCurrentTask(0);
         GameData.isGuideFinished = false;
         GameData.HAS_TUTORIAL_IN_PROCESS = false;
         DevelopmentInfo.buildType = BuildType.ePlayer;
-        GodAttribute.curGod = null;
         TeamSelectScene.selectedFriendsId = new[] { -1, -1 };
         CommonTooltipPanelBase.Clear();
         BuffManagerBase.GetInstance().Clear();
@@ -60,7 +74,6 @@ public static class Game
         PropUIManager.propPanelList = null;
         MonsterBase.isActorIdle = true;
         MonsterBase.SetClickDelay(null, false);
-        GodAttribute.betrayalCounts = 0;
         BackpackEquipShopPanel.isInitialed = false;
         BackpackPropShopPanel.isInited = false;
         BackpackSkillShopPanel.isInited = false;

@@ -265,7 +265,7 @@ public class MenuTests
         Game.Wait(1.1f);
         Assert.Equal("main", Application.loadedLevelName);
         // A later start of the program over the same saves has no tutorial in process.
-        EconomyTests.Restart();
+        Game.Restart();
         Game.Find<MainViewButton>("MainViewButton").OnShopButtonClick();
         Game.Wait(1.1f);
         Assert.Equal("shop", Application.loadedLevelName);
