@@ -561,8 +561,8 @@ public class Actor : GridBase
     }
     ActorState lastState = ActorState.eAlive;
     /// <summary>
-    /// Dies each frame while dead. A new display coroutine starts every frame, and the actor is
-    /// removed from GameData unless isExistForever.
+    /// Runs the died affixes and starts the display coroutine once, on the frame the actor dies.
+    /// The actor is removed from GameData unless isExistForever.
     /// </summary>
     public virtual void __n2b4c342f5433ebe591a1da77()
 	{            
@@ -570,7 +570,10 @@ public class Actor : GridBase
 
         if (state == ActorState.eDied)
         {
-            avq();
+            if (lastState != ActorState.eDied)
+            {
+                avq();
+            }
             isRoundEnd = true;
         }
 
@@ -580,7 +583,10 @@ public class Actor : GridBase
             {
                 GameData.RemoveFromAutoList(this);
             }
-            StartCoroutine(__nad406961a6518e07ac4e4003(true));
+            if (lastState != ActorState.eDied)
+            {
+                StartCoroutine(__nad406961a6518e07ac4e4003(true));
+            }
         }
     }
 
@@ -980,6 +986,7 @@ public class Actor : GridBase
         // The net resist is this actor's resist minus the attacker's ez resist, and it is applied
         // once when reading the attacker's damage.
         float resBonueRate = et.extAttr.resistRate - a.ez.extAttr.resistRate;
+        bool resApplied = b <= 0;
 
         //不手动设置伤害值则读取攻击者的伤害值
         if (b <= 0)
@@ -996,10 +1003,9 @@ public class Actor : GridBase
             }
         }
 
-        // The resist factor is applied again here after the subclass hook. When the damage was
-        // read from the attacker above, it has been applied twice: base 100 with a net resist of
-        // 0.2 gives 80, then 64.
-        b = Mathf.CeilToInt(__nc555eab45d08845ae9f10d45(AttackMode.eMagicAttack, b) * (1.0f - resBonueRate));
+        // The resist factor is applied here after the subclass hook only when the damage was given
+        // by the caller; damage read from the attacker above already has it.
+        b = Mathf.CeilToInt(__nc555eab45d08845ae9f10d45(AttackMode.eMagicAttack, b) * (resApplied ? 1.0f : (1.0f - resBonueRate)));
         auv += b;
         a.auu = auv;
 

@@ -186,6 +186,12 @@ public class DungeonTests
         Set(hero, a => a.extAttr.criticalAtkRate = 1);
         Assert.Equal(Mathf.CeilToInt(1.5f * plain), Blow(monster));
         Assert.True(hero.curState.isCritical);
+
+        // A magic blow loses the monster's resist share once.
+        Set(hero, a => a.extAttr.criticalAtkRate = 0);
+        weapon.attackMode = AttackMode.eMagicAttack;
+        Set(monster, a => a.extAttr.resistRate = 0.5f);
+        Assert.Equal(Mathf.CeilToInt(0.5f * plain), Blow(monster));
         Dump();
         Assert.Empty(EngineLoop.exceptions);
     }
