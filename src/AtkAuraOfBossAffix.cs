@@ -41,7 +41,10 @@ public class AtkAuraOfBossAffix : EventAffixBase
 
         HelpBehavior.SetMonsterDomainEffect((Monster)owner, true);
         // The boost goes to the boss alone, not to the owner.
-        SetEffect(boss, affectVal);
+        if (boss != null)
+        {
+            SetEffect(boss, affectVal);
+        }
 
         isUsed = true;
     }
@@ -61,7 +64,10 @@ public class AtkAuraOfBossAffix : EventAffixBase
 
     protected override void UnInit()
     {
-        Suspend();
+        if (isUsed)
+        {
+            Suspend();
+        }
 
         base.UnInit();
     }
