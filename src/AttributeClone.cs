@@ -58,10 +58,7 @@ public class EliteMonsterAttrClone : DbObjectBase<EliteMonsterAttrClone>
 			monster.actorNameEn = attr.actorNameEn;
 			monster.monsterLvlType = MonsterLevelType.eElite;
 
-			if (!isBase)
-			{
-				monster.SetLanguage();
-			}
+			monster.SetLanguage();
 
 			return monster;
 
