@@ -36,6 +36,10 @@ public class BackpackEquipSlot : BackpackSlot
                 disableSprite.gameObject.SetActive(true);
                 attr.GetOff(true);
             }
+            else
+            {
+                disableSprite.gameObject.SetActive(false);
+            }
             icon.gameObject.SetActive(true);
             icon.spriteName = attr.spriteName;
 
