@@ -81,7 +81,7 @@ public class BackpackFuranceSlot : BackpackSlot
     /// </summary>
     public override void OnRightButtonClick()
     {
-        BackpackItemSlot itemSlot = backpack.itemSlotList[originPosition];
+        BackpackItemSlot itemSlot = originPosition >= 0 ? backpack.itemSlotList[originPosition] : null;
         if (itemSlot != null)
         {
             itemSlot.attr = attr;

@@ -428,6 +428,8 @@ public class EconomyTests
         EquipAttribute sword = hero.itemList[0] as EquipAttribute, coat = hero.itemList[1] as EquipAttribute;
         backpack.Close(true);
         Click(gate);
+        // A right click on an empty furnace slot gives nothing back.
+        Click(backpack.furnaceEquipPanel.slotList[0], 1);
         for (int i = 0; i < 3; i++) Click(backpack.itemSlotList[i], 1);
         ClickButton("addTokenBtn");
         int tokens = GameData.curUserProp.tokenCoins;
