@@ -370,6 +370,9 @@ public class BackpackItemSlot : BackpackSlot
         }
         //商店界面
         else if (backpack.type == BackpackType.eEquipShop || backpack.type == BackpackType.ePropShop) {
+            if (!IsEquipExist(attr)) {
+                return;
+            }
             // Selling adds gold, removes the item from both the list and the database, then saves.
             hero.ChangeGoldCoins(attr.GetPrice());
             hero.itemList[itemPosition] = null;

@@ -140,6 +140,8 @@ public class EconomyTests
         BackpackItemSlot slot = SwordInBag(BackpackType.eEquipShop);
         EquipAttribute sword = slot.attr;
         int gold = GameData.curUserProp.goldCoins;
+        // A right click on an empty slot sells nothing.
+        Click(BackpackInit.Instance.itemSlotList[1], 1);
         Click(slot);
         Assert.Equal(sword.GetPrice().ToString(), Game.Find<UILabel>("equipTip/firstObj/firstPrice").text);
         ClickButton("sellBtn");
