@@ -9,9 +9,9 @@ public class BombTrap : TrapBase
     {
         base.Start();
 
-        // The bomb effect is started with a 0.1 second delay, while the trap object is destroyed
-        // after "delay" seconds, 0 by default.
-        StartCoroutine(HelpBehavior.GetInstance().ShowBombFx(0.1f, matrixPos, transform.localPosition));
+        // The bomb effect runs on HelpBehavior with a 0.1 second delay, so it outlives the trap
+        // object, which is destroyed after "delay" seconds, 0 by default.
+        HelpBehavior.GetInstance().StartCoroutine(HelpBehavior.GetInstance().ShowBombFx(0.1f, matrixPos, transform.localPosition));
 
         Destroy(gameObject, delay);
 

@@ -46,6 +46,8 @@ public class DungeonSideTests
     [Fact]
     public void TrapsHurtTheHero()
     {
+        // A floor that lays no trap around the bomb, whose blast opens the cells around it.
+        UnityEngine.Random.seed = 1;
         Hero hero = Dungeon();
         int life = hero.curState.hp + hero.curArmor;
         InteractivePool.GenerateTrap(new Vector2(1, 1), TrapType.eSpikeTrap, true);
@@ -54,6 +56,7 @@ public class DungeonSideTests
         Game.Wait(0.5f);
         // Armour takes the hits first, then HP: 2 to 5, 2 and 2.
         Assert.True(hero.curState.hp + hero.curArmor <= life - 6);
+        Assert.Contains(new Vector2(0, 3), GameData.openedGridList);
         InteractivePool.GenerateTrap(new Vector2(1, 4), TrapType.eAcidTrap, true);
         InteractivePool.GenerateTrap(new Vector2(1, 5), TrapType.eGhostTrap, true);
         int etch = EtchAffix.etchVal, curse = CurseAffix.curseVal;
