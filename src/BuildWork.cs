@@ -25,6 +25,8 @@ public class BuildWork
 		myProcess.StartInfo.RedirectStandardError = true;  
 		myProcess.StartInfo.CreateNoWindow = false;  
 		myProcess.Start();
+		myProcess.BeginOutputReadLine();
+		myProcess.BeginErrorReadLine();
 		myProcess.WaitForExit();
 		
 		string result = myProcess.ExitCode.ToString();
