@@ -260,7 +260,13 @@ public class CommonTooltip : MonoBehaviour
 	{
 	    if(show) 
         {
-	        if (!blackMaskTween.gameObject.activeSelf) 
+	        bool wasFading = mMaskFading;
+	        if (wasFading)
+	        {
+	            StopCoroutine("DisappearMask");
+	            mMaskFading = false;
+	        }
+	        if (!blackMaskTween.gameObject.activeSelf || wasFading) 
             {
                 blackMaskTween.gameObject.SetActive(true);
 	            blackMaskTween.PlayForward();	
@@ -271,16 +277,20 @@ public class CommonTooltip : MonoBehaviour
             blackMaskTween.PlayReverse();
             // PlayReverse only fades; the object is deactivated once the tween duration has
             // elapsed, which lets the fade-out be seen before the mask disappears.
-            StartCoroutine(DisappearMask());
+            mMaskFading = true;
+            StartCoroutine("DisappearMask");
 		}
 	}
 
+    private bool mMaskFading = false;
+
     IEnumerator DisappearMask() 
     {
-        // If ShowMask(true) runs during this wait, the mask is still active, so no new fade
-        // starts, and this coroutine still deactivates it afterwards.
+        // If ShowMask(true) runs during this wait, it stops this coroutine and fades the mask
+        // back in.
         yield return new WaitForSeconds(blackMaskTween.duration);    
         blackMaskTween.gameObject.SetActive(false);
+        mMaskFading = false;
     }
 
     /// <summary>
@@ -379,9 +389,12 @@ public class CommonTooltip : MonoBehaviour
 
     void OnDestroy() 
     {
-        // Any destroyed copy clears the static field, including a duplicate removed in Awake, so
-        // the next Instance access may load a fresh prefab.
-        mInstance = null;
+        // Only the live instance clears the static field, so the next Instance access may load a
+        // fresh prefab; a duplicate removed in Awake leaves it alone.
+        if (mInstance == this)
+        {
+            mInstance = null;
+        }
     }
     
     public void OnBlackMaskClick()

@@ -216,11 +216,11 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
+        internal static void StopCoroutines(MonoBehaviour owner, string methodName = null)
         {
             foreach (Coroutine co in coroutines)
             {
-                if (co.owner == (object)owner) co.done = true;
+                if (co.owner == (object)owner && (methodName == null || co.methodName == methodName)) co.done = true;
             }
         }
 

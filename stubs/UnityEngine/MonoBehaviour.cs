@@ -16,6 +16,19 @@ namespace UnityEngine
             return EngineLoop.StartCoroutine(this, routine);
         }
 
+        // A routine started by its method's name can be stopped by that name.
+        public Coroutine StartCoroutine(string methodName)
+        {
+            Coroutine co = StartCoroutine((IEnumerator)Messages.Find(GetType(), methodName, true).Invoke(this, null));
+            if (co != null) co.methodName = methodName;
+            return co;
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            EngineLoop.StopCoroutines(this, methodName);
+        }
+
         public void Invoke(string methodName, float time)
         {
             EngineLoop.AddInvoke(this, methodName, time, -1f);
