@@ -49,9 +49,9 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
         {
             monster = value;
 
-            foreach (Transform child in table.transform)
+            for (int c = table.transform.childCount - 1; c >= 0; c--)
             {
-                NGUITools.DestroyImmediate(child.gameObject);
+                NGUITools.DestroyImmediate(table.transform.GetChild(c).gameObject);
             }
 
             if (value != null)
@@ -136,9 +136,9 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
     protected override void Begin()
     {
         base.Begin();
-        foreach (Transform child in table.transform)
+        for (int c = table.transform.childCount - 1; c >= 0; c--)
         {
-            NGUITools.DestroyImmediate(child.gameObject);
+            NGUITools.DestroyImmediate(table.transform.GetChild(c).gameObject);
         }
         // Goes through the property so the rows are rebuilt from the field that callers set before
         // Show.
@@ -151,9 +151,9 @@ public class CommonTooltipMonster : CommonTooltipPanelBase
     protected override void End()
     {
         base.End();
-        foreach (Transform child in table.transform)
+        for (int c = table.transform.childCount - 1; c >= 0; c--)
         {
-            NGUITools.DestroyImmediate(child.gameObject);
+            NGUITools.DestroyImmediate(table.transform.GetChild(c).gameObject);
         }
 
         // Closing moves the tutorial one step on only when a caller armed the flag, and the flag
