@@ -178,12 +178,11 @@ class CommonUtils
     {
         string[] firstParts = first.Split('.');
         string[] secondParts = second.Split('.');
-        // Only as many parts as first has are compared: "1.2" against "1.2.5" is equal, and a
-        // shorter second throws.
-        for (int i = 0; i < firstParts.Length; i++)
+        // Missing parts count as zero: "1.2" against "1.2.5" is less, and "1.2" equals "1.2.0".
+        for (int i = 0; i < Math.Max(firstParts.Length, secondParts.Length); i++)
         {
-            int firstValue = int.Parse(firstParts[i]);
-            int secondValue = int.Parse(secondParts[i]);
+            int firstValue = i < firstParts.Length ? int.Parse(firstParts[i]) : 0;
+            int secondValue = i < secondParts.Length ? int.Parse(secondParts[i]) : 0;
             if (firstValue > secondValue)
             {
                 return EquationSign.eGreatThan;

@@ -326,14 +326,17 @@ public class ToolTests : IDisposable
         Assert.Equal("0.9", BuildInfoAttribute.GetBuildInfo().buildVer);
     }
 
-    [Fact]
-    public void NewerVersionUpgradesDatabaseAndKeepsPlayerData()
+    // A newer build's version may have more parts than the stored one.
+    [Theory]
+    [InlineData("1.0")]
+    [InlineData("0.9.1")]
+    public void NewerVersionUpgradesDatabaseAndKeepsPlayerData(string version)
     {
         Game.Start("start");
         UserPropertyAttribute.UpdateUserProrperty(3, 777);
         MonsterDatabase.InsertToMonsterBookTable(2);
         DbManagerEx.getInstance().close_connection();
-        Singleton2Mono<DevelopmentInfo>.GetInstance().version = "1.0";
+        Singleton2Mono<DevelopmentInfo>.GetInstance().version = version;
         PlatformWork.isChecked = false;
 
         PlatformWork.CheckPlatform();
