@@ -93,8 +93,15 @@ public class CurveAnimation : MonoBehaviour
 
             Vector3 pint = new Vector3(StartPos.x + keyFrame.time * w,
                                     StartPos.y + keyFrame.time * h, 0);
-            // A vertical AB (equal x) makes the slope infinite, and a horizontal AB makes the
-            // perpendicular slope infinite. Either way the points come out as NaN or infinity.
+            // A vertical AB (equal x) makes the slope infinite, which the solution below still
+            // handles; a horizontal AB makes the perpendicular slope infinite, so there the point
+            // is placed straight up or down from pint.
+            if (h == 0)
+            {
+                float offset = pointDistance * Mathf.Abs(keyFrame.value);
+                path[i] = keyFrame.value > 0 ? pint + Vector3.up * offset : pint - Vector3.up * offset;
+                continue;
+            }
             float iSlope  = (EndPos.y - StartPos.y) / (EndPos.x - StartPos.x);  //  直线函数斜率 
             float iConstant  = StartPos.y - iSlope * StartPos.x;    //  直线函数常数
             float iPeSlope  = -1/iSlope;    //  垂直于AB直线，并通过中点pint的斜率
