@@ -181,6 +181,7 @@ public partial class DataFactory
 		if (resultProps == null)
 			return false;
 		
+		PropPool.randomRatioAdd = 0;
 		foreach (PropAttribute p in resultProps) {
 			// When avk is false, English name and detail replace the default text in place.
 			if(!GameData.forceChinese){
@@ -188,8 +189,7 @@ public partial class DataFactory
 				p.detail = p.detailEn;
 			}
 			if(p.isInDropPool){
-				// Adds each drop-pool prop's weight to the pool total; calling this again keeps
-				// adding to randomRatioAdd.
+				// Adds each drop-pool prop's weight to the pool total, which starts again from zero.
 				PropPool.randomRatioAdd += p.dropBase;
 			}
 			// The first prop of each type wins; later duplicates and unknown types are skipped.

@@ -89,6 +89,8 @@ public class DungeonTests
         }
         Assert.Contains(GameData.maskGridList, m => m.bindType == MaskGridBindType.eTrap || m.bindType == MaskGridBindType.eTerrain || m.bindType == MaskGridBindType.eAuxiliary);
         Assert.NotNull(GameData.dmsAttribute);
+        // A prop drop rolls over the pool's weights, counted once however often the props load.
+        Assert.Equal(GameData.propMap.Values.Where(p => p.isInDropPool).Sum(p => p.dropBase), PropPool.randomRatioAdd);
         Assert.Equal(1, UserPlayInfoAttribute.GetUserPlayInfoByUserId(GameData.uuid).curLvl);
         Assert.Empty(EngineLoop.exceptions);
     }
