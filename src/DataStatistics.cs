@@ -121,9 +121,8 @@ public class DataInfo
 
         clearBonus += data.clearBonus;
 
-        // Assigns the list reference, so later changes to data.levelInfo also show up in the
-        // total.
-        levelInfo = data.levelInfo;
+        // Appends this record's level entries to the total's list, keeping earlier entries.
+        levelInfo.AddRange(data.levelInfo);
         
         return true;
 	}
