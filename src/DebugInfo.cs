@@ -108,6 +108,7 @@ public class DebugInfo : MonoBehaviour
     {
         if (xmlData == null)
         {
+            InitPath();
             xmlData = new SerializeObject();
         }
         xmlData.level = level;
