@@ -24,6 +24,13 @@ public class FrameRateShower : MonoBehaviour
 
     void Update()
     {
+        // The level time starts again at each scene load, while this object is kept across scenes,
+        // so the count starts again with it.
+        if (Time.timeSinceLevelLoad < timeA)
+        {
+            timeA = Time.timeSinceLevelLoad;
+            fps = 0;
+        }
         // Counts frames for about one second, then shows the count. The +1 includes the frame that
         // ends the window.
         if (Time.timeSinceLevelLoad - timeA <= 1)
