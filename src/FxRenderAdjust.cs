@@ -88,6 +88,10 @@ public class FxRenderAdjust : MonoBehaviour
     {
         Transform t = transform.parent;
 
+        if (refreshEveryFrame && panel != null)
+        {
+            panel.OnDrawCallUpdate -= OnPanelDrawCallUpdate;
+        }
         panel = null;
 
         // Run through all parent transforms and find the panel
@@ -101,5 +105,10 @@ public class FxRenderAdjust : MonoBehaviour
                 break;
         }
 
+        // Start makes the first subscription; later calls move it to the new panel.
+        if (refreshEveryFrame && systems != null && panel != null)
+        {
+            panel.OnDrawCallUpdate += OnPanelDrawCallUpdate;
+        }
     }
 }
