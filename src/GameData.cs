@@ -957,9 +957,9 @@ public class GameData
         stack.leftTop = WallFactory.leftTop;
         stack.leftBottom = WallFactory.leftBottom;
         stack.rightTop = WallFactory.rightTop;
-        // Second leftBottom assignment; rightBottom is not written into the stack here, so
-        // WallFactory.rightBottom keeps whatever the last scene left in it.
-        stack.leftBottom = WallFactory.leftBottom;
+        // The bottom-right corner is written into the stack as well, so each scene keeps its own
+        // WallFactory.rightBottom.
+        stack.rightBottom = WallFactory.rightBottom;
 
         stack.doneTexture = MaskControl.instance.doneTexture;
         stack.maskMatrix = MaskControl.instance.maskMatrix;
@@ -1020,9 +1020,9 @@ public class GameData
         WallFactory.leftTop = stack.leftTop;
         WallFactory.leftBottom = stack.leftBottom;
         WallFactory.rightTop = stack.rightTop;
-        // Mirrors the write side: leftBottom is restored twice and rightBottom never, so its value
-        // carries across scene switches.
-        WallFactory.leftBottom = stack.leftBottom;
+        // Mirrors the write side: rightBottom is restored from the target scene's stack, so its
+        // value does not carry across scene switches.
+        WallFactory.rightBottom = stack.rightBottom;
         
         if (stack.doneTexture != null) MaskControl.instance.doneTexture = stack.doneTexture;
         if (stack.maskMatrix != null) MaskControl.instance.maskMatrix = stack.maskMatrix;
