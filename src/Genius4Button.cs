@@ -149,7 +149,7 @@ public class Genius4Button : MonoBehaviour
         {
             // At the bottom, a click on direction 0 or 2 changes nothing. Only the two side
             // buttons rotate the wheel there.
-            if (isMoveToEndAnimating || isRotateAnimating || direction == 0 || direction == 2)
+            if (isMovingUp || isMoveToEndAnimating || isRotateAnimating || direction == 0 || direction == 2)
             {
                 return;
             }
