@@ -132,14 +132,14 @@ public partial class DbManager
 			throw new SqliteException (" params not valid");
 		}
 
-		// Values are inlined, with single quotes doubled, and are not bound as parameters.
-		string query = "INSERT INTO " + tableName + " VALUES (" + values [0].Replace ("'", "''");
+		// Values are bound as parameters @p0, @p1 and so on, in order.
+		string query = "INSERT INTO " + tableName + " VALUES (@p0";
 		for (int i = 1; i < values.Length; i++) {
-			query = query + ", " + values [i].Replace ("'", "''");
+			query = query + ", @p" + i;
 		}
 		query = query + ")";
 
-		return ExecuteQuery (query);
+		return ExecuteQuery (query, values);
 	}
 
 	public SqliteDataReader InsertIntoSpecific (string tableName, string[] cols, string[] values)
