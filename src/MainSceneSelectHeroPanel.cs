@@ -166,9 +166,8 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
                     j++;
                     break;
                 }
-                // Once the list is used up, this button is also marked coming soon, including one
-                // that was just filled with the last hero and is then ignored by Select.
-                if (j >= heroList.Count)
+                // Once the list is used up, a button that got no hero is also marked coming soon.
+                if (j >= heroList.Count && item.heroAttr == null)
                 {
                     item.CommingSoon = true;
                 }
@@ -179,9 +178,8 @@ public class MainSceneSelectHeroPanel : MonoBehaviour
             int userActiveHeroId = HeroDatabase.GetCurrentActiveHeroId(GameData.uuid);
             for (int i = 0; i < heroBase.Length; i++)
             {
-                // This assumes every button got a heroAttr in the first pass; a coming-soon button
-                // without one would throw here.
-                if (userActiveHeroId == heroBase[i].heroAttr.id)
+                // A coming-soon button without a heroAttr is skipped.
+                if (heroBase[i].heroAttr != null && userActiveHeroId == heroBase[i].heroAttr.id)
                 {
                     this.Select = heroBase[i];
                     break;
