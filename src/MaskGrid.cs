@@ -451,7 +451,10 @@ public class MaskGrid : GridBase
                     }
                 }
             }
-            bindObject.SetActive(true);
+            if (bindType != MaskGridBindType.eMainScene)
+            {
+                bindObject.SetActive(true);
+            }
         }
     }
     /// <summary>
