@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 
 public class MoneyFlyFx : PositionFxBase
 {
@@ -9,9 +8,8 @@ public class MoneyFlyFx : PositionFxBase
     {
         base.EndWork();
         hero = Hero.GetInstance();
-        // The coin is added on a worker thread, outside Unity's main thread.
-        Thread handlerThread = new Thread(new ThreadStart(Call));
-        handlerThread.Start();
+        // The coin is added on Unity's main thread.
+        Call();
     }
 
     void Call()
