@@ -1600,7 +1600,7 @@ public class TakeAdvantageAffix : EventAffixBase
     {
         base.Suspend();
 
-        SetEffect(-1 * currentLvl * (int)affectVal);
+        SetEffect(-1 * (10 - currentLvl) * (int)affectVal);
         currentLvl = 10;
 
         isUsed = false;
