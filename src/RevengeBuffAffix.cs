@@ -38,15 +38,9 @@ public class RevengeBuffAffix : LevelLoadAffixBase
 
     protected void SetEffect(float val)
     {
-        int sign = 1;
-        if (val < 0)
-        {
-            sign = -1;
-        }
         BaseAttribute attribute = new BaseAttribute();
-        // sign*val is always |val|, so removing the effect adds atkRate again instead of taking it
-        // away.
-        attribute.extAttr.atkRate = sign* val;
+        // val carries its own sign, so removing the effect takes atkRate away.
+        attribute.extAttr.atkRate = val;
         target.AddAttribute(attribute, true);
     }
 }
