@@ -68,6 +68,7 @@ public class SkillUI : SkillUIBase {
                 s_skUnitList.Add(skillObj);
             }
         }
+        s_currNextSkillDict.Clear();
         for (int i = 0; i < s_skUnitList.Count; i++) {
             GameObject skillUnitObj = s_skUnitList[i];
             if (skillUnitObj != null) {
