@@ -10,8 +10,8 @@ public class SoulHpAffix : AffixSkillBase
 
     protected override bool Init()
     {
-        // Init calls the base UnInit, not the base Init.
-        base.UnInit();
+        // Init calls the base Init.
+        base.Init();
         // The cast to int truncates, and UnInit removes the same truncated amount.
         MagicBltUI.IncHpBase((int)affectVal);
         return true;
