@@ -220,6 +220,7 @@ public class TreasureManager : MonoBehaviour {
         //随机噢
         rareBase = UnityEngine.Random.Range(0, rareBase);
         magicBase = UnityEngine.Random.Range(0, magicBase);
+        uniqueBase = UnityEngine.Random.Range(0, uniqueBase);
 
         // Record keys are itemId_quality; each key may drop only once until ClearCache.
         string uniqueKeyStr = tcItem.itemId.ToString() + "_unique"; 
