@@ -26,7 +26,7 @@ public class TurnOverCard : MonoBehaviour {
 	void OnClick() {
 		// Ignores clicks before the game starts, on matched cards, while two cards are already
 		// waiting, or on a card already selected.
-		if(!panel.started || isDone || panel.selectedCards.Count >= 2 || panel.selectedCards.Contains(this)) {
+		if(!panel.started || isDone || isAnimating || panel.selectedCards.Count >= 2 || panel.selectedCards.Contains(this)) {
 			return;
 		}
 		

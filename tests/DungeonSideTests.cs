@@ -636,7 +636,8 @@ public class DungeonSideTests
         int gold = GameData.curUserProp.goldCoins;
         cards[0].gameObject.SendMessage("OnClick");
         cards[2].gameObject.SendMessage("OnClick");
-        Game.Wait(2);
+        // The pair turns, is shown for 0.5 s and turns back: a card takes no click until then.
+        Game.Wait(2.2f);
         Assert.Empty(game.selectedCards);
         Assert.Equal(0, cards[0].avatar.alpha);
         foreach (TurnOverCard card in cards)
