@@ -126,9 +126,11 @@ public class UserHeroAttribute : DbObjectBase<UserHeroAttribute>
             {
                 UserHeroAttribute userHero = result[0];
                 HeroAttrClone hero = HeroAttrClone.GetHeroById(userHero.baseHeroId);
-                // Unlike the list loader, this does not check whether the hero lookup returned
-                // null.
-                userHero.SetToHeroAttr(hero);
+                // Like the list loader, this returns null when the hero lookup returned null.
+                if (hero != null)
+                {
+                    userHero.SetToHeroAttr(hero);
+                }
                 return hero;
             }
         }
