@@ -42,6 +42,7 @@ public class Xml2Sqlite {
 		// The flag is reset before each throw below, so a missing or unreadable file does not
 		// leave the import locked.
 		isPrefixWorking = true;
+		try {
 		string xmlPath = xmlDirPath + "/EquipPrefix.xml";
 		if (!XmlWork.CheckExist(xmlPath)) {
 			isPrefixWorking = false;
@@ -68,7 +69,9 @@ public class Xml2Sqlite {
 		// The timestamp has second precision, e.g. EquipPrefix_20240101120000.xml; the rename
 		// happens only after all rows are inserted.
 		XmlWork.RenameFile(xmlDirPath, "EquipPrefix.xml", "EquipPrefix_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml"); // 完成，改名
-		isPrefixWorking = false;
+		} finally {
+			isPrefixWorking = false;
+		}
 	}
 
 	public static void EquipSuffixTempleteWork() {
@@ -82,6 +85,7 @@ public class Xml2Sqlite {
 	// 将Suffix xml数据整理到db中保存
 	public static void StartEquipSuffixTempleteWork() {
 		isSuffixWorking = true;
+		try {
 		string xmlPath = xmlDirPath + "/EquipSuffix.xml";
 		if (!XmlWork.CheckExist(xmlPath)) {
 			isSuffixWorking = false;
@@ -102,7 +106,9 @@ public class Xml2Sqlite {
 		}
 
 		XmlWork.RenameFile(xmlDirPath, "EquipSuffix.xml", "EquipSuffix_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml"); // 完成，改名
-		isSuffixWorking = false;
+		} finally {
+			isSuffixWorking = false;
+		}
 	}
 
 	protected static void CleanDBTable(string tableName) {
