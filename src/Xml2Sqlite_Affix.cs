@@ -69,8 +69,11 @@ public class Xml2Sqlite_Affix {
     // 将Prefix xml数据整理到db中保存
     protected static void StartPrefixTempleteWork() {
         isPrefixWorking = true;
-        AddPrefixTemplete();
-        isPrefixWorking = false;
+        try {
+            AddPrefixTemplete();
+        } finally {
+            isPrefixWorking = false;
+        }
     }
 
     protected static void AddPrefixTemplete() {
@@ -109,8 +112,11 @@ public class Xml2Sqlite_Affix {
     // 将Suffix xml数据整理到db中保存
     protected static void StartSuffixTempleteWork() {
         isSuffixWorking = true;
-        AddSuffixTemplete();
-        isSuffixWorking = false;
+        try {
+            AddSuffixTemplete();
+        } finally {
+            isSuffixWorking = false;
+        }
     }
 
     protected static void AddSuffixTemplete() {
