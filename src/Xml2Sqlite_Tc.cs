@@ -119,11 +119,12 @@ public partial class Xml2Sqlite_Tc {
     /// </summary>
     protected static void StartTcTempleteWork() {
         isTcWorking = true;
-
-        AddTcTemplete();
-        AddTcItems();
-
-        isTcWorking = false;
+        try {
+            AddTcTemplete();
+            AddTcItems();
+        } finally {
+            isTcWorking = false;
+        }
     }
 
     protected static void AddTcTemplete() {
