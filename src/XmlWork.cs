@@ -30,8 +30,7 @@ public class XmlWork {
     }
 
     /// <summary>
-    /// The reader is not closed if Deserialize throws, which leaves the file open and makes the
-    /// later rename fail.
+    /// The reader is closed even if Deserialize throws, so the file is not left open.
     /// </summary>
     public static T Load<T>(string xmlPath) {
         if (!CheckExist(xmlPath)) {
@@ -41,9 +40,11 @@ public class XmlWork {
         // 用当前类的反射类型读出来;这样抽成公共类
         TextReader reader = new StreamReader(xmlPath);
         XmlSerializer ser = new XmlSerializer(typeof(T));
-        T obj = (T)ser.Deserialize(reader);
-        reader.Close();
-        return obj;
+        try {
+            return (T)ser.Deserialize(reader);
+        } finally {
+            reader.Close();
+        }
     }
 
     //从资源文件加载
@@ -77,9 +78,11 @@ public class XmlWork {
         // 用当前类的反射类型读出来;这样抽成公共类
         TextReader reader = new StreamReader(xmlPath);
         XmlSerializer ser = new XmlSerializer(typeof(T), extraTypes);
-        T obj = (T)ser.Deserialize(reader);
-        reader.Close();
-        return obj;
+        try {
+            return (T)ser.Deserialize(reader);
+        } finally {
+            reader.Close();
+        }
     }
 
     /// <summary>
