@@ -32,7 +32,10 @@ public class MgAuraOfBossAffix : EventAffixBase
     {
         base.Resume();
         HelpBehavior.SetMonsterDomainEffect((Monster)owner, true);
-        SetEffect(boss, affectVal);
+        if (boss != null)
+        {
+            SetEffect(boss, affectVal);
+        }
         isUsed = true;
     }
     public override void Suspend()
@@ -48,7 +51,10 @@ public class MgAuraOfBossAffix : EventAffixBase
 
     protected override void UnInit()
     {
-        Suspend();
+        if (isUsed)
+        {
+            Suspend();
+        }
         base.UnInit();
     }
 
