@@ -10,8 +10,8 @@ public class WeakenImmuneAffix : AffixSkillBase
 
     protected override bool Init()
     {
-        // Init calls the base UnInit before adding the state.
-        base.UnInit();
+        // Init calls the base Init before adding the state.
+        base.Init();
         // Removed again with RemoveBuffState in UnInit.
         target.SetBehaviorState(ActorBuffState.eWeakenImmune);
         return true;
