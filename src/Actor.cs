@@ -11,10 +11,10 @@ public class Actor : GridBase
 	public string     actorDetail;
 	public string     actorClass ;
 	
-    protected EquipAttribute ew = new  EquipAttribute  ();
+    protected EquipAttribute totalAttr = new  EquipAttribute  ();
     protected BaseAttribute  ex = new  BaseAttribute   ();
-    protected BaseAttribute  ey = new  BaseAttribute   ();
-    protected BaseAttribute  ez = new  BaseAttribute   ();
+    protected BaseAttribute  enhanceAttr = new  BaseAttribute   ();
+    protected BaseAttribute  effectAttr = new  BaseAttribute   ();
 
 											//等级
 	public int     	           level;
@@ -26,8 +26,8 @@ public class Actor : GridBase
 
     public    ActorAttribute   baseAttr                                        =     null;   //固有基础属性
 
-    protected ActorAttribute   et               = null;   //附加加成后的属性
-    protected ActorAttribute   eu               = null;   //附加的加成属性
+    protected ActorAttribute   curAttr               = null;   //附加加成后的属性
+    protected ActorAttribute   fullAttr               = null;   //附加的加成属性
 	
 	public    AttackRange      rangeMode;	//攻击的范围 单体 群体
 
@@ -122,11 +122,11 @@ public class Actor : GridBase
     {
         get
         {
-            return et.hp;
+            return curAttr.hp;
         }
         set
         {
-            et.hp = value;
+            curAttr.hp = value;
         }
     }
 
@@ -134,50 +134,50 @@ public class Actor : GridBase
     {
         get 
         {
-            return et.hp * 1.0f / eu.GetFullHp();
+            return curAttr.hp * 1.0f / fullAttr.GetFullHp();
         }
     }
 
     public int auj
     {
-        get { return eu.GetFullHp(); }
+        get { return fullAttr.GetFullHp(); }
     }
-    public int auk
+    public int missingHp
     {
-        get { return auj -  auh; }
+        get { return attrHpMax -  hp; }
     }
 
     public int aul
     {
         get
         {
-            return et.strength;
+            return curAttr.strength;
         }
     }
 
-    public float aum
+    public float attrMpPercent
     {
-        get { return et.magic * 1.0f / eu.GetFullMp(); }
+        get { return curAttr.magic * 1.0f / fullAttr.GetFullMp(); }
     }
 
     public int aun
     {
-        get { return et.magic; }
+        get { return curAttr.magic; }
     }
     public int auo
     {
-        get { return eu.GetFullMp(); }
+        get { return fullAttr.GetFullMp(); }
     }
     public int aup
     {
-        get { return et.dex; }
+        get { return curAttr.dex; }
     }
 
     public int auq
     {
         get
         {
-            return et.intelligence;
+            return curAttr.intelligence;
         }
     }
 
@@ -185,20 +185,20 @@ public class Actor : GridBase
     {
         get
         {
-            return et.extAttr.hitRate;
+            return curAttr.extAttr.hitRate;
         }
     }
 
-    public float aus
+    public float helpHandHit
     {
-        get { return et.extAttr.helpHandHitRate; }
+        get { return curAttr.extAttr.helpHandHitRate; }
     }
 
-    public float aut
+    public float dodge
     {
         get
         {
-            return et.extAttr.dodgeRate;
+            return curAttr.extAttr.dodgeRate;
         }
     }
 
@@ -227,22 +227,22 @@ public class Actor : GridBase
     }
     public ActorAttribute auw
     {
-        get { return et; }
+        get { return curAttr; }
     }
 
-    public ActorAttribute aux
+    public ActorAttribute FullAttr
     {
-        get { return eu; }
+        get { return fullAttr; }
     }
 
     public EquipAttribute auy
     {
-        get { return ew; }
+        get { return totalAttr; }
     }
 
     public BaseAttribute auz
     {
-        get { return ey; }
+        get { return enhanceAttr; }
     }
     public int ava
     {
@@ -333,16 +333,16 @@ public class Actor : GridBase
 	
 	public bool avo ()
 	{
-		return et.hp == eu.GetFullHp();
+		return curAttr.hp == fullAttr.GetFullHp();
 	}
 	public bool gn ()
 	{
-		return et.magic == eu.GetFullMp();
+		return curAttr.magic == fullAttr.GetFullMp();
 	}
 
 	public bool gp ()
 	{
-        return et.isCritical;
+        return curAttr.isCritical;
 	}
 	
 	public virtual void __n084fed08b978af4d7d196a74 (ActorState a, bool b)
@@ -353,7 +353,7 @@ public class Actor : GridBase
 	
 	public bool gq ()
 	{
-        return et.hp > 0;
+        return curAttr.hp > 0;
 	}
 
     public void gl (ActorBehaviorState a)
@@ -610,8 +610,8 @@ public class Actor : GridBase
 
 	public virtual void __n01ba4719c80b6fe911b091a7 ()
 	{
-        int val = ew.maxDEF + eu.extAttr.armor;
-        float valr = eu.extAttr.armorRate;
+        int val = totalAttr.maxDEF + fullAttr.extAttr.armor;
+        float valr = fullAttr.extAttr.armorRate;
         maxArmor = Mathf.CeilToInt(val * (1.0f + valr));
         lastArmor = curArmor = maxArmor;
 	}	
@@ -619,34 +619,34 @@ public class Actor : GridBase
 	//未增加装备属性刷新
     public virtual void __ne7cf46a078fed4fafd0b5e3a(bool init, bool needAddEnhance, bool autoClear = false)
     {
-        eu = (ActorAttribute)baseAttr.DeepClone();
+        fullAttr = (ActorAttribute)baseAttr.DeepClone();
         if (needAddEnhance)
         {
             __nef6cbd2161eaea7943ce8693();
         }
         else
         {
-            eu.AddVal(ey, true);
+            fullAttr.AddVal(enhanceAttr, true);
         }
 
         if (init)
         {
-            et = (ActorAttribute)eu.DeepClone();
-            et.GenerateFinal();
-            prevAttr = (ActorAttribute)eu.DeepClone();
+            curAttr = (ActorAttribute)fullAttr.DeepClone();
+            curAttr.GenerateFinal();
+            prevAttr = (ActorAttribute)fullAttr.DeepClone();
         }
         else
         {
-            int preHp = et.hp;
-            int preMp = et.magic;
+            int preHp = curAttr.hp;
+            int preMp = curAttr.magic;
 
             // addAttr is the change in each stat since the last refresh. The HP change is the rate
             // change times the old HP (plus any rise in flat HP) plus the flat change. Example:
             // prev hp 100, flat +20, rate +0.1 gives 0.1*120+20 = 32 more HP.
-            BaseAttribute addAttr = (BaseAttribute)eu.DeepClone();
+            BaseAttribute addAttr = (BaseAttribute)fullAttr.DeepClone();
             addAttr.SubVal(prevAttr, false);
-            et = (ActorAttribute)eu.DeepClone();
-            et.GenerateFinal();
+            curAttr = (ActorAttribute)fullAttr.DeepClone();
+            curAttr.GenerateFinal();
 
             int addHpVal = prevAttr.hp + addAttr.hp;
             // When flat HP falls, the rate part uses only the old base, so the loss is not made
@@ -664,11 +664,11 @@ public class Actor : GridBase
                 flagHp = -1;
             }
             addHp = Mathf.Abs(addHp);
-            et.hp = preHp + flagHp * Mathf.CeilToInt(addHp);
-            CommonUtils.ClampMax(ref et.hp, eu.GetFullHp());
+            curAttr.hp = preHp + flagHp * Mathf.CeilToInt(addHp);
+            CommonUtils.ClampMax(ref curAttr.hp, fullAttr.GetFullHp());
             // A stat refresh never kills the actor, because HP is kept at 1 or more. MP may drop
             // to 0.
-            CommonUtils.ClampMin(ref et.hp, 1);
+            CommonUtils.ClampMin(ref curAttr.hp, 1);
             int addMpVal = prevAttr.magic + addAttr.magic;
             if (addAttr.magic < 0)
             {
@@ -681,17 +681,17 @@ public class Actor : GridBase
                 flagMp = -1;
             }
             addMp = Mathf.Abs(addMp);
-            et.magic = preMp + flagMp * Mathf.CeilToInt(addMp);
-            CommonUtils.ClampMax(ref et.magic, eu.GetFullMp());
-            CommonUtils.ClampMin(ref et.magic, 0);
+            curAttr.magic = preMp + flagMp * Mathf.CeilToInt(addMp);
+            CommonUtils.ClampMax(ref curAttr.magic, fullAttr.GetFullMp());
+            CommonUtils.ClampMin(ref curAttr.magic, 0);
             // prevAttr must be updated last so the next refresh measures only later changes.
-            prevAttr = (BaseAttribute)eu.DeepClone();
+            prevAttr = (BaseAttribute)fullAttr.DeepClone();
         }
     }
 
     protected virtual void __nef6cbd2161eaea7943ce8693()
     {
-        eu.AddVal(ey, true);
+        fullAttr.AddVal(enhanceAttr, true);
     }
 
     public static Actor gl(GameObject a)
@@ -766,7 +766,7 @@ public class Actor : GridBase
             return false;
         }
         attackActor = a;
-        auv = 0;
+        takenDmg = 0;
         isBeHited = false;           //修改这个代表该对象一轮受攻击的结束
 
         //战斗前
@@ -911,10 +911,10 @@ public class Actor : GridBase
             }
             else
             {
-                float h = a.aur;
+                float h = a.hit;
                 if (b == EquipSlot.eHelpHand)
                 {
-                    h = a.aus;
+                    h = a.helpHandHit;
                 }
                 // eDodgeCall forces a dodge even if the attacker has eHitCall. eHitCall skips the
                 // roll and is used up on a hit.
@@ -983,19 +983,19 @@ public class Actor : GridBase
             __n58f7b0780592032e4d8602a3 (e, a);
             return true;
         }
-        // The net resist is this actor's resist minus the attacker's ez resist, and it is applied
-        // once when reading the attacker's damage.
-        float resBonueRate = et.extAttr.resistRate - a.ez.extAttr.resistRate;
+        // The net resist is this actor's resist minus the attacker's effectAttr resist, and it is
+        // applied once when reading the attacker's damage.
+        float resBonueRate = curAttr.extAttr.resistRate - a.effectAttr.extAttr.resistRate;
         bool resApplied = b <= 0;
 
         //不手动设置伤害值则读取攻击者的伤害值
         if (b <= 0)
         {
-            // An undead attacker deals damage equal to its own missing HP (auk) instead of its
+            // An undead attacker deals damage equal to its own missing HP (missingHp) instead of its
             // weapon damage.
             if (a.avu(ActorBuffState.eUndead))
             {
-                b = Mathf.CeilToInt(a.auk * (1.0f - resBonueRate));
+                b = Mathf.CeilToInt(a.missingHp * (1.0f - resBonueRate));
             }
             else
             {
@@ -1006,8 +1006,8 @@ public class Actor : GridBase
         // The resist factor is applied here after the subclass hook only when the damage was given
         // by the caller; damage read from the attacker above already has it.
         b = Mathf.CeilToInt(__nc555eab45d08845ae9f10d45(AttackMode.eMagicAttack, b) * (resApplied ? 1.0f : (1.0f - resBonueRate)));
-        auv += b;
-        a.auu = auv;
+        takenDmg += b;
+        a.dealtDmg = takenDmg;
 
         // A magic type of 0 means none was given, so the attacker's current magic type is used.
         if (0 == c)
@@ -1023,8 +1023,8 @@ public class Actor : GridBase
         else
         {
             gm(b);
-            auv = 0;
-            a.auu = 0;
+            takenDmg = 0;
+            a.dealtDmg = 0;
         }
 
         StartCoroutine(__n7a53cc5deb60512f3dacacc7 (e));
@@ -1046,7 +1046,7 @@ public class Actor : GridBase
             return true;
         }
 
-        float resBonueRate = et.extAttr.resistRate;
+        float resBonueRate = curAttr.extAttr.resistRate;
 
         b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
 
@@ -1073,7 +1073,7 @@ public class Actor : GridBase
             return true;
         }
 
-        float resBonueRate = et.extAttr.resistRate;
+        float resBonueRate = curAttr.extAttr.resistRate;
 
         b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
 
@@ -1172,8 +1172,8 @@ public class Actor : GridBase
         // changes curArmor. An equal hit adds 0.
         if (atkVal >= curArmor)
         {
-            auv += atkVal - curArmor;
-            a.auu = auv;
+            takenDmg += atkVal - curArmor;
+            a.dealtDmg = takenDmg;
         }
 
         // This must run after the taken-damage count above, because it changes curArmor.
@@ -1193,8 +1193,8 @@ public class Actor : GridBase
             else
             {
                 gm(atkVal);
-                auv = 0;
-                a.auu = 0;
+                takenDmg = 0;
+                a.dealtDmg = 0;
             }
         }
 
@@ -1271,7 +1271,7 @@ public class Actor : GridBase
         bool isCritical = false;
         if (atkActor != null)
         {
-            isCritical = atkActor.auw.isCritical;
+            isCritical = atkActor.curState.isCritical;
         }
         switch ((int)state)
 		{
@@ -1443,17 +1443,17 @@ public class Actor : GridBase
     }
 
     /// <summary>
-    /// Works out et.damage for one weapon slot. The weapon ATK plus bonus plus base damage is
-    /// scaled by (1 + atkRate + 0.2 for a rod - the ez atkRate when buffAdd). The result is at
+    /// Works out curAttr.damage for one weapon slot. The weapon ATK plus bonus plus base damage is
+    /// scaled by (1 + atkRate + 0.2 for a rod - the effectAttr atkRate when buffAdd). The result is at
     /// least 1. Example: 10+5 with a rate of 0.2 gives 18.
     /// </summary>
     protected virtual void __nffe679bb831c95b67dc17819(EquipSlot index, bool buffAdd = true)
     {
-        et.damage = 0;
+        curAttr.damage = 0;
 		int num = 0;
 		float critRate = 1.0f;
 		float r = 0.0f;
-		// eUnknow or an empty equipment list means bare hands, using only eu.damage.
+		// eUnknow or an empty equipment list means bare hands, using only fullAttr.damage.
 		if (index != EquipSlot.eUnknow && equipList.Count > 0)
 		{
 			EquipAttribute w = equipList[(int)index] as EquipAttribute;
@@ -1473,30 +1473,30 @@ public class Actor : GridBase
 			}
 		}
 
-        float tRate = eu.extAttr.atkRate + r;
+        float tRate = fullAttr.extAttr.atkRate + r;
         if (buffAdd)
         {
-            tRate -= ez.extAttr.atkRate;
+            tRate -= effectAttr.extAttr.atkRate;
         }
-		et.damage += Mathf.CeilToInt((num + eu.damage) * (1f + tRate));  //攻击率属性也可以这样套用
+		curAttr.damage += Mathf.CeilToInt((num + fullAttr.damage) * (1f + tRate));  //攻击率属性也可以这样套用
 		
 		//角色暴击问题，如果有暴击buff则为暴击，并且减去这个buff
-		CommonUtils.ClampMin (ref et.damage, 1);
+		CommonUtils.ClampMin (ref curAttr.damage, 1);
         // A crit comes from the one-shot eCriticalCall buff or a roll on criticalAtkRate, and only
         // when buffAdd. It multiplies by 1.5 (virtual) and by 2 for jab-class weapons: 18 becomes
         // 27, or 54.
-        if ((avu(ActorBuffState.eCriticalCall) || CommonUtils.IsHit(et.extAttr.criticalAtkRate)) && buffAdd)
+        if ((avu(ActorBuffState.eCriticalCall) || CommonUtils.IsHit(curAttr.extAttr.criticalAtkRate)) && buffAdd)
         {
             gn(ActorBuffState.eCriticalCall);
             BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 0);
-            et.damage = Mathf.CeilToInt(__n36a9e7f1c95b82ffb99743e0() * et.damage * critRate);
+            curAttr.damage = Mathf.CeilToInt(__n36a9e7f1c95b82ffb99743e0() * curAttr.damage * critRate);
            //攻击暴击只触发一次
-            Debug.Log(actorName + " critical attack, criticalRate = " + et.extAttr.criticalAtkRate);
-            et.isCritical = true;
+            Debug.Log(actorName + " critical attack, criticalRate = " + curAttr.extAttr.criticalAtkRate);
+            curAttr.isCritical = true;
 		}
         else
         {
-			et.isCritical = false;
+			curAttr.isCritical = false;
         }
 
 	}
@@ -1508,8 +1508,8 @@ public class Actor : GridBase
 
     protected virtual void __na12871fee210fb8619291eae(BaseAttribute a)
     {
-        int val = ew.maxDEF + eu.extAttr.armor;
-        float valr = eu.extAttr.armorRate;
+        int val = totalAttr.maxDEF + fullAttr.extAttr.armor;
+        float valr = fullAttr.extAttr.armorRate;
         if (avv(ActorDebuffState.eArmorSunderCall))
         {
             gl(ActorDebuffState.eArmorSunderCall);
@@ -1519,7 +1519,7 @@ public class Actor : GridBase
 
         // Armour sunder is used up here and wipes out both the flat armour and the rate for this
         // calculation.
-        et.extAttr.armor = Mathf.CeilToInt((val - a.extAttr.armor) * (1 + valr - a.extAttr.armorRate));
+        curAttr.extAttr.armor = Mathf.CeilToInt((val - a.extAttr.armor) * (1 + valr - a.extAttr.armorRate));
                            
     }
 
@@ -1529,7 +1529,7 @@ public class Actor : GridBase
 
 		// Reduction = armour/(armour + 20*level) + mgRate, capped at 75%. Example: armour 60 at
 		// level 3 gives 0.5.
-		float der = et.extAttr.armor/(et.extAttr.armor + 20.0f * a) + et.extAttr.mgRate;
+		float der = curAttr.extAttr.armor/(curAttr.extAttr.armor + 20.0f * a) + curAttr.extAttr.mgRate;
 		if (der > 0.75f)
 		{
 			der  = 0.75f;
@@ -1550,7 +1550,7 @@ public class Actor : GridBase
     protected bool gl(float a, int lv, EquipSlot equipSlot)
 	{
         __nbd4fc42a21f1f860a1030e6e();
-        float stress = a - et.extAttr.dodgeRate;
+        float stress = a - curAttr.extAttr.dodgeRate;
         return __n50cff72c8e550546d661ec23(stress);
 	}
 
@@ -1559,7 +1559,7 @@ public class Actor : GridBase
         __n9652595f37edd08c51dfa265();
         float bd;
         // Block chance is capped at 75%.
-        bd = bd = et.extAttr.blkRate;
+        bd = bd = curAttr.extAttr.blkRate;
         if (bd > 0.75f)
         {
             bd = 0.75f;
@@ -1570,7 +1570,7 @@ public class Actor : GridBase
 	public int gl (EquipSlot index)
 	{
         __nffe679bb831c95b67dc17819(index, true);
-        return et.damage;
+        return curAttr.damage;
 	}
 	
     protected void gv()
@@ -1592,7 +1592,7 @@ public class Actor : GridBase
 
     public virtual EquipAttribute __nd4ea3fc5537ce615543ea44f(AttrOperateAction aoa = AttrOperateAction.eGetAll)
     {
-        if (baseAttr == null || ey == null)
+        if (baseAttr == null || enhanceAttr == null)
         {
             return null;
         }
@@ -1601,13 +1601,13 @@ public class Actor : GridBase
         {
             case AttrOperateAction.eGetAll:
                 ret.AddVal(baseAttr, true);
-                ret.AddVal(ey, true);
+                ret.AddVal(enhanceAttr, true);
                 break;
             case AttrOperateAction.eGetBase:
                 ret.AddVal(baseAttr, true);
                 break;
             case AttrOperateAction.eGetEnhance:
-                ret.AddVal(ey, true);
+                ret.AddVal(enhanceAttr, true);
                 break;
         }
 
@@ -1618,7 +1618,7 @@ public class Actor : GridBase
     {
 		__ne7cf46a078fed4fafd0b5e3a(true, true, true);
 		state       = ActorState.eAlive;
-        et.hp      = Mathf.CeilToInt(eu.GetFullHp() * per);
+        curAttr.hp      = Mathf.CeilToInt(fullAttr.GetFullHp() * per);
     }
 
 
@@ -1636,10 +1636,10 @@ public class Actor : GridBase
         if (!avt(ActorBehaviorState.eHpCanNotBeRestored))
         {
             infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), hp.ToString(), Color.green, true, false));
-            et.hp += hp;       //条件允许的情况下由于恢复引起的生命增加，白天地图加满血，若有上升hp上限值，则增加的hp丢失
-            if (et.hp > eu.GetFullHp() && allowOverHp)
+            curAttr.hp += hp;       //条件允许的情况下由于恢复引起的生命增加，白天地图加满血，若有上升hp上限值，则增加的hp丢失
+            if (curAttr.hp > fullAttr.GetFullHp() && allowOverHp)
             {
-                et.hp = eu.GetFullHp();
+                curAttr.hp = fullAttr.GetFullHp();
             }
         }
         else
@@ -1655,19 +1655,19 @@ public class Actor : GridBase
     //角色增长生命属性（自身生命百分比）
     public void gt (float a)
 	{
-        gm(Mathf.CeilToInt(eu.GetFullHp() * a));
+        gm(Mathf.CeilToInt(fullAttr.GetFullHp() * a));
 	}
 
     //增加生命值，先基于已有的hp总量，再增加额外的值b
     public void gl(float percent, int addHp)
     {
-        gm(Mathf.CeilToInt(eu.GetFullHp() * percent + addHp));
+        gm(Mathf.CeilToInt(fullAttr.GetFullHp() * percent + addHp));
     }
 
     //角色重新获得生命属性（最大生命值）
     public void gw ()
 	{
-        gm(eu.GetFullHp());
+        gm(fullAttr.GetFullHp());
 	}
 
 	//角色减少生命属性
@@ -1699,7 +1699,7 @@ public class Actor : GridBase
 	/// </summary>
 	public void gy (int a, int limitHp)
 	{
-        et.hp -= a;
+        curAttr.hp -= a;
 
 		//处理不死BUFF
 		if (avu(ActorBuffState.eUndead) 
@@ -1711,16 +1711,16 @@ public class Actor : GridBase
 		if (limitHp != 1 && avu(ActorBuffState.eUndeadOnce))
 		{
 			limitHp               =     1;
-			if (et.hp < limitHp)
+			if (curAttr.hp < limitHp)
 			{
 				gn(ActorBuffState.eUndeadOnce);
-				et.hp        =        limitHp;
+				curAttr.hp        =        limitHp;
 			}
 		}
 		//角色被攻击后处理
-		if (et.hp < limitHp)				//如果体力小于阀值，则输出目前真正有效的伤害值
+		if (curAttr.hp < limitHp)				//如果体力小于阀值，则输出目前真正有效的伤害值
 		{
-               et.hp         =        limitHp;				//这个值
+               curAttr.hp         =        limitHp;				//这个值
 		}
 
         // The first argument is true for anything that is not a Hero.
@@ -1732,14 +1732,14 @@ public class Actor : GridBase
 
     public int gs(float per, int limitHp)
     {
-        int damageHp = Mathf.CeilToInt(et.hp * per);
+        int damageHp = Mathf.CeilToInt(curAttr.hp * per);
         gy(damageHp, limitHp);
         return damageHp;
     }
 
     public int gn(float per)
     {
-        int damageHp = Mathf.CeilToInt(eu.GetFullHp() * per);
+        int damageHp = Mathf.CeilToInt(fullAttr.GetFullHp() * per);
         gx(damageHp);
         return damageHp;
     }
@@ -1767,10 +1767,10 @@ public class Actor : GridBase
 	{
 		if (!avt(ActorBehaviorState.eMpCanNotBeRestored))
 		{
-            et.magic += a;
-            if (et.magic > eu.GetFullMp())
+            curAttr.magic += a;
+            if (curAttr.magic > fullAttr.GetFullMp())
 			{
-                et.magic = eu.GetFullMp();
+                curAttr.magic = fullAttr.GetFullMp();
 			}
 		}
 		else
@@ -1787,12 +1787,12 @@ public class Actor : GridBase
 	/// </summary>
 	public void gw (float a)
 	{
-        gz (Mathf.CeilToInt(eu.GetFullMp() * a));
+        gz (Mathf.CeilToInt(fullAttr.GetFullMp() * a));
 	}
 
     public float avy()
     {
-        return et.magic * 1.0f / eu.GetFullMp();
+        return curAttr.magic * 1.0f / fullAttr.GetFullMp();
     }
 
 	/// <summary>
@@ -1800,7 +1800,7 @@ public class Actor : GridBase
 	/// </summary>
 	public void ha ()
 	{
-        gz(eu.GetFullMp());
+        gz(fullAttr.GetFullMp());
 	}
 
 	/// <summary>
@@ -1808,7 +1808,7 @@ public class Actor : GridBase
 	/// </summary>
 	public void hb ()
 	{
-		hc (Mathf.CeilToInt(eu.GetFullMp()));
+		hc (Mathf.CeilToInt(fullAttr.GetFullMp()));
 	}
 
 	//角色减少魔法属性
@@ -1816,12 +1816,12 @@ public class Actor : GridBase
 	{
             // The mana-runout sound plays only when MP lands on exactly 0 for a Hero. Going below
             // 0 clamps without the sound.
-            et.magic -= damage;
-            if (et.magic < 0)
+            curAttr.magic -= damage;
+            if (curAttr.magic < 0)
 			{
-                et.magic = 0;
+                curAttr.magic = 0;
             }
-            else if (et.magic == 0)
+            else if (curAttr.magic == 0)
             {
                 if (base.GetType() == typeof(Hero))
                 {
@@ -1860,7 +1860,7 @@ public class Actor : GridBase
     {
         if (a != null)
         {
-            ey.AddVal(a, false);
+            enhanceAttr.AddVal(a, false);
             if (isAdd)
             {
                 __ne7cf46a078fed4fafd0b5e3a(false, false);
@@ -1872,7 +1872,7 @@ public class Actor : GridBase
     {
         if (a != null)
         {
-            ez.AddVal(a, false);
+            effectAttr.AddVal(a, false);
         }
     }
 
@@ -1886,7 +1886,7 @@ public class Actor : GridBase
 		 
         // The dex share decides who strikes first. Example: 30 against 10 dex gives a 0.75 chance
         // that this actor attacks. Only one side attacks per call.
-        float dc = 1.0f * et.dex / (et.dex + a.et.dex);
+        float dc = 1.0f * curAttr.dex / (curAttr.dex + a.curAttr.dex);
 
         if (CommonUtils.IsHit(dc))
         {
@@ -2337,31 +2337,31 @@ public class Actor : GridBase
     // 本次攻击造成的伤害
     public int LastAttackDmg
     {
-        get { return auu; }
+        get { return dealtDmg; }
     }
 
     // 本次受到的伤害
     public int LastHurtDmg
     {
-        get { return auv; }
+        get { return takenDmg; }
     }
 
     // 当前（最终）属性
     public ActorAttribute curState
     {
-        get { return et; }
+        get { return curAttr; }
     }
 
     // 附加属性（装备直加属性和词缀）
     public BaseAttribute ExtAttr
     {
-        get { return ey; }
+        get { return enhanceAttr; }
     }
 
     // 装备的总属性
     public EquipAttribute TotalAttr
     {
-        get { return ew; }
+        get { return totalAttr; }
     }
 
     // 主手攻击力（不掷暴击）
@@ -2370,7 +2370,7 @@ public class Actor : GridBase
         get
         {
             __nffe679bb831c95b67dc17819(EquipSlot.eMainHand, false);
-            return et.damage;
+            return curAttr.damage;
         }
     }
 
@@ -2411,15 +2411,15 @@ public class Actor : GridBase
     {
         if (attr != null)
         {
-            ey.SubVal(attr, false);
+            enhanceAttr.SubVal(attr, false);
             __ne7cf46a078fed4fafd0b5e3a(false, false);
         }
     }
 
     public void SetArmorRate(float rate)
     {
-        eu.extAttr.armorRate = rate;
-        et.extAttr.armorRate = rate;
+        fullAttr.extAttr.armorRate = rate;
+        curAttr.extAttr.armorRate = rate;
     }
 
     public void SetArmorByKeyRule()
@@ -2429,7 +2429,7 @@ public class Actor : GridBase
 
     public void SetResistByKeyRule()
     {
-        et.extAttr.resistRate = baseAttr.extAttr.resistRate + ey.extAttr.resistRate;
+        curAttr.extAttr.resistRate = baseAttr.extAttr.resistRate + enhanceAttr.extAttr.resistRate;
     }
 
     public void InitHpByKeyRule()
@@ -2466,7 +2466,7 @@ public class Actor : GridBase
 
     public void RestoreMp(float rate, int addMp)
     {
-        gz(Mathf.CeilToInt(eu.GetFullMp() * rate + addMp));
+        gz(Mathf.CeilToInt(fullAttr.GetFullMp() * rate + addMp));
     }
 
     public void ReduceMp(int mp)

@@ -129,7 +129,7 @@ public class Hero : Actor
     {
         get
         {
-            return this.et.extAttr.mf;
+            return this.curAttr.extAttr.mf;
         }
     }
     public List<AffixSkillBase> godBuffSkillList = new List<AffixSkillBase>();
@@ -239,10 +239,10 @@ public class Hero : Actor
         if (GameData.curSceneType == SceneType.eTutorial)
         {
             this.baseAttr.damage += 10;
-            this.eu.damage += 10;
+            this.fullAttr.damage += 10;
         }
         // Clamp derived rates into their allowed ranges after the base setup has filled them in.
-        this.et = (ActorAttribute)this.hj(this.et);
+        this.curAttr = (ActorAttribute)this.hj(this.curAttr);
         SkillUI.Initialize();
         PassiveSkillUI.CheckPassiveSkill();
     }
@@ -351,7 +351,7 @@ public class Hero : Actor
         this.isInit = true;
         // The blood item's base value scales with current stamina times the stamina-to-HP factor.
         // For example, 12 stamina at a factor of 5 gives 60.
-        BloodItem.SetBaseVal((int)(this.et.stamina * this.awk()));
+        BloodItem.SetBaseVal((int)(this.curAttr.stamina * this.awk()));
     }
 
     public override void __n988af319139bfea146ca2abd()
@@ -374,11 +374,11 @@ public class Hero : Actor
         {
             if (this.stashInfo.hpRate != 0f)
             {
-                this.et.hp = Mathf.CeilToInt((float)this.et.hp * this.stashInfo.hpRate);
+                this.curAttr.hp = Mathf.CeilToInt((float)this.curAttr.hp * this.stashInfo.hpRate);
             }
             if (this.stashInfo.mpRate != 0f)
             {
-                this.et.magic = Mathf.CeilToInt((float)this.et.magic * this.stashInfo.mpRate);
+                this.curAttr.magic = Mathf.CeilToInt((float)this.curAttr.magic * this.stashInfo.mpRate);
             }
             MagicBltUI.IncreaseVal(this.stashInfo.soulVal);
             this.curArmor = this.stashInfo.curArmor;
@@ -535,8 +535,8 @@ public class Hero : Actor
         // God mode refills HP and MP to full every frame and keeps the hero alive.
         if (this.isGodMode)
         {
-            this.et.hp = this.eu.GetFullHp();
-            this.et.magic = this.eu.GetFullMp();
+            this.curAttr.hp = this.fullAttr.GetFullHp();
+            this.curAttr.magic = this.fullAttr.GetFullMp();
             this.state = ActorState.eAlive;
         }
         this.__nca358758f6d27e6cf4527293();
@@ -562,21 +562,21 @@ public class Hero : Actor
             attackDisplay = this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll).ToString();
         }
         this.attackLabel.text = attackDisplay;
-        string strHp = this.et.hp.ToString();
+        string strHp = this.curAttr.hp.ToString();
         // HP and armour labels are rewritten only when their text changes; MP and the other
         // displays are rewritten every frame.
         if (this.hpLabel.text != strHp)
         {
             this.hpLabel.text = strHp;
-            this.hpBar.value = 1f * this.et.hp / this.eu.GetFullHp();
+            this.hpBar.value = 1f * this.curAttr.hp / this.fullAttr.GetFullHp();
         }
         string strArmor = this.curArmor.ToString();
         if (this.armorLabel.text != strArmor)
         {
             this.armorLabel.text = strArmor;
         }
-        this.mpLabel.text = this.et.magic.ToString();
-        this.mpBar.value = 1f * this.et.magic / this.eu.GetFullMp();
+        this.mpLabel.text = this.curAttr.magic.ToString();
+        this.mpBar.value = 1f * this.curAttr.magic / this.fullAttr.GetFullMp();
         this.hg.spriteName = "lv_bg_back_" + this.level;
         this.expBar.fillAmount = this.awd();
         this.switchWeaponBtn.normalSprite = (this.isUsingBackupEquip ? "shift_btn_2_addtive" : "shift_btn_1_addtive");
@@ -588,7 +588,7 @@ public class Hero : Actor
                 bg.originVolume = 0;
             }
         }
-        else if (this.aui <= 0.3f)
+        else if (this.attrHpPercent <= 0.3f)
         {
             CommonTooltip.Instance.ShowDangerous(true);
             if (bg != null)
@@ -612,7 +612,7 @@ public class Hero : Actor
         base.__n452ba1ddef80246c48be7690();
         // HP is forced to 0 after the base death handling, so displays and saves never show a
         // leftover positive value.
-        this.et.hp = 0;
+        this.curAttr.hp = 0;
         if (!GameData.isKilledBoss)
         {
             MaskControl.instance.OpenAllMask();
@@ -823,12 +823,12 @@ public class Hero : Actor
                 }
                 if (gameObject2.name == "hero_hp")
                 {
-                    text = this.et.hp.ToString();
-                    this.hpBar.value = 1f * this.et.hp / this.eu.GetFullHp();
+                    text = this.curAttr.hp.ToString();
+                    this.hpBar.value = 1f * this.curAttr.hp / this.fullAttr.GetFullHp();
                 }
                 if (gameObject2.name == "hero_mp")
                 {
-                    text = this.et.magic.ToString();
+                    text = this.curAttr.magic.ToString();
                 }
                 if (component && text != null)
                 {
@@ -855,7 +855,7 @@ public class Hero : Actor
         // minExp and maxExp bound the current level and feed the exp bar fraction in awd().
         this.minExp = HeroDatabase.GetMinExpByLevel(level);
         this.maxExp = HeroDatabase.GetMaxExpByLevel(level);
-        this.et = (ActorAttribute)this.hj(this.et);
+        this.curAttr = (ActorAttribute)this.hj(this.curAttr);
         this.hw();
         UnityEngine.Debug.Log("base atk => " + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase));
         UnityEngine.Debug.Log("enhance atk =>" + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetEnhance));
@@ -923,7 +923,7 @@ public class Hero : Actor
         bool result = base.__n9d1e0e2d9459d06523ad13e2(target, true);
         // A hit on a living target may stun it for 3 rounds at no MP cost, with a chance equal to
         // the hero's stun rate.
-        if (target.state != ActorState.eDied && CommonUtils.IsHit(this.et.extAttr.stunRate))
+        if (target.state != ActorState.eDied && CommonUtils.IsHit(this.curAttr.extAttr.stunRate))
         {
             SkillBaseAttribute skill = new SkillBaseAttribute();
             skill.mpCost = 0;
@@ -1148,7 +1148,7 @@ public class Hero : Actor
                     bool isCritical = false;
                     if (attacker != null)
                     {
-                        isCritical = attacker.auw.isCritical;
+                        isCritical = attacker.curState.isCritical;
                     }
                     this.infoQueue.Enqueue(new InfoShowObject(pos, damage.ToString(), Color.white, false, isCritical));
                     Singleton2Mono<AudioManager>.GetInstance().PlayAttackShield();
@@ -1182,7 +1182,7 @@ public class Hero : Actor
         }
         if (gainedExp > 0)
         {
-            this.exp += Mathf.CeilToInt((float)gainedExp * (1f + this.et.extAttr.expRate));
+            this.exp += Mathf.CeilToInt((float)gainedExp * (1f + this.curAttr.extAttr.expRate));
         }
         else
         {
@@ -1220,7 +1220,7 @@ public class Hero : Actor
             }
             else
             {
-                value = this.aup;
+                value = this.dex;
             }
         }
         return Hero.hj(value);
@@ -1241,7 +1241,7 @@ public class Hero : Actor
             }
             else
             {
-                value = this.aup;
+                value = this.dex;
             }
         }
         return Hero.ho(value);
@@ -1262,7 +1262,7 @@ public class Hero : Actor
             }
             else
             {
-                value = this.aup;
+                value = this.dex;
             }
         }
         return Hero.hq(value);
@@ -1283,7 +1283,7 @@ public class Hero : Actor
             }
             else
             {
-                value = this.auq;
+                value = this.intelligence;
             }
         }
         return Hero.hr(value);
@@ -1338,16 +1338,16 @@ public class Hero : Actor
         }
         if (this.attackMode == AttackMode.eMagicAttack)
         {
-            this.et.damage += this.dmgMagBuff;
+            this.curAttr.damage += this.dmgMagBuff;
         }
         else
         {
-            this.et.damage += this.dmgPhyBuff;
+            this.curAttr.damage += this.dmgPhyBuff;
         }
-        this.et.damage += this.dmgAllBuff;
-        if (this.et.damage <= 0)
+        this.curAttr.damage += this.dmgAllBuff;
+        if (this.curAttr.damage <= 0)
         {
-            this.et.damage = 1;
+            this.curAttr.damage = 1;
         }
     }
 
@@ -1468,7 +1468,7 @@ public class Hero : Actor
     {
         if (coins >= 0)
         {
-            int num = Mathf.CeilToInt((float)coins * (1f + this.et.extAttr.coinRate));
+            int num = Mathf.CeilToInt((float)coins * (1f + this.curAttr.extAttr.coinRate));
             GameData.curUserProp.goldCoins += num;
             DataStatistics.data.gainedCoins += num;
             GameData.curUserProp.updateInstanceMy(null, null);
@@ -1621,12 +1621,12 @@ public class Hero : Actor
     /// </summary>
     public bool hn(float hpRate, int mpAmount)
     {
-        float num = 1f * this.et.hp / this.eu.GetFullHp();
-        if (num <= hpRate || this.et.magic == this.eu.GetFullMp())
+        float num = 1f * this.curAttr.hp / this.fullAttr.GetFullHp();
+        if (num <= hpRate || this.curAttr.magic == this.fullAttr.GetFullMp())
         {
             return false;
         }
-        this.gx(Mathf.FloorToInt(hpRate * this.eu.GetFullHp()));
+        this.gx(Mathf.FloorToInt(hpRate * this.fullAttr.GetFullHp()));
         this.gz(mpAmount);
         return true;
     }
@@ -1636,7 +1636,7 @@ public class Hero : Actor
     /// </summary>
     public bool hs(float hpRate, int mpAmount)
     {
-        if (this.et.magic < mpAmount || this.et.hp == this.eu.GetFullHp())
+        if (this.curAttr.magic < mpAmount || this.curAttr.hp == this.fullAttr.GetFullHp())
         {
             return false;
         }
@@ -1651,7 +1651,7 @@ public class Hero : Actor
     /// </summary>
     public void hj(float hpRate)
     {
-        this.ey.extAttr.hpRate += hpRate;
+        this.enhanceAttr.extAttr.hpRate += hpRate;
         this.__ne7cf46a078fed4fafd0b5e3a(false, false, false);
     }
 
@@ -1724,8 +1724,8 @@ public class Hero : Actor
         {
             return;
         }
-        summon.baseAttr.hp = Mathf.CeilToInt((float)this.et.hp * 0.5f);
-        summon.baseAttr.extAttr.resistRate = this.et.extAttr.resistRate * 0.5f;
+        summon.baseAttr.hp = Mathf.CeilToInt((float)this.curAttr.hp * 0.5f);
+        summon.baseAttr.extAttr.resistRate = this.curAttr.extAttr.resistRate * 0.5f;
     }
 
     public static int[,] hj(HeroType type)
@@ -1739,7 +1739,7 @@ public class Hero : Actor
     /// </summary>
     protected int hj(int attack, bool useMax, AttackMode mode)
     {
-        float num = (float)attack * (1f + this.eu.extAttr.atkRate);
+        float num = (float)attack * (1f + this.fullAttr.extAttr.atkRate);
         if (useMax)
         {
             attack = Mathf.CeilToInt(num);
@@ -1887,17 +1887,17 @@ public class Hero : Actor
     /// </summary>
     public float awm(int points)
     {
-        return this.hj(this.aup, false) - this.hj(this.aup - points, false);
+        return this.hj(this.dex, false) - this.hj(this.dex - points, false);
     }
 
     public float hs(int points)
     {
-        return this.hq(this.aup, false) - this.hq(this.aup - points, false);
+        return this.hq(this.dex, false) - this.hq(this.dex - points, false);
     }
 
     public float ht(int points)
     {
-        return this.hr(this.auq, false) - this.hr(this.auq - points, false);
+        return this.hr(this.intelligence, false) - this.hr(this.intelligence - points, false);
     }
 
     public int awt(int points)
@@ -1946,8 +1946,8 @@ public class Hero : Actor
         }
         HeroStashInfo stashObj = new HeroStashInfo();
         stashObj.exp = this.exp;
-        stashObj.hpRate = this.aui;
-        stashObj.mpRate = this.aum;
+        stashObj.hpRate = this.attrHpPercent;
+        stashObj.mpRate = this.attrMpPercent;
         stashObj.propTypeStr = PropUIManager.GetNowPropAttrStr();
         stashObj.propLeftCountStr = PropUIManager.GetNowPropAttrCountStr();
         stashObj.learnedSkillTypeStr = SkillUI.GetSkillsCSV();
@@ -2024,8 +2024,8 @@ public class Hero : Actor
         }
         HeroGiftInfo heroGift = new HeroGiftInfo();
         heroGift.type = this.heroType;
-        heroGift.hp = this.eu.GetFullHp() / 2;
-        heroGift.mp = this.eu.GetFullMp() / 2;
+        heroGift.hp = this.fullAttr.GetFullHp() / 2;
+        heroGift.mp = this.fullAttr.GetFullMp() / 2;
         heroGift.equip1 = list2[0];
         heroGift.equip2 = list2[1];
         PlayerPrefs.SetString("HeroGift", XmlWork.Convert2String<HeroGiftInfo>(heroGift));
