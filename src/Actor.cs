@@ -276,9 +276,9 @@ public class Actor : GridBase
     /// <summary>
     /// Lowers the armour maximum and cuts the current armour down to the new maximum.
     /// </summary>
-    public void gk(int a)
+    public void DecreaseMaxArmor(int amount)
     {
-        maxArmor -= a;
+        maxArmor -= amount;
         if (maxArmor < curArmor)
         {
             curArmor = maxArmor;
@@ -286,15 +286,16 @@ public class Actor : GridBase
     }
 
     /// <summary>
-    /// Saves the current mode and type so that gl() can restore them after a temporary switch.
+    /// Saves the current mode and type so that ResetMagicDmgAndType can restore them after a
+    /// temporary switch.
     /// </summary>
-    public void gl(AttackMode a, MagicType b)
+    public void gl(AttackMode mode, MagicType type)
     {
         attackModeR = attackMode;
         magicTypeR = magicType;
 
-        attackMode = a;
-        magicType = b;
+        attackMode = mode;
+        magicType = type;
     }
 
     public void gl()
@@ -321,26 +322,26 @@ public class Actor : GridBase
         return curActorAtkCounts;
     }
 
-	public int gk ()
+	public int GetDmg ()
 	{
         return dmg;
 	}
 
-	public int gm ()
+	public int GetAtkDmg ()
 	{
         return atkDmg;
 	}
 	
-	public bool avo ()
+	public bool IsHpFull ()
 	{
 		return curAttr.hp == fullAttr.GetFullHp();
 	}
-	public bool gn ()
+	public bool IsMpFull ()
 	{
 		return curAttr.magic == fullAttr.GetFullMp();
 	}
 
-	public bool gp ()
+	public bool IsCritical ()
 	{
         return curAttr.isCritical;
 	}
@@ -356,56 +357,56 @@ public class Actor : GridBase
         return curAttr.hp > 0;
 	}
 
-    public void gl (ActorBehaviorState a)
+    public void gl (ActorBehaviorState state)
     {
-        if (!avt (a)) 
+        if (!HasBehaviorState (state)) 
         {
-            actorBehaviorState.Add (a);
+            actorBehaviorState.Add (state);
         }
     }
 
-    public void gn (ActorBehaviorState a)
+    public void gn (ActorBehaviorState state)
     {
-        actorBehaviorState.Remove (a);
+        actorBehaviorState.Remove (state);
     }
 
-    public bool avt (ActorBehaviorState a)
+    public bool avt (ActorBehaviorState state)
     {
-        return !(actorBehaviorState.IndexOf (a) == -1);	
+        return !(actorBehaviorState.IndexOf (state) == -1);	
     }
 
-    public void gl (ActorBuffState a)
+    public void gl (ActorBuffState state)
     {
-        if (!avu (a)) 
+        if (!HasBehaviorState (state)) 
         {
-            blockList.Add (a);
+            blockList.Add (state);
         }
     }
 
-    public void gn (ActorBuffState a)
+    public void gn (ActorBuffState state)
     {
-        blockList.Remove (a);
+        blockList.Remove (state);
     }
 
-    public bool avu (ActorBuffState a)
+    public bool avu (ActorBuffState state)
     {
-        return !(blockList.IndexOf (a) == -1);	
+        return !(blockList.IndexOf (state) == -1);	
     }
     /// <summary>
-    /// A debuff is added only once. When b is true its icon is shown. Petrification notifies the
-    /// round affixes. It assumes this actor is a Monster, since the cast result is used without a
-    /// null check.
+    /// A debuff is added only once. When isShowIcon is true its icon is shown. Petrification
+    /// notifies the round affixes. It assumes this actor is a Monster, since the cast result is
+    /// used without a null check.
     /// </summary>
-    public void gl(ActorDebuffState a, bool b = true)
+    public void gl(ActorDebuffState state, bool isShowIcon = true)
     {
-        if (!avv(a))
+        if (!HasBehaviorState(state))
         {
-            debuffList.Add(a);
-            if (b)
+            debuffList.Add(state);
+            if (isShowIcon)
             {
-                gn(true, a);
+                SetStateWith(true, state);
             }
-            if (a == ActorDebuffState.ePetrochemical)
+            if (state == ActorDebuffState.ePetrochemical)
             {
                 Monster m = this as Monster;
                 for (int i = 0; i < m.roundAffixList.Count; ++i)
@@ -416,10 +417,10 @@ public class Actor : GridBase
         }
     }
 
-    public void gl(ActorDebuffState a)
+    public void gl(ActorDebuffState state)
     {
-        debuffList.Remove(a);
-        gn(false, a);
+        debuffList.Remove(state);
+        SetStateWith(false, state);
     }
 
     public virtual void __ne52d9c508c502347344d8c07()
@@ -443,12 +444,12 @@ public class Actor : GridBase
     /// Only the newest debuff icon stays visible. Adding a debuff moves it to the end and makes it
     /// active. Removing it destroys it and shows the one that is now last.
     /// </summary>
-    public void gn(bool a, ActorDebuffState b)
+    public void gn(bool isShow, ActorDebuffState state)
     {
         MonsterDebufferObject obj = null;
         for (int i = 0; i < monsterDebuffList.Count; ++i)
         {
-            if (monsterDebuffList[i].type == b)
+            if (monsterDebuffList[i].type == state)
             {
                 obj = monsterDebuffList[i];
                 break;
@@ -456,7 +457,7 @@ public class Actor : GridBase
         }
         if (obj != null)
         {
-            if (a)
+            if (isShow)
             {
                 monsterDebuffList.Remove(obj);
                 for (int i = 0; i < monsterDebuffList.Count; ++i)
@@ -476,15 +477,15 @@ public class Actor : GridBase
                     MonsterDebufferObject checkObj = monsterDebuffList[monsterDebuffList.Count - 1];
                     checkObj.gameObject.SetActive(true);
                 }
-                __n67586e98fad27da0b9968bc0(a, b);
+                __n67586e98fad27da0b9968bc0(isShow, state);
             }
         }
         else 
         {
-            if (a)
+            if (isShow)
             {
                 Vector3 offset = Vector3.zero;
-                string path = __ne77b9a9ae9e30b0dbdb6f510(b, ref offset);
+                string path = __ne77b9a9ae9e30b0dbdb6f510(state, ref offset);
                 // A path that does not load creates no icon, and the hook is then also skipped.
                 GameObject gameObj = Resources.Load(path) as GameObject;
                 if (gameObj != null)
@@ -493,10 +494,10 @@ public class Actor : GridBase
                     obj1.transform.parent = transform;
                     obj1.transform.localPosition = Vector3.zero + offset;
                     obj1.transform.localScale = Vector3.one;
-                    __n67586e98fad27da0b9968bc0(a, b);
+                    __n67586e98fad27da0b9968bc0(isShow, state);
 
                     MonsterDebufferObject debufferObj = new MonsterDebufferObject();
-                    debufferObj.type = b;
+                    debufferObj.type = state;
                     debufferObj.gameObject = obj1;
                     for (int i = 0; i < monsterDebuffList.Count; ++i)
                     {
@@ -507,20 +508,20 @@ public class Actor : GridBase
             }
             else
             {
-                __n67586e98fad27da0b9968bc0(a, b);
+                __n67586e98fad27da0b9968bc0(isShow, state);
             }
         }
     }
 
-    public bool avv(ActorDebuffState a)
+    public bool avv(ActorDebuffState state)
     {
-        return !(debuffList.IndexOf(a) == -1);
+        return !(debuffList.IndexOf(state) == -1);
 
     }
 
     public virtual void __nca358758f6d27e6cf4527293 ()
     {
-        if (state != ActorState.eDied && !gq())
+        if (state != ActorState.eDied && !CheckAlive())
         {
             state = ActorState.eDied;
         }
@@ -528,7 +529,7 @@ public class Actor : GridBase
 
     protected override void Awake()
     {
-        gv();
+        PutOnAllEquips();
 
         __ne7cf46a078fed4fafd0b5e3a(true, true, true);
     }
@@ -556,8 +557,8 @@ public class Actor : GridBase
 
     public virtual void __nbeead77994cf573341ec17b5()
     {
-        gn(ActorBehaviorState.eHpCanNotBeRestored);
-        gn(ActorBehaviorState.eMpCanNotBeRestored);
+        ResetBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
+        ResetBehaviorState(ActorBehaviorState.eMpCanNotBeRestored);
     }
     ActorState lastState = ActorState.eAlive;
     /// <summary>
@@ -572,7 +573,7 @@ public class Actor : GridBase
         {
             if (lastState != ActorState.eDied)
             {
-                avq();
+                RunDiedAffixes();
             }
             isRoundEnd = true;
         }
@@ -591,10 +592,10 @@ public class Actor : GridBase
     }
 
     /// <summary>
-    /// Runs only the first died affix marked kq, then stops. If none is marked, the whole list
-    /// runs.
+    /// Runs only the first died affix marked isRebirth, then stops. If none is marked, the whole
+    /// list runs.
     /// </summary>
-    public void avq()
+    public void RunDiedAffixes()
     {
         for (int i = 0; i < diedAffixList.Count; ++i)
         {
@@ -605,7 +606,7 @@ public class Actor : GridBase
                 return;
             }
         }
-        this.gl(diedAffixList);
+        this.RunAffixList(diedAffixList);
     }
 
 	public virtual void __n01ba4719c80b6fe911b091a7 ()
@@ -694,9 +695,9 @@ public class Actor : GridBase
         fullAttr.AddVal(enhanceAttr, true);
     }
 
-    public static Actor gl(GameObject a)
+    public static Actor gl(GameObject obj)
     {
-        return ObjectBase.GetScriptComponent(a, "Actor") as Actor;
+        return ObjectBase.GetScriptComponent(obj, "Actor") as Actor;
     }
 
     /// <summary>
@@ -719,7 +720,7 @@ public class Actor : GridBase
         if (state == ActorState.eAlive)
         {
             //战斗前
-            this.gl(combatBeforeAtkAffixList, a);
+            this.RunAffixListOnTarget(combatBeforeAtkAffixList, a);
             __nbd4fc42a21f1f860a1030e6e();
             //保证所有攻击同一目标只触发一次攻击次数
             if (b)
@@ -740,7 +741,7 @@ public class Actor : GridBase
             a.isBeAtkRoundEnd = false;
 			
             //防止重复攻击一个目标(这点出现了这方面的bug)
-            if (!avt(ActorBehaviorState.eCanNotHurt))
+            if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
 			{
                 a.__n4d7b3ef7300acf70c892d832(this);   
 			}
@@ -749,7 +750,7 @@ public class Actor : GridBase
 				a.isBeAtkRoundEnd = true;
 			}
 
-            this.gl(combatAtkAffixList, a);
+            this.RunAffixListOnTarget(combatAtkAffixList, a);
             
             return true;
 		}
@@ -770,7 +771,7 @@ public class Actor : GridBase
         isBeHited = false;           //修改这个代表该对象一轮受攻击的结束
 
         //战斗前
-        this.gl(combatBeforeBeAtkAffixList, a);
+        this.RunAffixListOnTarget(combatBeforeBeAtkAffixList, a);
         __n1f18d650d205d71d934c3646();
         bool isRet = false;
         EquipAttribute w = null;
@@ -783,12 +784,12 @@ public class Actor : GridBase
             helpA = (EquipAttribute)a.equipList[(int)EquipSlot.eHelpHand];
         }
         // A two-handed weapon attacks once, unless eTh2OhCall makes it act as a one-handed weapon.
-        if (w != null && w.weaponByHand == WeaponByHand.eTwoHanded && !avu(ActorBuffState.eTh2OhCall))
+        if (w != null && w.weaponByHand == WeaponByHand.eTwoHanded && !HasBehaviorState(ActorBuffState.eTh2OhCall))
         {
             __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand);             
             Debug.Log("Twohand attack");
         }
-        else if (w != null && (w.weaponByHand == WeaponByHand.eOneHanded || avu(ActorBuffState.eTh2OhCall)))
+        else if (w != null && (w.weaponByHand == WeaponByHand.eOneHanded || HasBehaviorState(ActorBuffState.eTh2OhCall)))
         {
             //这个判断很严谨，判断副手不为空且为进攻类型
             if (helpA != null && helpA.type == EquipType.eOffensive)
@@ -817,47 +818,47 @@ public class Actor : GridBase
             isRet = true;
         }
 
-        this.gl(combatBeAtkAffixList, a);
+        this.RunAffixListOnTarget(combatBeAtkAffixList, a);
         return isRet;
 
     }
 
-    protected void gl(Actor a)												
+    protected void OnAttackBlocked(Actor attacker)												
 	{
 		isBeAtkRoundEnd  = true;
 		
 		beAttackState    = BeAttackStatusType.eBlock;				 
-		__n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.eBlock, this, a, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
+		__n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.eBlock, this, attacker, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
 	}
 
-    protected void gn(Actor a)
+    protected void OnAttackImmune(Actor attacker)
     {
         isBeAtkRoundEnd = true;
         beAttackState = BeAttackStatusType.eImmune;
-        __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eImmune, this, a, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
+        __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eImmune, this, attacker, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
     }
 	
     /// <summary>
     /// Enchanting is used up by one swing, and the attacker's previous attack mode and magic type
-    /// are then restored through gl().
+    /// are then restored through ResetMagicDmgAndType().
     /// </summary>
-    protected bool gl (Actor a, EquipSlot b, bool c, bool d)
+    protected bool TakeDamageByAttackMode (Actor attacker, EquipSlot slot, bool isHelpHandAtk, bool isFirstAtk)
 	{		
 		bool ret = false;
 		//角色附魔处理
-		if (a.isEnchanting)
+		if (attacker.isEnchanting)
 		{
-			ret = __n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eUnknow, b, c, d);		
-			a.isEnchanting = false;
-			a.gl();
+			ret = __n4a64a107f0cb32536e5bce6c(attacker, 0, MagicType.eUnknow, slot, isHelpHandAtk, isFirstAtk);		
+			attacker.isEnchanting = false;
+			attacker.ResetMagicDmgAndType();
 		}
-		else if (a.attackMode == AttackMode.eMagicAttack)
+		else if (attacker.attackMode == AttackMode.eMagicAttack)
 		{
-			ret = __n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eUnknow, b, c, d);
+			ret = __n4a64a107f0cb32536e5bce6c(attacker, 0, MagicType.eUnknow, slot, isHelpHandAtk, isFirstAtk);
 		}
 		else
 		{
-			ret = __n83891d7fe85c33e52c8b4e58(a, 0, b, c, d);
+			ret = __n83891d7fe85c33e52c8b4e58(attacker, 0, slot, isHelpHandAtk, isFirstAtk);
 		}
 		return ret;
 	}
@@ -879,35 +880,35 @@ public class Actor : GridBase
         bool ret = false;
 
         // Enchanting counts as magic, so physical immunity does not stop an enchanted swing.
-        if ((avu(ActorBuffState.ePhysicalImmune) && a.attackMode != AttackMode.eMagicAttack && !a.isEnchanting) //防止法术附魔攻击
-            || (avu(ActorBuffState.eMagicalImmune)
+        if ((HasBehaviorState(ActorBuffState.ePhysicalImmune) && a.attackMode != AttackMode.eMagicAttack && !a.isEnchanting) //防止法术附魔攻击
+            || (HasBehaviorState(ActorBuffState.eMagicalImmune)
                 && (a.attackMode == AttackMode.eMagicAttack || a.isEnchanting)))
         {
-            gn(a);
+            OnAttackImmune(a);
             ret = true;
         }
         else
         {
             //状态值归位
             blockType = ActorBuffState.eUnknow;
-            if (avu(ActorBuffState.eBlockAll))
+            if (HasBehaviorState(ActorBuffState.eBlockAll))
             {
                 blockType = ActorBuffState.eBlockAll;
-                gl(a);
+                OnAttackBlocked(a);
                 ret = true;
             }
-            else if (avu(ActorBuffState.eBlockOnce))
+            else if (HasBehaviorState(ActorBuffState.eBlockOnce))
             {
                 // eBlockOnce is used up by the first swing it stops, but eBlockAll stays.
-                gn(ActorBuffState.eBlockOnce);
+                ResetBehaviorState(ActorBuffState.eBlockOnce);
                 blockType = ActorBuffState.eBlockOnce;
-                gl(a);
+                OnAttackBlocked(a);
                 ret = true;
             }
-            else if (avt(ActorBehaviorState.eInActive))
+            else if (HasBehaviorState(ActorBehaviorState.eInActive))
             {
                 isBeHited = true;
-                ret = gl(a, b, false, true);
+                ret = TakeDamageByAttackMode(a, b, false, true);
             }
             else
             {
@@ -918,13 +919,13 @@ public class Actor : GridBase
                 }
                 // eDodgeCall forces a dodge even if the attacker has eHitCall. eHitCall skips the
                 // roll and is used up on a hit.
-                if (!avu(ActorBuffState.eDodgeCall) && (a.avu(ActorBuffState.eHitCall) || gl(h, a.level, b)))
+                if (!HasBehaviorState(ActorBuffState.eDodgeCall) && (a.HasBehaviorState(ActorBuffState.eHitCall) || IsAttackHit(h, a.level, b)))
                 {
-                    a.gn(ActorBuffState.eHitCall);
+                    a.ResetBehaviorState(ActorBuffState.eHitCall);
                     BuffManagerBase.GetInstance().setBuff(ActorBuffState.eHitCall, 0);
-                    if (avw())
+                    if (IsAttackBlocked())
                     {
-                        gl(a);
+                        OnAttackBlocked(a);
                         ret = true;
                     }
                     else
@@ -932,14 +933,14 @@ public class Actor : GridBase
                         isBeHited = true;
 
                         //如果攻击者（我）有不死属性，则转换为法术伤害
-                        if (a.avu(ActorBuffState.eUndead))
+                        if (a.HasBehaviorState(ActorBuffState.eUndead))
                         {
                             ret = this.__n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eFire, b, c, true);
 
                         }
                         else
                         {
-                            ret = gl(a, b, c, true);
+                            ret = TakeDamageByAttackMode(a, b, c, true);
                         }
                     }
                 }
@@ -947,7 +948,7 @@ public class Actor : GridBase
                 {
                     // When there is no eDodgeCall this removal does nothing, so it is safe on a
                     // rolled dodge.
-                    gn(ActorBuffState.eDodgeCall);
+                    ResetBehaviorState(ActorBuffState.eDodgeCall);
                     beAttackState = BeAttackStatusType.eDodge;
                     __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eDodge, this, a, 0, 0, true, MagicType.eUnknow);
                     StartCoroutine(__nf9535535516e208e35e9c0e7());
@@ -973,11 +974,11 @@ public class Actor : GridBase
 
         //可认定角色已经受到攻击
         isBeHited = true;
-        if (avu(ActorBuffState.eMagicalImmune))
+        if (HasBehaviorState(ActorBuffState.eMagicalImmune))
         {
             return true;
         }
-        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
             StartCoroutine(__n7a53cc5deb60512f3dacacc7 (e));
             __n58f7b0780592032e4d8602a3 (e, a);
@@ -993,13 +994,13 @@ public class Actor : GridBase
         {
             // An undead attacker deals damage equal to its own missing HP (missingHp) instead of its
             // weapon damage.
-            if (a.avu(ActorBuffState.eUndead))
+            if (a.HasBehaviorState(ActorBuffState.eUndead))
             {
                 b = Mathf.CeilToInt(a.missingHp * (1.0f - resBonueRate));
             }
             else
             {
-                b = Mathf.CeilToInt(a.gl(d) * (1.0f - resBonueRate));
+                b = Mathf.CeilToInt(a.GetDamage(d) * (1.0f - resBonueRate));
             }
         }
 
@@ -1014,15 +1015,15 @@ public class Actor : GridBase
         {
             c = a.magicType;
         }
-        if (!avu(ActorBuffState.eDmg2Hp))
+        if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
         {
-            gx(b);
+            DecreaseHP(b);
             beAttackState = BeAttackStatusType.eMagicalHit;
             __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, a, b, 0, isFirstAtk, c);		//角色攻击后的状态
         }
         else
         {
-            gm(b);
+            RestoreHp(b);
             takenDmg = 0;
             a.dealtDmg = 0;
         }
@@ -1035,11 +1036,11 @@ public class Actor : GridBase
     {
         //可认定角色已经受到攻击
         isBeHited = true;
-        if (avu(ActorBuffState.eMagicalImmune))
+        if (HasBehaviorState(ActorBuffState.eMagicalImmune))
         {
 			return true;
         }
-        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
             StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
             __n58f7b0780592032e4d8602a3(e, null);
@@ -1050,14 +1051,14 @@ public class Actor : GridBase
 
         b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
 
-        if (!avu(ActorBuffState.eDmg2Hp))
+        if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
         {
-            gx(b);
+            DecreaseHP(b);
             __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, null, b, 0, isFirstAtk, c);		//角色攻击后的状态
         }
         else
         {
-            gm(b);
+            RestoreHp(b);
         }
 
         StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
@@ -1068,7 +1069,7 @@ public class Actor : GridBase
     {
         //可认定角色已经受到攻击
         isBeHited = true;
-        if (avu(ActorBuffState.eMagicalImmune))
+        if (HasBehaviorState(ActorBuffState.eMagicalImmune))
         {
             return true;
         }
@@ -1077,14 +1078,14 @@ public class Actor : GridBase
 
         b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
 
-        if (!avu(ActorBuffState.eDmg2Hp))
+        if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
         {
-            gx(b);
+            DecreaseHP(b);
             __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, null, b, 0, isFirstAtk, c);		//角色攻击后的状态
         }
         else
         {
-            gm(b);
+            RestoreHp(b);
         }
 
         StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
@@ -1101,7 +1102,7 @@ public class Actor : GridBase
         // lastArmor records the value before this hit so the shown change can be worked out
         // afterwards.
         lastArmor = curArmor;
-        if (a != null && a.avu(ActorBuffState.eArmorIgnorByWeapon)   //如果有无视护甲，直接无衰减伤
+        if (a != null && a.HasBehaviorState(ActorBuffState.eArmorIgnorByWeapon)   //如果有无视护甲，直接无衰减伤
             || curArmor <= 0)		//如果护甲是0或者小于0，直接输出
 		{
 			return atkDmg;
@@ -1149,12 +1150,12 @@ public class Actor : GridBase
         //可认定角色已经受到攻击
         isBeHited = true;
 
-        if (avu(ActorBuffState.ePhysicalImmune))           //物理免疫判断
+        if (HasBehaviorState(ActorBuffState.ePhysicalImmune))           //物理免疫判断
         {
             return true;
         }
         //自动被反击伤害
-        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
             StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
             __n58f7b0780592032e4d8602a3(isHelpHandAtk, a);
@@ -1164,7 +1165,7 @@ public class Actor : GridBase
         //不手动设置伤害值则读取攻击者的伤害值
         if (atkVal <= 0)
         {
-            atkVal = a.gl(equipSlot);
+            atkVal = a.GetDamage(equipSlot);
         }
 
         atkVal = __nc555eab45d08845ae9f10d45(AttackMode.ePhysicalAttack, atkVal);
@@ -1184,15 +1185,15 @@ public class Actor : GridBase
         {
             // With eDmg2Hp the hit heals instead of hurting, and both damage counters are reset so
             // the heal is not counted as damage.
-            if (!avu(ActorBuffState.eDmg2Hp))
+            if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
             {
-                gx(atkVal);
+                DecreaseHP(atkVal);
                 beAttackState = BeAttackStatusType.ePhysicalHit;
                 __n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.ePhysicalHit, this, a, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
             }
             else
             {
-                gm(atkVal);
+                RestoreHp(atkVal);
                 takenDmg = 0;
                 a.dealtDmg = 0;
             }
@@ -1209,12 +1210,12 @@ public class Actor : GridBase
         //可认定角色已经受到攻击
         isBeHited = true;
 
-        if (avu(ActorBuffState.ePhysicalImmune))           //物理免疫判断
+        if (HasBehaviorState(ActorBuffState.ePhysicalImmune))           //物理免疫判断
         {
             return true;
         }
         //自动被反击伤害
-        if (avt(ActorBehaviorState.eCanNotBeHurted))
+        if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
             StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
             __n58f7b0780592032e4d8602a3(isHelpHandAtk, null);
@@ -1226,14 +1227,14 @@ public class Actor : GridBase
         //处理其他水甲
         if (atkVal > 0)
         {
-            if (!avu(ActorBuffState.eDmg2Hp))
+            if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
             {
-                gx(atkVal);
+                DecreaseHP(atkVal);
                 __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
             }
             else
             {
-                gm(atkVal);
+                RestoreHp(atkVal);
             }
         }
 
@@ -1249,14 +1250,14 @@ public class Actor : GridBase
         //处理其他水甲
         if (atkVal > 0)
         {
-            if (!avu(ActorBuffState.eDmg2Hp))
+            if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
             {
-                gx(atkVal);
+                DecreaseHP(atkVal);
                 __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
             }
             else
             {
-                gm(atkVal);
+                RestoreHp(atkVal);
             }
         }
 
@@ -1298,17 +1299,17 @@ public class Actor : GridBase
 		}
 	}
 
-    public void gl(List<AffixSkillBase> a)
+    public void RunAffixList(List<AffixSkillBase> affixList)
     {
-        if (a == null)
+        if (affixList == null)
         {
             return;
         }
 
         // Runs in reverse so that an affix can remove itself from the list while it is being run.
-        for (int i = a.Count - 1; i >= 0; --i)
+        for (int i = affixList.Count - 1; i >= 0; --i)
         {
-            AffixSkillBase tsb = a[i];
+            AffixSkillBase tsb = affixList[i];
             if (tsb != null)
             {
                 tsb.AutoWork();
@@ -1316,16 +1317,16 @@ public class Actor : GridBase
         }
     }
 
-    public void gl(ArrayList a)
+    public void RunWorkList(ArrayList workList)
     {
-        if (a == null)
+        if (workList == null)
         {
             return;
         }
 
-        for (int i = a.Count - 1; i >= 0; --i)
+        for (int i = workList.Count - 1; i >= 0; --i)
         {
-            AutoWorkBase tsb = (AutoWorkBase)a[i];
+            AutoWorkBase tsb = (AutoWorkBase)workList[i];
             if (tsb != null)
             {
                 tsb.AutoWork();
@@ -1337,39 +1338,39 @@ public class Actor : GridBase
     /// Runs in forward order with a target, and re-checks death after each affix so that later ones
     /// see an updated state.
     /// </summary>
-    protected void gl(List<AffixSkillBase> a, Actor b)
+    protected void RunAffixListOnTarget(List<AffixSkillBase> affixList, Actor target)
     {
-        for (int i = 0; i < a.Count; ++i)
+        for (int i = 0; i < affixList.Count; ++i)
         {
-            AffixSkillBase tsb = a[i];
+            AffixSkillBase tsb = affixList[i];
             if (tsb == null)
             {
                 continue;
             }
-            tsb.SetTarget(b);
+            tsb.SetTarget(target);
             tsb.AutoWork();
             __nca358758f6d27e6cf4527293();
         }
     }
 
-    public void avr()
+    public void RunAutoWorks()
     {
-        gl(autoworkList);
+        RunWorkList(autoworkList);
     }
 
-    public void avs()
+    public void RunRoundAffixes()
     {
-        gl(roundAffixList);
+        RunAffixList(roundAffixList);
     }
 
-    public void gr()
+    public void RunGridTurnOverAffixes()
     {
-        gl(gridTurnOverAffixList);
+        RunAffixList(gridTurnOverAffixList);
     }
 
-    public void gs()
+    public void RunGridRoundAffixes()
     {
-        gl(gridRoundAffixList);
+        RunAffixList(gridRoundAffixList);
     }
 
 
@@ -1384,20 +1385,20 @@ public class Actor : GridBase
             return false;
         }
 
-        if (!avv(ActorDebuffState.ePetrochemical))
+        if (!HasBehaviorState(ActorDebuffState.ePetrochemical))
         {
-            avs();
-            avr();
+            RunRoundAffixes();
+            RunAutoWorks();
         }
 
         return true;
     }
 
-	public void gt ()
+	public void ClearAttackActor ()
 	{
         attackActor = null;
 	}
-	public void gu ()
+	public void ClearBeAttackActor ()
 	{
 		if (beAttackActor != null)
 		{
@@ -1485,9 +1486,9 @@ public class Actor : GridBase
         // A crit comes from the one-shot eCriticalCall buff or a roll on criticalAtkRate, and only
         // when buffAdd. It multiplies by 1.5 (virtual) and by 2 for jab-class weapons: 18 becomes
         // 27, or 54.
-        if ((avu(ActorBuffState.eCriticalCall) || CommonUtils.IsHit(curAttr.extAttr.criticalAtkRate)) && buffAdd)
+        if ((HasBehaviorState(ActorBuffState.eCriticalCall) || CommonUtils.IsHit(curAttr.extAttr.criticalAtkRate)) && buffAdd)
         {
-            gn(ActorBuffState.eCriticalCall);
+            ResetBehaviorState(ActorBuffState.eCriticalCall);
             BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 0);
             curAttr.damage = Mathf.CeilToInt(__n36a9e7f1c95b82ffb99743e0() * curAttr.damage * critRate);
            //攻击暴击只触发一次
@@ -1510,9 +1511,9 @@ public class Actor : GridBase
     {
         int val = totalAttr.maxDEF + fullAttr.extAttr.armor;
         float valr = fullAttr.extAttr.armorRate;
-        if (avv(ActorDebuffState.eArmorSunderCall))
+        if (HasBehaviorState(ActorDebuffState.eArmorSunderCall))
         {
-            gl(ActorDebuffState.eArmorSunderCall);
+            ResetBehaviorState(ActorDebuffState.eArmorSunderCall);
             val = 0;
             valr = 0;
         }
@@ -1523,13 +1524,13 @@ public class Actor : GridBase
                            
     }
 
-    protected float gl(int a, BaseAttribute targetAttr)
+    protected float GetDmgReduceRate(int lv, BaseAttribute targetAttr)
     {
         __na12871fee210fb8619291eae(targetAttr);
 
 		// Reduction = armour/(armour + 20*level) + mgRate, capped at 75%. Example: armour 60 at
 		// level 3 gives 0.5.
-		float der = curAttr.extAttr.armor/(curAttr.extAttr.armor + 20.0f * a) + curAttr.extAttr.mgRate;
+		float der = curAttr.extAttr.armor/(curAttr.extAttr.armor + 20.0f * lv) + curAttr.extAttr.mgRate;
 		if (der > 0.75f)
 		{
 			der  = 0.75f;
@@ -1547,14 +1548,14 @@ public class Actor : GridBase
     /// Hit chance is the attacker's hit rate minus this actor's dodge rate. A result of 0 or below
     /// presumably never hits.
     /// </summary>
-    protected bool gl(float a, int lv, EquipSlot equipSlot)
+    protected bool IsAttackHit(float hitRate, int lv, EquipSlot equipSlot)
 	{
         __nbd4fc42a21f1f860a1030e6e();
-        float stress = a - curAttr.extAttr.dodgeRate;
+        float stress = hitRate - curAttr.extAttr.dodgeRate;
         return __n50cff72c8e550546d661ec23(stress);
 	}
 
-    protected bool avw()
+    protected bool IsAttackBlocked()
     {
         __n9652595f37edd08c51dfa265();
         float bd;
@@ -1573,7 +1574,7 @@ public class Actor : GridBase
         return curAttr.damage;
 	}
 	
-    protected void gv()
+    protected void PutOnAllEquips()
 	{
         if (equipList == null)
         {
@@ -1622,9 +1623,9 @@ public class Actor : GridBase
     }
 
 
-    public void gm(int a)
+    public void gm(int hp)
 	{
-        gl(a, true);
+        RestoreHp(hp, true);
 	}
 
     /// <summary>
@@ -1633,7 +1634,7 @@ public class Actor : GridBase
     /// </summary>
     public void gl(int hp, bool allowOverHp = true)
     {
-        if (!avt(ActorBehaviorState.eHpCanNotBeRestored))
+        if (!HasBehaviorState(ActorBehaviorState.eHpCanNotBeRestored))
         {
             infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), hp.ToString(), Color.green, true, false));
             curAttr.hp += hp;       //条件允许的情况下由于恢复引起的生命增加，白天地图加满血，若有上升hp上限值，则增加的hp丢失
@@ -1653,67 +1654,67 @@ public class Actor : GridBase
     }
 
     //角色增长生命属性（自身生命百分比）
-    public void gt (float a)
+    public void gt (float rate)
 	{
-        gm(Mathf.CeilToInt(fullAttr.GetFullHp() * a));
+        RestoreHp(Mathf.CeilToInt(fullAttr.GetFullHp() * rate));
 	}
 
     //增加生命值，先基于已有的hp总量，再增加额外的值b
     public void gl(float percent, int addHp)
     {
-        gm(Mathf.CeilToInt(fullAttr.GetFullHp() * percent + addHp));
+        RestoreHp(Mathf.CeilToInt(fullAttr.GetFullHp() * percent + addHp));
     }
 
     //角色重新获得生命属性（最大生命值）
-    public void gw ()
+    public void RestoreFullHp ()
 	{
-        gm(fullAttr.GetFullHp());
+        RestoreHp(fullAttr.GetFullHp());
 	}
 
 	//角色减少生命属性
-    public void gx (int a)
+    public void gx (int hp)
 	{
 		// Every damaging call takes at least 1 HP, even when the input is 0 or negative.
-		if (a < 1)
+		if (hp < 1)
 		{
-			a = 1;
+			hp = 1;
 		}
 		
-        gy(a, 0);
+        DecreaseHpWithLimit(hp, 0);
 	}
 
-    public int gl(float percent)
+    public int DecreaseHpByCurRate(float percent)
 	{
-        return gs(percent, 0);
+        return setHpByRate(percent, 0);
 	}
 
 	//角色受到伤害
-    public int gx ()
+    public int DecreaseAllHp ()
 	{
-		return gl (1.0f);
+		return DecreaseHpByCurRate (1.0f);
 	}
 
 	/// <summary>
 	/// Subtracts HP, then keeps it at or above limitHp. A limitHp of 0 lets the actor die, and 1
 	/// keeps it alive.
 	/// </summary>
-	public void gy (int a, int limitHp)
+	public void DecreaseHpWithLimit (int hp, int limitHp)
 	{
-        curAttr.hp -= a;
+        curAttr.hp -= hp;
 
 		//处理不死BUFF
-		if (avu(ActorBuffState.eUndead) 
-            || avu(ActorBuffState.eUndeadEx))
+		if (HasBehaviorState(ActorBuffState.eUndead) 
+            || HasBehaviorState(ActorBuffState.eUndeadEx))
 		{
 			limitHp    =     1;
 		}
 		//触发不死至一
-		if (limitHp != 1 && avu(ActorBuffState.eUndeadOnce))
+		if (limitHp != 1 && HasBehaviorState(ActorBuffState.eUndeadOnce))
 		{
 			limitHp               =     1;
 			if (curAttr.hp < limitHp)
 			{
-				gn(ActorBuffState.eUndeadOnce);
+				ResetBehaviorState(ActorBuffState.eUndeadOnce);
 				curAttr.hp        =        limitHp;
 			}
 		}
@@ -1733,41 +1734,41 @@ public class Actor : GridBase
     public int gs(float per, int limitHp)
     {
         int damageHp = Mathf.CeilToInt(curAttr.hp * per);
-        gy(damageHp, limitHp);
+        DecreaseHpWithLimit(damageHp, limitHp);
         return damageHp;
     }
 
     public int gn(float per)
     {
         int damageHp = Mathf.CeilToInt(fullAttr.GetFullHp() * per);
-        gx(damageHp);
+        DecreaseHP(damageHp);
         return damageHp;
     }
 
 	//角色下降生命上限值
-    public void gu(float a)
+    public void DecreaseMaxHpRate(float rate)
 	{
-		baseAttr.extAttr.hpRate -= a;
+		baseAttr.extAttr.hpRate -= rate;
         
 	}
 	
 	/// <summary>
 	/// 角色下降生命上限百分比
 	/// </summary>
-	public void gv(float a)
+	public void DecreaseMaxHpPercent(float percent)
 	{
-		// Lowers the HP rate by a share of the current multiplier. Example: a rate of 0.5 and a =
-		// 0.2 takes 0.3 off.
+		// Lowers the HP rate by a share of the current multiplier. Example: a rate of 0.5 and a
+		// percent of 0.2 takes 0.3 off.
 		float apercent = 1 + baseAttr.extAttr.hpRate;
-		baseAttr.extAttr.hpRate -= apercent * a;
+		baseAttr.extAttr.hpRate -= apercent * percent;
 	}
 
 
-	public void gz (int a)
+	public void gz (int mp)
 	{
-		if (!avt(ActorBehaviorState.eMpCanNotBeRestored))
+		if (!HasBehaviorState(ActorBehaviorState.eMpCanNotBeRestored))
 		{
-            curAttr.magic += a;
+            curAttr.magic += mp;
             if (curAttr.magic > fullAttr.GetFullMp())
 			{
                 curAttr.magic = fullAttr.GetFullMp();
@@ -1785,12 +1786,12 @@ public class Actor : GridBase
 	/// <summary>
 	/// 角色重新获得魔法属性百分比
 	/// </summary>
-	public void gw (float a)
+	public void gw (float rate)
 	{
-        gz (Mathf.CeilToInt(fullAttr.GetFullMp() * a));
+        RestoreMp (Mathf.CeilToInt(fullAttr.GetFullMp() * rate));
 	}
 
-    public float avy()
+    public float GetMpPercent()
     {
         return curAttr.magic * 1.0f / fullAttr.GetFullMp();
     }
@@ -1798,17 +1799,17 @@ public class Actor : GridBase
 	/// <summary>
 	/// 使角色魔法值上升100
 	/// </summary>
-	public void ha ()
+	public void RestoreFullMp ()
 	{
-        gz(fullAttr.GetFullMp());
+        RestoreMp(fullAttr.GetFullMp());
 	}
 
 	/// <summary>
 	/// 使角色魔法值下降100
 	/// </summary>
-	public void hb ()
+	public void ReduceAllMp ()
 	{
-		hc (Mathf.CeilToInt(fullAttr.GetFullMp()));
+		ReduceMp (Mathf.CeilToInt(fullAttr.GetFullMp()));
 	}
 
 	//角色减少魔法属性
@@ -1830,37 +1831,37 @@ public class Actor : GridBase
             }
 	}
 
-	public void hd (int def)
+	public void RestoreArmor (int def)
 	{
         lastArmor = curArmor;
         curArmor += def;
         CommonUtils.ClampMax(ref curArmor, maxArmor);
     }
 
-    public void avp()
+    public void RestoreFullArmor()
     {
         lastArmor = curArmor;
         curArmor = maxArmor;
     }
 
 	//角色下降防御属性	 					
-	public void he (int a)
+	public void DecreaseArmor (int def)
 	{
         lastArmor = curArmor;
-        curArmor -= a;
+        curArmor -= def;
         CommonUtils.ClampMin(ref curArmor, 0);
     }
 
-    public void gy(float percent)
+    public void DecreaseArmorByRate(float percent)
 	{
-        he(Mathf.CeilToInt(percent * maxArmor));
+        DecreaseArmor(Mathf.CeilToInt(percent * maxArmor));
 	}
 
-    public void gl(BaseAttribute a, bool isAdd)
+    public void gl(BaseAttribute attr, bool isAdd)
     {
-        if (a != null)
+        if (attr != null)
         {
-            enhanceAttr.AddVal(a, false);
+            enhanceAttr.AddVal(attr, false);
             if (isAdd)
             {
                 __ne7cf46a078fed4fafd0b5e3a(false, false);
@@ -1868,33 +1869,33 @@ public class Actor : GridBase
         }
     }
 	
-    public void gn(BaseAttribute a)
+    public void gn(BaseAttribute attr)
     {
-        if (a != null)
+        if (attr != null)
         {
-            effectAttr.AddVal(a, false);
+            effectAttr.AddVal(attr, false);
         }
     }
 
 	//角色的闪避概率
-	public void gp(Actor a)
+	public void FightByDex(Actor opponent)
 	{
-		if (null == a)
+		if (null == opponent)
 		{
 			return ;
 		}
 		 
         // The dex share decides who strikes first. Example: 30 against 10 dex gives a 0.75 chance
         // that this actor attacks. Only one side attacks per call.
-        float dc = 1.0f * curAttr.dex / (curAttr.dex + a.curAttr.dex);
+        float dc = 1.0f * curAttr.dex / (curAttr.dex + opponent.curAttr.dex);
 
         if (CommonUtils.IsHit(dc))
         {
-            __n9d1e0e2d9459d06523ad13e2(a);
+            __n9d1e0e2d9459d06523ad13e2(opponent);
         }
 		else
 		{
-			a.__n9d1e0e2d9459d06523ad13e2(this);
+			opponent.__n9d1e0e2d9459d06523ad13e2(this);
  		}
 	}
 	
@@ -1988,9 +1989,9 @@ public class Actor : GridBase
         }
 	}
 
-    public void gl(string content, Color c)
+    public void gl(string content, Color color)
     {
-        infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), content, c, false, false));
+        infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), content, color, false, false));
     }
 
     public virtual void __ne8546cc76760ca144478fd5a()
@@ -2012,30 +2013,30 @@ public class Actor : GridBase
     /// <summary>
     /// This assumes equipList is as long as the slot indexes. A shorter list throws.
     /// </summary>
-    public EquipAttribute avz(EquipSlot slot)
+    public EquipAttribute GetEquipBySlot(EquipSlot slot)
     {
         return (EquipAttribute)equipList[(int)slot];
     }
 
-    public bool awa(EquipSlot slot)
+    public bool HasEquipInSlot(EquipSlot slot)
     {
         return equipList[(int)slot] != null;
     }
 
     public bool avx()
     {
-        if (awa(EquipSlot.eHelpHand) && avz(EquipSlot.eHelpHand).type == EquipType.eOffensive)
+        if (HasEquipInSlot(EquipSlot.eHelpHand) && GetEquipBySlot(EquipSlot.eHelpHand).type == EquipType.eOffensive)
         {
             return true;
         }
         return false;
     }
 
-    public void gn(ArrayList a)
+    public void UnInitSkills(ArrayList skills)
     {
-        for (int i = a.Count - 1; i >= 0; --i)
+        for (int i = skills.Count - 1; i >= 0; --i)
         {
-            SkillBase s = a[i] as SkillBase;
+            SkillBase s = skills[i] as SkillBase;
             if (s != null)
             {
                 SkillBase sb = s as SkillBase;
@@ -2047,11 +2048,11 @@ public class Actor : GridBase
         }
     }
 
-    public void gp(ArrayList a)
+    public void UnInitSkillsByLevel(ArrayList skills)
     {
-        for (int i = a.Count - 1; i >= 0; --i)
+        for (int i = skills.Count - 1; i >= 0; --i)
         {
-            SkillBase s = a[i] as SkillBase;
+            SkillBase s = skills[i] as SkillBase;
             if (s != null)
             {
                 SkillBase sb = s as SkillBase;
@@ -2063,11 +2064,11 @@ public class Actor : GridBase
         }
     }
 
-    public void gn(List<AffixSkillBase> a)
+    public void RemoveAffixTargets(List<AffixSkillBase> affixList)
     {
-        for (int i = a.Count - 1; i >= 0; --i)
+        for (int i = affixList.Count - 1; i >= 0; --i)
         {
-            AffixSkillBase sb = a[i];
+            AffixSkillBase sb = affixList[i];
             if (sb != null)
             {
                 sb.RemoveTarget();
@@ -2075,11 +2076,11 @@ public class Actor : GridBase
         }
     }
 
-    public void gp(List<AffixSkillBase> a)
+    public void RemoveAffixTargetsByLevel(List<AffixSkillBase> affixList)
     {
-        for (int i = a.Count - 1; i >= 0; --i)
+        for (int i = affixList.Count - 1; i >= 0; --i)
         {
-            AffixSkillBase sb = a[i];
+            AffixSkillBase sb = affixList[i];
             if (sb != null && sb.isClearByLevel)
             {
                 sb.RemoveTarget();
@@ -2087,9 +2088,9 @@ public class Actor : GridBase
         }
     }
 
-    public void gq(List<AffixSkillBase> a)
+    public void ResetAffixTargetsByLevel(List<AffixSkillBase> affixList)
     {
-        foreach (AffixSkillBase sb in a)
+        foreach (AffixSkillBase sb in affixList)
         {
             if (sb != null && sb.isResetByLevel)
             {
@@ -2098,13 +2099,13 @@ public class Actor : GridBase
         }
     }
 
-    public void gl(List<AffixSkillBase> a, bool b)
+    public void SuspendAffixList(List<AffixSkillBase> affixList, bool isSuspend)
     {
-        foreach (AffixSkillBase sb in a)
+        foreach (AffixSkillBase sb in affixList)
         {
             if (sb != null)
             {
-                if (b)
+                if (isSuspend)
                 {
                     sb.Suspend();
                 }
@@ -2118,27 +2119,27 @@ public class Actor : GridBase
 
     public virtual void __nd2b626dae0c97499d0cc2bdc()
     {
-        gn(attrAffixList);
-        gn(roundAffixList);
-        gn(gridTurnOverAffixList);
-        gn(gridRoundAffixList);
-        gn(combatBeforeAtkAffixList);
-        gn(combatAtkAffixList);
-        gn(combatBeAtkAffixList);
-        gn(equipReplaceAffixList);
-        gn(diedAffixList);
+        RemoveAffixTargets(attrAffixList);
+        RemoveAffixTargets(roundAffixList);
+        RemoveAffixTargets(gridTurnOverAffixList);
+        RemoveAffixTargets(gridRoundAffixList);
+        RemoveAffixTargets(combatBeforeAtkAffixList);
+        RemoveAffixTargets(combatAtkAffixList);
+        RemoveAffixTargets(combatBeAtkAffixList);
+        RemoveAffixTargets(equipReplaceAffixList);
+        RemoveAffixTargets(diedAffixList);
     }
 
     public virtual void __n76041893ded822cad95e7825(bool isClearByLevel)
     {
-        gl(roundAffixList, isClearByLevel);
-        gl(gridTurnOverAffixList, isClearByLevel);
-        gl(gridRoundAffixList, isClearByLevel);
-        gl(combatBeforeAtkAffixList, isClearByLevel);
-        gl(combatAtkAffixList, isClearByLevel);
-        gl(combatBeAtkAffixList, isClearByLevel);
-        gl(equipReplaceAffixList, isClearByLevel);
-        gl(diedAffixList, isClearByLevel);
+        SuspendAffixList(roundAffixList, isClearByLevel);
+        SuspendAffixList(gridTurnOverAffixList, isClearByLevel);
+        SuspendAffixList(gridRoundAffixList, isClearByLevel);
+        SuspendAffixList(combatBeforeAtkAffixList, isClearByLevel);
+        SuspendAffixList(combatAtkAffixList, isClearByLevel);
+        SuspendAffixList(combatBeAtkAffixList, isClearByLevel);
+        SuspendAffixList(equipReplaceAffixList, isClearByLevel);
+        SuspendAffixList(diedAffixList, isClearByLevel);
         GameData.SuspendEventAffixByOwner(this, isClearByLevel);
     }
 
@@ -2206,7 +2207,7 @@ public class Actor : GridBase
 
     public bool ActorCantRevive()
     {
-        return avt(ActorBehaviorState.eHpCanNotBeRestored);
+        return HasBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
     }
 
     public void UpdateActorState(ActorState state, bool canUpdate)
@@ -2466,7 +2467,7 @@ public class Actor : GridBase
 
     public void RestoreMp(float rate, int addMp)
     {
-        gz(Mathf.CeilToInt(fullAttr.GetFullMp() * rate + addMp));
+        RestoreMp(Mathf.CeilToInt(fullAttr.GetFullMp() * rate + addMp));
     }
 
     public void ReduceMp(int mp)
@@ -2553,7 +2554,7 @@ public class Actor : GridBase
 
     public int GetDamage()
     {
-        return gl(EquipSlot.eUnknow);
+        return GetDamage(EquipSlot.eUnknow);
     }
 
     public void SetMagicDmgAndType(AttackMode mode, MagicType type)
@@ -2575,7 +2576,7 @@ public class Actor : GridBase
     // 装备变化前，恢复临时改变的攻击方式
     public void ResetDescision()
     {
-        gl();
+        ResetMagicDmgAndType();
     }
 
     // 跳过本轮：结束攻击与被攻击

@@ -19,8 +19,8 @@ public class BombTrap : TrapBase
 
         // Fixed damage of 2, also shown in red over the hero.
         int damage = 2;
-        Hero.awb().gx(damage);
-        Hero.awb().gl(damage.ToString(), Color.red);
+        Hero.awb().DecreaseHP(damage);
+        Hero.awb().showUIFloatString(damage.ToString(), Color.red);
     }
 
     public override void OnRightClick()

@@ -10,7 +10,7 @@ public class CurseImmuneAffix : AffixSkillBase
 
     protected override bool Init()
     {
-        // Removed again with RemoveBuffState in UnInit.
+        // Removed again with ResetBehaviorState in UnInit.
         target.SetBehaviorState(ActorBuffState.eCurseImmune);
         return true;
     }

@@ -658,7 +658,7 @@ public class GridWork
         Hero hero = Hero.GetInstance();
         if (hero != null)
         {
-            hero.gs();
+            hero.RunGridRoundAffixes();
         }
     }
 }

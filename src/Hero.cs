@@ -545,7 +545,7 @@ public class Hero : Actor
         if (this.state == ActorState.eDied && GameData.curSceneType == SceneType.eSubArena && ArenaScene.IsPayDeposit())
         {
             state = ActorState.eAlive;
-            this.gm(1);
+            this.RestoreHp(1);
             GameData.curSceneObject.SetActive(false);
             GameData.SwitchScene(SceneType.eMain);
             GameData.curSceneObject.SetActive(true);
@@ -753,9 +753,9 @@ public class Hero : Actor
             }
             base.gameObject.SetActive(true);
             base.StartCoroutine(__nad406961a6518e07ac4e4003(false));
-            // gs(1f) is called with a rate of 1 during the revive.
-            this.gs(1f);
-            this.ha();
+            // The revive gives back full HP, a rate of 1.
+            this.Revive(1f);
+            this.RestoreFullMp();
             GameData.IncreaseDiedCount();
             this.reliveTokenCoin *= 2;
             hv();
@@ -936,7 +936,7 @@ public class Hero : Actor
             heroStunSkill.SetTarget(target);
         }
         // With the ejection buff (given by wands), an attack has a 30% chance to bounce.
-        if (this.avu(ActorBuffState.eEjection) && CommonUtils.IsHit(0.3f))
+        if (this.HasBehaviorState(ActorBuffState.eEjection) && CommonUtils.IsHit(0.3f))
         {
             this.hj(target);
         }
@@ -960,7 +960,7 @@ public class Hero : Actor
             List<Monster> list2 = new List<Monster>();
             List<int> list3 = new List<int>();
             list2.Add((Monster)target);
-            int num = this.gl(EquipSlot.eMainHand);
+            int num = this.GetDamage(EquipSlot.eMainHand);
             for (int i = 1; i <= 2; i++)
             {
                 float num2 = (float)(i * 2);
@@ -1560,8 +1560,8 @@ public class Hero : Actor
 
     public void hj(float hpRate, int mpAmount)
     {
-        this.gt(hpRate);
-        this.gz(mpAmount);
+        this.RestoreHp(hpRate);
+        this.RestoreMp(mpAmount);
         CommonTooltip.Instance.ShowToast(string.Format(Localization.Localize("at_use_magic_bottle"), hpRate, mpAmount), 3f);
     }
 
@@ -1609,7 +1609,7 @@ public class Hero : Actor
     {
         if (GameData.GetCurrentTask() >= floor)
         {
-            this.ha();
+            this.RestoreFullMp();
             return true;
         }
         return false;
@@ -1626,8 +1626,8 @@ public class Hero : Actor
         {
             return false;
         }
-        this.gx(Mathf.FloorToInt(hpRate * this.fullAttr.GetFullHp()));
-        this.gz(mpAmount);
+        this.DecreaseHP(Mathf.FloorToInt(hpRate * this.fullAttr.GetFullHp()));
+        this.RestoreMp(mpAmount);
         return true;
     }
 
@@ -1640,8 +1640,8 @@ public class Hero : Actor
         {
             return false;
         }
-        this.hc(mpAmount);
-        this.gt(hpRate);
+        this.ReduceMp(mpAmount);
+        this.RestoreHp(hpRate);
         return true;
     }
 
@@ -1686,25 +1686,25 @@ public class Hero : Actor
                         this.magicType = equipAttribute.magicType;
                         if (equipAttribute.classType == EquipClassType.eGeneralRemoteClass)
                         {
-                            this.gl(ActorBuffState.eArmorIgnorByWeapon);
+                            this.SetBehaviorState(ActorBuffState.eArmorIgnorByWeapon);
                         }
                         else
                         {
-                            this.gn(ActorBuffState.eArmorIgnorByWeapon);
+                            this.ResetBehaviorState(ActorBuffState.eArmorIgnorByWeapon);
                         }
                         if (equipAttribute.subType == EquipSubType.eWand)
                         {
-                            this.gl(ActorBuffState.eEjection);
+                            this.SetBehaviorState(ActorBuffState.eEjection);
                         }
                         else
                         {
-                            this.gn(ActorBuffState.eEjection);
+                            this.ResetBehaviorState(ActorBuffState.eEjection);
                         }
                     }
                     else
                     {
-                        this.gn(ActorBuffState.eArmorIgnorByWeapon);
-                        this.gn(ActorBuffState.eEjection);
+                        this.ResetBehaviorState(ActorBuffState.eArmorIgnorByWeapon);
+                        this.ResetBehaviorState(ActorBuffState.eEjection);
                     }
                     break;
                 }
@@ -2258,20 +2258,20 @@ public class Hero : Actor
     /// </summary>
     public void ir()
     {
-        this.gp(this.attrAffixList);
-        this.gp(this.roundAffixList);
-        this.gp(this.gridTurnOverAffixList);
-        this.gp(this.gridRoundAffixList);
-        this.gp(this.combatBeforeAtkAffixList);
-        this.gp(this.combatAtkAffixList);
-        this.gp(this.combatBeforeBeAtkAffixList);
-        this.gp(this.combatBeAtkAffixList);
-        this.gp(this.diedAffixList);
-        this.gp(this.autoworkList);
-        this.gq(this.godBuffSkillList);
-        this.gq(this.gridTurnOverAffixList);
-        this.gq(this.gridRoundAffixList);
-        this.gn(ActorBuffState.eInvisible);
+        this.RemoveAffixTargetsByLevel(this.attrAffixList);
+        this.RemoveAffixTargetsByLevel(this.roundAffixList);
+        this.RemoveAffixTargetsByLevel(this.gridTurnOverAffixList);
+        this.RemoveAffixTargetsByLevel(this.gridRoundAffixList);
+        this.RemoveAffixTargetsByLevel(this.combatBeforeAtkAffixList);
+        this.RemoveAffixTargetsByLevel(this.combatAtkAffixList);
+        this.RemoveAffixTargetsByLevel(this.combatBeforeBeAtkAffixList);
+        this.RemoveAffixTargetsByLevel(this.combatBeAtkAffixList);
+        this.RemoveAffixTargetsByLevel(this.diedAffixList);
+        this.UnInitSkillsByLevel(this.autoworkList);
+        this.ResetAffixTargetsByLevel(this.godBuffSkillList);
+        this.ResetAffixTargetsByLevel(this.gridTurnOverAffixList);
+        this.ResetAffixTargetsByLevel(this.gridRoundAffixList);
+        this.ResetBehaviorState(ActorBuffState.eInvisible);
     }
 
     public override void __nd2b626dae0c97499d0cc2bdc()
@@ -2615,7 +2615,7 @@ public class Hero : Actor
 
     public void Repair()
     {
-        avp();
+        RestoreFullArmor();
     }
 
     public void PickProp(SceneStarType starType, SceneStarSubType subType, int count = 1)

@@ -617,7 +617,7 @@ public class MonsterBase : Actor
     /// </summary>
     protected virtual void _Dead()
     {
-        avq();
+        RunDiedAffixes();
         RemoteMonsterList.Remove(this);
         MonsterBaseList.Remove(this);
         MonsterCount--;

@@ -44,8 +44,8 @@ public class TombStone : GridBase
         CommonTooltip.Instance.ShowTombStoneTip(true, info.hp, info.mp, info.equip1, info.equip2);
 
         // Mana and health are given before the items.
-        self.gz(info.mp);
-        self.gm(info.hp);
+        self.RestoreMp(info.mp);
+        self.RestoreHp(info.hp);
 
 
         GetEquip(self,info.equip1);

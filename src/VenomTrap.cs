@@ -14,9 +14,9 @@ public class VenomTrap : TrapBase
         Hero hero = Hero.awb();
 
         // Any of these immunities skips both the direct hit and the poison.
-        if ( hero.avu(ActorBuffState.eAllImmune)
-             || hero.avu(ActorBuffState.ePoisonImmune)
-             || hero.avu(ActorBuffState.eDebuffAntiByProp))
+        if ( hero.HasBehaviorState(ActorBuffState.eAllImmune)
+             || hero.HasBehaviorState(ActorBuffState.ePoisonImmune)
+             || hero.HasBehaviorState(ActorBuffState.eDebuffAntiByProp))
             return;
 
         ////一次性伤害

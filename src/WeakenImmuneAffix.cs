@@ -12,7 +12,7 @@ public class WeakenImmuneAffix : AffixSkillBase
     {
         // Init calls the base Init before adding the state.
         base.Init();
-        // Removed again with RemoveBuffState in UnInit.
+        // Removed again with ResetBehaviorState in UnInit.
         target.SetBehaviorState(ActorBuffState.eWeakenImmune);
         return true;
     }
