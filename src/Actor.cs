@@ -304,7 +304,7 @@ public class Actor : GridBase
         magicType = magicTypeR;
     }
 
-    public virtual int __n4bf5122f344554c53bde2ebb()
+    public virtual int IncreaseAtkCount()
     {
         return curActorAtkCounts++;
     }
@@ -312,7 +312,7 @@ public class Actor : GridBase
     /// <summary>
     /// The count never drops below 0.
     /// </summary>
-    public virtual int __ndbc1b4c900ffe48d575b5da5()
+    public virtual int DecreaseAtkCount()
     {
         if (curActorAtkCounts > 0)
         {
@@ -346,10 +346,10 @@ public class Actor : GridBase
         return curAttr.isCritical;
 	}
 	
-	public virtual void __n084fed08b978af4d7d196a74 (ActorState a, bool b)
+	public virtual void SetActorState (ActorState newState, bool canUpdate)
 	{
-		state      = a;
-        canUpdateByOwn = b;
+		state      = newState;
+        canUpdateByOwn = canUpdate;
 	}
 	
 	public bool gq ()
@@ -423,7 +423,7 @@ public class Actor : GridBase
         SetStateWith(false, state);
     }
 
-    public virtual void __ne52d9c508c502347344d8c07()
+    public virtual void ClearDebuffIcons()
     {
         for (int i = 0; i < monsterDebuffList.Count; i++)
         {
@@ -431,12 +431,12 @@ public class Actor : GridBase
         }
     }
 
-    public virtual string __ne77b9a9ae9e30b0dbdb6f510(ActorDebuffState type, ref Vector3 offset)
+    public virtual string GetDebuffIconPath(ActorDebuffState type, ref Vector3 offset)
     {
         return string.Empty;
     }
 
-    public virtual void __n67586e98fad27da0b9968bc0 (bool a, ActorDebuffState b)
+    public virtual void OnDebuffIconChanged (bool isShow, ActorDebuffState debuffState)
     {
     }
 
@@ -477,7 +477,7 @@ public class Actor : GridBase
                     MonsterDebufferObject checkObj = monsterDebuffList[monsterDebuffList.Count - 1];
                     checkObj.gameObject.SetActive(true);
                 }
-                __n67586e98fad27da0b9968bc0(isShow, state);
+                OnDebuffIconChanged(isShow, state);
             }
         }
         else 
@@ -485,7 +485,7 @@ public class Actor : GridBase
             if (isShow)
             {
                 Vector3 offset = Vector3.zero;
-                string path = __ne77b9a9ae9e30b0dbdb6f510(state, ref offset);
+                string path = GetDebuffIconPath(state, ref offset);
                 // A path that does not load creates no icon, and the hook is then also skipped.
                 GameObject gameObj = Resources.Load(path) as GameObject;
                 if (gameObj != null)
@@ -494,7 +494,7 @@ public class Actor : GridBase
                     obj1.transform.parent = transform;
                     obj1.transform.localPosition = Vector3.zero + offset;
                     obj1.transform.localScale = Vector3.one;
-                    __n67586e98fad27da0b9968bc0(isShow, state);
+                    OnDebuffIconChanged(isShow, state);
 
                     MonsterDebufferObject debufferObj = new MonsterDebufferObject();
                     debufferObj.type = state;
@@ -508,7 +508,7 @@ public class Actor : GridBase
             }
             else
             {
-                __n67586e98fad27da0b9968bc0(isShow, state);
+                OnDebuffIconChanged(isShow, state);
             }
         }
     }
@@ -519,7 +519,7 @@ public class Actor : GridBase
 
     }
 
-    public virtual void __nca358758f6d27e6cf4527293 ()
+    public virtual void UpdateDiedState ()
     {
         if (state != ActorState.eDied && !CheckAlive())
         {
@@ -531,31 +531,31 @@ public class Actor : GridBase
     {
         PutOnAllEquips();
 
-        __ne7cf46a078fed4fafd0b5e3a(true, true, true);
+        UpdateAttr(true, true, true);
     }
 	
 	protected override void Start()
 	{
         base.Start ();
-        __n01ba4719c80b6fe911b091a7();
+        InitArmor();
     }
 
     protected override void Update()
     {
         base.Update();
-        __n2b4c342f5433ebe591a1da77();
+        CheckDeath();
         if (lastState == ActorState.eAlive && state == ActorState.eDied)
         {
-            __n452ba1ddef80246c48be7690();
+            OnDied();
         }
         if (!isAppeared)
         {
-            __n988af319139bfea146ca2abd();
+            OnAppear();
         }
         lastState = state;
     }
 
-    public virtual void __nbeead77994cf573341ec17b5()
+    public virtual void ResetRestoreLocks()
     {
         ResetBehaviorState(ActorBehaviorState.eHpCanNotBeRestored);
         ResetBehaviorState(ActorBehaviorState.eMpCanNotBeRestored);
@@ -565,9 +565,9 @@ public class Actor : GridBase
     /// Runs the died affixes and starts the display coroutine once, on the frame the actor dies.
     /// The actor is removed from GameData unless isExistForever.
     /// </summary>
-    public virtual void __n2b4c342f5433ebe591a1da77()
+    public virtual void CheckDeath()
 	{            
-        __nca358758f6d27e6cf4527293 ();
+        UpdateDiedState ();
 
         if (state == ActorState.eDied)
         {
@@ -586,7 +586,7 @@ public class Actor : GridBase
             }
             if (lastState != ActorState.eDied)
             {
-                StartCoroutine(__nad406961a6518e07ac4e4003(true));
+                StartCoroutine(ShowInfoQueue(true));
             }
         }
     }
@@ -609,7 +609,7 @@ public class Actor : GridBase
         this.RunAffixList(diedAffixList);
     }
 
-	public virtual void __n01ba4719c80b6fe911b091a7 ()
+	public virtual void InitArmor ()
 	{
         int val = totalAttr.maxDEF + fullAttr.extAttr.armor;
         float valr = fullAttr.extAttr.armorRate;
@@ -618,12 +618,12 @@ public class Actor : GridBase
 	}	
 	
 	//未增加装备属性刷新
-    public virtual void __ne7cf46a078fed4fafd0b5e3a(bool init, bool needAddEnhance, bool autoClear = false)
+    public virtual void UpdateAttr(bool init, bool needAddEnhance, bool autoClear = false)
     {
         fullAttr = (ActorAttribute)baseAttr.DeepClone();
         if (needAddEnhance)
         {
-            __nef6cbd2161eaea7943ce8693();
+            AddEnhanceAttr();
         }
         else
         {
@@ -690,7 +690,7 @@ public class Actor : GridBase
         }
     }
 
-    protected virtual void __nef6cbd2161eaea7943ce8693()
+    protected virtual void AddEnhanceAttr()
     {
         fullAttr.AddVal(enhanceAttr, true);
     }
@@ -703,9 +703,9 @@ public class Actor : GridBase
     /// <summary>
     /// 本角色攻击其他角色，不三思而后行
     /// </summary>
-    public virtual bool __n9d1e0e2d9459d06523ad13e2(Actor a, bool b = true)
+    public virtual bool AttackTarget(Actor target, bool isCounted = true)
     {
-        if (a == null)
+        if (target == null)
         {
             return false;
         }
@@ -714,43 +714,43 @@ public class Actor : GridBase
         atkDmg   = 0;
         dealtDmg = 0;
 
-        Debug.Log(actorName + " attack " + a.actorName);
+        Debug.Log(actorName + " attack " + target.actorName);
 
         //①如果本角色是活着攻击
         if (state == ActorState.eAlive)
         {
             //战斗前
-            this.RunAffixListOnTarget(combatBeforeAtkAffixList, a);
-            __nbd4fc42a21f1f860a1030e6e();
+            this.RunAffixListOnTarget(combatBeforeAtkAffixList, target);
+            OnBeforeAttack();
             //保证所有攻击同一目标只触发一次攻击次数
-            if (b)
+            if (isCounted)
 			{
 				isAtkRoundEnd = false;
-                StartCoroutine(__n70e34c863b2cd26829ca7eaf(true));
+                StartCoroutine(EndAtkRound(true));
 			}
 			else
 			{
 				isRoundEnd     = true;
 				isAtkRoundEnd  = true;
-                __n77adfc95029e73b173f60e55();
+                OnAttackEnd();
 			}
 
-            beAttackActor      =  a;
+            beAttackActor      =  target;
 
             
-            a.isBeAtkRoundEnd = false;
+            target.isBeAtkRoundEnd = false;
 			
             //防止重复攻击一个目标(这点出现了这方面的bug)
             if (!HasBehaviorState(ActorBehaviorState.eCanNotHurt))
 			{
-                a.__n4d7b3ef7300acf70c892d832(this);   
+                target.BeAttacked(this);   
 			}
 			else
 			{
-				a.isBeAtkRoundEnd = true;
+				target.isBeAtkRoundEnd = true;
 			}
 
-            this.RunAffixListOnTarget(combatAtkAffixList, a);
+            this.RunAffixListOnTarget(combatAtkAffixList, target);
             
             return true;
 		}
@@ -760,33 +760,33 @@ public class Actor : GridBase
     /// <summary>
     /// 角色受到攻击操作
     /// </summary>
-    public virtual bool __n4d7b3ef7300acf70c892d832(Actor a)
+    public virtual bool BeAttacked(Actor attacker)
     {
-        if (a == null)
+        if (attacker == null)
         {
             return false;
         }
-        attackActor = a;
+        attackActor = attacker;
         takenDmg = 0;
         isBeHited = false;           //修改这个代表该对象一轮受攻击的结束
 
         //战斗前
-        this.RunAffixListOnTarget(combatBeforeBeAtkAffixList, a);
-        __n1f18d650d205d71d934c3646();
+        this.RunAffixListOnTarget(combatBeforeBeAtkAffixList, attacker);
+        OnBeforeBeAttacked();
         bool isRet = false;
         EquipAttribute w = null;
         EquipAttribute helpA = null;
         // Weapons are read only when the attacker has all 12 equipment slots. Anything else falls
         // through to a bare-handed attack.
-        if (a.equipList != null && a.equipList.Count == 12)
+        if (attacker.equipList != null && attacker.equipList.Count == 12)
         {
-            w = (EquipAttribute)a.equipList[(int)EquipSlot.eMainHand];
-            helpA = (EquipAttribute)a.equipList[(int)EquipSlot.eHelpHand];
+            w = (EquipAttribute)attacker.equipList[(int)EquipSlot.eMainHand];
+            helpA = (EquipAttribute)attacker.equipList[(int)EquipSlot.eHelpHand];
         }
         // A two-handed weapon attacks once, unless eTh2OhCall makes it act as a one-handed weapon.
         if (w != null && w.weaponByHand == WeaponByHand.eTwoHanded && !HasBehaviorState(ActorBuffState.eTh2OhCall))
         {
-            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand);             
+            BeAttackedByWeapon(attacker, EquipSlot.eMainHand);             
             Debug.Log("Twohand attack");
         }
         else if (w != null && (w.weaponByHand == WeaponByHand.eOneHanded || HasBehaviorState(ActorBuffState.eTh2OhCall)))
@@ -794,31 +794,31 @@ public class Actor : GridBase
             //这个判断很严谨，判断副手不为空且为进攻类型
             if (helpA != null && helpA.type == EquipType.eOffensive)
             {
-                __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand, false);
-                __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eHelpHand);
+                BeAttackedByWeapon(attacker, EquipSlot.eMainHand, false);
+                BeAttackedByWeapon(attacker, EquipSlot.eHelpHand);
                 Debug.Log("OneHand mainhand and helphand attack");
             }
             else
             {
-                __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand);
+                BeAttackedByWeapon(attacker, EquipSlot.eMainHand);
                 Debug.Log("Onehand mainhand attack");
             }
         }
         else if (w == null && helpA != null && helpA.weaponByHand == WeaponByHand.eOneHanded && helpA.type == EquipType.eOffensive)
         {
-            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eMainHand, false);
-            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eHelpHand);
+            BeAttackedByWeapon(attacker, EquipSlot.eMainHand, false);
+            BeAttackedByWeapon(attacker, EquipSlot.eHelpHand);
             Debug.Log("OneHand helphand attack");
         }
         else             //非武器攻击
         {
             // Only the bare-handed path returns true.
-            __ndc0e9c3658a1a3ed1ec94274(a, EquipSlot.eUnknow);
+            BeAttackedByWeapon(attacker, EquipSlot.eUnknow);
             Debug.Log("None Weapon attack");
             isRet = true;
         }
 
-        this.RunAffixListOnTarget(combatBeAtkAffixList, a);
+        this.RunAffixListOnTarget(combatBeAtkAffixList, attacker);
         return isRet;
 
     }
@@ -828,14 +828,14 @@ public class Actor : GridBase
 		isBeAtkRoundEnd  = true;
 		
 		beAttackState    = BeAttackStatusType.eBlock;				 
-		__n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.eBlock, this, attacker, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
+		ShowBeAttackStatus (BeAttackStatusType.eBlock, this, attacker, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
 	}
 
     protected void OnAttackImmune(Actor attacker)
     {
         isBeAtkRoundEnd = true;
         beAttackState = BeAttackStatusType.eImmune;
-        __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eImmune, this, attacker, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
+        ShowBeAttackStatus(BeAttackStatusType.eImmune, this, attacker, 0, 0, true, MagicType.eUnknow);		//角色攻击后的状态
     }
 	
     /// <summary>
@@ -848,17 +848,17 @@ public class Actor : GridBase
 		//角色附魔处理
 		if (attacker.isEnchanting)
 		{
-			ret = __n4a64a107f0cb32536e5bce6c(attacker, 0, MagicType.eUnknow, slot, isHelpHandAtk, isFirstAtk);		
+			ret = TakeMagicHit(attacker, 0, MagicType.eUnknow, slot, isHelpHandAtk, isFirstAtk);		
 			attacker.isEnchanting = false;
 			attacker.ResetMagicDmgAndType();
 		}
 		else if (attacker.attackMode == AttackMode.eMagicAttack)
 		{
-			ret = __n4a64a107f0cb32536e5bce6c(attacker, 0, MagicType.eUnknow, slot, isHelpHandAtk, isFirstAtk);
+			ret = TakeMagicHit(attacker, 0, MagicType.eUnknow, slot, isHelpHandAtk, isFirstAtk);
 		}
 		else
 		{
-			ret = __n83891d7fe85c33e52c8b4e58(attacker, 0, slot, isHelpHandAtk, isFirstAtk);
+			ret = TakePhysicalHit(attacker, 0, slot, isHelpHandAtk, isFirstAtk);
 		}
 		return ret;
 	}
@@ -867,24 +867,24 @@ public class Actor : GridBase
     /// Resolves one weapon swing in this order: immunity, then block buffs, then inactive (always
     /// hit), then hit or dodge roll, then block roll, then damage. A dead attacker is ignored.
     /// </summary>
-    public virtual bool __ndc0e9c3658a1a3ed1ec94274(Actor a, EquipSlot b, bool c = true)
+    public virtual bool BeAttackedByWeapon(Actor attacker, EquipSlot equipSlot, bool isHelpHandAtk = true)
     {
         //如果攻击者已经死亡则返回
-        if (a.state == ActorState.eDied)
+        if (attacker.state == ActorState.eDied)
         {
             return true;
         }
 
-        a.__n7c2f2290b282a9630f38a244(b);
+        attacker.SetAttackModeBySlot(equipSlot);
 
         bool ret = false;
 
         // Enchanting counts as magic, so physical immunity does not stop an enchanted swing.
-        if ((HasBehaviorState(ActorBuffState.ePhysicalImmune) && a.attackMode != AttackMode.eMagicAttack && !a.isEnchanting) //防止法术附魔攻击
+        if ((HasBehaviorState(ActorBuffState.ePhysicalImmune) && attacker.attackMode != AttackMode.eMagicAttack && !attacker.isEnchanting) //防止法术附魔攻击
             || (HasBehaviorState(ActorBuffState.eMagicalImmune)
-                && (a.attackMode == AttackMode.eMagicAttack || a.isEnchanting)))
+                && (attacker.attackMode == AttackMode.eMagicAttack || attacker.isEnchanting)))
         {
-            OnAttackImmune(a);
+            OnAttackImmune(attacker);
             ret = true;
         }
         else
@@ -894,7 +894,7 @@ public class Actor : GridBase
             if (HasBehaviorState(ActorBuffState.eBlockAll))
             {
                 blockType = ActorBuffState.eBlockAll;
-                OnAttackBlocked(a);
+                OnAttackBlocked(attacker);
                 ret = true;
             }
             else if (HasBehaviorState(ActorBuffState.eBlockOnce))
@@ -902,30 +902,30 @@ public class Actor : GridBase
                 // eBlockOnce is used up by the first swing it stops, but eBlockAll stays.
                 ResetBehaviorState(ActorBuffState.eBlockOnce);
                 blockType = ActorBuffState.eBlockOnce;
-                OnAttackBlocked(a);
+                OnAttackBlocked(attacker);
                 ret = true;
             }
             else if (HasBehaviorState(ActorBehaviorState.eInActive))
             {
                 isBeHited = true;
-                ret = TakeDamageByAttackMode(a, b, false, true);
+                ret = TakeDamageByAttackMode(attacker, equipSlot, false, true);
             }
             else
             {
-                float h = a.hit;
-                if (b == EquipSlot.eHelpHand)
+                float h = attacker.hit;
+                if (equipSlot == EquipSlot.eHelpHand)
                 {
-                    h = a.helpHandHit;
+                    h = attacker.helpHandHit;
                 }
                 // eDodgeCall forces a dodge even if the attacker has eHitCall. eHitCall skips the
                 // roll and is used up on a hit.
-                if (!HasBehaviorState(ActorBuffState.eDodgeCall) && (a.HasBehaviorState(ActorBuffState.eHitCall) || IsAttackHit(h, a.level, b)))
+                if (!HasBehaviorState(ActorBuffState.eDodgeCall) && (attacker.HasBehaviorState(ActorBuffState.eHitCall) || IsAttackHit(h, attacker.level, equipSlot)))
                 {
-                    a.ResetBehaviorState(ActorBuffState.eHitCall);
+                    attacker.ResetBehaviorState(ActorBuffState.eHitCall);
                     BuffManagerBase.GetInstance().setBuff(ActorBuffState.eHitCall, 0);
                     if (IsAttackBlocked())
                     {
-                        OnAttackBlocked(a);
+                        OnAttackBlocked(attacker);
                         ret = true;
                     }
                     else
@@ -933,14 +933,14 @@ public class Actor : GridBase
                         isBeHited = true;
 
                         //如果攻击者（我）有不死属性，则转换为法术伤害
-                        if (a.HasBehaviorState(ActorBuffState.eUndead))
+                        if (attacker.HasBehaviorState(ActorBuffState.eUndead))
                         {
-                            ret = this.__n4a64a107f0cb32536e5bce6c(a, 0, MagicType.eFire, b, c, true);
+                            ret = this.TakeMagicHit(attacker, 0, MagicType.eFire, equipSlot, isHelpHandAtk, true);
 
                         }
                         else
                         {
-                            ret = TakeDamageByAttackMode(a, b, c, true);
+                            ret = TakeDamageByAttackMode(attacker, equipSlot, isHelpHandAtk, true);
                         }
                     }
                 }
@@ -950,8 +950,8 @@ public class Actor : GridBase
                     // rolled dodge.
                     ResetBehaviorState(ActorBuffState.eDodgeCall);
                     beAttackState = BeAttackStatusType.eDodge;
-                    __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eDodge, this, a, 0, 0, true, MagicType.eUnknow);
-                    StartCoroutine(__nf9535535516e208e35e9c0e7());
+                    ShowBeAttackStatus(BeAttackStatusType.eDodge, this, attacker, 0, 0, true, MagicType.eUnknow);
+                    StartCoroutine(EndBeAtkRoundByDodge());
                 }
             }
         }
@@ -960,14 +960,14 @@ public class Actor : GridBase
         return ret;
     }
 
-    public virtual int __nc555eab45d08845ae9f10d45(AttackMode mode, int bVal)
+    public virtual int ModifyIncomingDamage(AttackMode mode, int bVal)
     {
         return bVal;
     }
 
-    public virtual bool __n4a64a107f0cb32536e5bce6c (Actor a, int b, MagicType c, EquipSlot d, bool e, bool isFirstAtk)
+    public virtual bool TakeMagicHit (Actor attacker, int damage, MagicType atkMagicType, EquipSlot equipSlot, bool isHelpHandAtk, bool isFirstAtk)
 	{
-        if (a == null)
+        if (attacker == null)
         {
             return false;
         }
@@ -980,59 +980,59 @@ public class Actor : GridBase
         }
         if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
-            StartCoroutine(__n7a53cc5deb60512f3dacacc7 (e));
-            __n58f7b0780592032e4d8602a3 (e, a);
+            StartCoroutine(EndBeAtkRound (isHelpHandAtk));
+            OnHurtPrevented (isHelpHandAtk, attacker);
             return true;
         }
         // The net resist is this actor's resist minus the attacker's effectAttr resist, and it is
         // applied once when reading the attacker's damage.
-        float resBonueRate = curAttr.extAttr.resistRate - a.effectAttr.extAttr.resistRate;
-        bool resApplied = b <= 0;
+        float resBonueRate = curAttr.extAttr.resistRate - attacker.effectAttr.extAttr.resistRate;
+        bool resApplied = damage <= 0;
 
         //不手动设置伤害值则读取攻击者的伤害值
-        if (b <= 0)
+        if (damage <= 0)
         {
             // An undead attacker deals damage equal to its own missing HP (missingHp) instead of its
             // weapon damage.
-            if (a.HasBehaviorState(ActorBuffState.eUndead))
+            if (attacker.HasBehaviorState(ActorBuffState.eUndead))
             {
-                b = Mathf.CeilToInt(a.missingHp * (1.0f - resBonueRate));
+                damage = Mathf.CeilToInt(attacker.missingHp * (1.0f - resBonueRate));
             }
             else
             {
-                b = Mathf.CeilToInt(a.GetDamage(d) * (1.0f - resBonueRate));
+                damage = Mathf.CeilToInt(attacker.GetDamage(equipSlot) * (1.0f - resBonueRate));
             }
         }
 
         // The resist factor is applied here after the subclass hook only when the damage was given
         // by the caller; damage read from the attacker above already has it.
-        b = Mathf.CeilToInt(__nc555eab45d08845ae9f10d45(AttackMode.eMagicAttack, b) * (resApplied ? 1.0f : (1.0f - resBonueRate)));
-        takenDmg += b;
-        a.dealtDmg = takenDmg;
+        damage = Mathf.CeilToInt(ModifyIncomingDamage(AttackMode.eMagicAttack, damage) * (resApplied ? 1.0f : (1.0f - resBonueRate)));
+        takenDmg += damage;
+        attacker.dealtDmg = takenDmg;
 
         // A magic type of 0 means none was given, so the attacker's current magic type is used.
-        if (0 == c)
+        if (0 == atkMagicType)
         {
-            c = a.magicType;
+            atkMagicType = attacker.magicType;
         }
         if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
         {
-            DecreaseHP(b);
+            DecreaseHP(damage);
             beAttackState = BeAttackStatusType.eMagicalHit;
-            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, a, b, 0, isFirstAtk, c);		//角色攻击后的状态
+            ShowBeAttackStatus(BeAttackStatusType.eMagicalHit, this, attacker, damage, 0, isFirstAtk, atkMagicType);		//角色攻击后的状态
         }
         else
         {
-            RestoreHp(b);
+            RestoreHp(damage);
             takenDmg = 0;
-            a.dealtDmg = 0;
+            attacker.dealtDmg = 0;
         }
 
-        StartCoroutine(__n7a53cc5deb60512f3dacacc7 (e));
+        StartCoroutine(EndBeAtkRound (isHelpHandAtk));
         return true;
 	}
 
-    public virtual bool __n4a64a107f0cb32536e5bce6c(int b, MagicType c, bool e, bool isFirstAtk)
+    public virtual bool TakeMagicHit(int damage, MagicType atkMagicType, bool isHelpHandAtk, bool isFirstAtk)
     {
         //可认定角色已经受到攻击
         isBeHited = true;
@@ -1042,30 +1042,30 @@ public class Actor : GridBase
         }
         if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
-            StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
-            __n58f7b0780592032e4d8602a3(e, null);
+            StartCoroutine(EndBeAtkRound(isHelpHandAtk));
+            OnHurtPrevented(isHelpHandAtk, null);
             return true;
         }
 
         float resBonueRate = curAttr.extAttr.resistRate;
 
-        b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
+        damage = Mathf.CeilToInt(damage * (1.0f - resBonueRate));
 
         if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
         {
-            DecreaseHP(b);
-            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, null, b, 0, isFirstAtk, c);		//角色攻击后的状态
+            DecreaseHP(damage);
+            ShowBeAttackStatus(BeAttackStatusType.eMagicalHit, this, null, damage, 0, isFirstAtk, atkMagicType);		//角色攻击后的状态
         }
         else
         {
-            RestoreHp(b);
+            RestoreHp(damage);
         }
 
-        StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
+        StartCoroutine(EndBeAtkRound(isHelpHandAtk));
         return true;
     }
 
-    public virtual bool __nf299791cddd3d6664f667084(int b, MagicType c, bool e, bool isFirstAtk)
+    public virtual bool ForceTakeMagicHit(int damage, MagicType atkMagicType, bool isHelpHandAtk, bool isFirstAtk)
     {
         //可认定角色已经受到攻击
         isBeHited = true;
@@ -1076,19 +1076,19 @@ public class Actor : GridBase
 
         float resBonueRate = curAttr.extAttr.resistRate;
 
-        b = Mathf.CeilToInt(b * (1.0f - resBonueRate));
+        damage = Mathf.CeilToInt(damage * (1.0f - resBonueRate));
 
         if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
         {
-            DecreaseHP(b);
-            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eMagicalHit, this, null, b, 0, isFirstAtk, c);		//角色攻击后的状态
+            DecreaseHP(damage);
+            ShowBeAttackStatus(BeAttackStatusType.eMagicalHit, this, null, damage, 0, isFirstAtk, atkMagicType);		//角色攻击后的状态
         }
         else
         {
-            RestoreHp(b);
+            RestoreHp(damage);
         }
 
-        StartCoroutine(__n7a53cc5deb60512f3dacacc7(e));
+        StartCoroutine(EndBeAtkRound(isHelpHandAtk));
         return true;
     }
 
@@ -1097,12 +1097,12 @@ public class Actor : GridBase
     /// returns 0; atkDmg 15 zeroes armour and returns 5. The absorbed amount is queued as an eArmor
     /// event. A null attacker or zero armour skips absorption.
     /// </summary>
-    public virtual int __nab897fbdedfa502b2d839b6a(Actor a, int atkDmg)
+    public virtual int AbsorbDmgByArmor(Actor attacker, int atkDmg)
 	{
         // lastArmor records the value before this hit so the shown change can be worked out
         // afterwards.
         lastArmor = curArmor;
-        if (a != null && a.HasBehaviorState(ActorBuffState.eArmorIgnorByWeapon)   //如果有无视护甲，直接无衰减伤
+        if (attacker != null && attacker.HasBehaviorState(ActorBuffState.eArmorIgnorByWeapon)   //如果有无视护甲，直接无衰减伤
             || curArmor <= 0)		//如果护甲是0或者小于0，直接输出
 		{
 			return atkDmg;
@@ -1120,7 +1120,7 @@ public class Actor : GridBase
             c1 = Mathf.Abs(c1);
 			d1 = curArmor - c1;
             curArmor = c1;	
-            __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eArmor, this, a, d1, 0, false, MagicType.eUnknow);
+            ShowBeAttackStatus(BeAttackStatusType.eArmor, this, attacker, d1, 0, false, MagicType.eUnknow);
             return 0;
 		}
 		else
@@ -1131,7 +1131,7 @@ public class Actor : GridBase
 			{
 				d1 = atkDmg - c1;
                 curArmor = 0;
-				__n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.eArmor, this, a, d1, 0, false, MagicType.eUnknow);
+				ShowBeAttackStatus(BeAttackStatusType.eArmor, this, attacker, d1, 0, false, MagicType.eUnknow);
 			}
 		}
 
@@ -1140,9 +1140,9 @@ public class Actor : GridBase
 	
 
 	//角色物理攻击目标
-    public virtual bool __n83891d7fe85c33e52c8b4e58(Actor a, int atkVal, EquipSlot equipSlot, bool isHelpHandAtk, bool isFirstAtk)
+    public virtual bool TakePhysicalHit(Actor attacker, int atkVal, EquipSlot equipSlot, bool isHelpHandAtk, bool isFirstAtk)
     {
-        if (a == null)
+        if (attacker == null)
         {
             return false;
         }
@@ -1157,28 +1157,28 @@ public class Actor : GridBase
         //自动被反击伤害
         if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
-            StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
-            __n58f7b0780592032e4d8602a3(isHelpHandAtk, a);
+            StartCoroutine(EndBeAtkRound(isHelpHandAtk));
+            OnHurtPrevented(isHelpHandAtk, attacker);
             return true;
         }
 
         //不手动设置伤害值则读取攻击者的伤害值
         if (atkVal <= 0)
         {
-            atkVal = a.GetDamage(equipSlot);
+            atkVal = attacker.GetDamage(equipSlot);
         }
 
-        atkVal = __nc555eab45d08845ae9f10d45(AttackMode.ePhysicalAttack, atkVal);
+        atkVal = ModifyIncomingDamage(AttackMode.ePhysicalAttack, atkVal);
         // Taken damage counts only what gets past the current armour, worked out before absorption
         // changes curArmor. An equal hit adds 0.
         if (atkVal >= curArmor)
         {
             takenDmg += atkVal - curArmor;
-            a.dealtDmg = takenDmg;
+            attacker.dealtDmg = takenDmg;
         }
 
         // This must run after the taken-damage count above, because it changes curArmor.
-        atkVal = __nab897fbdedfa502b2d839b6a(a,atkVal);            //减去目标的水甲
+        atkVal = AbsorbDmgByArmor(attacker,atkVal);            //减去目标的水甲
 
         //处理其他水甲
         if(atkVal > 0)
@@ -1189,23 +1189,23 @@ public class Actor : GridBase
             {
                 DecreaseHP(atkVal);
                 beAttackState = BeAttackStatusType.ePhysicalHit;
-                __n7cb7c4547cf2653590d7a9ac (BeAttackStatusType.ePhysicalHit, this, a, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
+                ShowBeAttackStatus (BeAttackStatusType.ePhysicalHit, this, attacker, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
             }
             else
             {
                 RestoreHp(atkVal);
                 takenDmg = 0;
-                a.dealtDmg = 0;
+                attacker.dealtDmg = 0;
             }
         }
 
-        StartCoroutine(__n7a53cc5deb60512f3dacacc7 (isHelpHandAtk));
+        StartCoroutine(EndBeAtkRound (isHelpHandAtk));
 		return true;
 	}
 
 
     //角色物理攻击目标
-    public virtual bool __n83891d7fe85c33e52c8b4e58(int atkVal, bool isHelpHandAtk, bool isFirstAtk)
+    public virtual bool TakePhysicalHit(int atkVal, bool isHelpHandAtk, bool isFirstAtk)
     {
         //可认定角色已经受到攻击
         isBeHited = true;
@@ -1217,12 +1217,12 @@ public class Actor : GridBase
         //自动被反击伤害
         if (HasBehaviorState(ActorBehaviorState.eCanNotBeHurted))
         {
-            StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
-            __n58f7b0780592032e4d8602a3(isHelpHandAtk, null);
+            StartCoroutine(EndBeAtkRound(isHelpHandAtk));
+            OnHurtPrevented(isHelpHandAtk, null);
             return true;
         }
 
-        atkVal = __nab897fbdedfa502b2d839b6a(null, atkVal);            //减去目标的水甲
+        atkVal = AbsorbDmgByArmor(null, atkVal);            //减去目标的水甲
 
         //处理其他水甲
         if (atkVal > 0)
@@ -1230,7 +1230,7 @@ public class Actor : GridBase
             if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
             {
                 DecreaseHP(atkVal);
-                __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
+                ShowBeAttackStatus(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
             }
             else
             {
@@ -1238,11 +1238,11 @@ public class Actor : GridBase
             }
         }
 
-        StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
+        StartCoroutine(EndBeAtkRound(isHelpHandAtk));
         return true;
     }
 
-    public virtual bool __n2f0fd1e89b8de1d57292742e(int atkVal, bool isHelpHandAtk, bool isFirstAtk)
+    public virtual bool TakeDirectHit(int atkVal, bool isHelpHandAtk, bool isFirstAtk)
     {
         //可认定角色已经受到攻击
         isBeHited = true;
@@ -1253,7 +1253,7 @@ public class Actor : GridBase
             if (!HasBehaviorState(ActorBuffState.eDmg2Hp))
             {
                 DecreaseHP(atkVal);
-                __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
+                ShowBeAttackStatus(BeAttackStatusType.ePhysicalHit, this, null, atkVal, 0, isFirstAtk, MagicType.eUnknow);		//角色攻击后的状态
             }
             else
             {
@@ -1261,14 +1261,14 @@ public class Actor : GridBase
             }
         }
 
-        StartCoroutine(__n7a53cc5deb60512f3dacacc7(isHelpHandAtk));
+        StartCoroutine(EndBeAtkRound(isHelpHandAtk));
         return true;
     }
 	//角色战斗后的状态
-	public virtual void __n7cb7c4547cf2653590d7a9ac (BeAttackStatusType state, Actor me, Actor atkActor, int atkVal, float delay, 
+	public virtual void ShowBeAttackStatus (BeAttackStatusType state, Actor me, Actor atkActor, int atkVal, float delay, 
         bool isFirstAtk, MagicType atkMagicType)
 	{
-        Vector3 pos = __nb7586d310e5efb1b7d10a917(); 
+        Vector3 pos = GetInfoShowPosition(); 
         bool isCritical = false;
         if (atkActor != null)
         {
@@ -1349,7 +1349,7 @@ public class Actor : GridBase
             }
             tsb.SetTarget(target);
             tsb.AutoWork();
-            __nca358758f6d27e6cf4527293();
+            UpdateDiedState();
         }
     }
 
@@ -1378,7 +1378,7 @@ public class Actor : GridBase
     /// <summary>
     /// A petrified actor skips its round and auto-work effects. A dead one returns false.
     /// </summary>
-    public virtual bool __n8f11b05da785e43e713d0377()
+    public virtual bool DoAutoWork()
     {
         if (state == ActorState.eDied)
         {
@@ -1407,10 +1407,10 @@ public class Actor : GridBase
 		}
 	}
 	
-	public virtual void __n452ba1ddef80246c48be7690 ()
+	public virtual void OnDied ()
 	{
 	}
-	public virtual void __n68aa2e2ee5dff96e3355e6c7 ()
+	public virtual void UpdateDualWieldFlag ()
 	{
 	}
 	
@@ -1423,23 +1423,23 @@ public class Actor : GridBase
 		
 	}
 
-    protected virtual void __n58f7b0780592032e4d8602a3(bool isHelpHandAtk, Actor a)
+    protected virtual void OnHurtPrevented(bool isHelpHandAtk, Actor attacker)
 	{   
 	}
 
-    public virtual void __n77adfc95029e73b173f60e55()
+    public virtual void OnAttackEnd()
     {
     }
 
-    protected virtual void __nbd4fc42a21f1f860a1030e6e()
+    protected virtual void OnBeforeAttack()
     {
     }
 
-    protected virtual void __n1f18d650d205d71d934c3646()
+    protected virtual void OnBeforeBeAttacked()
     {
     }
 
-    protected virtual void __n9652595f37edd08c51dfa265()
+    protected virtual void OnBeforeBlock()
     {
     }
 
@@ -1448,7 +1448,7 @@ public class Actor : GridBase
     /// scaled by (1 + atkRate + 0.2 for a rod - the effectAttr atkRate when buffAdd). The result is at
     /// least 1. Example: 10+5 with a rate of 0.2 gives 18.
     /// </summary>
-    protected virtual void __nffe679bb831c95b67dc17819(EquipSlot index, bool buffAdd = true)
+    protected virtual void CalcDamage(EquipSlot index, bool buffAdd = true)
     {
         curAttr.damage = 0;
 		int num = 0;
@@ -1490,7 +1490,7 @@ public class Actor : GridBase
         {
             ResetBehaviorState(ActorBuffState.eCriticalCall);
             BuffManagerBase.GetInstance().setBuff(ActorBuffState.eCriticalCall, 0);
-            curAttr.damage = Mathf.CeilToInt(__n36a9e7f1c95b82ffb99743e0() * curAttr.damage * critRate);
+            curAttr.damage = Mathf.CeilToInt(GetCriticalDmgRate() * curAttr.damage * critRate);
            //攻击暴击只触发一次
             Debug.Log(actorName + " critical attack, criticalRate = " + curAttr.extAttr.criticalAtkRate);
             curAttr.isCritical = true;
@@ -1502,12 +1502,12 @@ public class Actor : GridBase
 
 	}
 
-    public virtual float __n36a9e7f1c95b82ffb99743e0()
+    public virtual float GetCriticalDmgRate()
     {
         return 1.5f;
     }
 
-    protected virtual void __na12871fee210fb8619291eae(BaseAttribute a)
+    protected virtual void CalcArmorAttr(BaseAttribute targetAttr)
     {
         int val = totalAttr.maxDEF + fullAttr.extAttr.armor;
         float valr = fullAttr.extAttr.armorRate;
@@ -1520,13 +1520,13 @@ public class Actor : GridBase
 
         // Armour sunder is used up here and wipes out both the flat armour and the rate for this
         // calculation.
-        curAttr.extAttr.armor = Mathf.CeilToInt((val - a.extAttr.armor) * (1 + valr - a.extAttr.armorRate));
+        curAttr.extAttr.armor = Mathf.CeilToInt((val - targetAttr.extAttr.armor) * (1 + valr - targetAttr.extAttr.armorRate));
                            
     }
 
     protected float GetDmgReduceRate(int lv, BaseAttribute targetAttr)
     {
-        __na12871fee210fb8619291eae(targetAttr);
+        CalcArmorAttr(targetAttr);
 
 		// Reduction = armour/(armour + 20*level) + mgRate, capped at 75%. Example: armour 60 at
 		// level 3 gives 0.5.
@@ -1538,7 +1538,7 @@ public class Actor : GridBase
 		return der;
     }
 	
-    protected virtual bool __n50cff72c8e550546d661ec23(float reduceDmg)
+    protected virtual bool RollHit(float reduceDmg)
     {
         return CommonUtils.IsHit(reduceDmg);
     }
@@ -1550,14 +1550,14 @@ public class Actor : GridBase
     /// </summary>
     protected bool IsAttackHit(float hitRate, int lv, EquipSlot equipSlot)
 	{
-        __nbd4fc42a21f1f860a1030e6e();
+        OnBeforeAttack();
         float stress = hitRate - curAttr.extAttr.dodgeRate;
-        return __n50cff72c8e550546d661ec23(stress);
+        return RollHit(stress);
 	}
 
     protected bool IsAttackBlocked()
     {
-        __n9652595f37edd08c51dfa265();
+        OnBeforeBlock();
         float bd;
         // Block chance is capped at 75%.
         bd = bd = curAttr.extAttr.blkRate;
@@ -1570,7 +1570,7 @@ public class Actor : GridBase
 
 	public int gl (EquipSlot index)
 	{
-        __nffe679bb831c95b67dc17819(index, true);
+        CalcDamage(index, true);
         return curAttr.damage;
 	}
 	
@@ -1591,7 +1591,7 @@ public class Actor : GridBase
 		}	
 	}
 
-    public virtual EquipAttribute __nd4ea3fc5537ce615543ea44f(AttrOperateAction aoa = AttrOperateAction.eGetAll)
+    public virtual EquipAttribute GetAttrByAction(AttrOperateAction aoa = AttrOperateAction.eGetAll)
     {
         if (baseAttr == null || enhanceAttr == null)
         {
@@ -1617,7 +1617,7 @@ public class Actor : GridBase
 
     public void gs (float per)
     {
-		__ne7cf46a078fed4fafd0b5e3a(true, true, true);
+		UpdateAttr(true, true, true);
 		state       = ActorState.eAlive;
         curAttr.hp      = Mathf.CeilToInt(fullAttr.GetFullHp() * per);
     }
@@ -1636,7 +1636,7 @@ public class Actor : GridBase
     {
         if (!HasBehaviorState(ActorBehaviorState.eHpCanNotBeRestored))
         {
-            infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), hp.ToString(), Color.green, true, false));
+            infoQueue.Enqueue(new InfoShowObject(GetInfoShowPosition(), hp.ToString(), Color.green, true, false));
             curAttr.hp += hp;       //条件允许的情况下由于恢复引起的生命增加，白天地图加满血，若有上升hp上限值，则增加的hp丢失
             if (curAttr.hp > fullAttr.GetFullHp() && allowOverHp)
             {
@@ -1728,7 +1728,7 @@ public class Actor : GridBase
         SkillFxManager.PlayLossBlood((base.GetType() != typeof(Hero)),base.transform.localPosition);
 
 		// This re-checks death so that state turns to eDied as soon as HP reaches 0.
-		__nca358758f6d27e6cf4527293 ();
+		UpdateDiedState ();
 	}
 
     public int gs(float per, int limitHp)
@@ -1864,7 +1864,7 @@ public class Actor : GridBase
             enhanceAttr.AddVal(attr, false);
             if (isAdd)
             {
-                __ne7cf46a078fed4fafd0b5e3a(false, false);
+                UpdateAttr(false, false);
             }
         }
     }
@@ -1891,15 +1891,15 @@ public class Actor : GridBase
 
         if (CommonUtils.IsHit(dc))
         {
-            __n9d1e0e2d9459d06523ad13e2(opponent);
+            AttackTarget(opponent);
         }
 		else
 		{
-			opponent.__n9d1e0e2d9459d06523ad13e2(this);
+			opponent.AttackTarget(this);
  		}
 	}
 	
-	public virtual Vector3 __nb7586d310e5efb1b7d10a917 ()
+	public virtual Vector3 GetInfoShowPosition ()
 	{
 		Vector3 d;
         if (transform.renderer != null)
@@ -1914,19 +1914,19 @@ public class Actor : GridBase
 		return new Vector3 (p.x, p.y, p.z);
 	}
 
-    public virtual void __n7c2f2290b282a9630f38a244 (EquipSlot equipSlot)
+    public virtual void SetAttackModeBySlot (EquipSlot equipSlot)
 	{
 	}
 	
 	/// <summary>
 	/// 以下代码用于给子类重载调用使用
 	/// </summary>
-	public virtual void __nf94d7226f46fe9ddfec9f135 ()
+	public virtual void ReInit ()
 	{		
 		Awake();
 	}
 
-	public virtual IEnumerator __n70e34c863b2cd26829ca7eaf (bool  isAtkOver = true)
+	public virtual IEnumerator EndAtkRound (bool  isAtkOver = true)
 	{
         if (isAtkOver)
         {
@@ -1935,7 +1935,7 @@ public class Actor : GridBase
 		yield return 0;
 	}
 
-    public virtual IEnumerator __n7a53cc5deb60512f3dacacc7(bool isAtkOver)
+    public virtual IEnumerator EndBeAtkRound(bool isAtkOver)
 	{
         if (attackActorCount > 0)
         {
@@ -1945,7 +1945,7 @@ public class Actor : GridBase
 		yield return 0;
 	}
 
-    public virtual IEnumerator __nf9535535516e208e35e9c0e7()
+    public virtual IEnumerator EndBeAtkRoundByDodge()
     {
         if (attackActorCount > 0)
         {
@@ -1958,7 +1958,7 @@ public class Actor : GridBase
 	/// <summary>
 	/// 该协同用于控制显示属性数值的变化（这里以信息队列来进行依次显示）
 	/// </summary>
-    public virtual IEnumerator __nad406961a6518e07ac4e4003(bool isShowAll)
+    public virtual IEnumerator ShowInfoQueue(bool isShowAll)
 	{
         // This runs forever. isShowAll shows everything queued in a single frame, and otherwise
         // one number is shown every 0.2 s.
@@ -1991,20 +1991,20 @@ public class Actor : GridBase
 
     public void gl(string content, Color color)
     {
-        infoQueue.Enqueue(new InfoShowObject(__nb7586d310e5efb1b7d10a917(), content, color, false, false));
+        infoQueue.Enqueue(new InfoShowObject(GetInfoShowPosition(), content, color, false, false));
     }
 
-    public virtual void __ne8546cc76760ca144478fd5a()
+    public virtual void OnDisappear()
     {
         isAppeared = false;
         infoQueue.Clear();
     }
 
-    public virtual void __n988af319139bfea146ca2abd()
+    public virtual void OnAppear()
     {
         if (state != ActorState.eDied)
         {
-            StartCoroutine(__nad406961a6518e07ac4e4003(false));
+            StartCoroutine(ShowInfoQueue(false));
             GameData.AddToAutoList(this);
         }
         isAppeared = true;
@@ -2117,7 +2117,7 @@ public class Actor : GridBase
         }
     }
 
-    public virtual void __nd2b626dae0c97499d0cc2bdc()
+    public virtual void ClearAffixes()
     {
         RemoveAffixTargets(attrAffixList);
         RemoveAffixTargets(roundAffixList);
@@ -2130,7 +2130,7 @@ public class Actor : GridBase
         RemoveAffixTargets(diedAffixList);
     }
 
-    public virtual void __n76041893ded822cad95e7825(bool isClearByLevel)
+    public virtual void SuspendAffixes(bool isClearByLevel)
     {
         SuspendAffixList(roundAffixList, isClearByLevel);
         SuspendAffixList(gridTurnOverAffixList, isClearByLevel);
@@ -2212,7 +2212,7 @@ public class Actor : GridBase
 
     public void UpdateActorState(ActorState state, bool canUpdate)
     {
-        __n084fed08b978af4d7d196a74(state, canUpdate);
+        SetActorState(state, canUpdate);
     }
 
     /// <summary>
@@ -2247,7 +2247,7 @@ public class Actor : GridBase
 
     public bool AutoWork()
     {
-        return __n8f11b05da785e43e713d0377();
+        return DoAutoWork();
     }
 
     public static Actor GetActorComponent(GameObject obj)
@@ -2258,7 +2258,7 @@ public class Actor : GridBase
     // 重新初始化（子类重载）
     public void Init()
     {
-        __nf94d7226f46fe9ddfec9f135();
+        ReInit();
     }
 
     // 离开或回到自动工作列表
@@ -2370,7 +2370,7 @@ public class Actor : GridBase
     {
         get
         {
-            __nffe679bb831c95b67dc17819(EquipSlot.eMainHand, false);
+            CalcDamage(EquipSlot.eMainHand, false);
             return curAttr.damage;
         }
     }
@@ -2390,12 +2390,12 @@ public class Actor : GridBase
 
     public EquipAttribute GetAttrValueByAction(AttrOperateAction action)
     {
-        return __nd4ea3fc5537ce615543ea44f(action);
+        return GetAttrByAction(action);
     }
 
     public void UpdateAttrAndUI(bool init, bool needAddEnhance, bool autoClear = false)
     {
-        __ne7cf46a078fed4fafd0b5e3a(init, needAddEnhance, autoClear);
+        UpdateAttr(init, needAddEnhance, autoClear);
     }
 
     public void AddAttribute(BaseAttribute attr, bool isRefresh)
@@ -2413,7 +2413,7 @@ public class Actor : GridBase
         if (attr != null)
         {
             enhanceAttr.SubVal(attr, false);
-            __ne7cf46a078fed4fafd0b5e3a(false, false);
+            UpdateAttr(false, false);
         }
     }
 
@@ -2425,7 +2425,7 @@ public class Actor : GridBase
 
     public void SetArmorByKeyRule()
     {
-        __n01ba4719c80b6fe911b091a7();
+        InitArmor();
     }
 
     public void SetResistByKeyRule()
@@ -2435,7 +2435,7 @@ public class Actor : GridBase
 
     public void InitHpByKeyRule()
     {
-        __ne7cf46a078fed4fafd0b5e3a(true, true);
+        UpdateAttr(true, true);
     }
     #endregion
 
@@ -2489,7 +2489,7 @@ public class Actor : GridBase
     // 直接减少生命，不计护甲和免疫
     public bool DecreaseHP(int hp, bool isHelpHandAtk, bool isFirstAtk)
     {
-        return __n2f0fd1e89b8de1d57292742e(hp, isHelpHandAtk, isFirstAtk);
+        return TakeDirectHit(hp, isHelpHandAtk, isFirstAtk);
     }
 
     // 按当前生命的比例减少生命，最少保留limitHp
@@ -2505,22 +2505,22 @@ public class Actor : GridBase
 
     public bool TakeMagicDamage(Actor attacker, int dmg, MagicType magicType, EquipSlot slot, bool isHelpHandAtk, bool isFirstAtk)
     {
-        return __n4a64a107f0cb32536e5bce6c(attacker, dmg, magicType, slot, isHelpHandAtk, isFirstAtk);
+        return TakeMagicHit(attacker, dmg, magicType, slot, isHelpHandAtk, isFirstAtk);
     }
 
     public bool TakeMagicDamage(int dmg, MagicType magicType, bool isHelpHandAtk, bool isFirstAtk)
     {
-        return __n4a64a107f0cb32536e5bce6c(dmg, magicType, isHelpHandAtk, isFirstAtk);
+        return TakeMagicHit(dmg, magicType, isHelpHandAtk, isFirstAtk);
     }
 
     public bool TakeAttackDamage(Actor attacker, int dmg, EquipSlot slot, bool isHelpHandAtk, bool isFirstAtk)
     {
-        return __n83891d7fe85c33e52c8b4e58(attacker, dmg, slot, isHelpHandAtk, isFirstAtk);
+        return TakePhysicalHit(attacker, dmg, slot, isHelpHandAtk, isFirstAtk);
     }
 
     public bool TakeAttackDamage(int dmg, bool isHelpHandAtk, bool isFirstAtk)
     {
-        return __n83891d7fe85c33e52c8b4e58(dmg, isHelpHandAtk, isFirstAtk);
+        return TakePhysicalHit(dmg, isHelpHandAtk, isFirstAtk);
     }
 
     public void showUIFloatString(string content, Color color)
@@ -2533,7 +2533,7 @@ public class Actor : GridBase
     // 本角色攻击目标
     public bool HurtActorByDamageData(Actor target, bool isCounted = true)
     {
-        return __n9d1e0e2d9459d06523ad13e2(target, isCounted);
+        return AttackTarget(target, isCounted);
     }
 
     public bool isHaveSecondWeapon()
@@ -2570,7 +2570,7 @@ public class Actor : GridBase
     // 按武器槽设置攻击方式与魔法类型
     public void AppendDmgScale(EquipSlot slot)
     {
-        __n7c2f2290b282a9630f38a244(slot);
+        SetAttackModeBySlot(slot);
     }
 
     // 装备变化前，恢复临时改变的攻击方式

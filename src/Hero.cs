@@ -214,7 +214,7 @@ public class Hero : Actor
         // from the new slot 8.
         HeroDatabase.UpdateHero(this);
         this.switchDisplay.Show(this.equipList[6] as EquipAttribute);
-        this.__n68aa2e2ee5dff96e3355e6c7();
+        this.UpdateDualWieldFlag();
     }
 
     /// <summary>
@@ -264,9 +264,9 @@ public class Hero : Actor
         return 1;
     }
 
-    public override void __nca358758f6d27e6cf4527293()
+    public override void UpdateDiedState()
     {
-        base.__nca358758f6d27e6cf4527293();
+        base.UpdateDiedState();
         // God mode forces the alive state before the death check, so a hero in god mode never
         // triggers the altar revive.
         if (this.isGodMode)
@@ -347,16 +347,16 @@ public class Hero : Actor
             }
         }
         this.RefreshGeniusInfo();
-        this.__n988af319139bfea146ca2abd();
+        this.OnAppear();
         this.isInit = true;
         // The blood item's base value scales with current stamina times the stamina-to-HP factor.
         // For example, 12 stamina at a factor of 5 gives 60.
         BloodItem.SetBaseVal((int)(this.curAttr.stamina * this.awk()));
     }
 
-    public override void __n988af319139bfea146ca2abd()
+    public override void OnAppear()
     {
-        base.__n988af319139bfea146ca2abd();
+        base.OnAppear();
         if (!this.isFirstAppeard)
         {
             this.isFirstAppeard = true;
@@ -539,7 +539,7 @@ public class Hero : Actor
             this.curAttr.magic = this.fullAttr.GetFullMp();
             this.state = ActorState.eAlive;
         }
-        this.__nca358758f6d27e6cf4527293();
+        this.UpdateDiedState();
         // Dying in the sub-arena while ArenaScene.IsPayDeposit() holds is not a real death: the hero is
         // revived with 1 HP and the scene switches back to the main scene.
         if (this.state == ActorState.eDied && GameData.curSceneType == SceneType.eSubArena && ArenaScene.IsPayDeposit())
@@ -606,10 +606,10 @@ public class Hero : Actor
         }
     }
 
-    public override void __n452ba1ddef80246c48be7690()
+    public override void OnDied()
     {
         Singleton2Mono<EventDispatcher>.GetInstance().OnDialogueEnd();
-        base.__n452ba1ddef80246c48be7690();
+        base.OnDied();
         // HP is forced to 0 after the base death handling, so displays and saves never show a
         // leftover positive value.
         this.curAttr.hp = 0;
@@ -707,7 +707,7 @@ public class Hero : Actor
         base.StartCoroutine(this.hj(strData));
         this.ResetHeroProgress();
         Hero.ii();
-        this.__nd2b626dae0c97499d0cc2bdc();
+        this.ClearAffixes();
         Analytics.Die();
         Loading.QuitAll();
         Loading.GotoMainScene();
@@ -752,7 +752,7 @@ public class Hero : Actor
                 base.skillReleaseStateList[i] = SkillReleaseState.eIdle;
             }
             base.gameObject.SetActive(true);
-            base.StartCoroutine(__nad406961a6518e07ac4e4003(false));
+            base.StartCoroutine(ShowInfoQueue(false));
             // The revive gives back full HP, a rate of 1.
             this.Revive(1f);
             this.RestoreFullMp();
@@ -797,14 +797,14 @@ public class Hero : Actor
     /// The main-hand weapon (slot 6) decides the hero's range mode before the base class uses it.
     /// With an empty main hand the previous mode stays.
     /// </summary>
-    protected override void __nef6cbd2161eaea7943ce8693()
+    protected override void AddEnhanceAttr()
     {
         EquipAttribute equipAttribute = (EquipAttribute)this.equipList[6];
         if (equipAttribute != null)
         {
             this.rangeMode = equipAttribute.attackRange;
         }
-        base.__nef6cbd2161eaea7943ce8693();
+        base.AddEnhanceAttr();
     }
 
     protected void hw()
@@ -841,7 +841,7 @@ public class Hero : Actor
     /// <summary>
     /// Base damage grows by 1 every 5 levels: levels 1–5 give 1, 6–10 give 2.
     /// </summary>
-    public override void __ne7cf46a078fed4fafd0b5e3a(bool first, bool second, bool reapplyDerived = false)
+    public override void UpdateAttr(bool first, bool second, bool reapplyDerived = false)
     {
         this.baseAttr.damage = 1 + (level - 1) / 5;
         // When reapplyDerived is set, the dexterity and intelligence bonuses are added back to the
@@ -851,7 +851,7 @@ public class Hero : Actor
             this.ia();
             this.ic();
         }
-        base.__ne7cf46a078fed4fafd0b5e3a(first, second, false);
+        base.UpdateAttr(first, second, false);
         // minExp and maxExp bound the current level and feed the exp bar fraction in awd().
         this.minExp = HeroDatabase.GetMinExpByLevel(level);
         this.maxExp = HeroDatabase.GetMaxExpByLevel(level);
@@ -865,7 +865,7 @@ public class Hero : Actor
     /// <summary>
     /// Sets the dual-wield flag fo: true only when slot 8 holds an offensive item.
     /// </summary>
-    public override void __n68aa2e2ee5dff96e3355e6c7()
+    public override void UpdateDualWieldFlag()
     {
         EquipAttribute equipAttribute = this.equipList[6] as EquipAttribute;
         EquipAttribute equipAttribute2 = this.equipList[8] as EquipAttribute;
@@ -918,9 +918,9 @@ public class Hero : Actor
         return attr;
     }
 
-    public override bool __n9d1e0e2d9459d06523ad13e2(Actor target, bool flag = true)
+    public override bool AttackTarget(Actor target, bool flag = true)
     {
-        bool result = base.__n9d1e0e2d9459d06523ad13e2(target, true);
+        bool result = base.AttackTarget(target, true);
         // A hit on a living target may stun it for 3 rounds at no MP cost, with a chance equal to
         // the hero's stun rate.
         if (target.state != ActorState.eDied && CommonUtils.IsHit(this.curAttr.extAttr.stunRate))
@@ -988,7 +988,7 @@ public class Hero : Actor
     /// first entry falls back to the hero's own attack, and an already-dead target counts as
     /// success without an attack.
     /// </summary>
-    public override bool __ndc0e9c3658a1a3ed1ec94274(Actor target, EquipSlot slot, bool flag = true)
+    public override bool BeAttackedByWeapon(Actor target, EquipSlot slot, bool flag = true)
     {
         bool result = false;
         if (GameData.puppetList.Count > 0)
@@ -997,29 +997,29 @@ public class Hero : Actor
             Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
-                return base.__ndc0e9c3658a1a3ed1ec94274(target, slot, true);
+                return base.BeAttackedByWeapon(target, slot, true);
             }
             if (target.state == ActorState.eDied)
             {
                 return true;
             }
-            target.__n7c2f2290b282a9630f38a244(slot);
+            target.SetAttackModeBySlot(slot);
             if (this.attackActorCount > 0)
             {
                 this.attackActorCount--;
             }
             if (target.attackMode == AttackMode.eMagicAttack)
             {
-                result = actor.__n4a64a107f0cb32536e5bce6c(target, 0, MagicType.eUnknow, slot, false, true);
+                result = actor.TakeMagicHit(target, 0, MagicType.eUnknow, slot, false, true);
             }
             else
             {
-                result = actor.__n83891d7fe85c33e52c8b4e58(target, 0, slot, false, true);
+                result = actor.TakePhysicalHit(target, 0, slot, false, true);
             }
         }
         else
         {
-            result = base.__ndc0e9c3658a1a3ed1ec94274(target, slot, true);
+            result = base.BeAttackedByWeapon(target, slot, true);
         }
         return result;
     }
@@ -1029,7 +1029,7 @@ public class Hero : Actor
     /// or magical one matching the mode. For example, 10 damage with +2 all and +3 physical gives
     /// 15.
     /// </summary>
-    public override int __nc555eab45d08845ae9f10d45(AttackMode mode, int damage)
+    public override int ModifyIncomingDamage(AttackMode mode, int damage)
     {
         damage += this.takeDmgAllDebuff;
         if (mode == AttackMode.ePhysicalAttack)
@@ -1047,7 +1047,7 @@ public class Hero : Actor
     /// Magic and physical hits follow the same redirect rule. When the hero attacks itself, the
     /// target monster's avatar is recorded first.
     /// </summary>
-    public override bool __n4a64a107f0cb32536e5bce6c(Actor target, int damage, MagicType magic, EquipSlot slot, bool firstFlag, bool secondFlag)
+    public override bool TakeMagicHit(Actor target, int damage, MagicType magic, EquipSlot slot, bool firstFlag, bool secondFlag)
     {
         bool result = false;
         if (GameData.puppetList.Count > 0)
@@ -1055,9 +1055,9 @@ public class Hero : Actor
             Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
-                return base.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
+                return base.TakeMagicHit(target, damage, magic, slot, false, true);
             }
-            result = actor.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
+            result = actor.TakeMagicHit(target, damage, magic, slot, false, true);
         }
         else
         {
@@ -1066,12 +1066,12 @@ public class Hero : Actor
             {
                 GameData.SetHeroDie(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
             }
-            result = base.__n4a64a107f0cb32536e5bce6c(target, damage, magic, slot, false, true);
+            result = base.TakeMagicHit(target, damage, magic, slot, false, true);
         }
         return result;
     }
 
-    public override bool __n83891d7fe85c33e52c8b4e58(Actor target, int damage, EquipSlot slot, bool firstFlag, bool secondFlag)
+    public override bool TakePhysicalHit(Actor target, int damage, EquipSlot slot, bool firstFlag, bool secondFlag)
     {
         bool result = false;
         if (GameData.puppetList.Count > 0)
@@ -1079,9 +1079,9 @@ public class Hero : Actor
             Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
-                return base.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
+                return base.TakePhysicalHit(target, damage, slot, false, true);
             }
-            result = actor.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
+            result = actor.TakePhysicalHit(target, damage, slot, false, true);
         }
         else
         {
@@ -1090,14 +1090,14 @@ public class Hero : Actor
             {
                 GameData.SetHeroDie(monster.avatarComponent.atlas, monster.avatarComponent.spriteName);
             }
-            result = base.__n83891d7fe85c33e52c8b4e58(target, damage, slot, false, true);
+            result = base.TakePhysicalHit(target, damage, slot, false, true);
         }
         return result;
     }
 
-    public override void __n7cb7c4547cf2653590d7a9ac(BeAttackStatusType status, Actor self, Actor attacker, int damage, float mgValue, bool flag, MagicType magic)
+    public override void ShowBeAttackStatus(BeAttackStatusType status, Actor self, Actor attacker, int damage, float mgValue, bool flag, MagicType magic)
     {
-        base.__n7cb7c4547cf2653590d7a9ac(status, this, attacker, damage, mgValue, flag, magic);
+        base.ShowBeAttackStatus(status, this, attacker, damage, mgValue, flag, magic);
         switch (status)
         {
             case BeAttackStatusType.ePhysicalHit:
@@ -1131,13 +1131,13 @@ public class Hero : Actor
                 DebugInfo.SetLoseInfo("Hero Block", true);
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
                 SkillFxManager.PlayBlockFont(true, Vector3.zero);
-                this.__n77adfc95029e73b173f60e55();
+                this.OnAttackEnd();
                 break;
             case BeAttackStatusType.eImmune:
                 DebugInfo.SetLoseInfo("Hero Immuned", true);
                 Singleton2Mono<AudioManager>.GetInstance().PlayAttackBlock();
                 SkillFxManager.PlayBlockFont(true, Vector3.zero);
-                this.__n77adfc95029e73b173f60e55();
+                this.OnAttackEnd();
                 break;
             // Armour absorption shows the absorbed amount as floating text at the armour label's
             // position, converted into battle layer 3 space.
@@ -1329,9 +1329,9 @@ public class Hero : Actor
     /// After the base damage calculation, the flat damage buffs for the current attack mode are
     /// added. Damage never ends below 1.
     /// </summary>
-    protected override void __nffe679bb831c95b67dc17819(EquipSlot slot, bool applyBuff = true)
+    protected override void CalcDamage(EquipSlot slot, bool applyBuff = true)
     {
-        base.__nffe679bb831c95b67dc17819(slot, applyBuff);
+        base.CalcDamage(slot, applyBuff);
         if (!applyBuff)
         {
             return;
@@ -1379,7 +1379,7 @@ public class Hero : Actor
         return baseValue + factor * count;
     }
 
-    public override float __n36a9e7f1c95b82ffb99743e0()
+    public override float GetCriticalDmgRate()
     {
         float result = 0f;
         switch (this.heroType)
@@ -1652,10 +1652,10 @@ public class Hero : Actor
     public void hj(float hpRate)
     {
         this.enhanceAttr.extAttr.hpRate += hpRate;
-        this.__ne7cf46a078fed4fafd0b5e3a(false, false, false);
+        this.UpdateAttr(false, false, false);
     }
 
-    public override Vector3 __nb7586d310e5efb1b7d10a917()
+    public override Vector3 GetInfoShowPosition()
     {
         Vector3 result;
         Vector3 v = base.transform.localPosition;
@@ -1668,7 +1668,7 @@ public class Hero : Actor
     /// weapon: general remote weapons ignore armour, and wands give ejection. An empty hand removes
     /// both buffs. Any other slot resets to physical with no magic type.
     /// </summary>
-    public override void __n7c2f2290b282a9630f38a244(EquipSlot slot)
+    public override void SetAttackModeBySlot(EquipSlot slot)
     {
         if (this.isEnchanting)
         {
@@ -1799,7 +1799,7 @@ public class Hero : Actor
     /// Each finished attack lowers the pending count; when none remain, the turn flag hf is
     /// released.
     /// </summary>
-    public override void __n77adfc95029e73b173f60e55()
+    public override void OnAttackEnd()
     {
         if (this.attackActorCount > 0)
         {
@@ -1811,16 +1811,16 @@ public class Hero : Actor
         }
     }
 
-    public override IEnumerator __n70e34c863b2cd26829ca7eaf(bool flag = true)
+    public override IEnumerator EndAtkRound(bool flag = true)
     {
-        yield return base.StartCoroutine(base.__n70e34c863b2cd26829ca7eaf(flag));
+        yield return base.StartCoroutine(base.EndAtkRound(flag));
         yield break;
     }
 
-    public override IEnumerator __n7a53cc5deb60512f3dacacc7(bool flag)
+    public override IEnumerator EndBeAtkRound(bool flag)
     {
         this.isRoundEnd = true;
-        yield return base.StartCoroutine(base.__n7a53cc5deb60512f3dacacc7(flag));
+        yield return base.StartCoroutine(base.EndBeAtkRound(flag));
         if (this.attackActorCount == 0)
         {
             Hero.hf = true;
@@ -1829,10 +1829,10 @@ public class Hero : Actor
         yield break;
     }
 
-    public override IEnumerator __nf9535535516e208e35e9c0e7()
+    public override IEnumerator EndBeAtkRoundByDodge()
     {
         this.isRoundEnd = true;
-        yield return base.StartCoroutine(base.__nf9535535516e208e35e9c0e7());
+        yield return base.StartCoroutine(base.EndBeAtkRoundByDodge());
         if (this.attackActorCount == 0)
         {
             Hero.hf = true;
@@ -1855,7 +1855,7 @@ public class Hero : Actor
                 yield break;
             }
             Monster monster = GameData.GetMonsterListWithoutPetrochemical()[i];
-            yield return base.StartCoroutine(monster.__n7a53cc5deb60512f3dacacc7(false));
+            yield return base.StartCoroutine(monster.EndBeAtkRound(false));
         }
         yield break;
     }
@@ -1917,7 +1917,7 @@ public class Hero : Actor
 
     public static void ig()
     {
-        Hero.awb().__n01ba4719c80b6fe911b091a7();
+        Hero.awb().InitArmor();
     }
 
     /// <summary>
@@ -2274,9 +2274,9 @@ public class Hero : Actor
         this.ResetBehaviorState(ActorBuffState.eInvisible);
     }
 
-    public override void __nd2b626dae0c97499d0cc2bdc()
+    public override void ClearAffixes()
     {
-        base.__nd2b626dae0c97499d0cc2bdc();
+        base.ClearAffixes();
         this.il();
         this.ik();
         this.im();
@@ -2302,7 +2302,7 @@ public class Hero : Actor
     {
         Hero hero = Hero.awb();
         hero.ResetHeroProgress();
-        hero.__nd2b626dae0c97499d0cc2bdc();
+        hero.ClearAffixes();
         Hero.ii();
         int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.uuid);
         HeroAttrClone heroById = HeroAttrClone.GetHeroById(userActiveHeroId);
@@ -2314,7 +2314,7 @@ public class Hero : Actor
     {
         Hero hero = Hero.awb();
         hero.ResetHeroProgress();
-        hero.__nd2b626dae0c97499d0cc2bdc();
+        hero.ClearAffixes();
         Hero.ii();
         BackpackInit.Instance.Close(false);
         Loading.QuitAll();
@@ -2336,10 +2336,10 @@ public class Hero : Actor
         }
     }
 
-    public override bool __n8f11b05da785e43e713d0377()
+    public override bool DoAutoWork()
     {
         SkillUI.UpdateSkillDelay();
-        return base.__n8f11b05da785e43e713d0377();
+        return base.DoAutoWork();
     }
 
     #region 状态标志
@@ -2458,7 +2458,7 @@ public class Hero : Actor
         level++;
         attrPoints += awj();
         geniusPoints++;
-        __ne7cf46a078fed4fafd0b5e3a(false, true);
+        UpdateAttr(false, true);
         SkillUI.RefreshSkillBarStatus();
         SkillFxManager.PlayLevelUp();
     }

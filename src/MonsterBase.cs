@@ -409,7 +409,7 @@ public class MonsterBase : Actor
         {
             TakeAttackDamage(dmg, isHelpHandAtk, isFirstAtk);
         }
-        __nca358758f6d27e6cf4527293();
+        UpdateDiedState();
         UpdateStatusView();
     }
 
@@ -552,14 +552,14 @@ public class MonsterBase : Actor
         return CanBeHit();
     }
 
-    public override bool __n4d7b3ef7300acf70c892d832(Actor a)
+    public override bool BeAttacked(Actor a)
     {
         if (!OnTookDamage(a))
         {
             isBeAtkRoundEnd = true;
             return false;
         }
-        bool ret = base.__n4d7b3ef7300acf70c892d832(a);
+        bool ret = base.BeAttacked(a);
         OnBeDamaged();
         return ret;
     }

@@ -20,7 +20,7 @@ public class VenomTrap : TrapBase
             return;
 
         ////一次性伤害
-        hero.__nf299791cddd3d6664f667084(2, MagicType.ePoison, false, true);
+        hero.ForceTakeMagicHit(2, MagicType.ePoison, false, true);
 
         // One attribute and one poison skill are shared by every venom trap; they are made on
         // first use and then reused. Each trigger sets the skill up again for the hero.
