@@ -19,8 +19,8 @@ public class BombTrap : TrapBase
 
         // Fixed damage of 2, also shown in red over the hero.
         int damage = 2;
-        Hero.awb().DecreaseHP(damage);
-        Hero.awb().showUIFloatString(damage.ToString(), Color.red);
+        Hero.GetInstance().DecreaseHP(damage);
+        Hero.GetInstance().showUIFloatString(damage.ToString(), Color.red);
     }
 
     public override void OnRightClick()

@@ -51,7 +51,7 @@ public partial class DataFactory
 				break;
 			}
 			// Called after the size is set so the grid is rebuilt with the new dimensions; nothing
-			// runs when pc is null.
+			// runs when GameData.curScene is null.
 			GridBase.ResetOccupancyMaskGrids();
 		}
 	}
@@ -83,7 +83,7 @@ public partial class DataFactory
 	
 	public static void ResetHeroEquips ()
 	{
-		Hero hero = Hero.awb ();
+		Hero hero = Hero.GetInstance ();
 
 		//delete db equip and preifx and suffix
 		DeleteEquipAffixes (hero.equipList);
@@ -98,7 +98,8 @@ public partial class DataFactory
 		//insert base equip
 		for (int i=0; i<hero.baseEquipList.Count; i++) {
 
-			// Deep-cloned so setting isEquiped does not change the shared template in GameData.qj.
+			// Deep-cloned so setting isEquiped does not change the shared template in
+			// GameData.equipTypeMap.
 			EquipAttribute gea = (EquipAttribute)((EquipAttribute)(GameData.equipTypeMap [hero.baseEquipList [i]])).DeepClone ();
 			gea.isEquiped = true;
 			EquipDatabase.AddItem (hero.userHeroId, gea);
@@ -112,7 +113,7 @@ public partial class DataFactory
 	{
 		int scores = GameData.curGridCount;
 		int maxLevel = GameData.GetCurrentTask();
-		int activeHeroId = Hero.awb ().id;
+		int activeHeroId = Hero.GetInstance ().id;
 		return InsertBattleScores (new BattleScoresAttribute () { heroId = activeHeroId, scores = scores, level = maxLevel });
 	}
 
@@ -141,12 +142,12 @@ public partial class DataFactory
 		}
 
 		//新纪录高于时空通道最小者
-		int minScore = axy();
+		int minScore = GetMinBattleScore();
 		// With a full table, the new score overwrites the row holding the current minimum, and
 		// only when it is strictly higher.
 		if(GameData.curGridCount > minScore){
 			string[] cols = new string[]{ "scores", "hero_id","level"};
-			string[] colsvalue = new string[]{GameData.curGridCount.ToString(), Hero.awb().id.ToString(),GameData.GetCurrentTask().ToString()};
+			string[] colsvalue = new string[]{GameData.curGridCount.ToString(), Hero.GetInstance().id.ToString(),GameData.GetCurrentTask().ToString()};
 			// The WHERE clause matches by score value, so rows tied at the minimum are all
 			// overwritten.
 			SqliteDataReader sdr = DbManager.GetInstance ().UpdateInto ("user_battle_scores", cols, colsvalue,"scores",minScore.ToString ());
@@ -164,9 +165,9 @@ public partial class DataFactory
 	public static bool UpdateTrialTime(long trailTime){
 		string[] cols = new string[] { "trial_time" };
 		string[] colsvalue = new string[] { trailTime.ToString() };
-		string minTimeStamp = aya().ToString();
-		// Overwrites the row whose trial_time equals the value from aya; the result is true
-		// whether or not a row changed.
+		string minTimeStamp = GetMinTrialTime().ToString();
+		// Overwrites the row whose trial_time equals the value from GetMinTrialTime; the result is
+		// true whether or not a row changed.
 		SqliteDataReader sdr = DbManager.GetInstance ().UpdateInto ("trial_time", cols, colsvalue, "trial_time", minTimeStamp);
 		if (sdr.RecordsAffected > 0) {
 			sdr.Close ();
@@ -183,7 +184,8 @@ public partial class DataFactory
 		
 		PropPool.randomRatioAdd = 0;
 		foreach (PropAttribute p in resultProps) {
-			// When avk is false, English name and detail replace the default text in place.
+			// When GameData.forceChinese is false, English name and detail replace the default text
+			// in place.
 			if(!GameData.forceChinese){
 				p.name = p.nameEn;
 				p.detail = p.detailEn;
@@ -199,8 +201,8 @@ public partial class DataFactory
 		return true;
 	}
 
-	public static bool UpdateProp(int x, bool y ){
-		return PropAttribute.UpdateProp (x, y);
+	public static bool UpdateProp(int propId, bool isInDropPool ){
+		return PropAttribute.UpdateProp (propId, isInDropPool);
 	}
 
 	public static List<ShopItemAttribute> GetShopItems(){
@@ -301,7 +303,7 @@ public partial class DataFactory
 	}
 
 	//时空通道中最低的分数，没有记录时为0
-	public static int axy(){
+	public static int GetMinBattleScore(){
 		SqliteDataReader sdr = DbManager.GetInstance ().SelectWhere ("user_battle_scores", new string[]{ "MIN(scores)" }, null, null, null);
 		int minScore = (sdr.Read () && !sdr.IsDBNull (0)) ? System.Convert.ToInt32 (sdr.GetValue (0)) : 0;
 		sdr.Close ();
@@ -309,7 +311,7 @@ public partial class DataFactory
 	}
 
 	//trial_time中最早的时间，没有记录时为0
-	public static long aya(){
+	public static long GetMinTrialTime(){
 		SqliteDataReader sdr = DbManager.GetInstance ().SelectWhere ("trial_time", new string[]{ "MIN(trial_time)" }, null, null, null);
 		long minTimeStamp = (sdr.Read () && !sdr.IsDBNull (0)) ? System.Convert.ToInt64 (sdr.GetValue (0)) : 0;
 		sdr.Close ();

@@ -179,8 +179,8 @@ public class DataStatistics
     public static DataInfo data = new DataInfo();
     public static DataInfo total = new DataInfo();
     protected static string xmlDirPath = Application.persistentDataPath + "/Xml_work";
-    // Where a run's statistics are uploaded (Hero.hj): the game's address unless the host sets
-    // another.
+    // Where a run's statistics are uploaded (Hero.UploadStatistics): the game's address unless the
+    // host sets another.
     public static string uploadHost = "203.0.113.10:8008";
 
     //outer ip,maybe a delay process

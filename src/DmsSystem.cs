@@ -58,8 +58,8 @@ public class DMSystem
     public static int deRandomKey = 0;
     public static int deRandomItem = 0;
     //上次出现神的层数, 两次出现神之间至少相隔的层数
-    public static int le = 0;
-    public static int lf = 2;
+    public static int lastGodFloor = 0;
+    public static int minGodFloorGap = 2;
     public static int isHalfLife = 0;
     protected static DecideLevel heroCurLevel;
     protected static DecideLevel sceneCurLevel;

@@ -28,8 +28,8 @@ public class ElementsFactory
 			ElementInfo ele = HelpBehavior.GenerateInstance (temp, GameData.GetBattlePath ("furnace"), "battleLayer2", GridOccupancyType.eOccupancyAlone);
 			if (ele != null) {
 				ele.maskGrid.bindType = MaskGridBindType.eNpc;
-				// Only the most recently spawned furnace's mask grid is kept in DMSystem.kx; a
-				// second spawn replaces it.
+				// Only the most recently spawned furnace's mask grid is kept in
+				// DMSystem.furnaceMaskGrid; a second spawn replaces it.
 				DMSystem.furnaceMaskGrid = ele.maskGrid;
 			}
 		}
@@ -48,7 +48,7 @@ public class ElementsFactory
 			if (ele != null) {
 				ele.maskGrid.bindType = MaskGridBindType.eNpc;
 				// Same pattern as the furnace: the latest businessman's mask grid replaces any
-				// earlier one in DMSystem.ky.
+				// earlier one in DMSystem.businessmanMaskGrid.
 				DMSystem.businessmanMaskGrid = ele.maskGrid;
 			}
 		}
@@ -134,8 +134,8 @@ public class ElementsFactory
 	public static void GenerateHint ()
 	{
 		List<Vector2> temp;
-		// When the entry is showing, the hint is forced onto the single position GameData.qg
-		// instead of any free cell.
+		// When the entry is showing, the hint is forced onto the single position
+		// GameData.entryMatrixPos instead of any free cell.
 		if (GameData.curHint.isEntryShow) {
 			temp = new List<Vector2>();
 			temp.Add(GameData.entryMatrixPos);
@@ -157,22 +157,22 @@ public class ElementsFactory
 	//key
 	public static void GenerateKeys ()
 	{
-		// Holds indices into GameData.pm that have not yet received a key, so no monster gets two
-		// keys.
+		// Holds indices into GameData.monsterList that have not yet received a key, so no monster
+		// gets two keys.
 		List<int> indexList = new List<int>();
 		for (int i = 0; i < GameData.monsterList.Count;i++) {
 			indexList.Add(i);
 		}
 		int count = 0;
-		// Each pass draws one index; if DMSystem.ld exceeds the monster count, indexList empties
-		// and indexList[r] throws.
+		// Each pass draws one index; if DMSystem.deRandomKey exceeds the monster count, indexList
+		// empties and indexList[r] throws.
 		for (int i = 0; i < DMSystem.deRandomKey;i++) {
 			int r = UnityEngine.Random.Range(0,indexList.Count);
 			MonsterBase mb = (MonsterBase)GameData.monsterList[indexList[r]];
 			if(mb!=null){
 				mb.isHasKey = true;
 				// A null entry is not removed, so it can be drawn again and the loop ends with
-				// fewer than ld keys.
+				// fewer than deRandomKey keys.
 				indexList.RemoveAt(r);
 				count++;
 			}
@@ -185,9 +185,10 @@ public class ElementsFactory
 	{
 		if (CommonUtils.IsHit(appearPercent)) {
 
-			// Spawns when no god has appeared yet (le == 0), once at least lf levels have passed
-			// since the last one, or in test mode. Example: le 3, lf 2 allows a god from level 5.
-			if (DMSystem.le == 0 || DMSystem.le + DMSystem.lf <= GameData.GetCurrentTask() || isTest) {
+			// Spawns when no god has appeared yet (lastGodFloor == 0), once at least minGodFloorGap
+			// levels have passed since the last one, or in test mode. Example: lastGodFloor 3,
+			// minGodFloorGap 2 allows a god from level 5.
+			if (DMSystem.lastGodFloor == 0 || DMSystem.lastGodFloor + DMSystem.minGodFloorGap <= GameData.GetCurrentTask() || isTest) {
 
 				// 随机神
 				List<GodAttribute> toBeGenerateGods = GodAttribute.GetGodListBySceneLevel(GameData.godMap ,GameData.GetCurrentTask() , isTest);
@@ -197,7 +198,7 @@ public class ElementsFactory
 					if(ga != null){
 						// The cooldown is recorded before the free-cell check, so a failed
 						// placement still delays the next god.
-						DMSystem.le = GameData.GetCurrentTask();
+						DMSystem.lastGodFloor = GameData.GetCurrentTask();
 						DMSystem.log += "God =>" + ga.name + "\n";
 						
 						List<Vector2> temp = GridBase.DivideScreenWithGrids(GridOccupancyType.eOccupancyAlone);

@@ -55,7 +55,7 @@ public class EventResultFactory
                 hero.AddExp((int)val);
                 break;
             case QuestEventResultType.eUpgrade:
-                hero.hy();
+                hero.ForceLevelUp();
                 break;
             case QuestEventResultType.eMarkAllTrap:
                 HelpBehavior.GetInstance().ShowAllTrap();

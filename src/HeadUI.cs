@@ -91,8 +91,8 @@ public class HeadUI : CommonClickButton
         // Weapon sets can only be switched while the backpack is closed.
         if (BackpackInit.Instance.isOpen == false)
         {
-            Hero self = Hero.awb();
-            self.hj(!self.isUsingBackupEquip);
+            Hero self = Hero.GetInstance();
+            self.ChangeEquipWeapon(!self.isUsingBackupEquip);
             Singleton2Mono<AudioManager>.GetInstance().PlayWearing();
         }
     }

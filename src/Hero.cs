@@ -76,7 +76,7 @@ public class Hero : Actor
 
     public UISprite expBar;
 
-    public UISprite hg;
+    public UISprite levelBgSprite;
     public UILabel tipsLabel;
     public UISprite avatarSprite;
 
@@ -98,13 +98,13 @@ public class Hero : Actor
 
     public int heroFrameCount = 0;
 
-    public static Hero hh;
+    public static Hero instance;
 
     public GameObject battleLayer3;
 
     public int avd { get { return this.reliveTokenCoin; } }
 
-    public bool hj()
+    public bool HasRelivePrice()
     {
         return reliveTokenCoin > 1;
     }
@@ -125,7 +125,7 @@ public class Hero : Actor
         }
     }
 
-    public int avg
+    public int magicFind
     {
         get
         {
@@ -140,18 +140,18 @@ public class Hero : Actor
 
     protected HeroStashInfo stashInfo;
 
-    public static void hj(Hero hero)
+    public static void SetInstance(Hero hero)
     {
-        Hero.hh = hero;
+        Hero.instance = hero;
     }
 
     public static Hero awb()
     {
-        if (Hero.hh == null)
+        if (Hero.instance == null)
         {
             return null;
         }
-        return Hero.hh;
+        return Hero.instance;
     }
 
     public static Hero GetInstance()
@@ -159,9 +159,9 @@ public class Hero : Actor
         return Hero.awb();
     }
 
-    public static void awc()
+    public static void ClearInstance()
     {
-        Hero.hh = null;
+        Hero.instance = null;
     }
 
     /// <summary>
@@ -219,11 +219,11 @@ public class Hero : Actor
 
     /// <summary>
     /// Registers this hero as the shared instance before anything else runs, so later code can
-    /// reach it through awb().
+    /// reach it through GetInstance().
     /// </summary>
     protected override void Awake()
     {
-        Hero.hj(this);
+        Hero.SetInstance(this);
         this.isExistForever = true;
         // Both lists get 12 empty slots, so fixed indices such as 6 (main hand) and 8 (off hand)
         // are always valid, even with nothing equipped.
@@ -242,7 +242,7 @@ public class Hero : Actor
             this.fullAttr.damage += 10;
         }
         // Clamp derived rates into their allowed ranges after the base setup has filled them in.
-        this.curAttr = (ActorAttribute)this.hj(this.curAttr);
+        this.curAttr = (ActorAttribute)this.ClampAttrRates(this.curAttr);
         SkillUI.Initialize();
         PassiveSkillUI.CheckPassiveSkill();
     }
@@ -298,21 +298,21 @@ public class Hero : Actor
                 stashInfo = XmlWork.Convert2Obj<HeroStashInfo>(temp);
             }
             // A fresh start (no saved run, GamePause 0) wipes the stash instead of restoring it. In
-            // both cases hq() runs next and returns early on a fresh start.
+            // both cases RestoreStashProps() runs next and returns early on a fresh start.
             if (GameData.didRestore)
             {
-                this.ho();
-                this.awf();
+                this.RestoreStashInfo();
+                this.RestoreGodStash();
             }
             else
             {
-                Hero.ii();
+                Hero.ClearCurrentData();
             }
-            this.hq();
+            this.RestoreStashProps();
         }
-        // hr() runs in every scene: it restores saved skills, or on a fresh start takes the
-        // SkillUI.yo() path.
-        this.hr();
+        // RestoreStashSkills() runs in every scene: it restores saved skills, or on a fresh start
+        // takes the SkillUI.EquipDefaultSkill() path.
+        this.RestoreStashSkills();
         tipsLabel.text = string.Empty;
         avatarSprite.spriteName = this.avatarName;
         // All hero-type quest flags are cleared first, so only the flags for the current type stay
@@ -351,7 +351,7 @@ public class Hero : Actor
         this.isInit = true;
         // The blood item's base value scales with current stamina times the stamina-to-HP factor.
         // For example, 12 stamina at a factor of 5 gives 60.
-        BloodItem.SetBaseVal((int)(this.curAttr.stamina * this.awk()));
+        BloodItem.SetBaseVal((int)(this.curAttr.stamina * this.GetStaminaOfBlood()));
     }
 
     public override void OnAppear()
@@ -368,7 +368,7 @@ public class Hero : Actor
     /// to the current maximum, rounded up: 80 HP at a rate of 0.55 gives 44. A rate of exactly 0
     /// counts as "not stored" and leaves the value unchanged.
     /// </summary>
-    protected void ho()
+    protected void RestoreStashInfo()
     {
         if (this.stashInfo != null)
         {
@@ -416,7 +416,7 @@ public class Hero : Actor
     /// matches the remaining count at position i, so both strings must be written in the same
     /// order.
     /// </summary>
-    protected void hq()
+    protected void RestoreStashProps()
     {
         if (!GameData.didRestore)
         {
@@ -447,7 +447,7 @@ public class Hero : Actor
         }
     }
 
-    protected void hr()
+    protected void RestoreStashSkills()
     {
         if (GameData.didRestore)
         {
@@ -479,7 +479,7 @@ public class Hero : Actor
     /// is rebuilt from level 0 with its debuff side; every other god is rebuilt from level 1
     /// without it.
     /// </summary>
-    public void awf()
+    public void RestoreGodStash()
     {
         GodType godType = GameData.GetOriginGodType();
         if (godType == GodType.eUnkonw)
@@ -555,11 +555,11 @@ public class Hero : Actor
         var weapon = this.equipList[8] as EquipAttribute;
         if (weapon != null && weapon.type == EquipType.eOffensive)
         {
-            attackDisplay = String.Format("{0}/{1}", this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll), this.hj(EquipSlot.eHelpHand, true, AttrOperateAction.eGetAll));
+            attackDisplay = String.Format("{0}/{1}", this.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll), this.CalcAtkRangeByEquipSlot(EquipSlot.eHelpHand, true, AttrOperateAction.eGetAll));
         }
         else
         {
-            attackDisplay = this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll).ToString();
+            attackDisplay = this.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll).ToString();
         }
         this.attackLabel.text = attackDisplay;
         string strHp = this.curAttr.hp.ToString();
@@ -577,8 +577,8 @@ public class Hero : Actor
         }
         this.mpLabel.text = this.curAttr.magic.ToString();
         this.mpBar.value = 1f * this.curAttr.magic / this.fullAttr.GetFullMp();
-        this.hg.spriteName = "lv_bg_back_" + this.level;
-        this.expBar.fillAmount = this.awd();
+        this.levelBgSprite.spriteName = "lv_bg_back_" + this.level;
+        this.expBar.fillAmount = this.GetExpProgress();
         this.switchWeaponBtn.normalSprite = (this.isUsingBackupEquip ? "shift_btn_2_addtive" : "shift_btn_1_addtive");
         var bg = Singleton2Mono<AudioManager>.GetInstance().GetHeartBg();
         if (this.state == ActorState.eDied)
@@ -626,10 +626,10 @@ public class Hero : Actor
             }
         }
         // Death wipes the saved run, so it cannot be resumed.
-        Hero.ii();
-        // A hero who can pay the relive price gets the dying panel, whose buttons revive (awg) or
-        // give up (OnAlertViewBtnClick) and whose count down ends in game over; one who can't
-        // goes to game over.
+        Hero.ClearCurrentData();
+        // A hero who can pay the relive price gets the dying panel, whose buttons revive
+        // (TryReborn) or give up (OnAlertViewBtnClick) and whose count down ends in game over; one
+        // who can't goes to game over.
         if (GameData.curUserProp.tokenCoins >= this.reliveTokenCoin)
         {
             GameObject panel = GameObject.Instantiate(Resources.Load(GameData.GetRootLocation("deading_panel"))) as GameObject;
@@ -655,13 +655,13 @@ public class Hero : Actor
     /// <summary>
     /// Returns the hero to a fresh level-1 state: affixes are cleared, base HP and stats are copied
     /// back from the matching clone entry, and attribute and talent points are reset.
-    /// DataFactory.ayh(5) is skipped in the tutorial.
+    /// DataFactory.SaveBattleScores(5) is skipped in the tutorial.
     /// </summary>
     private void ResetHeroProgress()
     {
         DataFactory.ResetHeroEquips();
         PropPool.randomRatioAdd = 0;
-        this.ir();
+        this.ClearAllAffixes();
         this.level = 1;
         this.exp = 0;
         for (int i = 0; i < GameData.heroList.Count; i++)
@@ -698,22 +698,22 @@ public class Hero : Actor
     public void hu()
     {
         PlayerPrefs.SetInt("diedLevel", GameData.GetCurrentTask());
-        this.ij();
+        this.SaveHeroGift();
         LevelInfo level = new LevelInfo();
         level.levelIndex = GameData.GetCurrentTask();
         level.heroLevel = this.level;
         DataStatistics.data.levelInfo.Add(level);
         string strData = DataStatistics.Save();
-        base.StartCoroutine(this.hj(strData));
+        base.StartCoroutine(this.UploadStatistics(strData));
         this.ResetHeroProgress();
-        Hero.ii();
+        Hero.ClearCurrentData();
         this.ClearAffixes();
         Analytics.Die();
         Loading.QuitAll();
         Loading.GotoMainScene();
     }
 
-    protected IEnumerator hj(string filePath)
+    protected IEnumerator UploadStatistics(string filePath)
     {
         var fileData = System.IO.File.ReadAllBytes(filePath);
         var jsonsend = new System.Net.Json.JsonObjectCollection();
@@ -741,7 +741,7 @@ public class Hero : Actor
     /// </summary>
     public bool awg()
     {
-        if (this.awq(-this.reliveTokenCoin))
+        if (this.AddTokenCoins(-this.reliveTokenCoin))
         {
             GameData.curUserProp.updateInstanceMy(null, null);
             this.state = ActorState.eAlive;
@@ -758,7 +758,7 @@ public class Hero : Actor
             this.RestoreFullMp();
             GameData.IncreaseDiedCount();
             this.reliveTokenCoin *= 2;
-            hv();
+            OnRelived();
             SkillUI.CancelSelectAllMonster();
             SkillUI.RefreshSkillBarStatus();
             SkillFxManager.PlayRelive();
@@ -778,18 +778,18 @@ public class Hero : Actor
     {
         if (btn.index == 0)
         {
-            this.awg();
+            this.TryReborn();
             return;
         }
         if (btn.index == 1)
         {
-            this.hs();
+            this.OnGameOver();
             Singleton2Mono<AudioManager>.GetInstance().PlayHeroDie();
             CommonTooltip.Instance.ShowGameOver(true, false);
         }
     }
 
-    public void hv()
+    public void OnRelived()
     {
     }
 
@@ -848,22 +848,23 @@ public class Hero : Actor
         // base rates before the base recalculation; the base call itself always receives false.
         if (reapplyDerived)
         {
-            this.ia();
-            this.ic();
+            this.AddDexBonus();
+            this.AddIntelligenceBonus();
         }
         base.UpdateAttr(first, second, false);
-        // minExp and maxExp bound the current level and feed the exp bar fraction in awd().
+        // minExp and maxExp bound the current level and feed the exp bar fraction in
+        // GetExpProgress().
         this.minExp = HeroDatabase.GetMinExpByLevel(level);
         this.maxExp = HeroDatabase.GetMaxExpByLevel(level);
-        this.curAttr = (ActorAttribute)this.hj(this.curAttr);
-        this.hw();
-        UnityEngine.Debug.Log("base atk => " + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase));
-        UnityEngine.Debug.Log("enhance atk =>" + this.hj(EquipSlot.eMainHand, true, AttrOperateAction.eGetEnhance));
+        this.curAttr = (ActorAttribute)this.ClampAttrRates(this.curAttr);
+        this.EnableUIEffect();
+        UnityEngine.Debug.Log("base atk => " + this.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetBase));
+        UnityEngine.Debug.Log("enhance atk =>" + this.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetEnhance));
     }
 
 
     /// <summary>
-    /// Sets the dual-wield flag fo: true only when slot 8 holds an offensive item.
+    /// Sets the dual-wield flag isDualWield: true only when slot 8 holds an offensive item.
     /// </summary>
     public override void UpdateDualWieldFlag()
     {
@@ -871,11 +872,11 @@ public class Hero : Actor
         EquipAttribute equipAttribute2 = this.equipList[8] as EquipAttribute;
         if (equipAttribute2 != null && equipAttribute2.type == EquipType.eOffensive)
         {
-            this.fo = true;
+            this.isDualWield = true;
         }
         else
         {
-            this.fo = false;
+            this.isDualWield = false;
         }
     }
 
@@ -884,11 +885,11 @@ public class Hero : Actor
     /// 0.2 off-hand hit rate. Upper caps: hit 1, off-hand hit 0.85, resist 0.95, block 0.95, dodge
     /// 1. Every listed rate is floored at 0.
     /// </summary>
-    public BaseAttribute hj(BaseAttribute attr)
+    public BaseAttribute ClampAttrRates(BaseAttribute attr)
     {
         float ATK_AFFIX_MAX = 1f;
         float HELPHAND_REDUCE_RATE = 0.85f;
-        if (this.fo)
+        if (this.isDualWield)
         {
             attr.extAttr.hitRate -= 0.25f;
             attr.extAttr.helpHandHitRate -= 0.2f;
@@ -938,7 +939,7 @@ public class Hero : Actor
         // With the ejection buff (given by wands), an attack has a 30% chance to bounce.
         if (this.HasBehaviorState(ActorBuffState.eEjection) && CommonUtils.IsHit(0.3f))
         {
-            this.hj(target);
+            this.BounceAttack(target);
         }
         return result;
     }
@@ -949,11 +950,11 @@ public class Hero : Actor
     /// 1: an attack of 10 gives 5 and 2, an attack of 3 gives 1 and 1. With no other monsters
     /// nothing happens.
     /// </summary>
-    public void hj(Actor target)
+    public void BounceAttack(Actor target)
     {
         List<Monster> list = GameData.GetMonsterListWithoutPetrochemical();
-        // GameData.ban() is treated as a list the method can change; the target is removed so it
-        // is not picked twice.
+        // GameData.GetMonsterListWithoutPetrochemical() is treated as a list the method can change;
+        // the target is removed so it is not picked twice.
         list.Remove((Monster)target);
         if (list.Count > 0)
         {
@@ -984,8 +985,8 @@ public class Hero : Actor
     }
 
     /// <summary>
-    /// When GameData.pt has an entry, its first actor deals the attack in the hero's place. A null
-    /// first entry falls back to the hero's own attack, and an already-dead target counts as
+    /// When GameData.puppetList has an entry, its first actor deals the attack in the hero's place.
+    /// A null first entry falls back to the hero's own attack, and an already-dead target counts as
     /// success without an attack.
     /// </summary>
     public override bool BeAttackedByWeapon(Actor target, EquipSlot slot, bool flag = true)
@@ -993,7 +994,7 @@ public class Hero : Actor
         bool result = false;
         if (GameData.puppetList.Count > 0)
         {
-            Hero.hf = true;
+            Hero.bIsIdelHero = true;
             Actor actor = (Actor)GameData.puppetList[0];
             if (actor == null)
             {
@@ -1144,7 +1145,7 @@ public class Hero : Actor
             case BeAttackStatusType.eArmor:
                 {
                     Vector3 localPosition = this.armorLabel.transform.localPosition;
-                    Vector3 pos = Hero.awb().battleLayer3.transform.InverseTransformPoint(this.armorLabel.transform.parent.TransformPoint(this.armorLabel.transform.localPosition));
+                    Vector3 pos = Hero.GetInstance().battleLayer3.transform.InverseTransformPoint(this.armorLabel.transform.parent.TransformPoint(this.armorLabel.transform.localPosition));
                     bool isCritical = false;
                     if (attacker != null)
                     {
@@ -1157,9 +1158,9 @@ public class Hero : Actor
         }
     }
 
-    protected void hx()
+    protected void CheckLevelUp()
     {
-        if (LevelManager.we())
+        if (LevelManager.LevelUpByExp())
         {
             Debug.Log("Hero Upgrade,Level is " + level.ToString());
         }
@@ -1189,28 +1190,29 @@ public class Hero : Actor
             return;
         }
         Debug.Log("Exp = " + this.exp.ToString());
-        this.hx();
+        this.CheckLevelUp();
     }
 
     /// <summary>
     /// Forces a level-up by setting exp one above the current level's upper bound.
     /// </summary>
-    public void hy()
+    public void ForceLevelUp()
     {
         if (!this.isCanUpgrade)
         {
             return;
         }
         this.exp = HeroDatabase.GetMaxExpByLevel(this.level) + 1;
-        this.hx();
+        this.CheckLevelUp();
     }
 
     /// <summary>
-    /// Each dexterity point gives 1% main-hand hit rate (hj), 0.5% off-hand hit rate (ho) and 1%
-    /// dodge (hq); each intelligence point gives 1% resist (hr). A value of 0 means "use the hero's
-    /// own stat", from the base or the current value as useBase selects.
+    /// Each dexterity point gives 1% main-hand hit rate (GetHitRate), 0.5% off-hand hit rate
+    /// (GetHelpHandHitRate) and 1% dodge (GetDodgeRate); each intelligence point gives 1% resist
+    /// (GetResistRate). A value of 0 means "use the hero's own stat", from the base or the current
+    /// value as useBase selects.
     /// </summary>
-    public float hj(int value = 0, bool useBase = false)
+    public float GetHitRate(int value = 0, bool useBase = false)
     {
         if (value == 0)
         {
@@ -1223,7 +1225,7 @@ public class Hero : Actor
                 value = this.dex;
             }
         }
-        return Hero.hj(value);
+        return Hero.GetHitRateByDexLevel(value);
     }
 
     public static float hj(int value)
@@ -1231,7 +1233,7 @@ public class Hero : Actor
         return 0.01f * value;
     }
 
-    public float ho(int value = 0, bool useBase = false)
+    public float GetHelpHandHitRate(int value = 0, bool useBase = false)
     {
         if (value == 0)
         {
@@ -1244,15 +1246,15 @@ public class Hero : Actor
                 value = this.dex;
             }
         }
-        return Hero.ho(value);
+        return Hero.GetHelpHandHitRateByDexLevel(value);
     }
 
-    public static float ho(int value)
+    public static float GetHelpHandHitRateByDexLevel(int value)
     {
         return 0.005f * value;
     }
 
-    public float hq(int value = 0, bool useBase = false)
+    public float GetDodgeRate(int value = 0, bool useBase = false)
     {
         if (value == 0)
         {
@@ -1265,7 +1267,7 @@ public class Hero : Actor
                 value = this.dex;
             }
         }
-        return Hero.hq(value);
+        return Hero.GetDodgeRateByDexLevel(value);
     }
 
     public static float hq(int value)
@@ -1273,7 +1275,7 @@ public class Hero : Actor
         return 0.01f * (float)value;
     }
 
-    public float hr(int value = 0, bool useBase = false)
+    public float GetResistRate(int value = 0, bool useBase = false)
     {
         if (value == 0)
         {
@@ -1286,7 +1288,7 @@ public class Hero : Actor
                 value = this.intelligence;
             }
         }
-        return Hero.hr(value);
+        return Hero.GetResistRateByIntelligenceLevel(value);
     }
 
     public static float hr(int value)
@@ -1295,33 +1297,33 @@ public class Hero : Actor
     }
 
     /// <summary>
-    /// hz/ia and ib/ic are exact inverse pairs that remove or add the stat-derived rates on the
-    /// base attributes. Each removal must be matched by an add using the same base stat, or the
-    /// rates drift.
+    /// RemoveDexBonus/AddDexBonus and RemoveIntelligenceBonus/AddIntelligenceBonus are exact
+    /// inverse pairs that remove or add the stat-derived rates on the base attributes. Each removal
+    /// must be matched by an add using the same base stat, or the rates drift.
     /// </summary>
-    public void hz()
+    public void RemoveDexBonus()
     {
-        this.baseAttr.extAttr.hitRate -= this.hj(0, true);
-        this.baseAttr.extAttr.helpHandHitRate -= this.ho(0, true);
-        this.baseAttr.extAttr.dodgeRate -= this.hq(0, true);
+        this.baseAttr.extAttr.hitRate -= this.GetHitRate(0, true);
+        this.baseAttr.extAttr.helpHandHitRate -= this.GetHelpHandHitRate(0, true);
+        this.baseAttr.extAttr.dodgeRate -= this.GetDodgeRate(0, true);
     }
 
-    public void ia()
+    public void AddDexBonus()
     {
-        this.baseAttr.extAttr.hitRate += this.hj(0, true);
-        this.baseAttr.extAttr.helpHandHitRate += this.ho(0, true);
-        this.baseAttr.extAttr.dodgeRate += this.hq(0, true);
+        this.baseAttr.extAttr.hitRate += this.GetHitRate(0, true);
+        this.baseAttr.extAttr.helpHandHitRate += this.GetHelpHandHitRate(0, true);
+        this.baseAttr.extAttr.dodgeRate += this.GetDodgeRate(0, true);
     }
 
-    public void ib()
+    public void RemoveIntelligenceBonus()
     {
-        float num = this.hr(0, true);
+        float num = this.GetResistRate(0, true);
         this.baseAttr.extAttr.resistRate -= num;
     }
 
-    public void ic()
+    public void AddIntelligenceBonus()
     {
-        float num = this.hr(0, true);
+        float num = this.GetResistRate(0, true);
         this.baseAttr.extAttr.resistRate += num;
     }
 
@@ -1351,7 +1353,7 @@ public class Hero : Actor
         }
     }
 
-    public int awj()
+    public int GetAttrPointsPerLevel()
     {
         int result = 0;
         switch (this.heroType)
@@ -1374,7 +1376,7 @@ public class Hero : Actor
         return this.stamina2Hp;
     }
 
-    public static int ho(int baseValue, int factor, int count)
+    public static int CalcLinearGrowth(int baseValue, int factor, int count)
     {
         return baseValue + factor * count;
     }
@@ -1420,7 +1422,7 @@ public class Hero : Actor
         return -1;
     }
 
-    public int awl()
+    public int GetFreeBackpackSlotCount()
     {
         int num = 0;
         for (int i = 0; i < this.itemList.Count; i++)
@@ -1512,17 +1514,17 @@ public class Hero : Actor
     /// Each item is equipped if possible, otherwise put in the backpack; when the backpack is full
     /// the method stops and returns false, leaving the remaining items in the box.
     /// </summary>
-    public bool hj(TreasureBoxAttr box)
+    public bool CollectTreasureBox(TreasureBoxAttr box)
     {
         if (box.coinNum > 0)
         {
-            this.awp(box.coinNum);
+            this.ChangeGoldCoins(box.coinNum);
             UnityEngine.Debug.Log("Coin num in treasure box : " + box.coinNum);
             box.coinNum = 0;
         }
         if (box.tokenCoins > 0)
         {
-            this.awq(box.tokenCoins);
+            this.AddTokenCoins(box.tokenCoins);
             UnityEngine.Debug.Log("Token Coins num in treasure box : " + box.tokenCoins);
             box.tokenCoins = 0;
         }
@@ -1530,7 +1532,7 @@ public class Hero : Actor
         for (int i = box.equipList.Count - 1; i >= 0; i--)
         {
             EquipAttribute eq = box.equipList[i];
-            if (this.awu(eq))
+            if (this.WearEquip(eq))
             {
                 box.equipList.RemoveAt(i);
             }
@@ -1540,7 +1542,7 @@ public class Hero : Actor
                 int userEquipId = EquipDatabase.AddItem(this.userHeroId, eq);
                 eq.userEquipId = userEquipId;
                 eq.owner = this;
-                this.hj(eq);
+                this.AddEquipmentToBackpack(eq);
                 box.equipList.RemoveAt(i);
             }
             else
@@ -1558,14 +1560,14 @@ public class Hero : Actor
         RuneStoneManager.GainStarBySubType(starType, subType, count);
     }
 
-    public void hj(float hpRate, int mpAmount)
+    public void UseMagicBottle(float hpRate, int mpAmount)
     {
         this.RestoreHp(hpRate);
         this.RestoreMp(mpAmount);
         CommonTooltip.Instance.ShowToast(string.Format(Localization.Localize("at_use_magic_bottle"), hpRate, mpAmount), 3f);
     }
 
-    public bool awh()
+    public bool IsDualWielding()
     {
         EquipAttribute equipAttribute = this.equipList[6] as EquipAttribute;
         EquipAttribute equipAttribute2 = this.equipList[8] as EquipAttribute;
@@ -1605,7 +1607,7 @@ public class Hero : Actor
         return result;
     }
 
-    public bool awr(int floor)
+    public bool RefillMpIfFloorReached(int floor)
     {
         if (GameData.GetCurrentTask() >= floor)
         {
@@ -1619,7 +1621,7 @@ public class Hero : Actor
     /// Trades HP for MP: hpRate of the maximum HP is spent, rounded down. The trade is refused when
     /// the HP fraction is already at or below hpRate, or MP is full.
     /// </summary>
-    public bool hn(float hpRate, int mpAmount)
+    public bool TradeHpForMp(float hpRate, int mpAmount)
     {
         float num = 1f * this.curAttr.hp / this.fullAttr.GetFullHp();
         if (num <= hpRate || this.curAttr.magic == this.fullAttr.GetFullMp())
@@ -1634,7 +1636,7 @@ public class Hero : Actor
     /// <summary>
     /// Trades MP for HP: refused when MP is below the cost or HP is already full.
     /// </summary>
-    public bool hs(float hpRate, int mpAmount)
+    public bool TradeMpForHp(float hpRate, int mpAmount)
     {
         if (this.curAttr.magic < mpAmount || this.curAttr.hp == this.fullAttr.GetFullHp())
         {
@@ -1649,7 +1651,7 @@ public class Hero : Actor
     /// Raises the extra HP rate and recalculates the attributes at once, so the new maximum applies
     /// immediately.
     /// </summary>
-    public void hj(float hpRate)
+    public void AddHpRate(float hpRate)
     {
         this.enhanceAttr.extAttr.hpRate += hpRate;
         this.UpdateAttr(false, false, false);
@@ -1737,7 +1739,7 @@ public class Hero : Actor
     /// Scales an attack by the attack rate, rounding up for the maximum and down for the minimum,
     /// then adds the flat buffs: 10 at +20% gives 12, plus the all-types buff and the mode buff.
     /// </summary>
-    protected int hj(int attack, bool useMax, AttackMode mode)
+    protected int CalcScaledAttack(int attack, bool useMax, AttackMode mode)
     {
         float num = (float)attack * (1f + this.fullAttr.extAttr.atkRate);
         if (useMax)
@@ -1770,7 +1772,7 @@ public class Hero : Actor
         AttackMode attackMode = AttackMode.ePhysicalAttack;
         int baseAttack = (this.baseAttr.damage <= 0) ? 1 : this.baseAttr.damage;
 
-        int num = this.hj(baseAttack, useMax, attackMode);
+        int num = this.CalcScaledAttack(baseAttack, useMax, attackMode);
         if (action == AttrOperateAction.eGetBase)
         {
             return num;
@@ -1786,18 +1788,18 @@ public class Hero : Actor
                 attackMode = equipAttribute.attackMode;
             }
         }
-        int result = this.hj(num2, useMax, attackMode);
+        int result = this.CalcScaledAttack(num2, useMax, attackMode);
         if (action == AttrOperateAction.eGetEnhance)
         {
             return result;
         }
-        int result2 = this.hj(baseAttack + num2, useMax, attackMode);
+        int result2 = this.CalcScaledAttack(baseAttack + num2, useMax, attackMode);
         return result2;
     }
 
     /// <summary>
-    /// Each finished attack lowers the pending count; when none remain, the turn flag hf is
-    /// released.
+    /// Each finished attack lowers the pending count; when none remain, the turn flag bIsIdelHero
+    /// is released.
     /// </summary>
     public override void OnAttackEnd()
     {
@@ -1807,7 +1809,7 @@ public class Hero : Actor
         }
         if (this.attackActorCount <= 0)
         {
-            Hero.hf = true;
+            Hero.bIsIdelHero = true;
         }
     }
 
@@ -1823,7 +1825,7 @@ public class Hero : Actor
         yield return base.StartCoroutine(base.EndBeAtkRound(flag));
         if (this.attackActorCount == 0)
         {
-            Hero.hf = true;
+            Hero.bIsIdelHero = true;
         }
         yield return 0;
         yield break;
@@ -1835,7 +1837,7 @@ public class Hero : Actor
         yield return base.StartCoroutine(base.EndBeAtkRoundByDodge());
         if (this.attackActorCount == 0)
         {
-            Hero.hf = true;
+            Hero.bIsIdelHero = true;
         }
         yield return 0;
         yield break;
@@ -1845,7 +1847,7 @@ public class Hero : Actor
     /// Monsters attack one at a time, each waiting for the previous. The loop stops as soon as the
     /// hero dies.
     /// </summary>
-    public IEnumerator awe()
+    public IEnumerator RunMonsterAttacks()
     {
         Debug.Log("-----monster attack-----");
         for (int i = 0; i < GameData.GetMonsterListWithoutPetrochemical().Count; i++)
@@ -1865,20 +1867,20 @@ public class Hero : Actor
     /// </summary>
     public static void ie()
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         if (hero != null && hero.state != ActorState.eDied)
         {
-            hero.StartCoroutine(hero.awe());
+            hero.StartCoroutine(hero.RunMonsterAttacks());
         }
         else
         {
-            Hero.hf = true;
+            Hero.bIsIdelHero = true;
         }
     }
 
-    public int aws(int points)
+    public int GetStaminaDetail(int points)
     {
-        return points * this.awk();
+        return points * this.GetStaminaOfBlood();
     }
 
     /// <summary>
@@ -1887,17 +1889,17 @@ public class Hero : Actor
     /// </summary>
     public float awm(int points)
     {
-        return this.hj(this.dex, false) - this.hj(this.dex - points, false);
+        return this.GetHitRate(this.dex, false) - this.GetHitRate(this.dex - points, false);
     }
 
     public float hs(int points)
     {
-        return this.hq(this.dex, false) - this.hq(this.dex - points, false);
+        return this.GetDodgeRate(this.dex, false) - this.GetDodgeRate(this.dex - points, false);
     }
 
     public float ht(int points)
     {
-        return this.hr(this.intelligence, false) - this.hr(this.intelligence - points, false);
+        return this.GetResistRate(this.intelligence, false) - this.GetResistRate(this.intelligence - points, false);
     }
 
     public int awt(int points)
@@ -1915,15 +1917,16 @@ public class Hero : Actor
         return EquipAttribute.INTL_2_MAG_REMOTE * points;
     }
 
-    public static void ig()
+    public static void RefreshHeroArmor()
     {
-        Hero.awb().InitArmor();
+        Hero.GetInstance().InitArmor();
     }
 
     /// <summary>
     /// Saves the run: the current god, each god's unlock level and betrayal flag, the hero stash
     /// (HP and MP as fractions of maximum, props, skills, buffs and affix state) and the game mode.
-    /// The fields written here must match those read back in ho(), hq(), hr() and awf().
+    /// The fields written here must match those read back in RestoreStashInfo(),
+    /// RestoreStashProps(), RestoreStashSkills() and RestoreGodStash().
     /// </summary>
     public void ih()
     {
@@ -1986,7 +1989,7 @@ public class Hero : Actor
     /// null entry, so equip1 or equip2 may be null. The gift also carries half of the maximum HP
     /// and MP.
     /// </summary>
-    public void ij()
+    public void SaveHeroGift()
     {
         int resetNumber = 2;
         List<int> list = new List<int>
@@ -2040,7 +2043,7 @@ public class Hero : Actor
         godBuffSkillList.Clear();
     }
 
-    public void il()
+    public void ClearGodLearnedSkills()
     {
         for (int i = 0; i < godLearnedSkillList.Count; i++)
         {
@@ -2049,7 +2052,7 @@ public class Hero : Actor
         godLearnedSkillList.Clear();
     }
 
-    public void im()
+    public void ClearGodDebuffSkills()
     {
         for (int i = 0; i < godDebuffSkillList.Count; i++)
         {
@@ -2074,7 +2077,7 @@ public class Hero : Actor
         {
             if (godAtrribute.type != god.type)
             {
-                this.ik();
+                this.ResetGodSatiSkillList();
                 godAtrribute.Betrayal();
                 god.Sati(true);
             }
@@ -2097,27 +2100,27 @@ public class Hero : Actor
     /// Quality roll: under 0.15 gives rare (15%), 0.15–0.45 gives magic (30%), the rest normal
     /// (55%).
     /// </summary>
-    public void aww(int count = 1)
+    public void AddRandomEquip(int count = 1)
     {
         float rate = UnityEngine.Random.Range(0f, 1f);
         if (rate < 0.15f)
         {
-            this.hj(EquipQuality.eRare, 1);
+            this.AddEquipByQuality(EquipQuality.eRare, 1);
         }
         else if (rate >= 0.15f && rate < 0.45f)
         {
-            this.hj(EquipQuality.eMagic, 1);
+            this.AddEquipByQuality(EquipQuality.eMagic, 1);
         }
         else
         {
-            this.hj(EquipQuality.eNormal, 1);
+            this.AddEquipByQuality(EquipQuality.eNormal, 1);
         }
     }
 
     /// <summary>
     /// Each drawn item is equipped if possible, otherwise put in the backpack.
     /// </summary>
-    public void hj(EquipQuality quality, int count = 1)
+    public void AddEquipByQuality(EquipQuality quality, int count = 1)
     {
         for (int i = 0; i < count; i++)
         {
@@ -2125,12 +2128,12 @@ public class Hero : Actor
             if (CommonUtils.IsNotEmpty<EquipAttribute>(cimelist))
             {
                 EquipAttribute equipAttribute = cimelist[0];
-                if (BackpackSlot.IsEquipExist(equipAttribute) && !this.awu(equipAttribute))
+                if (BackpackSlot.IsEquipExist(equipAttribute) && !this.WearEquip(equipAttribute))
                 {
                     int userEquipId = EquipDatabase.AddItem(userHeroId, equipAttribute);
                     equipAttribute.userEquipId = userEquipId;
                     equipAttribute.owner = this;
-                    this.hj(equipAttribute);
+                    this.AddEquipmentToBackpack(equipAttribute);
                 }
             }
         }
@@ -2140,7 +2143,7 @@ public class Hero : Actor
     /// Removes up to count random backpack items of the given quality; eNull matches any quality.
     /// Both the backpack slot and its UI are cleared.
     /// </summary>
-    public void ho(EquipQuality quality, int count = 1)
+    public void RemoveBackpackEquipByQuality(EquipQuality quality, int count = 1)
     {
         List<int> list = new List<int>();
         for (int i = 0; i < this.itemList.Count; i++)
@@ -2178,7 +2181,7 @@ public class Hero : Actor
         }
     }
 
-    public void io()
+    public void ClearBackpack()
     {
         for (int i = 0; i < this.itemList.Count; i++)
         {
@@ -2197,7 +2200,7 @@ public class Hero : Actor
     /// Teaches up to count random skills the hero does not know yet. With nothing left to learn it
     /// does nothing.
     /// </summary>
-    public void awo(int count = 1, bool flag = true)
+    public void LearnRandomSkills(int count = 1, bool flag = true)
     {
         List<HeroSkillAttribute> list = HeroSkillTemplete.GetLearnableSkillList();
         if (CommonUtils.IsNotEmpty<HeroSkillAttribute>(list))
@@ -2227,27 +2230,27 @@ public class Hero : Actor
         }
     }
 
-    public void awx(int count = 1)
+    public void RemoveRandomSkills(int count = 1)
     {
         SkillUI.RandomRemoveSlotSkills(count);
     }
 
-    public void ip()
+    public void RemoveAllSkills()
     {
         SkillUI.RemoveAllSlotSkills();
     }
 
-    public void hu(int count = 1)
+    public void AddRandomProps(int count = 1)
     {
         PropUIManager.RandSetPropPanel(count);
     }
 
-    public void hv(int count = 1)
+    public void LoseRandomProps(int count = 1)
     {
         PropUIManager.RandLosePropPanel(count);
     }
 
-    public void iq()
+    public void ClearAllProps()
     {
         PropUIManager.ClearAllProp();
     }
@@ -2256,7 +2259,7 @@ public class Hero : Actor
     /// Clears every affix list and god buff skill and removes invisibility, used when a run is
     /// reset.
     /// </summary>
-    public void ir()
+    public void ClearAllAffixes()
     {
         this.RemoveAffixTargetsByLevel(this.attrAffixList);
         this.RemoveAffixTargetsByLevel(this.roundAffixList);
@@ -2277,12 +2280,12 @@ public class Hero : Actor
     public override void ClearAffixes()
     {
         base.ClearAffixes();
-        this.il();
-        this.ik();
-        this.im();
+        this.ClearGodLearnedSkills();
+        this.ResetGodSatiSkillList();
+        this.ClearGodDebuffSkills();
     }
 
-    public void it()
+    public void TakeOffAllEquips()
     {
         for (int i = 0; i < this.equipList.Count; i++)
         {
@@ -2300,10 +2303,10 @@ public class Hero : Actor
     /// </summary>
     public static void iu()
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         hero.ResetHeroProgress();
         hero.ClearAffixes();
-        Hero.ii();
+        Hero.ClearCurrentData();
         int userActiveHeroId = UserActiveHeroAttribute.GetUserActiveHeroId(GameData.uuid);
         HeroAttrClone heroById = HeroAttrClone.GetHeroById(userActiveHeroId);
         HeroDatabase.AddHero(heroById);
@@ -2312,10 +2315,10 @@ public class Hero : Actor
 
     public static void ho(bool gotoMain = true)
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         hero.ResetHeroProgress();
         hero.ClearAffixes();
-        Hero.ii();
+        Hero.ClearCurrentData();
         BackpackInit.Instance.Close(false);
         Loading.QuitAll();
         if (gotoMain)
@@ -2331,7 +2334,7 @@ public class Hero : Actor
     {
         if (!BackpackInit.Instance.isOpen)
         {
-            this.hj(!isUsingBackupEquip);
+            this.ChangeEquipWeapon(!isUsingBackupEquip);
             Singleton2Mono<AudioManager>.GetInstance().PlayWearing();
         }
     }
@@ -2355,21 +2358,21 @@ public class Hero : Actor
     public static bool physicalAttackEnable = true;
 
     // 副手持有进攻装备（双持）
-    protected bool fo;
+    protected bool isDualWield;
 
     public int tokenNum
     {
-        get { return avd; }
+        get { return reliveTokenCoin; }
     }
 
     public int levelStartExp
     {
-        get { return ave; }
+        get { return minExp; }
     }
 
     public int levelUpExp
     {
-        get { return avf; }
+        get { return maxExp; }
     }
 
     public float GetExpProgress()
@@ -2407,18 +2410,18 @@ public class Hero : Actor
     #region 回合
     public static void BeginRound()
     {
-        Hero.hf = true;
+        Hero.bIsIdelHero = true;
     }
 
     public static void InitHeroFight()
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         if (hero != null)
         {
             hero.attackActorCount = 0;
             hero.isRoundEnd = true;
         }
-        Hero.hf = true;
+        Hero.bIsIdelHero = true;
     }
 
     public static void CheckIfNeedTriggerNext()
@@ -2442,12 +2445,12 @@ public class Hero : Actor
     // 按本级所需经验的比例增加经验
     public void AddExp(float rate)
     {
-        hn(Mathf.CeilToInt(rate * (avf - ave)));
+        AddExp(Mathf.CeilToInt(rate * (maxExp - minExp)));
     }
 
     /// <summary>
-    /// Raises the level by one: awj() attribute points and one genius point, new stats and exp
-    /// bounds, and one more skill bar slot where the level unlocks it.
+    /// Raises the level by one: GetAttrPointsPerLevel() attribute points and one genius point, new
+    /// stats and exp bounds, and one more skill bar slot where the level unlocks it.
     /// </summary>
     public void ChangeLevel()
     {
@@ -2456,7 +2459,7 @@ public class Hero : Actor
             return;
         }
         level++;
-        attrPoints += awj();
+        attrPoints += GetAttrPointsPerLevel();
         geniusPoints++;
         UpdateAttr(false, true);
         SkillUI.RefreshSkillBarStatus();
@@ -2470,8 +2473,8 @@ public class Hero : Actor
 
     public void InitCurrentAttr()
     {
-        hz();
-        ib();
+        RemoveDexBonus();
+        RemoveIntelligenceBonus();
     }
 
     /// <summary>
@@ -2480,7 +2483,7 @@ public class Hero : Actor
     /// </summary>
     public static void ClearPointForFree()
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         if (hero == null)
         {
             return;
@@ -2511,7 +2514,7 @@ public class Hero : Actor
 
     public void AddHeroHpWithFx()
     {
-        hw();
+        EnableUIEffect();
     }
     #endregion
 
@@ -2590,7 +2593,7 @@ public class Hero : Actor
 
     public void UserEarningAward(int score)
     {
-        awp(score);
+        ChangeGoldCoins(score);
     }
 
     public int AddEquipmentToBackpack(EquipAttribute equip)
@@ -2626,9 +2629,9 @@ public class Hero : Actor
     // 拾取装备：能穿上就穿上，否则放进背包
     public void PickProp(EquipAttribute equip)
     {
-        if (!awu(equip))
+        if (!WearEquip(equip))
         {
-            hj(equip);
+            AddEquipmentToBackpack(equip);
         }
     }
 
@@ -2705,13 +2708,13 @@ public class Hero : Actor
 
     public static void SaveHero(bool isStash)
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         if (hero != null)
         {
             HeroDatabase.UpdateHero(hero);
             if (isStash)
             {
-                hero.ih();
+                hero.SaveCurrentData();
             }
         }
     }
@@ -2721,11 +2724,11 @@ public class Hero : Actor
         hs();
     }
 
-    // The game over clears the saved run; its progress and statistics are reset by hu(), after
-    // the statistics are saved.
+    // The game over clears the saved run; its progress and statistics are reset by CreateNewGame(),
+    // after the statistics are saved.
     public void ResetState()
     {
-        Hero.ii();
+        Hero.ClearCurrentData();
     }
 
     public void CreateNewGame()
@@ -2746,10 +2749,10 @@ public class Hero : Actor
     // 确认退出：保存本局并回到主场景
     public static void ShowAddHp(bool gotoMain)
     {
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
         if (hero != null)
         {
-            hero.ih();
+            hero.SaveCurrentData();
         }
         Loading.QuitAll();
         if (gotoMain)

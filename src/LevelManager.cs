@@ -9,7 +9,7 @@ public class LevelManager
     /// Raises the hero to the level its experience reaches (hero_level), at most lvlMax, one
     /// level at a time through Hero.ChangeLevel; true when it went up.
     /// </summary>
-    public static bool we()
+    public static bool LevelUpByExp()
     {
         Hero hero = Hero.GetInstance();
         int newLevel = Mathf.Min(HeroLevelAttribute.GetLevelByExp(hero.exp), hero.lvlMax);

@@ -291,11 +291,11 @@ public partial class DbManager
 
 	public int GetRowCount (string tableName)
 	{
-		return this.mi (tableName, null, null, null);
+		return this.GetRowCountWhere (tableName, null, null, null);
 	}
 
 	// Row count; cols, operation and values filter as in SelectWhere, all rows when they are null.
-	public int mi (string tableName, string[] cols, string[] operation, string[] values)
+	public int GetRowCountWhere (string tableName, string[] cols, string[] operation, string[] values)
 	{
 		SqliteDataReader sdr = SelectWhere (tableName, new string[]{ "COUNT(*)" }, cols, operation, values);
 		int count = sdr.Read () ? Convert.ToInt32 (sdr.GetValue (0)) : 0;

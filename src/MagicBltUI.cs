@@ -111,7 +111,7 @@ public class MagicBltUI : MonoBehaviour
             Singleton2Mono<AudioManager>.GetInstance().PlayDrinkMagicBottle1();
         }
         magicVal = 0;
-        hero.hj(hpRate, mpAmount);
+        hero.UseMagicBottle(hpRate, mpAmount);
     }
 
     void Update()

@@ -102,7 +102,7 @@ public class MaskControl : MonoBehaviour
             maskTexture.transform.parent = battleLayer1.transform;
         }
         
-        // Unlike Reset, this needs GameData.pc to be non-null.
+        // Unlike Reset, this needs GameData.curScene to be non-null.
         AdjustPosition(GameData.curScene.gridsType);
     }
 
@@ -207,7 +207,7 @@ public class MaskControl : MonoBehaviour
 
     public void OpenGrid(int row, int col, Vector2[] unBlockGrids)
     {
-        if (Hero.awb().state == ActorState.eDied)
+        if (Hero.GetInstance().state == ActorState.eDied)
         {
             return;
         }

@@ -25,7 +25,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayFireball(Actor owner, Actor target)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("fire_ball"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			Vector3 localPosition = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
@@ -49,7 +49,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlaySoloSmoke(MaskGrid maskGrid)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("solo_smoke_ani"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -70,8 +70,8 @@ public class SkillFxManager : MonoBehaviour
 		}
 		else
 		{
-			Hero hero = Hero.awb();
-			if (hero.awh())
+			Hero hero = Hero.GetInstance();
+			if (hero.IsDualWielding())
 			{
 				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_double"));
 			}
@@ -80,7 +80,7 @@ public class SkillFxManager : MonoBehaviour
 				original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_single"));
 			}
 		}
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -111,7 +111,7 @@ public class SkillFxManager : MonoBehaviour
 		{
 			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_critical"));
 		}
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -153,8 +153,8 @@ public class SkillFxManager : MonoBehaviour
 				break;
 			case MagicType.ePoison:
 			{
-				Hero hero = Hero.awb();
-				if (hero.awh())
+				Hero hero = Hero.GetInstance();
+				if (hero.IsDualWielding())
 				{
 					original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_normal_double"));
 				}
@@ -166,7 +166,7 @@ public class SkillFxManager : MonoBehaviour
 			}
 			}
 		}
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -187,7 +187,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlaySoulFly(Vector3 startPos, Vector3 endPos, int soul, bool restore)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("add_soul"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -218,7 +218,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayManaFly(Vector3 startPos, Vector3 endPos, bool isAdd)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("add_mp"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -242,7 +242,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayHpFly(Vector3 startPos, Vector3 endPos, bool isAdd)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("add_hp"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -266,7 +266,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlaySlice(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("x_slicy"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -288,7 +288,7 @@ public class SkillFxManager : MonoBehaviour
 		{
 			original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_hero"));
 		}
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -302,7 +302,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayGomelHit(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_gomel"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -356,7 +356,7 @@ public class SkillFxManager : MonoBehaviour
 				break;
 			}
 		}
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		Vector3 position = new Vector3((float)GameMacro.heroPanelX, (float)GameMacro.heroPanelY, 0f);
 		if (gameObject != null)
 		{
@@ -405,7 +405,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayFlyKnife(Monster knife)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("fly_knife_ani"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		Vector3 localPosition = knife.transform.localPosition;
 		if (gameObject != null)
 		{
@@ -451,7 +451,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayMonsterDead(Actor monster)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("monster_dead"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -465,7 +465,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayTransfer(Vector3 pos)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("transfer_fx"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -478,7 +478,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayImmuneFont(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_font_IMMUNE"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -502,7 +502,7 @@ public class SkillFxManager : MonoBehaviour
 		}
 		Vector3 a = b;
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_font_block"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -525,7 +525,7 @@ public class SkillFxManager : MonoBehaviour
 		}
 		Vector3 a = b;
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("hit_font_miss"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -538,7 +538,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBoom(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("boom"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -581,7 +581,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayPumpkinDead(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("nangua_dead"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -594,7 +594,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBolt()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("bolt"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -608,7 +608,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayHeal()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("heal"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -638,7 +638,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlaySheepSmoke(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("sheep_smoke"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -652,7 +652,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayLevelUp()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("font_level_up"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -666,7 +666,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlaySmokePuff()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("smoke_puff"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -680,7 +680,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBushPass(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("chuancong"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -764,7 +764,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlaySilence()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("silence"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -803,7 +803,7 @@ public class SkillFxManager : MonoBehaviour
 	public static GameObject CreateOpenBox(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("open_box_fx"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -819,7 +819,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayLossBlood(bool isHero, Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("loss_blood"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			Vector3 localPosition;
@@ -842,7 +842,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayPortalDisappear(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("portal_disappear"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -858,7 +858,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayPortalAppear(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("portal_appear"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -874,7 +874,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayShield()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shield"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -888,7 +888,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBoltHelmet(Monster target)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("bolt_helmet"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -944,7 +944,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayShieldBroken()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shield_broken"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -959,7 +959,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBloodSmoke(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("bloodsmoke"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -973,7 +973,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayIceScreen()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("ice_screen"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -987,7 +987,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayIceNpc(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("ice_npc"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1002,7 +1002,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayCross()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("cross"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1032,7 +1032,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayDestroyCircle()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("destroy_circle"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1046,7 +1046,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayDestroyLightning(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("destroy_lighting"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1060,7 +1060,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayHolySword(Monster target)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shengjian"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1079,7 +1079,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBossAppear(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("boss_apear"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1095,7 +1095,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBossDisappear(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("boss_diapear"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1111,7 +1111,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayMissileSkill(Actor owner, Actor target, int damage, MagicType magicType, bool isInverse)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_mn_1"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1141,7 +1141,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayRelive()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("relive"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1155,7 +1155,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayHolyWater()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("holy_water"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1185,7 +1185,7 @@ public class SkillFxManager : MonoBehaviour
 	public static GameObject CreateVampireHeroFx()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_xxg_2_hero"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1201,7 +1201,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBatsCloud()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("skill_xxg_2_BatsCloud"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1215,7 +1215,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayPositionFx(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr(""));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1229,7 +1229,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayMonsterShield(Monster target)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("shield_guai"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1243,7 +1243,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayCoinRotate()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("coin_rotate"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1292,7 +1292,7 @@ public class SkillFxManager : MonoBehaviour
 	public static GameObject CreateStunLight(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("yun_light"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1308,7 +1308,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayRunestoneShine(SceneStarType starType, Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("runestone_shiny_end"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1331,7 +1331,7 @@ public class SkillFxManager : MonoBehaviour
 			return;
 		}
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr("hit_magic"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1349,7 +1349,7 @@ public class SkillFxManager : MonoBehaviour
 	public static GameObject CreateSoulBurn(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetEffectStr("soul_burn"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1365,7 +1365,7 @@ public class SkillFxManager : MonoBehaviour
 	public static GameObject CreateAnimalTrap(Vector3 position)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("animal_trap"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1381,7 +1381,7 @@ public class SkillFxManager : MonoBehaviour
 	public static void PlayBossEntry()
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetAnimationStr("boss_entry"));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (gameObject != null)
 		{
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
@@ -1416,7 +1416,7 @@ public class SkillFxManager : MonoBehaviour
 	private static GameObject CreateFx(string resourceName, Vector3 position, bool isKept)
 	{
 		GameObject original = SkillFxManager.LoadPrefab(GameData.GetSpecialEffectStr(resourceName));
-		GameObject gameObject = Hero.awb().battleLayer3;
+		GameObject gameObject = Hero.GetInstance().battleLayer3;
 		if (original == null || gameObject == null)
 		{
 			return null;

@@ -10,6 +10,6 @@ public class SpikeTrap :  TrapBase
         Singleton2Mono<AudioManager>.GetInstance().PlayTrapSound();
 
         // Random.Range with ints excludes the top value, so the damage is 2 to 5.
-        Hero.awb().TakePhysicalHit(Random.Range(2,6), false, true);
+        Hero.GetInstance().TakePhysicalHit(Random.Range(2,6), false, true);
     }
 }

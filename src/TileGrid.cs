@@ -36,8 +36,8 @@ public class TileGrid : GridBase
     {
         List<GridBase> tileList = new List<GridBase>();
 
-        // Positions in GameData.ps that have no tile object are skipped, so the result can be
-        // shorter than the list, or empty.
+        // Positions in GameData.usableGridList that have no tile object are skipped, so the result
+        // can be shorter than the list, or empty.
         foreach(Vector2 v in GameData.usableGridList)
         {
             TileGrid tile = TileGrid.FindTileGrid(v);

@@ -7,7 +7,7 @@ public class TombStone : GridBase
 
     public override void OnLeftClick()
     {
-        Hero self = Hero.awb();
+        Hero self = Hero.GetInstance();
 
         // The saved gift is one string; an empty or missing value means there is nothing to
         // collect and the click does nothing.
@@ -29,7 +29,7 @@ public class TombStone : GridBase
         if (BackpackSlot.IsEquipExist(info.equip2))
             equipCount++;
 
-        int backpackSpace = self.awl();
+        int backpackSpace = self.GetFreeBackpackSlotCount();
         // The space check comes before any reward is given, so a full backpack leaves the
         // tombstone and the saved gift as they were.
         if (equipCount > backpackSpace)
@@ -73,7 +73,7 @@ public class TombStone : GridBase
     protected void GetEquip(Hero hero, EquipAttribute equip)
     {
         // Items that are missing, or that the hero already holds, are skipped.
-        if (hero != null && BackpackSlot.IsEquipExist(equip) && !hero.awu(equip))
+        if (hero != null && BackpackSlot.IsEquipExist(equip) && !hero.WearEquip(equip))
         {
             //特殊处理,保持Id不变
             int userEquipId = EquipDatabase.AddItem(hero.userHeroId,equip);
@@ -81,7 +81,7 @@ public class TombStone : GridBase
             equip.userEquipId = userEquipId;
             equip.owner = hero;
             
-            hero.hj(equip);
+            hero.AddEquipmentToBackpack(equip);
         }
     }
 }

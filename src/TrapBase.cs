@@ -35,11 +35,12 @@ public class TrapBase : GridBase
         GameData.SetHeroDieOfTrap(trapSprite.atlas, trapSprite.spriteName);
 
         //玩家触发陷阱
-        if (Hero.awb().state != ActorState.eDied)
+        if (Hero.GetInstance().state != ActorState.eDied)
         {
             //统计
             DataStatistics.data.trapCounts++;
-            // Each trap triggered lowers the trap score by twice the value from bah().
+            // Each trap triggered lowers the trap score by twice the value from
+            // GameData.GetCurrentTask().
             DataStatistics.data.trapScores += -2 * GameData.GetCurrentTask();
         }
     }

@@ -102,12 +102,13 @@ public class TreasureBoxMainGame : GridBase
 
     public void onTreasureBoxBtnClick (int index)
     {
-        // Index 1 picks everything up. The box is removed only if hj accepts the whole content.
+        // Index 1 picks everything up. The box is removed only if CollectTreasureBox accepts the
+        // whole content.
         if (index == 1) 
         {
             Debug.Log ("捡起全部");
-            Hero hero = Hero.awb ();
-            if(hero.hj(attr))
+            Hero hero = Hero.GetInstance ();
+            if(hero.CollectTreasureBox(attr))
             {
                 NGUITools.Destroy(gameObject);
 

@@ -202,9 +202,9 @@ public class TreasureManager : MonoBehaviour {
         float standardDev = 0;
         float qualityStandardDev = 0;
 
-        float levelAvg = hero.avg;
+        float levelAvg = hero.magicFind;
         // Spread grows linearly below 10, then flattens toward 250 for unique and 600 for rare;
-        // example avg 250 gives 125 for unique.
+        // example levelAvg 250 gives 125 for unique.
         if (levelAvg < 10) {
             standardDev = qualityStandardDev = levelAvg;
         } else {

@@ -152,7 +152,7 @@ public class TutorialTip : MonoBehaviour
         }
         else
         {
-            Hero.ho(false);
+            Hero.DestroyHeroAndMission(false);
             MainScene.MainSceneHeroDataInit();
             DiabloScene.isFirstEnterScene = true;
             int heroID = HeroDatabase.GetCurrentActiveHeroId(GameData.uuid);

@@ -11,7 +11,7 @@ public class VenomTrap : TrapBase
     {
         base.Start();
 
-        Hero hero = Hero.awb();
+        Hero hero = Hero.GetInstance();
 
         // Any of these immunities skips both the direct hit and the poison.
         if ( hero.HasBehaviorState(ActorBuffState.eAllImmune)
@@ -48,7 +48,7 @@ public class VenomTrap : TrapBase
         // No caster actor is set.
         rootSkill.SetCoder((Actor)null);
 
-        rootSkill.SetTarget(Hero.awb());
+        rootSkill.SetTarget(Hero.GetInstance());
 
     }
 }

@@ -319,7 +319,7 @@ public class DungeonSideTests
     [Fact]
     public void TombStoneGivesThePreviousRunsGift()
     {
-        Dungeon().hu();
+        Dungeon().CreateNewGame();
         Game.Wait(3);
         HeroGiftInfo gift = XmlWork.Convert2Obj<HeroGiftInfo>(PlayerPrefs.GetString("HeroGift"));
         GameData.IsForceShwoedTutorialScene = true;

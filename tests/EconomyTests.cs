@@ -496,7 +496,7 @@ public class EconomyTests
         Hero hero = StartRun();
         hero.ChangeGoldCoins(40);
         int gold = GameData.curUserProp.goldCoins;
-        hero.ih();
+        hero.SaveCurrentData();
         // With no token coins to revive, the hero's death goes to game over.
         GameData.curUserProp.tokenCoins = 0;
         hero.state = ActorState.eDied;

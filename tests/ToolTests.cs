@@ -69,7 +69,7 @@ public class ToolTests : IDisposable
     static int Rows(string table, string col = null, string value = null)
     {
         if (col == null) return DbManager.GetInstance().GetRowCount(table);
-        return DbManager.GetInstance().mi(table, new[] { col }, new[] { "=" }, new[] { value });
+        return DbManager.GetInstance().GetRowCountWhere(table, new[] { col }, new[] { "=" }, new[] { value });
     }
 
     static string EquipCol(string type, string quality, int level)
@@ -146,7 +146,7 @@ public class ToolTests : IDisposable
         Assert.Equal(3, Rows("tc_items"));
         Assert.Equal(1, Rows("tc_items", "equip_id", "1"));
         Assert.Equal(1, Rows("tc_items", "gold_id", "2"));
-        Assert.Equal(1, DbManager.GetInstance().mi("tc_items", new[] { "type", "sub_tc_id" }, new[] { "=", "!=" }, new[] { "eSubTc", "0" }));
+        Assert.Equal(1, DbManager.GetInstance().GetRowCountWhere("tc_items", new[] { "type", "sub_tc_id" }, new[] { "=", "!=" }, new[] { "eSubTc", "0" }));
     }
 
     [Fact]
