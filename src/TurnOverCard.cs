@@ -24,8 +24,8 @@ public class TurnOverCard : MonoBehaviour {
 	}
 
 	void OnClick() {
-		// Ignores clicks before the game starts, on matched cards, while two cards are already
-		// waiting, or on a card already selected.
+		// Ignores clicks before the game starts, on matched cards, on a card still turning, while
+		// two cards are already waiting, or on a card already selected.
 		if(!panel.started || isDone || isAnimating || panel.selectedCards.Count >= 2 || panel.selectedCards.Contains(this)) {
 			return;
 		}
