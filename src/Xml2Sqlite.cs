@@ -39,8 +39,8 @@ public class Xml2Sqlite {
 
 	// 将Prefix xml数据整理到db中保存
 	protected static void StartEquipPrefixTempleteWork() {
-		// The flag is reset before each throw below, so a missing or unreadable file does not
-		// leave the import locked.
+		// The flag is reset however the import ends, so a missing or unreadable file or a failed
+		// insert does not leave the import locked.
 		isPrefixWorking = true;
 		try {
 		string xmlPath = xmlDirPath + "/EquipPrefix.xml";
