@@ -19,12 +19,16 @@ public class CommonTooltipInstallRuneStoneSlot : BackpackSlot
         {
             return this;
         }
-        // Only an exact CommonTooltipInstallRuneStoneButton is accepted. Subclasses and other
+        // Only an exact CommonTooltipInstallRuneStoneButton is accepted, and only while at least
+        // one of its stones is shown as available, as a right-click asks. Subclasses and other
         // slots are ignored.
         if (item.GetType() == typeof(CommonTooltipInstallRuneStoneButton))
         {
             CommonTooltipInstallRuneStoneButton runeButton = item as CommonTooltipInstallRuneStoneButton;
-            CommonTooltip.Instance.instalRuneStone.Select = runeButton;
+            if (runeButton.DisplayRuneNum > 0)
+            {
+                CommonTooltip.Instance.instalRuneStone.Select = runeButton;
+            }
             return null;
         }
         return null;

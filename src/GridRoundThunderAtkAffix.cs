@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class GridRoundThunderAtkAffix : GridTurnOverAffixBase
+public class GridRoundThunderAtkAffix : GridRoundAffixBase
 {
 	protected int curDmg;
 

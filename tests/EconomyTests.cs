@@ -301,6 +301,7 @@ public class EconomyTests
     [InlineData(AuxiliaryType.eWealthTemple)]
     [InlineData(AuxiliaryType.eResistTemple)]
     [InlineData(AuxiliaryType.eAltar)]
+    [InlineData(AuxiliaryType.eAtkRobot)]
     public void InstallRuneStoneInTemple(AuxiliaryType type)
     {
         Hero hero = StartRun();
@@ -313,7 +314,11 @@ public class EconomyTests
         BaseAttribute before = (BaseAttribute)hero.ExtAttr.DeepClone();
         float coinBonus = GameOverUI.coinBonus;
 
+        // A stone of which none is left is not taken, dragged onto the install slot either.
+        UserStarsAttribute.GetStarAttrByType(GameData.userStarsList, SceneStarType.eSilver, SceneStarSubType.eTypeII).starNums = 0;
         temple.OnLeftClick();
+        Drag(Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/silver2"), panel.installSlot);
+        Assert.Null(panel.Select);
         // The install panel's button for gold stones of the first kind.
         Click(Game.Find<CommonTooltipInstallRuneStoneButton>("instalRuneStone/gold1"), 1);
         panel.OnConfirmClick();
@@ -325,6 +330,15 @@ public class EconomyTests
             case AuxiliaryType.eLukyTemple: Assert.Equal(before.extAttr.mf + 60, hero.ExtAttr.extAttr.mf); break;
             case AuxiliaryType.eWealthTemple: Assert.Equal(coinBonus + 0.15f, GameOverUI.coinBonus, 3); break;
             case AuxiliaryType.eResistTemple: Assert.Equal(before.extAttr.resistRate + 0.15f, hero.ExtAttr.extAttr.resistRate, 3); break;
+            case AuxiliaryType.eAtkRobot:
+                // Each cell opened ends a round, in which the robot's thunder strikes a shown monster.
+                for (int i = 0; i < 40 && !GameData.GetAllMonsters().Any(m => m.curState.hp < m.attrHpMax); i++)
+                {
+                    GameData.maskGridList.First(m => m.gameObject.activeSelf && m.gridState == GridState.eUnblock).OnLeftClick();
+                    Game.Wait(1);
+                }
+                Assert.Contains(GameData.GetAllMonsters(), m => m.curState.hp < m.attrHpMax);
+                break;
             default:
                 // The altar brings a dead hero back to life on this floor.
                 hero.state = ActorState.eDied;
