@@ -22,13 +22,13 @@ public class ExchangeHpRateSkill : PropSkillBase
 
             if(subHpP < 0)
             {
-                owner.DecreaseHP(-subHpP);
-                target.RestoreHp(-subHpP, 1);
+                owner.RestoreHp(-subHpP, 1);
+                target.DecreaseHP(-subHpP);
             }
             else if(subHpP > 0)
             {
-                owner.RestoreHp( subHpP, 1);
-                target.DecreaseHP(subHpP);
+                owner.DecreaseHP(subHpP);
+                target.RestoreHp( subHpP, 1);
             }
             return true;
         }

@@ -194,6 +194,16 @@ public class DungeonTests
         weapon.attackMode = AttackMode.eMagicAttack;
         Set(monster, a => a.extAttr.resistRate = 0.5f);
         Assert.Equal(Mathf.CeilToInt(0.5f * plain), Blow(monster));
+
+        // A remote monster of poison answers with the fire ball tinted green; the fire ball
+        // itself keeps its colour.
+        UISprite fireBall = ((GameObject)Resources.Load(GameData.GetAnimationStr("fireball_ani"))).GetComponent<UISprite>();
+        Color colour = fireBall.color;
+        monster.rangeMode = AttackRange.eRemote;
+        monster.attackMode = AttackMode.eMagicAttack;
+        monster.magicType = MagicType.ePoison;
+        Blow(monster);
+        Assert.Equal(colour, fireBall.color);
         Dump();
         Assert.Empty(EngineLoop.exceptions);
     }
@@ -368,6 +378,16 @@ public class DungeonTests
         CommonTooltip.Instance.ShowPropTip(true, bottle, 0, 1);
         CommonTooltip.Instance.propPanel.OnThrowBtnClick();
         Assert.False(Slot(0).gameObject.activeSelf);
+
+        // The life balancer swaps the shares of life: the hero, at a tenth, gains what the
+        // monster, at full life, loses.
+        Assert.True(PropUIManager.SetPropPanel(PropItem.GetPropAttrByType(PropType.eExchangeHpRate), 0));
+        hero.curState.hp = hero.attrHpMax / 10;
+        Slot(0).OnClick();
+        monster.OnLeftClick();
+        Game.Wait(1);
+        Assert.True(hero.attrHpPercent > 0.9f);
+        Assert.True(monster.attrHpPercent < 0.2f);
         Dump();
         Assert.Empty(EngineLoop.exceptions);
     }
