@@ -436,7 +436,7 @@ public class MaskGrid : GridBase
                     {
                         // The count lives in PlayerPrefs, so it carries across sessions. At 3 the
                         // awaken event is checked with the condition raised just for that call,
-                        // then lowered again.
+                        // then lowered again, and the count starts over.
                         int findWitchBodyCounts = PlayerPrefs.GetInt("FindWitchBodyCounts", 0);
                         ++findWitchBodyCounts;
                         PlayerPrefs.SetInt("FindWitchBodyCounts", findWitchBodyCounts);
@@ -445,8 +445,7 @@ public class MaskGrid : GridBase
                             GameData.SetEvc(QuestEventCondType.eFindWitchBody_GT_3, true);
                             EventManager.CheckEventTriggerByType(QuestEventType.eAwaken);
                             GameData.SetEvc(QuestEventCondType.eFindWitchBody_GT_3, false);
-                            // Only the local copy is reset; the stored count keeps its value.
-                            findWitchBodyCounts = 0;
+                            PlayerPrefs.SetInt("FindWitchBodyCounts", 0);
                         }
                     }
                 }

@@ -327,7 +327,13 @@ public class DungeonSideTests
         Game.Wait(3);
         Hero hero = Hero.GetInstance();
         MaskGrid cell = GridWork.GetAllMaskGrids().First(m => m.bindType == MaskGridBindType.eTombStone);
+        // A witch's tombstone, after two found in earlier runs: the third wakes her, and the count
+        // starts over.
+        gift.type = HeroType.eWitch;
+        PlayerPrefs.SetString("HeroGift", XmlWork.Convert2String(gift));
+        PlayerPrefs.SetInt("FindWitchBodyCounts", 2);
         cell.OnlyOpenGrid();
+        Assert.Equal(0, PlayerPrefs.GetInt("FindWitchBodyCounts", 0));
         TombStone tomb = cell.bindObject.GetComponent<TombStone>();
         hero.DecreaseHP(gift.hp);
         int hp = hero.curState.hp;
