@@ -339,12 +339,13 @@ public class SceneBase<T> : Singleton2Mono<T>
             hero.RestoreHp(1f);
         }
 
-        //disable cheat in formal
+        //disable cheat in formal; the gameplay hotkeys still work
         if (DevelopmentInfo.buildType == BuildType.eIndiecade ||
             DevelopmentInfo.buildType == BuildType.ePlayer ||
             DevelopmentInfo.buildType == BuildType.eGameConnection||
             DevelopmentInfo.buildType == BuildType.eIGF)
         {
+            ShortcutsTriggers();
             return;
         }
 

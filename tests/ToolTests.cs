@@ -210,6 +210,13 @@ public class ToolTests : IDisposable
         Assert.Equal(gold, GameData.curUserProp.goldCoins);
         Assert.DoesNotContain(DMSystem.log, GUI.labels);
         Assert.False(BackpackInit.Instance.isOpen);
+
+        // A formal build (a festival's) ignores the cheats, but not the hotkeys: B opens the bag.
+        DevelopmentInfo.buildType = BuildType.eIGF;
+        Key(KeyCode.F10);
+        Key(KeyCode.B);
+        Assert.False(Hero.GetInstance().isKillerMode);
+        Assert.True(BackpackInit.Instance.isOpen);
     }
 
     [Fact]
