@@ -406,9 +406,11 @@ public class DMSystem
                 {
                     maskGrid.Destory();
                     GameData.monsterList.Remove(obj);
-                    // An elite's score is the general weight plus the elite bonus, so both are
-                    // subtracted.
-                    point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1.0f)-DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1.0f));
+                    GameData.remoteMonsterList.Remove(obj);
+                    // An elite's score is the general weight plus the elite bonus, and a remote
+                    // elite's also the remote bonus, so all are subtracted.
+                    point = SceneActivity(point - DMSWeightAttribute.weightMap[DMSWeightType.eGeneralMonster].CalculateWeight(1.0f)-DMSWeightAttribute.weightMap[DMSWeightType.eEliteMonsterFix].CalculateWeight(1.0f)
+                        - (obj.rangeMode == AttackRange.eRemote ? DMSWeightAttribute.weightMap[DMSWeightType.eRemoteMonsterFix].CalculateWeight(1.0f) : 0));
                     serial++;
                 }
             }

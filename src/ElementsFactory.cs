@@ -164,9 +164,9 @@ public class ElementsFactory
 			indexList.Add(i);
 		}
 		int count = 0;
-		// Each pass draws one index; if DMSystem.deRandomKey exceeds the monster count, indexList
-		// empties and indexList[r] throws.
-		for (int i = 0; i < DMSystem.deRandomKey;i++) {
+		// Each pass draws one index; once indexList is empty (fewer monsters than
+		// DMSystem.deRandomKey) no more keys are given.
+		for (int i = 0; i < DMSystem.deRandomKey && indexList.Count > 0;i++) {
 			int r = UnityEngine.Random.Range(0,indexList.Count);
 			MonsterBase mb = (MonsterBase)GameData.monsterList[indexList[r]];
 			if(mb!=null){
