@@ -10,8 +10,13 @@ public class DesolationDebuffAffix : AffixSkillBase
 
     protected override bool Init()
     {
-        // This is never undone, since no UnInit is shown.
+        // Undone in UnInit.
         Hero.skillCostBuff += -1;
         return true;
+    }
+
+    protected override void UnInit()
+    {
+        Hero.skillCostBuff -= -1;
     }
 }

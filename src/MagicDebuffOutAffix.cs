@@ -9,15 +9,13 @@ public class MagicDebuffOutAffix : MagicDebuffAffix
 
     protected override bool Init()
     {
-        // Replaces the parent's magic change with intelligence; base.UnInit is still
-        // AffixSkillBase's.
+        // Replaces the parent's magic change with intelligence, in Init and UnInit alike.
         SetEffectEx((int)affectVal);
         return true;
     }
 
     protected override void UnInit()
     {
-        base.UnInit();
         SetEffectEx((int)(-1 * affectVal));
     }
 

@@ -15,13 +15,12 @@ public class MpRestoreByMbAffix : CombatAttackAffixBase
             return false;
         }
         int iVal = MagicBltUI.GetMbLevel();
-        // Only a jump of exactly one level pays out; a jump of two or more neither pays nor
-        // updates curLvl.
+        // Only a jump of exactly one level pays out; curLvl follows the level either way.
         if (iVal  - curLvl == 1)
         {
             owner.RestoreMp((int)affectVal);
-            curLvl = iVal;
         }
+        curLvl = iVal;
         return true;
     }
 }
