@@ -14,7 +14,8 @@ public class ArenaScene : SceneBase<ArenaScene>
 
     protected int curLvl = 1;
     
-    protected static bool isPayDeposit = false;
+    // Paid for one death in the arena: the hero's revival there spends it.
+    public static bool isPayDeposit = false;
 
     protected override void InitGrids()
     {

@@ -26,9 +26,9 @@ public class BackInit : MonoBehaviour
         Hero hero = Hero.GetInstance();
         EquipAttribute totalAttr = hero.GetAttrValueByAction(AttrOperateAction.eGetAll);
 
-        // Both sides of the range use the same call, so the label shows one value twice.
+        // The attack range: minimum---maximum.
         SetLabelText("hero_label_attack",
-            hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll) + "---" +
+            hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, false, AttrOperateAction.eGetAll) + "---" +
             hero.CalcAtkRangeByEquipSlot(EquipSlot.eMainHand, true, AttrOperateAction.eGetAll));
         SetLabelText("hero_label_armor", totalAttr.minDEF.ToString());
         // Adding string.Empty turns the number into text.

@@ -326,11 +326,11 @@ public class GodAttribute : DbObjectBase<GodAttribute>
                     {
                         if (isSati)
                         {
+                            // 计算Event用 (before curGod changes, so the previous god's is cleared)
+                            CheckCond();
                             curGod = this;
                             this.isSati = true;
                             isTattooAppearNextFloor = true;
-                            // 计算Event用
-                            CheckCond();
 
                             // 刷新
                             GameData.SetOriginGodType(curGod.type);

@@ -540,10 +540,11 @@ public class Hero : Actor
             this.state = ActorState.eAlive;
         }
         this.UpdateDiedState();
-        // Dying in the sub-arena while ArenaScene.IsPayDeposit() holds is not a real death: the hero is
-        // revived with 1 HP and the scene switches back to the main scene.
+        // Dying in the sub-arena while ArenaScene.IsPayDeposit() holds is not a real death: the
+        // deposit is spent, the hero is revived with 1 HP and the scene switches back to the main scene.
         if (this.state == ActorState.eDied && GameData.curSceneType == SceneType.eSubArena && ArenaScene.IsPayDeposit())
         {
+            ArenaScene.isPayDeposit = false;
             state = ActorState.eAlive;
             this.RestoreHp(1);
             GameData.curSceneObject.SetActive(false);

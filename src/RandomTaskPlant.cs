@@ -23,9 +23,8 @@ public class RandomTaskPlant : RandomTask
             Vector2 pickerMatrixPos = avaliablePos[selPos];
             
             MaskGrid bindBarrierObj = GridWork.GetMaskGrid(pickerMatrixPos);
-            // If no grid object exists at the position, the position is left in the list and that
-            // plant is skipped, so fewer than totalNum may be placed and the task can never
-            // finish.
+            // If no grid object exists at the position, the position is dropped and that plant
+            // is placed again.
             if (bindBarrierObj != null)
             {
                 avaliablePos.RemoveAt(selPos);
@@ -46,6 +45,11 @@ public class RandomTaskPlant : RandomTask
                 bindBarrierObj.bindType = MaskGridBindType.eSavior;
                 Plant plant = obj.GetComponent<Plant>();
                 plant.plantTask = this;
+            }
+            else
+            {
+                avaliablePos.RemoveAt(selPos);
+                --i;
             }
         }
 		base.Begin();
