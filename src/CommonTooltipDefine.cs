@@ -197,8 +197,8 @@ public class CommonTooltipButtons : CommonClickButton
             BackpackSlot.SetClickSlotNone();
 
             Hero hero = Hero.GetInstance();            
-            // The item leaves the hero's list and goes back to the database under this hero, then
-            // the slot and the drag and cursor state are cleared.
+            // The item leaves the hero's list and its saved row is deleted (EquipItems), then the
+            // slot and the drag and cursor state are cleared.
             hero.itemList[slot.itemPosition] = null;
 			EquipDatabase.EquipItems(hero, slot.attr);
             slot.attr = null;
