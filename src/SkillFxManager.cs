@@ -358,10 +358,13 @@ public class SkillFxManager : MonoBehaviour
 			GameObject gameObject2 = UnityEngine.Object.Instantiate(original) as GameObject;
 			gameObject2.SetActive(false);
 			// The poison ball is the fire ball tinted green; the copy is tinted, not the shared prefab.
-			UISprite component = gameObject2.GetComponent<UISprite>();
-			if (component && attacker.attackMode == AttackMode.eMagicAttack && attacker.magicType == MagicType.ePoison)
+			if (attacker.attackMode == AttackMode.eMagicAttack && attacker.magicType == MagicType.ePoison)
 			{
-				component.color = new Color(0.3764706f, 0.84705883f, 0.34509805f, 0.63529414f);
+				UISprite component = gameObject2.GetComponent<UISprite>();
+				if (component)
+				{
+					component.color = new Color(0.3764706f, 0.84705883f, 0.34509805f, 0.63529414f);
+				}
 			}
 			gameObject2.transform.parent = gameObject.transform;
 			gameObject2.transform.localPosition = attacker.transform.localPosition;
