@@ -310,12 +310,13 @@ public class AudioManager : Singleton2Mono<AudioManager>
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 
-        AudioSource source = Play(tmpclip, Vector3.zero, volume, loop);
+        AudioSource source = Play(tmpclip, Vector3.zero, volume, loop || delay > 0);
         if (delay > 0)
         {
-            // This plays again on the source Play() just created. The object is still destroyed
-            // after clip.length from creation, so a long delay can cut the sound short.
+            // Play() left the object alive, so it is destroyed once the delayed sound has ended.
+            source.loop = loop;
             source.PlayDelayed(delay);
+            if (!loop) Destroy(source.gameObject, tmpclip.length + delay);
         }
         else
         {
@@ -359,11 +360,13 @@ public class AudioManager : Singleton2Mono<AudioManager>
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 
-        AudioSource source = Play(tmpclip, Vector3.zero, volume, false);
+        AudioSource source = Play(tmpclip, Vector3.zero, volume, delay > 0);
 
         if (delay > 0)
         {
+            source.loop = false;
             source.PlayDelayed(delay);
+            Destroy(source.gameObject, tmpclip.length + delay);
         }
         else
         {

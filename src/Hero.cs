@@ -234,13 +234,6 @@ public class Hero : Actor
         }
         HeroDatabase.LoadHero(GameData.uuid);
         base.Awake();
-        // The tutorial adds 10 damage to both the base and the current attribute sets, so the
-        // bonus shows at once and also survives recalculation from the base.
-        if (GameData.curSceneType == SceneType.eTutorial)
-        {
-            this.baseAttr.damage += 10;
-            this.fullAttr.damage += 10;
-        }
         // Clamp derived rates into their allowed ranges after the base setup has filled them in.
         this.curAttr = (ActorAttribute)this.ClampAttrRates(this.curAttr);
         SkillUI.Initialize();
@@ -840,11 +833,17 @@ public class Hero : Actor
     }
 
     /// <summary>
-    /// Base damage grows by 1 every 5 levels: levels 1–5 give 1, 6–10 give 2.
+    /// Base damage grows by 1 every 5 levels: levels 1–5 give 1, 6–10 give 2 (10 more in the tutorial).
     /// </summary>
     public override void UpdateAttr(bool first, bool second, bool reapplyDerived = false)
     {
         this.baseAttr.damage = 1 + (level - 1) / 5;
+        // The tutorial adds 10 damage to the base on each recalculation, so the bonus shows at
+        // once and also survives it.
+        if (GameData.curSceneType == SceneType.eTutorial)
+        {
+            this.baseAttr.damage += 10;
+        }
         // When reapplyDerived is set, the dexterity and intelligence bonuses are added back to the
         // base rates before the base recalculation; the base call itself always receives false.
         if (reapplyDerived)
@@ -2119,7 +2118,7 @@ public class Hero : Actor
     }
 
     /// <summary>
-    /// Each drawn item is equipped if possible, otherwise put in the backpack.
+    /// Each drawn item is equipped if possible, otherwise put in the backpack while it has room.
     /// </summary>
     public void AddEquipByQuality(EquipQuality quality, int count = 1)
     {
@@ -2129,7 +2128,7 @@ public class Hero : Actor
             if (CommonUtils.IsNotEmpty<EquipAttribute>(cimelist))
             {
                 EquipAttribute equipAttribute = cimelist[0];
-                if (BackpackSlot.IsEquipExist(equipAttribute) && !this.WearEquip(equipAttribute))
+                if (BackpackSlot.IsEquipExist(equipAttribute) && !this.WearEquip(equipAttribute) && this.itemList.Contains(null))
                 {
                     int userEquipId = EquipDatabase.AddItem(userHeroId, equipAttribute);
                     equipAttribute.userEquipId = userEquipId;

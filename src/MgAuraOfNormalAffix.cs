@@ -4,6 +4,8 @@ using System.Collections.Generic;
 
 public class MgAuraOfNormalAffix : EventAffixBase
 {
+    // The monsters that hold the aura's rate, so only they give it back.
+    protected List<Monster> affectedList = new List<Monster>();
     public MgAuraOfNormalAffix()
     {
         isTargetSelf = true;
@@ -36,7 +38,7 @@ public class MgAuraOfNormalAffix : EventAffixBase
         {
             scale = -1;
         }
-        List<Monster> monsterList = GameData.GetAllMonsters();
+        List<Monster> monsterList = isUninit ? affectedList : GameData.GetAllMonsters();
         for (int i = 0; i < monsterList.Count; i++)
         {
             Monster m = monsterList[i];
@@ -46,6 +48,7 @@ public class MgAuraOfNormalAffix : EventAffixBase
                 SetEffect(m, scale * affectVal);
             }
         }
+        affectedList = isUninit ? new List<Monster>() : monsterList;
     }
     public override void Resume()
     {

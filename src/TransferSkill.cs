@@ -37,6 +37,7 @@ public class TransferSkill : PropSkillBase
 				m.FitPosition();
 				SkillFxManager.PlayTransfer(m.transform.localPosition);
 				GridWork.RenovateMatrixSurroundings((int)m.MatrixPos.x, (int)m.MatrixPos.y, true, true, false);
+				GridWork.CheckNeedUpdateGrids();
 				return true;
 			}
 		}

@@ -501,6 +501,10 @@ public class DungeonSideTests
         EngineLoop.Step();
         Game.Wait(0.5f);
         Assert.Equal(SceneType.eTutorial, GameData.curSceneType);
+        // The tutorial's 10 extra base damage stays through a level-up's recalculation.
+        Assert.Equal(11, Hero.GetInstance().baseAttr.damage);
+        Hero.GetInstance().ChangeLevel();
+        Assert.Equal(11, Hero.GetInstance().baseAttr.damage);
         Assert.Equal(Localization.Get("tt_step_0"), tip.detailLabel.text);
         tip.OnNextBtnClick();
         Assert.Equal(1, tip.TutorialStepIndex);
