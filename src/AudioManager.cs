@@ -258,12 +258,16 @@ public class AudioManager : Singleton2Mono<AudioManager>
         return Play(clip, point, 1f, 1f, loop);
     }
 
-    AudioSource Play(AudioClip clip, Vector3 point, float volume, bool loop)
+    AudioSource Play(AudioClip clip, Vector3 point, float volume, bool loop, float delay = 0)
     {
-        return Play(clip, point, volume, 1f, loop);
+        return Play(clip, point, volume, 1f, loop, delay);
     }
 
-    AudioSource Play(AudioClip clip, Vector3 point, float volume, float pitch, bool loop)
+    /// <summary>
+    /// A one-shot object lasts for the clip's length after a positive delay, the time its caller
+    /// waits before playing it.
+    /// </summary>
+    AudioSource Play(AudioClip clip, Vector3 point, float volume, float pitch, bool loop, float delay = 0)
     {
         // A null clip returns null, so callers that call Play() on the result will throw when the
         // resource is missing.
@@ -288,7 +292,7 @@ public class AudioManager : Singleton2Mono<AudioManager>
 
         if (!loop)
         {
-            Destroy(go, clip.length);
+            Destroy(go, clip.length + Mathf.Max(delay, 0f));
         }
 
         return source;
@@ -310,13 +314,10 @@ public class AudioManager : Singleton2Mono<AudioManager>
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 
-        AudioSource source = Play(tmpclip, Vector3.zero, volume, loop || delay > 0);
+        AudioSource source = Play(tmpclip, Vector3.zero, volume, loop, delay);
         if (delay > 0)
         {
-            // Play() left the object alive, so it is destroyed once the delayed sound has ended.
-            source.loop = loop;
             source.PlayDelayed(delay);
-            if (!loop) Destroy(source.gameObject, tmpclip.length + delay);
         }
         else
         {
@@ -360,13 +361,11 @@ public class AudioManager : Singleton2Mono<AudioManager>
             if (tmpclip != null) m_soundFXClips[name] = tmpclip;
         }
 
-        AudioSource source = Play(tmpclip, Vector3.zero, volume, delay > 0);
+        AudioSource source = Play(tmpclip, Vector3.zero, volume, false, delay);
 
         if (delay > 0)
         {
-            source.loop = false;
             source.PlayDelayed(delay);
-            Destroy(source.gameObject, tmpclip.length + delay);
         }
         else
         {
